@@ -1,0 +1,20 @@
+using System;
+using Core;
+using System.Windows.Forms;
+
+namespace Commands.Menus
+{
+   public class ToolsAnnouncementSearch:Command 
+   {
+        public override void Action(object obj)
+        {
+            // This only shows a fixed message box and opens no window.
+            MessageBox.Show("Ann. Search");
+        }
+
+        public override string ID
+        {
+            get { return "ANNSEARCH"; }
+        }
+    }
+}

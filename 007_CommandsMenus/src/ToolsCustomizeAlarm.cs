@@ -1,0 +1,20 @@
+using System;
+using Core;
+using System.Windows.Forms;
+
+namespace Commands.Menus
+{
+    public class ToolsCustomizeAlarm : Command
+    {
+        public override void Action(object obj)
+        {
+            
+        }
+
+        public override string ID
+        {
+            // Menu and toolbar items reach this command through this ID string.
+            get { return "CUSTOMIZEALARM"; }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Core;
+
+namespace Commands.Menus
+{
+    public class ViewThemes : Command
+    {
+        public override void Action(object obj)
+        {
+        }
+
+        public override string ID
+        {
+            // Menu and toolbar items reach this command through this ID string.
+            get { return "THEMES"; }
+        }
+    }
+}

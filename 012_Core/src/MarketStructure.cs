@@ -1,0 +1,12 @@
+namespace Core
+{
+    class MarketStructure
+    {
+        public string mktName = "";
+        
+        public MarketStructure(string mname)
+        {
+            mktName = mname; 
+        }
+    }
+}

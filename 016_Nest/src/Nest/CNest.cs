@@ -1,0 +1,513 @@
+using NestSpace;
+using std;
+
+namespace Nest
+{
+	/// <summary>
+	/// Wraps the native control. Every request method returns 0 when no control is attached, 1 when
+	/// the native call returns nonzero, and 0 otherwise.
+	/// </summary>
+	public class CNest
+	{
+		private unsafe CNestCallBacks* m_pNestCallBacks;
+
+		private unsafe NestSpace.CNestControl* m_pNestControl;
+
+		/// <summary>
+		/// This static handler receives every callback. It is shared across all CNest instances, so
+		/// only one client handler is active per process.
+		/// </summary>
+		public static CNestResp pNestRespClient;
+
+		static CNest()
+		{
+		}
+
+		public unsafe int CheckTokenValidity()
+		{
+			int num;
+			// This guard keeps requests from reaching native code without a control pointer.
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xz(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Returns whatever handler was last assigned. The callbacks in Module1 dereference it
+		/// without a check, so it must be set before callbacks arrive.
+		/// </summary>
+		public static CNestResp GetClientObject()
+		{
+			return CNest.pNestRespClient;
+		}
+
+		public unsafe int GetAccounts()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.wo(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetAdminMessages()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xp(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetAlertInfo()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.zb(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetAllImages()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.yh(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetAllQuestions()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xd(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetAllStrategies()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xf(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetBasketHistory()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.wu(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetCompanyIds()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.zy(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetDealerDetails()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xe(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetDefaultMw()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.zd(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetEquitySipOrder()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.zv(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetExchangeMessages()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xn(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetExchanges()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.vt(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetGroupSettings()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.yr(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetIndexConstituents()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			// Unlike most requests here, this native call takes no second argument.
+			if (Module1.vx(this.m_pNestControl) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetOrderHistoryFinalState()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xc(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetRefreshTime()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			// This native call also takes only the control pointer.
+			if (Module1.wc(this.m_pNestControl) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetSessionId()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xs(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetStgWisePositions()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xo(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetTopnKeys()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.yt(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int GetTradeHistory()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xb(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public int GetUserDetails()
+		{
+			int num;
+			unsafe
+			{
+				if (this.m_pNestControl == null)
+				{
+					return 0;
+				}
+				if (Module1.yb(this.m_pNestControl, 0) != 0)
+				{
+					num = 1;
+				}
+				else
+				{
+					num = 0;
+				}
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Logout uses the same 0/1 contract. A 0 can mean there is no control or that the native
+		/// call failed.
+		/// </summary>
+		public unsafe int Logout()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.wh(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int SubscribeAlertMsg()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.zc(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		public unsafe int SubscribeStgWisePositions()
+		{
+			int num;
+			if (this.m_pNestControl == null)
+			{
+				return 0;
+			}
+			if (Module1.xq(this.m_pNestControl, 0) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			return num;
+		}
+	}
+}

@@ -1,0 +1,66 @@
+namespace Nest
+{
+	/// <summary>
+	/// One row of order history. It has the same fields as sIpoOrderBookResp up to the order number
+	/// but lacks the later fill, company and amount fields, so it cannot be converted back into an
+	/// order-book row without losing nothing only if those fields are empty.
+	/// </summary>
+	public class sIpoHistoryResp
+	{
+		public string Str_StatusInd;
+		public string Str_Status;
+		/// <summary>
+		/// There are two application number fields, and both must be carried when a row is copied.
+		/// </summary>
+		public string Str_AppNum;
+		public string Str_AppNum2;
+		public string Str_Date;
+		public string Str_TxnDate;
+		public string Str_BidNo;
+		public string Str_User;
+		public string Str_AcctId;
+		public string Str_AcctName;
+		public string Str_Category;
+		public string Str_LocationId;
+		public string Str_RoutetRms;
+		public string Str_ExchUser;
+		public string Str_DpType;
+		public string Str_DpId;
+		public string Str_DpName;
+		public string Str_BeneficiaryId;
+		public string Str_BankAcctNo;
+		public string Str_BankName;
+		public string Str_BankBranchName;
+		public string Str_BankAddrs;
+		public string Str_IssueId;
+		public string Str_Symbol;
+		public string Str_SymbolName;
+		public string Str_Group;
+		public string Str_TransType;
+		public string Str_QtyToFill;
+		public string Str_PriceToFill;
+		public string Str_IpoPrice;
+		public string Str_AvmFlag;
+		public string Str_CutOff;
+		public string Str_MarginRate;
+		public string Str_MinAddAmt;
+		public string Str_CompMultiplier;
+		public string Str_LowPriceRange;
+		public string Str_HighPriceRange;
+		public string Str_RefundType;
+		public string Str_CustomFirm;
+		public string Str_OrdDuration;
+		public string Str_Broker;
+		public string Str_ExchSeg;
+		public string Str_RmsValidate;
+		public string Str_ReportLevel;
+		public string Str_ExchOrdId;
+		public string Str_Text;
+		public string Str_LotSize;
+		public string Str_IssueDate;
+		public string Str_MisStartDate;
+		public string Str_MisEndDate;
+		public string Str_CompanyName;
+		public string Str_NestOrdNo;
+	}
+}

@@ -1,0 +1,109 @@
+using NestSpace;
+
+namespace Nest
+{
+	/// <summary>
+	/// Managed copy of one native holdings row.
+	/// </summary>
+	public class sViewHoldingsInfo
+	{
+		public string Str_Exchange1;
+
+		public string Str_Exchange2;
+
+		public string Str_Exchange3;
+
+		public string Str_Token1;
+
+		public string Str_Token2;
+
+		public string Str_Token3;
+
+		public string Str_AccountId;
+
+		public string Str_Product;
+
+		public string Str_ColType;
+
+		public string Str_TargetProduct;
+
+		public double dQty;
+
+		public double dUsedQty;
+
+		public double dT1Qty;
+
+		public double dPrice;
+
+		public double dHairCut;
+
+		public double dCollateralQty;
+
+		public double dCollUpdateQty;
+
+		public double dHoldUpdateQty;
+
+		public double dWithheldHoldQty;
+
+		public double dWithheldColQty;
+
+		public double dMaxCollValue;
+
+		public sViewHoldingsInfo()
+		{
+		}
+
+		/// <summary>
+		/// Reads string pointers at offsets 0 to 32 and at 80. The bytes in between are skipped by
+		/// these reads, and the layout assumes 4-byte pointers.
+		/// </summary>
+		public unsafe int CopyData(sViewHoldings* pViewHoldings)
+		{
+			if (new string(*(sbyte**)pViewHoldings) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 4)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 8)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 12)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 16)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 20)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 24)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 28)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 32)) == null)
+			{
+				return 0;
+			}
+			if (new string(*(sbyte**)((byte*)pViewHoldings + 80)) == null)
+			{
+				return 0;
+			}
+			return 1;
+		}
+
+		public void ReleaseResources()
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Net
+{
+    public class NetHandlerFactory
+    {
+        
+        /// <summary>
+        /// Returns a new, unstarted handler on each call.
+        /// </summary>
+        public static NetHandler GetHTTPHandler()
+        {
+            return new HttpHandler();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Evviro
+{
+	partial class Frmsymview
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Frmsymview";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frmsymview_FormClosing);
+		}
+	}
+}

@@ -1,0 +1,130 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Core;
+using Strings;
+
+namespace Prog
+{
+    /// <summary>
+    /// Hosts the market turnover control and restores the window state, position and size saved on
+    /// closing.
+    /// </summary>
+    public class FrmMarketTurnOver : WSForm
+    {
+        const int WM_KEYUP = 0x101;
+        private readonly MktTurnOver mto;
+        IContainer components;
+        public FrmMarketTurnOver()
+        {
+            InitializeComponent();
+            Text = Strings.Strings.Get("MARKETTURNOVER");
+            mto = new MktTurnOver
+                      {
+                          Dock = DockStyle.Fill
+                      };
+            Controls.Add(mto);
+        }
+        
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+
+            // Reset returns the settings to their defaults, so the values read below are the
+            // defaults rather than what FormClosing saved.
+            Properties.Settings.Default.Reset(); 
+
+            if (Properties.Settings.Default.MarketTurnOverMaximised)
+            {
+                WindowState = FormWindowState.Maximized;
+                Location = Properties.Settings.Default.MarketTurnOverWinLocation;
+                Size = Properties.Settings.Default.MarketTurnOverWinSize;
+            }
+            else if (Properties.Settings.Default.MarketTurnOverMinimised)
+            {
+                WindowState = FormWindowState.Minimized;
+                Location = Properties.Settings.Default.MarketTurnOverWinLocation;
+                Size = Properties.Settings.Default.MarketTurnOverWinSize;
+            }
+            else
+            {
+                Location = Properties.Settings.Default.MarketTurnOverWinLocation;
+                Size = Properties.Settings.Default.MarketTurnOverWinSize;
+            }
+            foreach (var screen in Screen.AllScreens)
+            {
+                // Only the first screen is examined. The settings are reset only when there is a
+                // single screen and it does not contain the saved location. The bounds already
+                // applied above are not changed by this.
+                if (screen.Bounds.Contains(Properties.Settings.Default.MarketTurnOverWinLocation) || screen != Screen.AllScreens[Screen.AllScreens.Length - 1]) break;
+                Properties.Settings.Default.Reset();
+                break;
+            } 
+        }
+
+        /// <summary>
+        /// When maximised or minimised, RestoreBounds is stored so the normal-size bounds are the
+        /// ones remembered.
+        /// </summary>
+        private void FrmMarketTurnOver_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (WindowState == FormWindowState.Maximized)
+            {
+                Properties.Settings.Default.MarketTurnOverWinLocation = RestoreBounds.Location;
+                Properties.Settings.Default.MarketTurnOverWinSize = RestoreBounds.Size;
+                Properties.Settings.Default.MarketTurnOverMaximised = true;
+                Properties.Settings.Default.MarketTurnOverMinimised = false;
+            }
+            else if (WindowState == FormWindowState.Normal)
+            {
+                Properties.Settings.Default.MarketTurnOverWinLocation = Location;
+                Properties.Settings.Default.MarketTurnOverWinSize = Size;
+                Properties.Settings.Default.MarketTurnOverMaximised = false;
+                Properties.Settings.Default.MarketTurnOverMinimised = false;
+            }
+            else
+            {
+                Properties.Settings.Default.MarketTurnOverWinLocation = RestoreBounds.Location;
+                Properties.Settings.Default.MarketTurnOverWinSize = RestoreBounds.Size;
+                Properties.Settings.Default.MarketTurnOverMaximised = false;
+                Properties.Settings.Default.MarketTurnOverMinimised = true;
+            }
+            // Without Save the values last only for this session.
+            Properties.Settings.Default.Save();
+        }
+
+        public override bool Accept(object args)
+        {
+            return true;
+        }
+        protected override bool ProcessKeyPreview(ref Message m)
+        {
+            if (m.Msg == WM_KEYUP)
+            {
+                int x = m.WParam.ToInt32();
+                // Key code 27 is Escape, so releasing it closes the window.
+                if (x == 27) Close();
+            }
+
+            return base.ProcessKeyPreview(ref m);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+            AutoScaleMode = AutoScaleMode.Font;
+            Text = "FrmMarketTurnOver";
+            FormClosing += new FormClosingEventHandler(FrmMarketTurnOver_FormClosing);
+        }
+    }
+}

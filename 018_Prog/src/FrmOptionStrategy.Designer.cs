@@ -1,0 +1,24 @@
+namespace Prog
+{
+    partial class FrmOptionStrategy
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Text = "FrmOptionStrategy";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmOptionStrategy_FormClosing);
+        }
+    }
+}

@@ -1,0 +1,2349 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using AppLogs;
+using Charting.ChartData;
+using Controls;
+using Core;
+using ExData;
+using Newtonsoft.Json;
+using Prog;
+using Symbols;
+using X.Pack;
+
+namespace Prog
+{
+	public class SDManager
+	{
+		private static readonly string FPath = LoginManager.AllUsersPath + "\\Data\\";
+		private static CWC _wc;
+		private static string _curl = "https://" + LoginManager.DataServerIP;
+		private static string Burl = LoginManager.HttpProtocal + LoginManager.DADIPs[0];
+		private static readonly string SPath = LoginManager.AllUsersPath + "\\Data\\Syms\\";
+		
+		public static readonly Dictionary<string, int> LrawData = new Dictionary<string, int>();
+		public static Dictionary<string, int> DrawData = new Dictionary<string, int>();
+		
+		public static readonly Dictionary<string, bool> FData = new Dictionary<string, bool>();
+
+		private static readonly Dictionary<int, DateTime> LtDateFromServer = new Dictionary<int, DateTime>();
+		private static bool _isNewlyUpdated = true;
+		private static bool _iscom;
+		private static string _newflash;
+		private static string _flashEod;
+		private static string _flashFii;
+		private static string _flashDii;
+		private static string _omsKeyMaster;
+		private static string apiAuthenicateUrl = LoginManager.HttpProtocal + LoginManager.DADIPs[0] + "/api/Authenticate";
+		private static readonly string Masterpath = LoginManager.AllUsersPath + "\\Data\\Syms\\";
+
+		public SDManager()
+		{
+			if (!Directory.Exists(FPath))
+			{
+				Directory.CreateDirectory(FPath);
+			}
+		}
+
+		public static void ResetScripMasterVersion()
+		{
+			if (LrawData == null)
+			{
+				return;
+			}
+			LrawData["NSECM"] = 0;
+			LrawData["NSEFO"] = 0;
+			LrawData["NSECUR"] = 0;
+			LrawData["NSEMUL"] = 0;
+
+			LrawData["BSECM"] = 0;
+			LrawData["BSEFO"] = 0;
+			LrawData["BSECUR"] = 0;
+			LrawData["BSEMUL"] = 0;
+
+			LrawData["MCXCM"] = 0;
+			LrawData["MCXFO"] = 0;
+			LrawData["MCXCUR"] = 0;
+			LrawData["MCXMUL"] = 0;
+
+			LrawData["NSECM_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["NSEFO_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["NSECUR_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["NSEMUL_" + _omsKeyMaster.ToUpper()] = 0;
+
+			LrawData["BSECM_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["BSEFO_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["BSECUR_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["BSEMUL_" + _omsKeyMaster.ToUpper()] = 0;
+
+			LrawData["MCXCM_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["MCXFO_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["MCXCUR_" + _omsKeyMaster.ToUpper()] = 0;
+			LrawData["MCXMUL_" + _omsKeyMaster.ToUpper()] = 0;
+
+            
+            SaveVersion();
+		}
+        private static void ResetLocalMasterVer(out bool isReset)
+        {
+            isReset = false;
+            if (LrawData == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] scripMasterType = { "CM", "FO", "CUR", "MUL" };
+
+                for (int i = 0; i < UC.GetActiveMktCount(); i++)
+                {
+                    string mktName = UC.GetMarketName(UC.GetAciveMktID(i));
+                    if (string.IsNullOrEmpty(mktName))
+                    {
+                        continue;
+                    }
+                    foreach (string s in scripMasterType)
+                    {
+                        LrawData[mktName + s] = 0;
+                        LrawData[mktName + s + "_" + _omsKeyMaster.ToUpper()] = 0;
+                        if (FData.ContainsKey(mktName + s))
+                        {
+                            FData[mktName + s] = true;
+                        }
+                        
+                    }
+                }
+                isReset = true;
+            }
+            catch (Exception)
+            {
+                isReset = false;
+            }
+        }
+
+		public static void SaveVersion()
+		{
+			try
+			{
+				if (LrawData == null)
+				{
+					return;
+				}
+				var sb = new StringBuilder();
+				foreach (string str in LrawData.Keys)
+				{
+					string str1 = Encode(str + "\t" + LrawData[str]);
+					if (!string.IsNullOrEmpty(str1))
+					{
+						sb.Append(str1 + "\r\n");
+					}
+				}
+				string str2 = FPath + "vt.dat";
+				if (!File.Exists(str2))
+				{
+					using (StreamWriter sw = File.CreateText(str2))
+					{
+						sw.Write(sb);
+						return;
+					}
+				}
+				using (var streamWriter = new StreamWriter(str2))
+				{
+					streamWriter.Write(sb);
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex, "Dwd Mgr local Version Saving into file");
+			}
+		}
+
+		public static void Run()
+		{
+			try
+			{
+				EventManager.Invoke("SPLASH", "Connecting to data server...");
+				EventManager.Invoke("SPLASHPERCENTAGE", 0);
+				if (!Directory.Exists(FPath))
+				{
+					Directory.CreateDirectory(FPath);
+				}
+				StartAllProcess();
+				if (LoginManager.IsSafeMode)
+				{
+					int activeMktCount = UC.GetActiveMktCount();
+					for (int i = 0; i < activeMktCount; i++)
+					{
+						int aciveMktID = UC.GetAciveMktID(i);
+						string[] strArray = new string[1];
+						SIMap.IdxInit(aciveMktID, "!");
+						SIMap.UpdateAssociation(aciveMktID, strArray);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+			finally
+			{
+				SaveVersion();
+				EventManager.Invoke("SPLASHPERCENTAGE", 100);
+			}
+		}
+
+		private static string Encode(string stringToEncode)
+		{
+			try
+			{
+				string str = "";
+				for (int i = 0; i < stringToEncode.Length; i++)
+				{
+					byte num = (byte) stringToEncode[i];
+					int num3 = ((num >> 4) & 15);
+					int num4 = ((num) & 15);
+					str += ((char) (num3 + 65)).ToString();
+					str += ((char) (num4 + 65)).ToString();
+				}
+				return str;
+			}
+			catch
+			{
+				return "";
+			}
+		}
+
+		private static string Base64Encode(string strToEncode)
+		{
+			try
+			{
+				return Convert.ToBase64String(
+					Encoding.ASCII.GetBytes(strToEncode));
+			}
+			catch
+			{
+				return "";
+			}
+		}
+
+		private static string Decode(string strDecrypt)
+		{
+			try
+			{
+				var strmsg = new StringBuilder();
+				if (((strDecrypt.Length%2) != 0))
+				{
+					return strmsg.ToString();
+				}
+				for (int i = 0; i < strDecrypt.Length; i = (i + 2))
+				{
+					int num = (((char) strDecrypt[i]) - 65) << 4;
+					num = (num + (((char) strDecrypt[(i + 1)]) - 65));
+					strmsg.Append((char) num);
+				}
+				return strmsg.ToString();
+			}
+			catch
+			{
+				return "";
+			}
+		}
+
+		private static void Start()
+		{
+			string fileName = FPath + "vt.dat";
+			if (!File.Exists(fileName) || LrawData == null)
+			{
+				return;
+			}
+			string[] scripMasterType = new string[] {"CM", "FO", "CUR", "MUL"};
+			using (var sr = new StreamReader(fileName))
+			{
+				string line;
+				while ((line = sr.ReadLine()) != null)
+				{
+					line = Decode(line.Trim());
+					if (!String.IsNullOrEmpty(line))
+					{
+						string[] str1 = line.Trim().Split('\t');
+						if (str1.Length >= 2)
+						{
+							string key = str1[0].Trim();
+							if (!String.IsNullOrEmpty(key))
+							{
+								int num;
+								int.TryParse(str1[1].Trim(), out num);
+								if (!LrawData.ContainsKey(key))
+								{
+									LrawData.Add(key, num);
+								}
+							}
+						}
+					}
+				}
+			}
+			var newVersionProgress = new Dictionary<string, int>();
+			for (int i = 0; i < LrawData.Count; i++)
+			{
+				string key1 = LrawData.ElementAt(i).Key;
+
+				if (key1.ToUpper().Contains("MASTER") && !key1.Contains("_") && !String.IsNullOrEmpty(_omsKeyMaster))
+				{
+					string newKey = key1 + "_" + _omsKeyMaster.ToUpper();
+					if (!LrawData.ContainsKey(newKey))
+					{
+						newVersionProgress.Add(newKey, 0);
+					}
+				}
+
+				if (scripMasterType.Any(w => key1.Contains(w)))
+				{
+					var mktName = key1.Substring(0, 3);
+					foreach (var s in scripMasterType)
+					{
+						var combinationName = mktName + s;
+						if (key1 == combinationName)
+						{
+							if (!String.IsNullOrEmpty(_omsKeyMaster))
+							{
+								string newKey = key1 + "_" + _omsKeyMaster.ToUpper();
+								if (!LrawData.ContainsKey(newKey))
+								{
+									newVersionProgress.Add(newKey, 0);
+								}
+							}
+						}
+					}
+				}
+			}
+            
+			if (newVersionProgress.Count > 0)
+			{
+				foreach (var item in newVersionProgress)
+				{
+					if (!LrawData.ContainsKey(item.Key))
+					{
+						LrawData.Add(item.Key, item.Value);
+					}
+				}
+			}
+		}
+
+		private static void GetValueFromServer()
+		{
+			LoadVersions(CommonHostVersionDwd(string.Concat("https://" + LoginManager.DataServerIP, "/dataservice/imservice.aspx?cmd=cmv")));
+		}
+
+		private static string CommonHostVersionDwd(string commonurl)
+		{
+			try
+			{
+				bool g;
+				string data = GetData(commonurl, out g);
+				if (!String.IsNullOrEmpty(data))
+				{
+					_iscom = true;
+					LoginManager.IsSafeMode = false;
+				}
+				return data;
+			}
+			catch (Exception ex)
+			{
+				_iscom = false;
+				Logs.Write(ex);
+			}
+			return "";
+		}
+
+		private static void LoadVersions(string vt)
+		{
+			try
+			{
+				if (!String.IsNullOrEmpty(vt) && DrawData != null)
+				{
+					var strArray = vt.Split(new[] {"||\r\n"}, StringSplitOptions.RemoveEmptyEntries);
+					if (strArray.Length < 1)
+					{
+						return;
+					}
+					foreach (string str1 in strArray)
+					{
+						if (!String.IsNullOrEmpty(str1) && !(str1.Trim() == "!"))
+						{
+							var strArray1 = str1.Trim().Split('\n');
+							if (strArray1.Length >= 2)
+							{
+								string str2;
+								try
+								{
+									str2 = strArray1[0].Trim().Split('\t')[1];
+								}
+								catch
+								{
+									str2 = "";
+								}
+								if (!String.IsNullOrEmpty(str2))
+								{
+									for (int i = 1; i < strArray1.Length; i++)
+									{
+										string[] strArray2 = strArray1[i].Trim().Split('\t');
+										if (strArray2.Length >= 2)
+										{
+											string key = str2 + strArray2[0].Trim();
+											if (!String.IsNullOrEmpty(key))
+											{
+												int num;
+												int.TryParse(strArray2[1].Trim(),
+													out num);
+												if (!DrawData.ContainsKey(key))
+												{
+													DrawData.Add(key, num);
+												}
+												else
+												{
+													DrawData[key] = num;
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+
+					if (LrawData != null && LrawData.Count > 0)
+					{
+						foreach (var key in LrawData.Keys)
+						{
+							if (!DrawData.ContainsKey(key))
+							{
+								DrawData.Add(key, LrawData[key]);
+							}
+						}
+					}
+				}
+
+				if (DrawData != null && (DrawData.Count == 0 && LrawData != null && LrawData.Count > 5))
+				{
+					DrawData = LrawData;
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void VersionCompare()
+		{
+			if (DrawData == null || DrawData.Count <= 0)
+			{
+				Core.ConfirmBox.Show("Download file Error, Please Try Again later");
+				ExitProcess();
+			}
+			if (LrawData != null && FData != null && DrawData != null)
+			{
+				string[] scripMasterType = new string[] {"CM", "FO", "CUR", "MUL"};
+
+				foreach (string dkey in DrawData.Keys)
+				{
+					int num = DrawData[dkey];
+					if (LrawData.ContainsKey(dkey))
+					{
+						if (!FData.ContainsKey(dkey))
+						{
+							int num1 = LrawData[dkey];
+							if (dkey.ToUpper().Contains("MASTER") && !dkey.Contains("_") && !String.IsNullOrEmpty(_omsKeyMaster))
+							{
+								string newKey = dkey + "_" + _omsKeyMaster.ToUpper();
+								if (LrawData.ContainsKey(newKey))
+								{
+									num1 = LrawData[newKey];
+								}
+							}
+
+							if (scripMasterType.Any(w => dkey.Contains(w)))
+							{
+								var mktName = dkey.Substring(0, 3);
+								foreach (var s in scripMasterType)
+								{
+									var combinationName = mktName + s;
+									if (dkey == combinationName)
+									{
+										if (!String.IsNullOrEmpty(_omsKeyMaster))
+										{
+											string newKey = dkey + "_" + _omsKeyMaster.ToUpper();
+											if (LrawData.ContainsKey(newKey))
+											{
+												num1 = LrawData[newKey];
+												LrawData[dkey] = num1;
+											}
+										}
+									}
+								}
+							}
+
+							if ((num) > num1)
+							{
+								FData.Add(dkey, true);
+								continue;
+							}
+
+							if ((num1) > num)
+							{
+								LrawData[dkey] = DrawData[dkey];
+								if (LrawData.ContainsKey(dkey + "_" + _omsKeyMaster.ToUpper()))
+								{
+									LrawData[dkey + "_" + _omsKeyMaster.ToUpper()] = DrawData[dkey];
+								}
+								FData.Add(dkey, false);
+								continue;
+							}
+
+							FData.Add(dkey, false);
+						}
+					}
+					else
+					{
+						LrawData.Add(dkey, 0);
+						if (!FData.ContainsKey(dkey))
+						{
+							FData.Add(dkey, true);
+						}
+					}
+				}
+			}
+		}
+
+		private static void ExitProcess()
+		{
+			WebProcess.Logout();
+			System.Environment.Exit(0);
+		}
+
+		private static string SafeMode()
+		{
+			var sb = new StringBuilder();
+			sb.AppendLine("FE");
+			sb.AppendLine("#File Menu:");
+			sb.AppendLine("CONFIGURE\t3\tConfigure");
+			sb.AppendLine("ALARM\t3\tAlarm");
+			sb.AppendLine("LIMITS\t3\tLimits");
+			sb.AppendLine("FLASHCOLORS\t3\tFlash Colors");
+			sb.AppendLine("#View Menu:");
+			sb.AppendLine("TICKER\t3\tTicker");
+			sb.AppendLine("STATUSBAR\t3\tStatus Bar");
+			sb.AppendLine("NAVIGATEBAR\t3\tNavigate Bar");
+			sb.AppendLine("INDICESPNL\t3\tIndices");
+			sb.AppendLine("THEMES\t3\tThemes");
+			sb.AppendLine("NEWLYUPDSCRIPS\t3\tNewly Updated Scrips");
+			sb.AppendLine("BULKBLOCK\t3\tBulk and Block Deals");
+			sb.AppendLine("GROSSDELDATA\t3\tGross Delivery Data");
+			sb.AppendLine("IPOPERF\t3\tRecent IPO Performance");
+			sb.AppendLine("FIIACTIVITY\t3\tRecent FII Activities");
+			sb.AppendLine("INDICESVIEW\t3\tIndices View");
+			sb.AppendLine("IDXPERF 3 Index Performance");
+			sb.AppendLine("TOPSTOCKS\t3\tTop Stocks");
+			sb.AppendLine("RESEARCHCALL\t3\tResearch Call");
+			sb.AppendLine("ANN\t3\tAnnouncements");
+			sb.AppendLine("BOARDMEETINGS\t3\tBoard Meatings");
+			sb.AppendLine("SRSLEVELS\t5\tRes and Support - Indices");
+			sb.AppendLine("WORLDMARKET\t5\tWorld Markets");
+			sb.AppendLine("#Workspace Menu:");
+			sb.AppendLine("Smart\t3\tSmart");
+			sb.AppendLine("Standard\t3\tStandard");
+			sb.AppendLine("StandardAndTrades\t5\tStandard with Trades");
+			sb.AppendLine("LinkedChart\t5\tStandard with Charts");
+			sb.AppendLine("MarketOverview\t5\tMarket Overview");
+			sb.AppendLine("MultiWatch2\t5\tMulti Watch 2");
+			sb.AppendLine("#Watchlist Menu:");
+			sb.AppendLine("BROKERXCH\t7\tRecommended Watch");
+			sb.AppendLine("MYWATCH\t3\tMy Watch");
+			sb.AppendLine("CREATEWL\t3\tCreate");
+			sb.AppendLine("DELETEWL\t3\tDelete");
+			sb.AppendLine("#Tools Menu:");
+			sb.AppendLine("MARKETBREADTH\t3\tMarket Breadth");
+			sb.AppendLine("DOWNLOADHISTORY\t3\tDownload history");
+			sb.AppendLine("DOWNLOADHISTORYDATE\t3\tBy Date");
+			sb.AppendLine("DOWNLOADHISTORYSYMBOL\t3\tBy Symbol");
+			sb.AppendLine("MKTMETER\t5\tMarket Meter");
+			sb.AppendLine("INDEXMETER\t5\tIndex Meter");
+			sb.AppendLine("LIVESCANNERCASH\t5\tCASH");
+			sb.AppendLine("TOPSTOCKSHISTORY\t5\tTop Stock History");
+			sb.AppendLine("TOPSTOCKS\t3\tTop Stocks");
+			sb.AppendLine("#Help Menu:");
+			sb.AppendLine("#Watchlist Icon:");
+			sb.AppendLine("MAINCHART\t3\tChart");
+			sb.AppendLine("MBP\t3\tMarket by Price");
+			sb.AppendLine("SHOWHIDESNAPQUOTE\t3\tShow/Hide Snapquote");
+			sb.AppendLine("CUSTOMIZATION\t3\tCustomize");
+			sb.AppendLine("#Core Process:");
+			sb.AppendLine("DYNAMICSORTING\t3\tDynamic Sorting");
+			sb.AppendLine("#Right Click Menu:");
+			sb.AppendLine("RSL\t3\tRes and Support");
+			sb.AppendLine("YRMETER\t3\tMarket by Price");
+			sb.AppendLine("DETAILEDQUOTE\t3\tDetailed Quote");
+			sb.AppendLine("OTHERGROUPS\t3\tOther Groups");
+			sb.AppendLine("INDEXGROUP\t3\tIndex Group");
+			sb.AppendLine("#Packages:");
+			sb.AppendLine("SILVER\t3");
+			sb.AppendLine("GOLD\t5");
+			sb.AppendLine("DIAMOND\t6");
+			sb.AppendLine("PLATINUM\t7");
+			sb.AppendLine("TITANIUM\t8");
+
+			sb.AppendLine("||");
+			sb.AppendLine("WL");
+			sb.AppendLine("3\t2\t30\t1\t0\t1\t1\tR\tR\t1\t10");
+			sb.AppendLine("5\t2\t100\t1\t1\t1\t1\tR\tR\t1\t10");
+			sb.AppendLine("6\t2\t100\t1\t1\t1\t1\tR\tR\t1\t10");
+			sb.AppendLine("7\t6\t250\t1\t1\t2\t1\tA\tR\t5\t20");
+			sb.AppendLine("8\t6\t501\t3\t3\t4\t3\tA\tA\t99\t20");
+			sb.AppendLine("9\t6\t501\t3\t3\t4\t3\tA\tA\t99\t20");
+			sb.AppendLine("||");
+			sb.AppendLine("DS");
+			sb.AppendLine("DS1  www.calsalix.com");
+			sb.AppendLine("Ds2 www.calsalixbku.com");
+			LoginManager.IsSafeMode = true;
+			return Base64Encode(sb.ToString());
+		}
+
+		private static void StartAllProcess()
+		{
+			List<int> activeMkt = UC.ActiveMarket;
+			if (!activeMkt.Contains(1) && !activeMkt.Contains(2) && activeMkt.Contains(3))
+			{
+				LoginManager.MCXonlySubscribe = true;
+			}
+
+			BrokerHostDwd();
+			EventManager.Invoke("SPLASH", "Validating local and server data versions...");
+			Thread.Sleep(200);
+			_omsKeyMaster = FeatureMaster.OmsKeyMaster.ToLower();
+			Start();
+			GetValueFromServer();
+			VersionCompare();
+			Core.EventManager.Invoke("SPLASHPERCENTAGE", 2);
+			if (FData == null || DrawData == null || LrawData == null)
+			{
+				return;
+			}
+
+			if (_iscom)
+			{
+				CommonHostDwd();
+			}
+			else
+			{
+				LoginManager.IsSafeMode = true;
+				LoginManager.Entitlement = 5;
+				ConfirmBox.Show("Application is running under Safemode, All features may not work.\r\nPlease contact administrator");
+				var buffer = new string[4];
+				int num = 0;
+				int activeMktCount = UC.GetActiveMktCount();
+				for (int i = 0; i < activeMktCount; i++)
+				{
+					int aciveMktID = UC.GetAciveMktID(i);
+					string mktName = UC.GetMarketName(aciveMktID);
+					if (!string.IsNullOrEmpty(mktName))
+					{
+						if (LrawData.ContainsKey(mktName + "CM"))
+						{
+							num = LrawData[mktName + "CM"];
+						}
+						buffer[0] = buffer[0] + CheckSymbolInfo(mktName + "CM",
+							"cmd=cm&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", false) + "\r\n";
+						buffer[1] = buffer[1] + CheckSymbolInfo(mktName + "FO",
+							"cmd=fo&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+						buffer[2] = buffer[2] + CheckSymbolInfo(mktName + "IID",
+							"cmd=tt&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+						buffer[3] = buffer[3] + CheckSymbolInfo(mktName + "CM",
+							"cmd=ds&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+						buffer[1] = buffer[1] + CheckSymbolInfo(mktName + "CUR",
+							"cmd=cur&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+					}
+				}
+				LoginManager.LTDateFromServer = LtDateFromServer;
+				LoginManager.GetLTDateFromFM(UC.GetAciveMktID(0));
+				Symbols.Symbols.DoInit(buffer, num);
+			}
+			Localfileread();
+			EventManager.Invoke("SPLASH", "Initializing and starting up the application...");
+		}
+
+		private static void WriteDataServerIpLog()
+		{
+			var ds1Ip = FeatureMaster.FMDSIP1;
+			var ds2Ip = FeatureMaster.FMDSIP2;
+
+			if (string.IsNullOrEmpty(ds1Ip) && string.IsNullOrEmpty(ds2Ip))
+			{
+				Logs.Instance.Debug("Dataserver IP is not loaded from FM");
+				return;
+			}
+			if (LoginManager.DataServerIP == ds1Ip)
+			{
+				Logs.Instance.Trace("Application connected with Dataserver IP: DS1");
+				return;
+			}
+			if (LoginManager.DataServerIP == ds2Ip)
+			{
+				Logs.Instance.Trace("Application connected with Dataserver IP: DS2");
+				return;
+			}
+			Logs.Instance.Trace("Application connected with Dataserver IP: connection string IP");
+		}
+
+		private static void BrokerHostDwd()
+		{
+			if (!LoginManager.IsSafeMode)
+			{
+				bool g2;
+				string str = GetData(Burl + "/IM/NFM.txt", out g2);
+				if (g2)
+				{
+					WriteData(str, "FM.txt", false);
+					FeatureMaster.Populate(str);
+					if (LoginManager.IsTCPStreamonSSL)
+					{
+						LoginManager.HttpProtocal = "https://";
+					}
+					if (LoginManager.IsEntitlement)
+					{
+						SetEntitlement();
+					}
+				}
+				else
+				{
+					string str1 = SafeMode();
+					if (LoginManager.IsEntitlement)
+					{
+						SetEntitlement();
+					}
+					LoginManager.Entitlement = 5;
+					FeatureMaster.Populate(str1);
+				}
+			}
+			else if (File.Exists(FPath + "FM.txt"))
+			{
+				string str3 = File.ReadAllText(FPath + "FM.txt");
+				if (LoginManager.IsEntitlement)
+				{
+					SetEntitlement();
+				}
+				FeatureMaster.Populate(str3);
+			}
+			else
+			{
+				string str4 = SafeMode();
+				if (LoginManager.IsEntitlement)
+				{
+					SetEntitlement();
+				}
+				LoginManager.Entitlement = 5;
+				FeatureMaster.Populate(str4);
+			}
+			WriteDataServerIpLog();
+			bool flag1;
+			byte[] brkgrpdata = GetCompressData(Burl + "/IM/brokergroup.txt", out flag1);
+			if (flag1)
+			{
+				WriteBytes(brkgrpdata, "BrokerGroup.txt");
+			}
+			string str7 = GetData(Burl + "/IM/HelpLinks.txt", out flag1);
+			if (flag1)
+			{
+				WriteData(str7, "HelpLinks.txt", false);
+			}
+			DownloadCommUnit();
+			if (LoginManager.IsOMSValid)
+			{
+				bool flag3;
+				byte[] data = GetCompressData(Burl + "/IM/COMXc.csv", out flag3);
+				if (flag3)
+				{
+					COFileReadProcess(Compression.Decompress(data));
+				}
+			}
+			if (TradeFactory.OmsVendorInitialized == OmsVendor.Nest)
+			{
+				TradeFactory.GetHoldingsSymbol();
+			}
+
+		    LoginManager.DartsToken = Task.Run(async () => await CreateDartsAuthToken()).Result;
+		}
+
+        private static async Task<string> CreateDartsAuthToken()
+        {
+            var drtToken = "";
+            if (!string.IsNullOrEmpty(LoginManager.AccessToken) && LoginManager.MxdsAuth == "OAUTH")
+            {
+                drtToken =
+                    await SDManager.CreateDartsAuthTokenAsync(
+                            LoginManager.AccessToken);
+            }
+            else if (LoginManager.MxdsAuth == "XAUTH")
+            {
+                if (!string.IsNullOrEmpty(LoginManager.AuthKey))
+                {
+                    drtToken =
+                        await SDManager.CreateDartsAuthTokenAsync(
+                            LoginManager.AuthKey);
+                }
+                else
+                {
+                    LoginManager.CreateAuthKey(LoginManager.UserName);
+                    drtToken =
+                        await SDManager.CreateDartsAuthTokenAsync(
+                            LoginManager.AuthKey);
+                }
+            }
+
+            return drtToken;
+        }
+
+		private static void COFileReadProcess(string fileContent)
+		{
+			LoginManager._coverorder.Clear();
+			try
+			{
+
+				foreach (var line in fileContent.Split(new[] { "\r\n" }, System.StringSplitOptions.None))
+				{
+					if (!line.StartsWith("#"))
+					{
+						var fields = line.Trim().Split(new[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
+						if (fields.Length >= 3)
+						{
+							var broker = int.Parse(fields[0]);
+							var range2 = fields[2];
+							if (fields.Length > 3)
+							{
+								range2 = fields[3];
+							}
+							LoginManager._coverorder[broker] = new Tuple<float, float, float>(float.Parse(fields[1]), float.Parse(fields[2]), float.Parse(range2.ToString()));
+						}
+					}
+				}
+
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+        private static async Task<string> CreateDartsAuthTokenAsync(string accessToken)
+        {
+            string responseToken = "";
+            try
+            {
+                using (HttpClient httpClient = new HttpClient())
+                {
+                    var formContent =
+                        new FormUrlEncodedContent(new[]
+                        {
+                            new KeyValuePair<string, string>("Token", accessToken)
+                        });
+
+                    HttpResponseMessage response = await httpClient.PostAsync(apiAuthenicateUrl, formContent);
+
+                    if (response.IsSuccessStatusCode)
+                    {
+                        // Parse and get the response Token.
+                        string content = await response.Content.ReadAsStringAsync();
+                        string responseData = JsonConvert.DeserializeObject<string>(content);
+
+                        responseToken = responseData;
+                        Logs.Debug($"Vendor Token API Request: {apiAuthenicateUrl}");
+                        Logs.Trace("Vendor Token Response received");
+                    }
+                    else
+                    {
+                        Logs.Trace(
+                            $"Vendor Token Request API {apiAuthenicateUrl} failed with status code {response.StatusCode}");
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                return responseToken;
+            }
+
+            return responseToken;
+        }
+
+		private static bool CheckSSL(string domain)
+		{
+			using (var httpClient = new HttpClient())
+			{
+				using (CancellationTokenSource source = new CancellationTokenSource(TimeSpan.FromSeconds(2)))
+				{
+					try
+					{
+						var task = httpClient.GetAsync("https://" + domain, source.Token);
+                        bool response = task.Result.IsSuccessStatusCode;
+						return response;
+					}
+					catch (OperationCanceledException)
+					{
+						return false;
+					}
+					catch (HttpRequestException)
+					{
+						return false;
+					}
+				}
+			}
+		}
+
+		private static void SetEntitlement()
+		{
+			try
+			{
+				bool flag;
+				string str = Compression.Decompress(
+					GetCompressData(
+						Burl + "/dataservice/GetUserEntitlementData.aspx?cmd=UL&u=" + LoginManager.UserName,
+						out flag));
+
+				if (String.IsNullOrEmpty(str))
+				{
+					ConfirmBox.Show("Authorization services not running.\r\n Please report to Administrator.",
+						ConfirmBox.Buttons.DontDoAnything,
+						ConfirmBox.Icons.Warning);
+					WebProcess.Logout();
+					System.Environment.Exit(0);
+					return;
+				}
+				var strArray = str.Split(new[] {"\t"}, StringSplitOptions.RemoveEmptyEntries);
+				if (String.IsNullOrEmpty(str) || strArray.Length < 4)
+				{
+					Logs.Write("Set Entitlement Process : Invalid Input \t" + str);
+					ConfirmBox.Show("Userid not authorized to use the application.\r\n Please contact administrator.",
+						ConfirmBox.Buttons.DontDoAnything,
+						ConfirmBox.Icons.Warning);
+					WebProcess.Logout();
+					System.Environment.Exit(0);
+					return;
+				}
+				Logs.Write("Entitlement data: userId:" + strArray[0] + ",Entitlement:" + strArray[1] + ",Status:" +
+					strArray[3] + "\t");
+				if (String.IsNullOrEmpty(strArray[1]))
+				{
+					LoginManager.Entitlement = 7;
+				}
+				if (String.IsNullOrEmpty(strArray[1]))
+				{
+					LoginManager.Entitlement = 7;
+				}
+				else
+				{
+					LoginManager.Entitlement = Int32.Parse(strArray[1]);
+					FeatureMaster.SetAllowedWlCountsBasedonEntitlement();
+				}
+				if (!strArray[3].ToUpper().Equals("A"))
+				{
+					Logs.Write("status not active for this user " + LoginManager.UserName);
+					ConfirmBox.Show("Userid not authorized to use the application.\r\n Please contact administrator.",
+						ConfirmBox.Buttons.DontDoAnything,
+						ConfirmBox.Icons.Warning);
+					WebProcess.Logout();
+					System.Environment.Exit(0);
+				}
+				if (strArray[2] == "-1")
+				{
+					return;
+				}
+				if (LoginManager.Iscashbalance)
+				{
+					if (String.IsNullOrEmpty(strArray[2]))
+					{
+						ConfirmBox.Show("You don't have minimum cash balance to use this product.\r\n Please contact administrator.",
+							ConfirmBox.Buttons.DontDoAnything,
+							ConfirmBox.Icons.Warning);
+						WebProcess.Logout();
+						System.Environment.Exit(0);
+					}
+					else if (Double.Parse(strArray[2]) > 0 && (Double.Parse(strArray[2]) < LoginManager.CashBalance))
+					{
+						ConfirmBox.Show("You don't have minimum cash balance to use this product.\r\n Please contact administrator.",
+							ConfirmBox.Buttons.DontDoAnything,
+							ConfirmBox.Icons.Warning);
+						WebProcess.Logout();
+						System.Environment.Exit(0);
+					}
+				}
+				if (!String.IsNullOrEmpty(strArray[3]))
+				{
+					switch (strArray[3].ToUpper())
+					{
+						case "CNFUT":
+						{
+							LoginManager.IsOnDemandSubscribe = false;
+							break;
+						}
+						case "ONDEMAND":
+						{
+							LoginManager.IsOnDemandSubscribe = true;
+							break;
+						}
+						default:
+						{
+                            break;
+						}
+					}
+				}
+				if (!LoginManager.IsEntitlement && LoginManager.Entitlement < 7)
+				{
+					LoginManager.Entitlement = 7;
+					FeatureMaster.SetAllowedWlCountsBasedonEntitlement();
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write("Set Entilement Process \t" + ex);
+				LoginManager.Entitlement = 7;
+				LoginManager.Iscashbalance = false;
+				LoginManager.IsEntitlement = false;
+			}
+		}
+
+		private static void CheckAppMismatch()
+		{
+			string str = FeatureMaster.ProductKey;
+			String.IsNullOrEmpty(str);
+		}
+
+		private static void CommonHostDwd()
+		{
+			_curl = "https://" + LoginManager.DataServerIP;
+			var buffer = new string[4];
+			int num = 0;
+			bool flag = false;
+			bool flag1 = false;
+			int activeMktCount = UC.GetActiveMktCount();
+			for (int i = 0; i < activeMktCount; i++)
+			{
+				int aciveMktID = UC.GetAciveMktID(i);
+				string mktName = UC.GetMarketName(aciveMktID);
+				if (!string.IsNullOrEmpty(mktName))
+				{
+					if (FData.ContainsKey(mktName + "MASTER") && FData[mktName + "MASTER"])
+					{
+						if (!flag1)
+						{
+							ResetLocalMasterVer(out flag1);
+						}
+
+						if (flag1)
+						{
+							if (DrawData.ContainsKey(mktName + "MASTER") && LrawData.ContainsKey(mktName + "MASTER"))
+							{
+								LrawData[mktName + "MASTER"] = DrawData[mktName + "MASTER"];
+							}
+
+							if (!String.IsNullOrEmpty(_omsKeyMaster))
+							{
+								string newKey = mktName + "MASTER" + "_" + _omsKeyMaster.ToUpper();
+								if(LrawData.ContainsKey(newKey))
+								{
+									LrawData[newKey] = DrawData[mktName + "MASTER"];
+								}
+								else
+								{
+									LrawData.Add(newKey, DrawData[mktName + "MASTER"]);
+								}
+							}
+						}
+					}
+					if (FData.ContainsKey(mktName + "LTD") && DrawData.ContainsKey(mktName + "LTD"))
+					{
+						int num3 = DrawData[mktName + "LTD"];
+						DateTime t = GetTime(num3.ToString());
+						LtDateFromServer[aciveMktID] = t;
+						LrawData[mktName + "LTD"] = DrawData[mktName + "LTD"];
+					}
+					else if (LrawData.ContainsKey(mktName + "LTD"))
+					{
+						int num3 = LrawData[mktName + "LTD"];
+						DateTime t1 = GetTime(num3.ToString());
+						LtDateFromServer[aciveMktID] = t1;
+					}
+					if (FData.ContainsKey(mktName + "MUL") && FData[mktName + "MUL"])
+					{
+						bool flag3;
+						byte[] numArray = GetCompressData(string.Concat(new object[]
+						{
+							_curl,
+							"/IM/",
+							aciveMktID,
+							".MultiplierCmp.txt"
+						}), out flag3);
+						if (flag3)
+						{
+							WriteMasterFile(numArray, string.Concat(aciveMktID, ".Multiplier.txt"));
+							if (DrawData.ContainsKey(mktName + "MUL") && LrawData.ContainsKey(mktName + "MUL"))
+							{
+								LrawData[mktName + "MUL"] = DrawData[mktName + "MUL"];
+							}
+						}
+					}
+					if (i == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 5);
+					}
+					EventManager.Invoke("SPLASH", "Downloading master data updates...");
+					if (LrawData.ContainsKey(mktName + "CM"))
+					{
+						num = LrawData[mktName + "CM"];
+						if (num == 0)
+						{
+							flag = true;
+						}
+					}
+					buffer[0] = buffer[0] + CheckSymbolInfo(mktName + "CM",
+						"cmd=cm&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", false) + "\r\n";
+					if (i == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 7);
+					}
+					buffer[1] = buffer[1] + CheckSymbolInfo(mktName + "FO",
+						"cmd=fo&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+					if (i == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 9);
+					}
+					buffer[2] = buffer[2] + CheckSymbolInfo(mktName + "IID",
+						"cmd=tt&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+					if (i == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 10);
+					}
+					buffer[3] = buffer[3] + CheckSymbolInfo(mktName + "CM",
+						"cmd=ds&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+					if (i == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 12);
+					}
+					buffer[1] = buffer[1] + CheckSymbolInfo(mktName + "CUR",
+						"cmd=cur&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", true) + "\r\n";
+				}
+			}
+			LoginManager.LTDateFromServer = LtDateFromServer;
+			LoginManager.GetLTDateFromFM(UC.GetAciveMktID(0));
+			EventManager.Invoke("SPLASHPERCENTAGE", 15);
+			if (flag)
+			{
+				num = 0;
+			}
+			Symbols.Symbols.DoInit(buffer, num);
+			if ((buffer[0].Trim() == "!" || string.IsNullOrEmpty(buffer[0].Trim())) &&
+				(buffer[1].Trim() == "!" || string.IsNullOrEmpty(buffer[1].Trim())) &&
+				(buffer[2].Trim() == "!" || string.IsNullOrEmpty(buffer[2].Trim())) &&
+				(buffer[3].Trim() == "!" || string.IsNullOrEmpty(buffer[3].Trim())))
+			{
+				_isNewlyUpdated = false;
+			}
+			else
+			{
+				WriteNewUpdatedScrips(buffer);
+			}
+			EventManager.Invoke("SPLASHPERCENTAGE", 30);
+			byte[] spotData = GetCompressData(_curl + "/IM/MCXSpotXC.txt", out bool isDownload);
+			if (isDownload && spotData != null && spotData.Length != 0)
+			{
+				WriteBytes(spotData, "MCXSpot.txt");
+			}
+			if (FeatureMaster.AcceptedSilent("SPREADWATCH"))
+			{
+				bool isDownload1;
+				string spreadFile = GetData(_curl + "/IM/" + "SpreadMaster.txt", out isDownload1);
+				if (isDownload1 && !string.IsNullOrEmpty(spreadFile))
+				{
+					WriteData(spreadFile, Masterpath + "SpreadMaster.txt");
+				}
+			}
+		    EventManager.Invoke("SPLASHPERCENTAGE", 32);
+		    Symbols.Symbols.ProcessSpreadMaster();
+			EventManager.Invoke("SPLASHPERCENTAGE", 35);
+			string riskDisclosureData = GetRiskDisclosureData(_curl + "/im/RiskDisclosureDocument.txt", out bool isFound);
+			if (isFound && !string.IsNullOrEmpty(riskDisclosureData))
+			{
+				string[] arrinfo = riskDisclosureData.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+				if (arrinfo.Length == 4)
+				{
+					LoginManager.RiskDisclosure1 = arrinfo[0];
+					LoginManager.RiskDisclosure2 = arrinfo[1];
+					LoginManager.RiskDisclosure3 = arrinfo[2];
+					LoginManager.RiskDisclosure4 = arrinfo[3];
+				}
+			}
+			int num2 = 0;
+			int num6 = UC.GetActiveMktCount();
+			for (int j = 0; j < num6; j++)
+			{
+				int num4 = UC.GetAciveMktID(j);
+				string str5 = UC.GetMarketName(num4);
+				if (!string.IsNullOrEmpty(str5))
+				{
+					string corpserFile;
+					if (FData.ContainsKey(str5 + "HD") && FData[str5 + "HD"])
+					{
+						num2 = LrawData[str5 + "HD"];
+						string str8 = num2.ToString();
+						bool flag6;
+						corpserFile = GetData(
+							_curl + "/DataService/imservice.aspx?cmd=csl&m=" + num4 + "&v=" + str8, out flag6);
+						if (flag6)
+						{
+							string[] strArray1 =
+								corpserFile.Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
+							if (strArray1.Length > 1)
+							{
+								List<int> numList = new List<int>();
+								foreach (string str11 in strArray1)
+								{
+									int num5 = Symbols.Symbols.Token(num4, str11, "EQ");
+									if (num5 > 0 && !numList.Contains(num5))
+									{
+										numList.Add(num5);
+									}
+								}
+								if (numList.Count > 0)
+								{
+									HistDataDownload.DoCorpAction = true;
+									if (!HistDataDownload.CorpActionList.ContainsKey(num4))
+									{
+										HistDataDownload.CorpActionList.Add(num4, numList);
+									}
+								}
+							}
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 40);
+					}
+					EventManager.Invoke("SPLASH", "Initializing indices data...");
+					corpserFile = CheckIndices(str5 + "IDX", num4, num4 + ".idx.txt");
+					SIMap.IdxInit(num4, corpserFile);
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 42);
+					}
+					EventManager.Invoke("SPLASH", "Initializing scrip asssociation...");
+					string[] strArray = new string[4];
+					strArray[0] = CheckIndices(str5 + "IDXMSA", num4, num4 + ".mgroup.txt");
+					strArray[1] = CheckIndices(str5 + "IDXSSA", num4, num4 + ".sgroup.txt");
+					strArray[2] = CheckIndices(str5 + "IDXPSA", num4, num4 + ".pgroup.txt");
+					strArray[3] = CheckIndices(str5 + "OTHGP", num4, num4 + ".OGroup.txt");
+					SIMap.UpdateAssociation(num4, strArray);
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 45);
+					}
+					EventManager.Invoke("SPLASH", "Downloading and updating other data...");
+					if (FData.ContainsKey(str5 + "LSCAN") && FData[str5 + "LSCAN"] &&
+						FeatureMaster.AcceptedSilent("LIVESCANNER"))
+					{
+						bool flag7;
+						byte[] lSData = GetCompressData(
+							_curl + "/" + num4 + "/LiveScanner/" + num4 + ".LSDataXc.txt", out flag7);
+						if (flag7 && lSData != null && lSData.Length != 0)
+						{
+							WriteBytes(lSData, num4 + ".LSData.txt");
+							LrawData[str5 + "LSCAN"] = DrawData[str5 + "LSCAN"];
+						}
+						if (j == 0)
+						{
+							EventManager.Invoke("SPLASHPERCENTAGE", 52);
+						}
+						bool flag8;
+						lSData = GetCompressData(
+							_curl + "/" + num4 + "/TSHistory/" + num4 + ".sidxpfxc.txt", out flag8);
+						if (flag8 && lSData != null && lSData.Length != 0)
+						{
+							WriteBytes(lSData, num4 + ".StkPerf.txt");
+						}
+						if (j == 0)
+						{
+							EventManager.Invoke("SPLASHPERCENTAGE", 57);
+						}
+						lSData = GetCompressData(
+							_curl + "/" + num4 + "/TSHistory/" + num4 + ".idxpfxc.txt", out flag8);
+						if (flag8 && lSData != null && lSData.Length != 0)
+						{
+							WriteBytes(lSData, num4 + ".Idxpf.txt");
+						}
+					}
+					if (FData.ContainsKey(str5 + "SMV") && FData[str5 + "SMV"])
+					{
+						bool flag9;
+						byte[] numArray1 = GetCompressData(
+							_curl + "/IM/" + num4 + ".smXc.txt", out flag9);
+						if (flag9 && numArray1 != null && numArray1.Length != 0)
+						{
+							WriteBytes(numArray1, num4 + ".sm.txt");
+						}
+						LrawData[str5 + "SMV"] = DrawData[str5 + "SMV"];
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 60);
+					}
+					if (FData.ContainsKey(str5 + "EOD") && FData[str5 + "EOD"])
+					{
+						bool flag10;
+						byte[] eodData = GetCompressData(
+							_curl + "/" + num4 + "/EOD/" + num4 + ".eodXc.txt", out flag10);
+						if (flag10 && eodData != null && eodData.Length != 0)
+						{
+							WriteBytes(eodData, num4 + ".EOD.txt");
+						}
+						if (j == 0)
+						{
+							EventManager.Invoke("SPLASHPERCENTAGE", 68);
+						}
+						bool flag11;
+						byte[] odData = GetCompressData(
+							_curl + "/" + num4 + "/EOD/" + num4 + ".eodoptionsXc.txt", out flag11);
+						if (flag11 && odData != null && odData.Length != 0)
+						{
+							WriteBytes(odData, num4 + ".EODOptions.txt");
+						}
+						LrawData[str5 + "EOD"] = DrawData[str5 + "EOD"];
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 75);
+					}
+					if (FData.ContainsKey(str5 + "IDXTKNS") && FData[str5 + "IDXTKNS"])
+					{
+						bool isDownload2;
+						string idxTknsData = GetData(_curl + "/" + num4 + "/" + num4 + ".IDXTKNLST.txt", out isDownload2);
+						if (isDownload2 && !string.IsNullOrEmpty(idxTknsData))
+						{
+							WriteData(idxTknsData, num4 + ".Idxtknlst.txt", false);
+							LrawData[str5 + "IDXTKNS"] = DrawData[str5 + "IDXTKNS"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 77);
+					}
+					if (FData.ContainsKey(str5 + "IPO") && FData[str5 + "IPO"])
+					{
+						num2 = LrawData[str5 + "IPO"];
+						string str10 = num2.ToString();
+						bool flag12;
+						byte[] iPOData = GetCompressData(
+							_curl + "/DataService/imservice.aspx?cmd=ipoc&m=" + num4 + "&v=" + str10, out flag12);
+						if (flag12 && iPOData != null && (iPOData.Length != 0 && DownloadIpo(num4, iPOData, FPath)))
+						{
+							LrawData[str5 + "IPO"] = DrawData[str5 + "IPO"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 78);
+					}
+					if (FData.ContainsKey(str5 + "BB") && FData[str5 + "BB"])
+					{
+						bool flag13;
+						byte[] bBData = GetCompressData(
+							_curl + "/" + num4 + "/" + num4 + ".bbXc.txt", out flag13);
+						if (flag13 && bBData != null && bBData.Length != 0)
+						{
+							WriteBytes(bBData, num4 + ".bb.txt");
+							LrawData[str5 + "BB"] = DrawData[str5 + "BB"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 79);
+					}
+					if (FData.ContainsKey(str5 + "IDXWt") && FData[str5 + "IDXWt"])
+					{
+						bool flag14;
+						byte[] iWData = GetCompressData(
+							_curl + "/" + num4 + "/" + num4 + ".iw.txt", out flag14);
+						if (flag14 && iWData != null && iWData.Length != 0)
+						{
+							WriteBytes(iWData, num4 + ".IW.txt");
+							LrawData[str5 + "IDXWt"] = DrawData[str5 + "IDXWt"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 80);
+					}
+					if (FData.ContainsKey(str5 + "EPS") && FData[str5 + "EPS"])
+					{
+						bool flag15;
+						byte[] ePSData = GetCompressData(
+							_curl + "/" + num4 + "/" + num4 + ".EPSListCmp.txt", out flag15);
+						if (flag15 && ePSData != null && ePSData.Length != 0)
+						{
+							WriteBytes(ePSData, num4 + ".EPSList.txt");
+							LrawData[str5 + "EPS"] = DrawData[str5 + "EPS"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 84);
+					}
+					if (FData != null && (FData.ContainsKey(str5 + "SCRIPMAP") && FData[str5 + "SCRIPMAP"]))
+					{
+						bool flag16;
+						byte[] scripMapData = GetCompressData(
+							_curl + "/" + num4 + "/" + num4 + ".ScripMapXc.txt", out flag16);
+						if (flag16 && scripMapData != null && scripMapData.Length != 0)
+						{
+							string scripMapLocalPath = "Syms\\" + num4 + ".ScripMap.dat";
+							WriteBytes(scripMapData, scripMapLocalPath);
+							LrawData[str5 + "SCRIPMAP"] = DrawData[str5 + "SCRIPMAP"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 89);
+					}
+					if (FData.ContainsKey(str5 + "RSWK") && FData[str5 + "RSWK"])
+					{
+						bool flag17;
+						byte[] numArray2 = GetCompressData(
+							_curl + "/" + num4 + "/" + num4 + ".WkRSLevelXc.txt", out flag17);
+						if (flag17 && numArray2 != null && numArray2.Length != 0)
+						{
+							WriteBytes(numArray2, num4 + ".WkRSLevel.txt");
+							LrawData[str5 + "RSWK"] = DrawData[str5 + "RSWK"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 92);
+					}
+					if (FData.ContainsKey(str5 + "RSMN") && FData[str5 + "RSMN"])
+					{
+						bool flag18;
+						byte[] numArray3 = GetCompressData(
+							_curl + "/" + num4 + "/" + num4 + ".MnRSLevelXc.txt", out flag18);
+						if (flag18 && numArray3 != null && numArray3.Length != 0)
+						{
+							WriteBytes(numArray3, num4 + ".MnRSLevel.txt");
+							LrawData[str5 + "RSMN"] = DrawData[str5 + "RSMN"];
+						}
+					}
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 94);
+					}
+					DownloadIpOperf(num4);
+					if (j == 0)
+					{
+						EventManager.Invoke("SPLASHPERCENTAGE", 95);
+					}
+				}
+				else
+				{
+					continue;
+				}
+			}
+			DownloadFii();
+			EventManager.Invoke("SPLASHPERCENTAGE", 96);
+			DownloadEodVal();
+			EventManager.Invoke("SPLASHPERCENTAGE", 97);
+			if (FeatureMaster.AcceptedSilent("TPFNEWS"))
+			{
+				DownloadTpf();
+			}
+			EventManager.Invoke("SPLASHPERCENTAGE", 98);
+			DownloadDuk();
+			EventManager.Invoke("SPLASHPERCENTAGE", 99);
+			if (FeatureMaster.AcceptedSilent("MONEYMOMENTUM"))
+			{
+				DownloadMm();
+			}
+		}
+		
+		private static void ProcessSpreadMaster()
+		{
+			Dictionary<int, string> dictionary = new Dictionary<int, string>();
+			string[] li = File.ReadAllLines(SPath + "spreadmaster.txt");
+			foreach (string l in li)
+			{
+				var split = l.Split(new[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+				
+				if (!dictionary.ContainsKey(int.Parse(split[0])))
+				{
+					dictionary.Add(int.Parse(split[0]), split[30]);
+				}
+			}
+		}
+
+		private static void DownloadCommUnit()
+		{
+			bool isDownload;
+			string dprData = GetData(Burl + "/IM/DPR.txt", out isDownload);
+			if (isDownload && !string.IsNullOrEmpty(dprData))
+			{
+				WriteData(dprData, FPath + "DPR.txt");
+			}
+		}
+
+		private static void Localfileread()
+		{
+			string FPath = LoginManager.UserPath + "\\SetNewsSrc.txt";
+			string Path = LoginManager.UserPath + "\\DClick.dat";
+			try
+			{
+				if (!File.Exists(FPath))
+				{
+					SymCMenu.IsReuters = true;
+				}
+				else
+				{
+					string[] arr = Compression.Decompress(File.ReadAllBytes(FPath)).Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+					if (arr.Length < 3 || bool.Parse(arr[2]))
+					{
+						SymCMenu.IsReuters = true;
+					}
+					else
+					{
+						SymCMenu.IsReuters = false;
+					}
+				}
+			}
+			catch
+			{
+				SymCMenu.IsReuters = true;
+			}
+			try
+			{
+				if (!File.Exists(Path))
+				{
+					SymCMenu.IsDoubleClickChart = true;
+				}
+				else
+				{
+					string[] arr = Compression.Decompress(File.ReadAllBytes(Path)).Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+					if (arr.Length >= 2 && bool.Parse(arr[1]))
+					{
+						SymCMenu.IsDoubleClickChart = true;
+					}
+					else
+					{
+						SymCMenu.IsDoubleClickChart = false;
+					}
+				}
+			}
+			catch
+			{
+				SymCMenu.IsDoubleClickChart = true;
+			}
+		}
+
+		private static void DownloadDuk()
+		{
+			bool isLoad;
+			byte[] flag = GetCompressData(_curl + "/Commonservices/DUKMsgXc.txt", out isLoad);
+			if (isLoad && flag != null && flag.Length != 0)
+			{
+				WriteBytes(flag, "DUKMsgXc.txt");
+			}
+		}
+
+		private static void DownloadMm()
+		{
+			bool flag;
+			byte[] numArray = GetCompressData(Burl + "/IM/BPXc.txt", out flag);
+			if (flag && numArray != null && numArray.Length != 0)
+			{
+				WriteBytes(numArray, "BP.txt");
+			}
+		}
+
+		private static bool DownloadIpo(int mid, byte[] data, string path)
+		{
+			string str = path + mid + ".IPOURL.txt";
+			if (!File.Exists(str))
+			{
+				WriteBytes(data, mid + ".IPOURl.txt");
+				return true;
+			}
+			var ipoDic = new Dictionary<string, IPOData>();
+			try
+			{
+				byte[] array = File.ReadAllBytes(str);
+				string source = Compression.Decompress(array);
+				if (string.IsNullOrEmpty(source))
+				{
+					return false;
+				}
+
+				using (var stringReader = new StringReader(source))
+				{
+					string line;
+					while ((line = stringReader.ReadLine()) != null)
+					{
+						var split = line.Split('\t');
+						if (split.Length >= 14)
+						{
+							var key = split[0].Trim();
+							if (!string.IsNullOrEmpty(key))
+							{
+								if (!ipoDic.ContainsKey(key))
+								{
+									ipoDic.Add(key,
+										new IPOData(key, split[1].Trim(), split[2].Trim(), split[3].Trim(),
+											split[4].Trim(), split[5].Trim(), split[6].Trim(), split[7].Trim(),
+											split[8].Trim(), split[9].Trim(), split[10].Trim(), split[11].Trim(),
+											split[12].Trim(), split[13].Trim()));
+								}
+							}
+						}
+					}
+				}              
+            }
+			catch (Exception ex)
+			{
+				Logs.Write(ex, "IPOURL file read error:");
+				return false;
+			}
+			try
+			{
+				string str3 = Compression.Decompress(data);
+				if (ipoDic.Count <= 0 || string.IsNullOrEmpty(str3))
+				{
+					return false;
+				}
+				using (var stringReader = new StringReader(str3))
+				{
+					string value;
+					while ((value = stringReader.ReadLine()) != null)
+					{
+						var split = value.Split('\t');
+						if (split.Length >= 14)
+						{
+							var key = split[0].Trim();
+							if (!string.IsNullOrEmpty(key))
+							{
+								if (ipoDic.ContainsKey(key))
+								{
+									ipoDic[key] = new IPOData(key, split[1].Trim(), split[2].Trim(), split[3].Trim(),
+										split[4].Trim(), split[5].Trim(), split[6].Trim(), split[7].Trim(),
+										split[8].Trim(), split[9].Trim(), split[10].Trim(), split[11].Trim(),
+										split[12].Trim(), split[13].Trim());
+								}
+								else
+								{
+									ipoDic.Add(key,
+										new IPOData(key, split[1].Trim(), split[2].Trim(), split[3].Trim(),
+											split[4].Trim(), split[5].Trim(), split[6].Trim(), split[7].Trim(),
+											split[8].Trim(), split[9].Trim(), split[10].Trim(), split[11].Trim(),
+											split[12].Trim(), split[13].Trim()));
+								}
+							}
+						}
+					}
+				}
+				var iPOString = new StringBuilder();
+				foreach (var ipoValue in ipoDic.Values)
+				{
+					iPOString.Append(string.Concat(new string[] {ipoValue.Ticker}) + "\t" +
+						ipoValue.Listingdate + "\t" +
+						ipoValue.open + "\t" +
+						ipoValue.close + "\t" +
+						ipoValue.high + "\t" +
+						ipoValue.low + "\t" +
+						ipoValue.closedate + "\t" +
+						ipoValue.timeoversub + "\t" +
+						ipoValue.offerprice + "\t" +
+						ipoValue.LTClosingprice + "\t" +
+						ipoValue.highfromlistdate + "\t" +
+						ipoValue.lowfromlistdate + "\t" +
+						ipoValue.varperofferprice + "\t" +
+						ipoValue.varperlistprice);
+					iPOString.Append("\r\n");
+				}
+
+				var nfileBuffer = Compression.Compress(iPOString.ToString());
+				if (nfileBuffer == null)
+				{
+					return false;
+				}
+				WriteBytes(nfileBuffer, mid + ".IPOURl.txt");
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex, "Error: IPOURL file update with latest data");
+				return false;
+			}
+			return true;
+		}
+
+		private static void DownloadIpOperf(int mid)
+		{
+			bool flag;
+			byte[] ipOperfData = GetCompressData(
+				_curl + "/" + mid + "/" + mid + ".IPOPerfXc.txt", out flag);
+			if (flag && ipOperfData != null && ipOperfData.Length != 0)
+			{
+				WriteBytes(ipOperfData, mid + ".IPO.txt");
+			}
+		}
+
+		private static void DownloadFii()
+		{
+			bool flag;
+			byte[] flag1 = GetCompressData(_curl + "/Commonservices/fII/fIIXc.txt", out flag);
+			if (flag && flag1 != null && flag1.Length != 0)
+			{
+				WriteBytes(flag1, "fII.txt");
+			}
+			bool flag2;
+			byte[] fIIdata = GetCompressData(_curl + "/Commonservices/DII/DIIXc.txt", out flag2);
+			if (flag2 && fIIdata != null && fIIdata.Length != 0)
+			{
+				WriteBytes(fIIdata, "DII.txt");
+				FlashDii(fIIdata);
+			}
+			NewFlash(flag1);
+		}
+
+		private static void DownloadEodVal()
+		{
+			EODDatas.LoadData();
+			_flashEod = EODDatas.newflash;
+		}
+
+		private static void NewFlash(byte[] data)
+		{
+			_newflash = "";
+			FiiCheck(data);
+			_newflash = _newflash + _flashDii;
+			_newflash = _newflash + "||\r\n";
+			_newflash = _newflash + _flashEod + "||\r\n";
+			DwdWorldIndices();
+			_newflash = _newflash + "||\r\n";
+			KeyRatesVal();
+			byte[] numArray = Compression.Compress(_newflash);
+			if (numArray != null)
+			{
+				WriteBytes(numArray, "FlashData.txt");
+			}
+		}
+
+		public static void RefreshFlashData()
+		{
+			_newflash = "";
+			_newflash = _flashFii + _flashDii + "||\r\n";
+			_newflash = _newflash + _flashEod + "||\r\n";
+			DwdWorldIndices();
+			_newflash = _newflash + "||\r\n";
+			KeyRatesVal();
+			byte[] numArray = Compression.Compress(_newflash);
+			if (numArray != null)
+			{
+				WriteBytes(numArray, "FlashData.txt");
+			}
+		}
+
+
+		private static void KeyRatesVal()
+		{
+			RBIRate.RBIRefRate();
+			try
+			{
+				string bankRate = "";
+				string reporate = "";
+				string revRepo = "";
+				string msRate = "";
+				if (RBIRate.KeyRt.ContainsKey("Bank Rate"))
+				{
+					bankRate = RBIRate.KeyRt["Bank Rate"];
+				}
+				if (RBIRate.KeyRt.ContainsKey("Repo Rate"))
+				{
+					reporate = RBIRate.KeyRt["Repo Rate"];
+				}
+				if (RBIRate.KeyRt.ContainsKey("Reverse Repo Rate"))
+				{
+					revRepo = RBIRate.KeyRt["Reverse Repo Rate"];
+				}
+				if (RBIRate.KeyRt.ContainsKey("Marginal Standing Facility Rate"))
+				{
+					msRate = RBIRate.KeyRt["Marginal Standing Facility Rate"];
+				}
+				_newflash = string.Concat(new string[] { _newflash, "RBI Key Rates: Bank Rate: ", bankRate, " Repo Rate: ", reporate, "\r\nReverse Repo Rate: ", revRepo, " Marginal Standing Facility Rate: ", msRate, "\r\n" });
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void FiiCheck(byte[] fiidata)
+		{
+			try
+			{
+				string source = Compression.Decompress(fiidata);
+				if (string.IsNullOrEmpty(source))
+				{
+					return;
+				}
+				string[] lineArry = source.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+				if (lineArry.Length < 2)
+				{
+					return;
+				}
+				for (int i = 0; i < 6; i++)
+				{
+					if (i == 0 || i == 5)
+					{
+						string[] fields = lineArry[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+						if (fields.Length >= 7)
+						{
+							string netVal = fields[4].Trim();
+							if (!string.IsNullOrEmpty(netVal))
+							{
+								string mode = "";
+								switch (i)
+								{
+									case 0:
+										mode = "pump in";
+										if (fields[4].StartsWith("(") || fields[4].StartsWith("-"))
+										{
+											mode = "pull out";
+											netVal = netVal.Replace("(", "");
+											netVal = netVal.Replace(")", "");
+											netVal = netVal.Replace("-", "");
+										}
+										break;
+									case 5:
+										mode = "invest";
+										if (fields[4].StartsWith("(") || fields[4].StartsWith("-"))
+										{
+											mode = "withdraw";
+											netVal = netVal.Replace("(", "");
+											netVal = netVal.Replace(")", "");
+											netVal = netVal.Replace("-", "");
+										}
+										break;
+								}
+								_newflash = string.Concat(_newflash, "FII's ", mode, " ", netVal, " Cr on ", LoginManager.GetTime(fields[0]).ToString("dd-MMM-yyyy"), " in ", fields[1], " market\r\n");
+								_flashFii = _newflash;
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void FlashDii(byte[] diIdata)
+		{
+			try
+			{
+				string foobar = Compression.Decompress(diIdata);
+				if (string.IsNullOrEmpty(foobar))
+				{
+					return;
+				}
+				string[] lineArry = foobar.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+				if (lineArry.Length < 2)
+				{
+					return;
+				}
+				string[] fields = lineArry[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+				if (fields.Length < 5)
+				{
+					return;
+				}
+				string netVal = fields[4].Trim();
+				if (string.IsNullOrEmpty(netVal))
+				{
+					return;
+				}
+				if (netVal.Contains("-"))
+				{
+					string mode = netVal.Replace("-", "");
+					_flashDii = "DII's were Net Sellers " + mode + " Cr on " + LoginManager.GetTime(fields[0]).ToString("dd-MMM-yyyy") + " in " + fields[1] + " market\r\n";
+				}
+				else
+				{
+					_flashDii = "DII's were Net Buyers " + netVal + " Cr on " + LoginManager.GetTime(fields[0]).ToString("dd-MMM-yyyy") + " in " + fields[1] + " market\r\n";
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void DwdWorldIndices()
+		{
+			string url = _curl + "/CommonServices/WorldMarkets/WorldIndicesXc.txt";
+			var wc = new CWC();
+			byte[] data;
+			try
+			{
+				data = wc.DownloadData(url);
+			}
+			catch
+			{
+				data = null;
+			}
+			finally
+			{
+				wc.Dispose();
+			}
+			if (data == null)
+			{
+				return;
+			}
+			string str = Compression.Decompress(data);
+			if (string.IsNullOrEmpty(str))
+			{
+				return;
+			}
+			try
+			{
+				string[] separator1 = new string[] { "\r\n" };
+				string[] lineArry =
+					str.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
+				if (lineArry.Length < 1)
+				{
+					return;
+				}
+				string[] indexDetailArry = lineArry[0].Split(separator1, StringSplitOptions.RemoveEmptyEntries);
+				string flashText = "";
+				foreach (string indexDetail in indexDetailArry)
+				{
+					string[] temp = indexDetail.Split(',');
+					if (temp.Length >= 5)
+					{
+						if (temp[0].Trim() == "Nikkei 225" || temp[0].Trim() == "Hang Seng" || temp[0].Trim() == "FTSE" || temp[0].Trim() == "DJIA" || temp[0].Trim() == "NASDAQ" || temp[0].Trim() == "S&P 500")
+						{
+							string sign = "";
+							if (!(temp[2].StartsWith("-")))
+							{
+								sign = "+";
+							}
+							flashText = flashText + temp[0].Trim() + ": " + temp[1].Trim() + " " + sign + temp[2].Trim() + " " + sign + temp[3].Trim() + " at " + temp[4].Trim() + "\r\n";
+						}
+					}
+				}
+				string[] flashArr = flashText.Split(separator1, StringSplitOptions.RemoveEmptyEntries);
+				if (flashArr.Length < 6)
+				{
+					return;
+				}
+				_newflash = _newflash + flashArr[1] + "; " + flashArr[0] + "\r\n";
+				_newflash = _newflash + flashArr[2] + "; " + flashArr[5] + "\r\n";
+				_newflash = _newflash + flashArr[3] + "; " + flashArr[4] + "\r\n";
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void DownloadTpf()
+		{
+			bool flag;
+			byte[] numArray = GetCompressData(_curl + "/Commonservices/newssource.txt", out flag);
+			if (flag && numArray != null && numArray.Length != 0)
+			{
+				WriteBytes(numArray, "NewsSource.txt");
+			}
+		}
+
+		private static string CheckIndices(string key, int mid, string fname)
+		{
+			string str = "";
+			if (FData == null || DrawData == null || LrawData == null)
+			{
+				return str;
+			}
+			string fileName = _curl + "/" + mid + "/" + fname;
+			string oldFileName = SPath + mid + ".Idx.dat";
+			if (FData.ContainsKey(key) && FData[key] || !File.Exists(oldFileName))
+			{
+				bool isLoad;
+				str = GetData(fileName, out isLoad);
+				if (isLoad)
+				{
+					LrawData[key] = DrawData[key];
+				}
+			}
+			return str;
+		}
+
+		private static string CheckSymbolInfo(string key, string fileurl, bool storeVer)
+		{
+			string str = "";
+			if (FData == null || DrawData == null || LrawData == null)
+			{
+				return str;
+			}
+			if (FData.ContainsKey(key) && FData[key])
+			{
+				if (!LrawData.ContainsKey(key))
+				{
+					return str;
+				}
+				bool flag;
+				if (LrawData[key] > 0)
+				{
+					string str1 = LrawData[key].ToString();
+					
+					string fileName = _curl + "/DataService/bmserviceMx.aspx?" + fileurl + str1;
+					Logs.Instance.Debug("/DataService/bmserviceMx.aspx?" + fileName);
+					str = GetData(fileName, out flag);
+					
+				}
+				else
+				{
+					flag = true;
+				}
+				if (storeVer & flag)
+				{
+					LrawData[key] = DrawData[key];
+					var newKey = key + "_" + _omsKeyMaster.ToUpper();
+					LrawData[newKey] = DrawData[key];
+				}
+			}
+			return str;
+		}
+
+		private static DateTime GetTime(string sdate)
+		{
+			if (string.IsNullOrEmpty(sdate) || (sdate.Length < 8))
+			{
+				return DateTime.Now;
+			}
+			int imonth;
+			int iyear;
+			int iday;
+			int.TryParse(sdate.Substring(0, 4), out iyear);
+			int.TryParse(sdate.Substring(4, 2), out imonth);
+			int.TryParse(sdate.Substring(6, 2), out iday);
+			return new DateTime(iyear, imonth, iday);
+		}
+
+		private static string GetData(string url, out bool isDownload)
+		{
+			string Data = "";
+			isDownload = false;
+			try
+			{
+				_wc = new CWC();
+				Data = _wc.DownloadString(new Uri(url));
+				isDownload = true;
+			}
+			catch (WebException ex)
+			{
+				var response = ((HttpWebResponse) ex.Response);
+				if (response != null && response.StatusCode != HttpStatusCode.NotFound)
+				{
+					Logs.Write(ex, url);
+					Data = "";
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex, url);
+				Data = "";
+			}
+			finally
+			{
+				if (_wc != null)
+					_wc.Dispose();
+			}
+			if (string.IsNullOrEmpty(Data))
+			{
+				isDownload = false;
+			}
+			return Data;
+		}
+
+		public static string GetRiskDisclosureData(string url, out bool isDownload)
+		{
+			byte[] data = null;
+			isDownload = false;
+			string val;
+			try
+			{
+				_wc = new CWC();
+				data = _wc.DownloadData(new Uri(url));
+				string contentType = _wc.ResponseHeaders["Content-Type"];
+				var charset = Encoding.UTF8;
+				if (contentType != null)
+				{
+					int charsetIndex = contentType.IndexOf("charset=");
+					if (charsetIndex != -1)
+					{
+						charset = Encoding.GetEncoding(contentType.Substring(charsetIndex + 8));
+					}
+				}
+				val = charset.GetString(data);
+				isDownload = val != null;
+			}
+			catch (WebException ex)
+			{
+				var response = ((HttpWebResponse)ex.Response);
+				if (response != null)
+				{
+					var statusCode = response.StatusCode;
+					if (statusCode != HttpStatusCode.NotFound)
+					{
+						Logs.Write(ex, url);
+						return null;
+					}
+				}
+				Logs.Write(ex, url);
+				return null;
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex, url);
+				isDownload = false;
+				return null;
+			}
+			finally
+			{
+				if (_wc != null)
+					_wc.Dispose();
+			}
+			return val;
+		}
+
+		public static byte[] GetCompressData(string url, out bool isDownload)
+		{
+			byte[] data = null;
+			isDownload = false;
+			try
+			{
+				_wc = new CWC();
+				data = _wc.DownloadData(new Uri(url));
+				isDownload = data != null;
+			}
+			catch (WebException ex)
+			{
+				var response = ((HttpWebResponse) ex.Response);
+				if (response != null)
+				{
+					var statusCode = response.StatusCode;
+					if (statusCode != HttpStatusCode.NotFound)
+					{
+						Logs.Write(ex, url);
+						return null;
+					}
+					Logs.Write(ex, url);
+					return null;
+				}
+				Logs.Write(ex, url);
+				return null;
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex, url);
+				isDownload = false;
+				return null;
+			}
+			finally
+			{
+				if (_wc != null)
+					_wc.Dispose();
+			}
+			return data;
+		}
+
+		private static void WriteData(string data, string fname, bool isAppend)
+		{
+			try
+			{
+				using (var streamWriter = new StreamWriter(FPath + fname, isAppend))
+				{
+					streamWriter.Write(data);
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void WriteData(string data, string path)
+		{
+			try
+			{
+				using (var streamWriter = new StreamWriter(path, false))
+				{
+					streamWriter.Write(data);
+				}
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		public static void WriteBytes(byte[] data, string fname)
+		{
+			try
+			{
+				File.WriteAllBytes(FPath + fname, data);
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void WriteMasterFile(byte[] data, string fname)
+		{
+			try
+			{
+				if (!Directory.Exists(SPath))
+				{
+					Directory.CreateDirectory(SPath);
+				}
+				File.WriteAllBytes(SPath + fname, data);
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		private static void WriteNewUpdatedScrips(string[] data)
+		{
+			try
+			{
+				if (data == null)
+				{
+					return;
+				}
+				var buffer = new StringBuilder();
+				for (int i = 0; i < data.Length; i++)
+				{
+					if (!string.IsNullOrEmpty(data[i]) && !(data[i] == "!"))
+					{
+						var infos = data[i].Split(new[] { "\r\n" }, StringSplitOptions.None);
+						foreach (var info in infos)
+						{
+							if (string.IsNullOrEmpty(info) || info == "!")
+							{
+								continue;
+							}
+							var arrinfo = info.Split('|');
+							switch (i)
+							{
+								case 0:
+								{
+									if (arrinfo.Length < 8)
+									{
+										continue;
+									}
+									buffer.Append(arrinfo[5].Trim() + ",");
+									buffer.Append(arrinfo[3].Trim() + ",");
+									buffer.Append(arrinfo[7].Trim() + ",");
+									buffer.Append(arrinfo[1].Trim() + ",");
+									buffer.Append(arrinfo[4].Trim() + "\r\n");
+									continue;
+								}
+								case 1:
+								{
+									if (arrinfo.Length < 12)
+									{
+										continue;
+									}
+									buffer.Append(arrinfo[5].Trim() + ",");
+									buffer.Append(arrinfo[3].Trim() + ",");
+									buffer.Append(arrinfo[1].Trim() + ",");
+									buffer.Append(arrinfo[4].Trim() + ",");
+									buffer.Append(arrinfo[8].Trim() + ",");
+									buffer.Append(arrinfo[9].Trim() + ",");
+									string str = arrinfo[10].Trim();
+									if (str == "XX")
+									{
+										str = "FUT";
+									}
+									buffer.Append(str + ",");
+                                    buffer.Append(arrinfo[11].Trim() + "\r\n");
+									continue;
+								}
+								case 3:
+									break;
+								default:
+								{
+									continue;
+								}
+							}
+							if (arrinfo.Length >= 3)
+							{
+								buffer.Append(arrinfo[1] + ",");
+								buffer.Append(arrinfo[2] + ",");
+								buffer.Append(arrinfo[0] + "\r\n");
+							}
+						}
+						if (i == 0 || i == 1)
+						{
+							buffer.Append("||\r\n");
+						}
+					}
+				}
+				string targetFileName = LoginManager.AllUsersPath + "\\Data\\NewlyUpdatedScrips.txt";
+				byte[] target = Compression.Compress(buffer.ToString());
+				
+				File.WriteAllBytes(targetFileName, target);
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		public static string ReadBytes(string fname)
+		{
+			string str;
+			try
+			{
+				if (!File.Exists(FPath + fname))
+				{
+					return "";
+				}
+                string[] strArray = Valrivia.Pack.Compression.DecompressEx(File.ReadAllBytes(FPath + fname)).Split(new string[]
+                {
+                    "||",
+                    "\r\n"
+                }, StringSplitOptions.RemoveEmptyEntries);
+				if (strArray.Length < 2)
+				{
+					return "";
+				}
+				str = strArray[0];
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+				return "";
+			}
+			return str;
+		}
+	}
+}
