@@ -63,7 +63,7 @@ internal partial class Module1
 		sAlgoDataResp.lMaxQuan = pAlgoData->lMaxQuan;
 		sAlgoDataResp.dMaxPOV = pAlgoData->dMaxPOV;
 		sAlgoDataResp.dPOV = pAlgoData->dPOV;
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		// The symbol field is stored on the struct but is not one of the arguments. The client
 		// receives the price type directly after the script key.
 		clientObject.AlgoData(strBasketId, strWaveId, strLineId, strClient, strExchSeg, strScripRefKey, strPriceType, strStatus, strStartTime, strEndTime, strTransType, strUser, strTrdSym, strOrdDur, strProduct, strCustFirm, pStrAlgoType, strRemarks, strFixTag, strFixTag2, sAlgoDataResp.lPrice, sAlgoDataResp.lQuantity, sAlgoDataResp.lInterval, sAlgoDataResp.lLotSize, sAlgoDataResp.lBlockQuan, sAlgoDataResp.lMaxBlockQuan, sAlgoDataResp.lMaxQuan, sAlgoDataResp.dMaxPOV, sAlgoDataResp.dPOV);
@@ -168,7 +168,7 @@ internal partial class Module1
 		sBsktHistoryResp.lInterval = pBasketHistory->lInterval;
 		sBsktHistoryResp.lPrice = pBasketHistory->lPrice;
 		sBsktHistoryResp.dPercentage = pBasketHistory->dPercentage;
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		// The argument order mixes both sources. It is the twenty history strings, then the five
 		// history numbers, then the algo strings, then the algo numeric limits, starting from lot
 		// size. lPrice, lQuantity and lInterval from the algo record are not passed.
@@ -255,7 +255,7 @@ internal partial class Module1
 		sAlgoDataResp.dMaxPOV = pAlgoData->dMaxPOV;
 		sAlgoDataResp.dPOV = pAlgoData->dPOV;
 		sAlgoDataResp.lBasketIndicator = pAlgoData->lBasketIndicator;
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		// The basket indicator is read straight from the native record, not from the copy. The two
 		// hold the same value because it was assigned just above.
 		clientObject.ValidateAlgoData(strBasketId, strWaveId, strLineId, strClient, strExchSeg, strScripRefKey, strPriceType, strStatus, strStartTime, strEndTime, strTransType, strUser, strTrdSym, strOrdDur, strProduct, strCustFirm, pStrAlgoType, strRemarks, strFixTag, strFixTag2, sAlgoDataResp.lPrice, sAlgoDataResp.lQuantity, sAlgoDataResp.lInterval, sAlgoDataResp.lLotSize, sAlgoDataResp.lBlockQuan, sAlgoDataResp.lMaxBlockQuan, sAlgoDataResp.lMaxQuan, sAlgoDataResp.dMaxPOV, sAlgoDataResp.dPOV, pAlgoData->lBasketIndicator);
@@ -314,7 +314,7 @@ internal partial class Module1
 		sBroadcastMessage.StrExchSeg = pStrExchSeg;
 		string str = new string(pMessage);
 		sBroadcastMessage.StrMessage = str;
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		clientObject.ExchangeMessage(pStrExchSeg, str);
 		return 1;
 	}
@@ -363,7 +363,7 @@ internal partial class Module1
 		sStgPosData.dCfSellQty = pPostData->dCfSellQty;
 		sStgPosData.dCfBuyAmount = pPostData->dCfBuyAmount;
 		sStgPosData.dCfSellAmount = pPostData->dCfSellAmount;
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		// The carry-forward arguments go buy qty, sell qty, buy amount, sell amount. The fill
 		// arguments interleave quantity and amount per side. Keep both orders matched to the
 		// client signature.
@@ -413,7 +413,7 @@ internal partial class Module1
 		sStgPosData.dCfSellQty = pStgPostData->dCfSellQty;
 		sStgPosData.dCfBuyAmount = pStgPostData->dCfBuyAmount;
 		sStgPosData.dCfSellAmount = pStgPostData->dCfSellAmount;
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		clientObject.StgWisePositionsUpdate(strExchange, strSymbol, pStrExchSeg, strAccId, pStrStgType, pStrProduct, sStgPosData.dFillBuyQty, sStgPosData.dFillBuyAmount, sStgPosData.dFillSellQty, sStgPosData.dFillSellAmount, sStgPosData.dCfBuyQty, sStgPosData.dCfSellQty, sStgPosData.dCfBuyAmount, sStgPosData.dCfSellAmount);
 		return 1;
 	}
@@ -479,7 +479,7 @@ internal partial class Module1
 								sBook.Str_ExchTimeStamp = str_ExchTimeStamp;
 								string str_Exchange = new string(pExchange);
 								sBook.Str_Exchange = str_Exchange;
-								CNest clientObject = CNest.GetClientObject();
+								CNestResp clientObject = CNest.GetClientObject();
 								// The argument order is not the struct order. It is exchange,
 								// symbol, timestamp, then twenty ask prices, twenty bid prices,
 								// twenty ask sizes, twenty bid sizes, twenty ask order counts and
@@ -519,7 +519,7 @@ internal partial class Module1
 		{
 			sLoginTwoFactorResponse.Str_IndexTwo = new string(pIndexTwo);
 		}
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		// The text argument is taken from the response struct's Str_Text field, not from pText.
 		clientObject.LoginTwoFactorResponse(sLoginTwoFactorResponse.Str_Text, siLoginStatus, str_QuestionOne, sLoginTwoFactorResponse.Str_QuestionTwo, str_IndexOne, sLoginTwoFactorResponse.Str_IndexTwo);
 		return 1;
@@ -692,7 +692,7 @@ internal partial class Module1
 		{
 			sLoginTwentyQuestionResponse.Str_Index20 = new string(pIndex20);
 		}
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		// The arguments are the text, the status, twenty questions in order, then twenty indexes
 		// in order. Question n and index n share a position within their groups.
 		clientObject.LoginTwentyQuestionResponse(sLoginTwentyQuestionResponse.Str_Text, siLoginStatus, str_Question, sLoginTwentyQuestionResponse.Str_Question2, sLoginTwentyQuestionResponse.Str_Question3, sLoginTwentyQuestionResponse.Str_Question4, sLoginTwentyQuestionResponse.Str_Question5, sLoginTwentyQuestionResponse.Str_Question6, sLoginTwentyQuestionResponse.Str_Question7, sLoginTwentyQuestionResponse.Str_Question8, sLoginTwentyQuestionResponse.Str_Question9, sLoginTwentyQuestionResponse.Str_Question10, sLoginTwentyQuestionResponse.Str_Question11, sLoginTwentyQuestionResponse.Str_Question12, sLoginTwentyQuestionResponse.Str_Question13, sLoginTwentyQuestionResponse.Str_Question14, sLoginTwentyQuestionResponse.Str_Question15, sLoginTwentyQuestionResponse.Str_Question16, sLoginTwentyQuestionResponse.Str_Question17, sLoginTwentyQuestionResponse.Str_Question18, sLoginTwentyQuestionResponse.Str_Question19, sLoginTwentyQuestionResponse.Str_Question20, str_Index, sLoginTwentyQuestionResponse.Str_Index2, sLoginTwentyQuestionResponse.Str_Index3, sLoginTwentyQuestionResponse.Str_Index4, sLoginTwentyQuestionResponse.Str_Index5, sLoginTwentyQuestionResponse.Str_Index6, sLoginTwentyQuestionResponse.Str_Index7, sLoginTwentyQuestionResponse.Str_Index8, sLoginTwentyQuestionResponse.Str_Index9, sLoginTwentyQuestionResponse.Str_Index10, sLoginTwentyQuestionResponse.Str_Index11, sLoginTwentyQuestionResponse.Str_Index12, sLoginTwentyQuestionResponse.Str_Index13, sLoginTwentyQuestionResponse.Str_Index14, sLoginTwentyQuestionResponse.Str_Index15, sLoginTwentyQuestionResponse.Str_Index16, sLoginTwentyQuestionResponse.Str_Index17, sLoginTwentyQuestionResponse.Str_Index18, sLoginTwentyQuestionResponse.Str_Index19, sLoginTwentyQuestionResponse.Str_Index20);
@@ -707,7 +707,7 @@ internal partial class Module1
 	{
 		string str_Question = new string(pQuestion);
 		string str_Index = new string(pIndex);
-		CNest clientObject = CNest.GetClientObject();
+		CNestResp clientObject = CNest.GetClientObject();
 		clientObject.GetAllQuestions(str_Question, str_Index);
 		return 1;
 	}

@@ -23,6 +23,17 @@ namespace Nest
 		{
 		}
 
+		/// <summary>
+		/// Registers the client handler and makes the native control, which calls back through the
+		/// callbacks object.
+		/// </summary>
+		public unsafe CNest(CNestResp pNestResp)
+		{
+			CNest.pNestRespClient = pNestResp;
+			this.m_pNestCallBacks = (CNestCallBacks*)Module1.@new((uint)sizeof(CNestCallBacks));
+			this.m_pNestControl = NestSpace.CNestControl.Create(this.m_pNestCallBacks);
+		}
+
 		public unsafe int CheckTokenValidity()
 		{
 			int num;

@@ -576,135 +576,135 @@ namespace Nest {
         public string Str_Index20;
         
         /// <summary>
-        /// Each pointer is passed to Module1.va together with the field of the same number. A zero
+        /// Each pointer is passed to Module1.AnsiToString together with the field of the same number. A zero
         /// result from any call returns 0 at once and skips every later pair.
         /// </summary>
         public unsafe int CopyData(sbyte* pText, sbyte* pQuestion1, sbyte* pQuestion2, sbyte* pQuestion3, sbyte* pQuestion4, sbyte* pQuestion5, sbyte* pQuestion6, sbyte* pQuestion7, sbyte* pQuestion8, sbyte* pQuestion9, sbyte* pQuestion10, sbyte* pQuestion11, sbyte* pQuestion12, sbyte* pQuestion13, sbyte* pQuestion14, sbyte* pQuestion15, sbyte* pQuestion16, sbyte* pQuestion17, sbyte* pQuestion18, sbyte* pQuestion19, sbyte* pQuestion20, sbyte* pIndex1, sbyte* pIndex2, sbyte* pIndex3, sbyte* pIndex4, sbyte* pIndex5, sbyte* pIndex6, sbyte* pIndex7, sbyte* pIndex8, sbyte* pIndex9, sbyte* pIndex10, sbyte* pIndex11, sbyte* pIndex12, sbyte* pIndex13, sbyte* pIndex14, sbyte* pIndex15, sbyte* pIndex16, sbyte* pIndex17, sbyte* pIndex18, sbyte* pIndex19, sbyte* pIndex20)
         {
             // The text is handled first, then questions 1 to 20, then indexes 1 to 20. Reordering
             // the calls changes which fields have been handled when one of them fails.
-            if ((Module1.va(pText, Str_Text) == 0)) {
+            if ((Module1.AnsiToString(pText, Str_Text) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion1, Str_Question1) == 0)) {
+            if ((Module1.AnsiToString(pQuestion1, Str_Question1) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion2, Str_Question2) == 0)) {
+            if ((Module1.AnsiToString(pQuestion2, Str_Question2) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion3, Str_Question3) == 0)) {
+            if ((Module1.AnsiToString(pQuestion3, Str_Question3) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion4, Str_Question4) == 0)) {
+            if ((Module1.AnsiToString(pQuestion4, Str_Question4) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion5, Str_Question5) == 0)) {
+            if ((Module1.AnsiToString(pQuestion5, Str_Question5) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion6, Str_Question6) == 0)) {
+            if ((Module1.AnsiToString(pQuestion6, Str_Question6) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion7, Str_Question7) == 0)) {
+            if ((Module1.AnsiToString(pQuestion7, Str_Question7) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion8, Str_Question8) == 0)) {
+            if ((Module1.AnsiToString(pQuestion8, Str_Question8) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion9, Str_Question9) == 0)) {
+            if ((Module1.AnsiToString(pQuestion9, Str_Question9) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion10, Str_Question10) == 0)) {
+            if ((Module1.AnsiToString(pQuestion10, Str_Question10) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion11, Str_Question11) == 0)) {
+            if ((Module1.AnsiToString(pQuestion11, Str_Question11) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion12, Str_Question12) == 0)) {
+            if ((Module1.AnsiToString(pQuestion12, Str_Question12) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion13, Str_Question13) == 0)) {
+            if ((Module1.AnsiToString(pQuestion13, Str_Question13) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion14, Str_Question14) == 0)) {
+            if ((Module1.AnsiToString(pQuestion14, Str_Question14) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion15, Str_Question15) == 0)) {
+            if ((Module1.AnsiToString(pQuestion15, Str_Question15) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion16, Str_Question16) == 0)) {
+            if ((Module1.AnsiToString(pQuestion16, Str_Question16) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion17, Str_Question17) == 0)) {
+            if ((Module1.AnsiToString(pQuestion17, Str_Question17) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion18, Str_Question18) == 0)) {
+            if ((Module1.AnsiToString(pQuestion18, Str_Question18) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion19, Str_Question19) == 0)) {
+            if ((Module1.AnsiToString(pQuestion19, Str_Question19) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pQuestion20, Str_Question20) == 0)) {
+            if ((Module1.AnsiToString(pQuestion20, Str_Question20) == 0)) {
                 return 0;
             }
             // Index calls start only after all twenty question calls have returned nonzero.
-            if ((Module1.va(pIndex1, Str_Index1) == 0)) {
+            if ((Module1.AnsiToString(pIndex1, Str_Index1) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex2, Str_Index2) == 0)) {
+            if ((Module1.AnsiToString(pIndex2, Str_Index2) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex3, Str_Index3) == 0)) {
+            if ((Module1.AnsiToString(pIndex3, Str_Index3) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex4, Str_Index4) == 0)) {
+            if ((Module1.AnsiToString(pIndex4, Str_Index4) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex5, Str_Index5) == 0)) {
+            if ((Module1.AnsiToString(pIndex5, Str_Index5) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex6, Str_Index6) == 0)) {
+            if ((Module1.AnsiToString(pIndex6, Str_Index6) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex7, Str_Index7) == 0)) {
+            if ((Module1.AnsiToString(pIndex7, Str_Index7) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex8, Str_Index8) == 0)) {
+            if ((Module1.AnsiToString(pIndex8, Str_Index8) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex9, Str_Index9) == 0)) {
+            if ((Module1.AnsiToString(pIndex9, Str_Index9) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex10, Str_Index10) == 0)) {
+            if ((Module1.AnsiToString(pIndex10, Str_Index10) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex11, Str_Index11) == 0)) {
+            if ((Module1.AnsiToString(pIndex11, Str_Index11) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex12, Str_Index12) == 0)) {
+            if ((Module1.AnsiToString(pIndex12, Str_Index12) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex13, Str_Index13) == 0)) {
+            if ((Module1.AnsiToString(pIndex13, Str_Index13) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex14, Str_Index14) == 0)) {
+            if ((Module1.AnsiToString(pIndex14, Str_Index14) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex15, Str_Index15) == 0)) {
+            if ((Module1.AnsiToString(pIndex15, Str_Index15) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex16, Str_Index16) == 0)) {
+            if ((Module1.AnsiToString(pIndex16, Str_Index16) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex17, Str_Index17) == 0)) {
+            if ((Module1.AnsiToString(pIndex17, Str_Index17) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex18, Str_Index18) == 0)) {
+            if ((Module1.AnsiToString(pIndex18, Str_Index18) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex19, Str_Index19) == 0)) {
+            if ((Module1.AnsiToString(pIndex19, Str_Index19) == 0)) {
                 return 0;
             }
-            if ((Module1.va(pIndex20, Str_Index20) == 0)) {
+            if ((Module1.AnsiToString(pIndex20, Str_Index20) == 0)) {
                 return 0;
             }
             return 1;
@@ -793,13 +793,13 @@ namespace Nest {
 
 	        /// <summary>
 	        /// Works in two phases. First it reads native strings directly, then it passes the
-	        /// remaining pointers and their fields to Module1.va. Either phase returns 0 at the
-	        /// first failure, so a failure in the first phase means Module1.va is never called.
+	        /// remaining pointers and their fields to Module1.AnsiToString. Either phase returns 0 at the
+	        /// first failure, so a failure in the first phase means Module1.AnsiToString is never called.
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sUserProfile* pUserProfile)
 	        {
 	            // The first bank entry reads only its name in this phase. Its account number and
-	            // branch name go through Module1.va below.
+	            // branch name go through Module1.AnsiToString below.
 	            if (new string(pUserProfile->szEmailAddress) == null) {
 	                return 0;
 	            }
@@ -859,27 +859,27 @@ namespace Nest {
 	            if (new string(pUserProfile->szBankBranchName6) == null) {
 	                return 0;
 	            }
-	            // From here on, a zero result from Module1.va ends the method with 0. The DP
+	            // From here on, a zero result from Module1.AnsiToString ends the method with 0. The DP
 	            // account calls come before the broker and PAN calls.
-	            if (Module1.va(pUserProfile->pszBankAcctNo, Str_BankAcctNo) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszBankAcctNo, Str_BankAcctNo) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pUserProfile->pszBankBranchName, Str_BankBranchName) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszBankBranchName, Str_BankBranchName) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pUserProfile->pszDpAcctNo, Str_DpAcctNo) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo, Str_DpAcctNo) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pUserProfile->pszDpAcctNo2, Str_DpAcctNo2) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo2, Str_DpAcctNo2) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pUserProfile->pszDpAcctNo3, Str_DpAcctNo3) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo3, Str_DpAcctNo3) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pUserProfile->szBroker, Str_Broker) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->szBroker, Str_Broker) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pUserProfile->szPanNo, Str_PanNo) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->szPanNo, Str_PanNo) == 0) {
 	                return 0;
 	            }
 	            return 1;
@@ -1056,7 +1056,7 @@ namespace Nest {
 
 	        /// <summary>
 	        /// Reads nineteen sz fields directly, from szSymbol to szDeliveryUnits. The later
-	        /// fields then go through Module1.va with the matching class field.
+	        /// fields then go through Module1.AnsiToString with the matching class field.
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sSecurityInfo* pSecurityInfo)
 	        {
@@ -1117,39 +1117,39 @@ namespace Nest {
 	            if (new string(pSecurityInfo->szDeliveryUnits) == null) {
 	                return 0;
 	            }
-	            // From here a zero from Module1.va returns 0. None of the class fields after
+	            // From here a zero from Module1.AnsiToString returns 0. None of the class fields after
 	            // Str_ExerciseEndDate, such as Str_Nav, appear in this method.
-	            if (Module1.va(pSecurityInfo->pszPriceUnits, Str_PriceUnits) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszPriceUnits, Str_PriceUnits) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszLastTradingDate, Str_LastTradingDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszLastTradingDate, Str_LastTradingDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszTenderPeridEndDate, Str_TenderPeridEndDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszTenderPeridEndDate, Str_TenderPeridEndDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszTenderPeridStartDate, Str_TenderPeridStartDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszTenderPeridStartDate, Str_TenderPeridStartDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszSellVarMargin, Str_SellVarMargin) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszSellVarMargin, Str_SellVarMargin) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszBuyVarMargin, Str_BuyVarMargin) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszBuyVarMargin, Str_BuyVarMargin) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszInstrumentInfo, Str_InstrumentInfo) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszInstrumentInfo, Str_InstrumentInfo) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->pszRemarksText, Str_RemarksText) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszRemarksText, Str_RemarksText) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->szMarketSector, Str_MarketSector) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->szMarketSector, Str_MarketSector) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->szExerciseStartDate, Str_ExerciseStartDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->szExerciseStartDate, Str_ExerciseStartDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.va(pSecurityInfo->szExerciseEndDate, Str_ExerciseEndDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->szExerciseEndDate, Str_ExerciseEndDate) == 0) {
 	                return 0;
 	            }
 	            return 1;

@@ -1,0 +1,206 @@
+// Stand-in for the C++/CLI runtime linked into Module1 (start-up and shut-down state, exit lists, the
+// module lock, new and delete) and for the std, b and e helper types it names. Nothing in the
+// wrapper starts this machinery, so it only keeps plain state.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal enum __enative_startup_state
+{
+	__uninitialized
+}
+
+internal struct e
+{
+}
+
+namespace b
+{
+	internal struct LanguageSupport
+	{
+	}
+
+	internal static class Progress
+	{
+		internal enum State
+		{
+			NotStarted
+		}
+	}
+
+	internal class ThisModule
+	{
+	}
+}
+
+namespace std
+{
+	internal struct _Container_base_aux
+	{
+	}
+
+	internal struct _Fac_node
+	{
+	}
+
+	internal struct aa
+	{
+	}
+
+	internal struct av
+	{
+	}
+
+	internal struct logic_error
+	{
+	}
+
+	internal struct runtime_error
+	{
+	}
+
+	internal struct locale
+	{
+		internal struct facet
+		{
+		}
+	}
+}
+
+internal partial class Module1
+{
+	internal static uint __native_dllmain_reason = uint.MaxValue;
+
+	internal static uint __native_vcclrit_reason = uint.MaxValue;
+
+	internal static __enative_startup_state __native_startup_state;
+
+	internal static bool fw, fx, fy, fj, gh;
+
+	internal static int fo, fe, fz, jw;
+
+	/// <summary>The module lock object's GCHandle, 0 while there is none.</summary>
+	internal static long jv;
+
+	internal static global::b.Progress.State fr, fm, fu, fh;
+
+	internal static uint js, __exit_list_size_app_domain;
+
+	internal unsafe static delegate*<void>* jt, ju, __onexitbegin_app_domain, __onexitend_app_domain;
+
+	internal unsafe static global::std._Fac_node* ie;
+
+	private static readonly List<IntPtr> appDomainExits = new List<IntPtr>();
+
+	private static readonly object locks = new object();
+
+	// The stand-in has no native part to start.
+	internal static bool ky() => false;
+
+	internal static bool kz() => false;
+
+	internal static void lc()
+	{
+	}
+
+	internal unsafe static void lq(global::b.LanguageSupport* t)
+	{
+	}
+
+	internal static void lt()
+	{
+	}
+
+	internal static void _cexit()
+	{
+	}
+
+	// Nothing registers on the process-wide exit list.
+	internal static void _exit_callback()
+	{
+	}
+
+	internal unsafe static int _atexit_m_appdomain(delegate*<void> pf)
+	{
+		appDomainExits.Add((IntPtr)pf);
+		return 0;
+	}
+
+	/// <summary>Runs the functions registered for this domain's exit, newest first.</summary>
+	internal unsafe static void _app_exit_callback()
+	{
+		for (int i = appDomainExits.Count - 1; i >= 0; i--)
+		{
+			((delegate*<void>)appDomainExits[i])();
+		}
+		appDomainExits.Clear();
+	}
+
+	internal unsafe static void* _encode_pointer(void* p) => p;
+
+	internal static void ve(EventHandler handler)
+	{
+		AppDomain.CurrentDomain.DomainUnload += handler;
+	}
+
+	internal static void vb(string message, Exception innerException)
+	{
+		throw new InvalidOperationException(message, innerException);
+	}
+
+	internal static void vd(Exception innerException, Exception nestedException)
+	{
+		throw new InvalidOperationException("The C++ module failed to clean up after a failed load.", innerException ?? nestedException);
+	}
+
+	internal unsafe static sbyte* vj(global::std.aa* t) => *(sbyte**)t;
+
+	internal static void vl(int kind)
+	{
+		Monitor.Enter(locks);
+	}
+
+	internal static void vm(int kind)
+	{
+		Monitor.Exit(locks);
+	}
+
+	// A node holds no facet of its own in the stand-in, so there is nothing to release.
+	internal unsafe static void mw(global::std._Fac_node* t)
+	{
+	}
+
+	internal unsafe static void mz(global::std.vector* destination, global::std.vector* source)
+	{
+		*destination = *source;
+	}
+
+	internal static void nd(object value)
+	{
+		jv = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
+	}
+
+	internal static object ne() => jv == 0 ? null : GCHandle.FromIntPtr(new IntPtr(jv)).Target;
+
+	internal static void nf()
+	{
+		if (jv != 0)
+		{
+			GCHandle.FromIntPtr(new IntPtr(jv)).Free();
+			jv = 0;
+		}
+	}
+
+	internal static void abort()
+	{
+		Environment.FailFast("abort");
+	}
+
+	internal unsafe static void* @new(uint size) => (void*)Marshal.AllocHGlobal((int)size);
+
+	internal unsafe static void delete(void* p)
+	{
+		Marshal.FreeHGlobal((IntPtr)p);
+	}
+}
