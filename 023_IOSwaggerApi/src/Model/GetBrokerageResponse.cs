@@ -1,0 +1,10 @@
+namespace IO.Swagger.Model
+{
+    /// <summary>
+    /// The brokerage estimate answer, returned by implementations of the interface that names it; nothing in
+    /// the tree reads its members, so none are declared.
+    /// </summary>
+    public class GetBrokerageResponse
+    {
+    }
+}
