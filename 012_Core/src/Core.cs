@@ -21,6 +21,24 @@ namespace Core
         IEventSource NewInstance(string sig);
     }
 
+    /// <summary>
+    /// The source of a window or button that is about no symbol or market.
+    /// </summary>
+    public sealed class NullEventSource : IEventSource
+    {
+        public static readonly IEventSource Source = new NullEventSource();
+
+        public string EventSignature()
+        {
+            return "NullEventSource";
+        }
+
+        public IEventSource NewInstance(string sig)
+        {
+            return Source;
+        }
+    }
+
    
 
 
@@ -37,7 +55,9 @@ namespace Core
         /// Appending at the end keeps the implicit integer values of existing members, from
         /// RupeeSeed as 0 to UpstoxWrapper as 4.
         /// </summary>
-        RupeeSeed, OmnysysTechnology, FinanceTechnology , KambalaOms, UpstoxWrapper
+        RupeeSeed, OmnysysTechnology, FinanceTechnology , KambalaOms, UpstoxWrapper,
+        None, Selnetra, TranAct, Omne, IWell, Opt3, Nest, Flattrade, Omnesys, GalvetroOms, GalvetroNeo,
+        Scripwise, IntegratedTrading, BELDAVEX, CLIQUE, Nortavio
     }
 
     #endregion

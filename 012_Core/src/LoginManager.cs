@@ -8,13 +8,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using Core.Res;
-using Core.Cache;
 using Core.Table;
 using System.Net;
-using Core.TCPIP;
-using Core.Utilities;
-using HCS.Security;
-using Core.Forms;
 using System.Threading;
 using System.Timers;
 using X.Pack;
@@ -66,7 +61,7 @@ namespace Core
         public static Dictionary<int, List<string>> TradingDates { get; set; }
         public static bool IsOnDemandSubscribe { get; set; }
         private static string[] _hversTable = new string[10];
-        private static string _authIPs = Strings.Get("AUTHENTICATIONIP");
+        private static string _authIPs = Res.Strings.Get("AUTHENTICATIONIP");
         public static bool ChartLoading { get; set; }
         public static bool AllowRowSelect { get; set; }
         private static bool _isChartdragdrop = false;
@@ -181,7 +176,7 @@ namespace Core
                 s = s.Substring(0, s.LastIndexOf("\\"));
                 _allUserPath = s;
                 HdatePath = _allUserPath + "\\Data\\Charts\\";
-                Fname = _allUserPath + "\\" + Strings.Get("APPTITLE") + "_App.dat";
+                Fname = _allUserPath + "\\" + Res.Strings.Get("APPTITLE") + "_App.dat";
                 LoadAllUserInfo();
                 LoadLastHistoryDate();
                 LoadProxy();
@@ -849,7 +844,7 @@ namespace Core
                             //for QA in-house authentication
                             if (SAuthenticationIP == "127.0.0.1")
                             {
-                                SAuthenticationIP = Strings.Get("AUTHENTICATIONIP");
+                                SAuthenticationIP = Res.Strings.Get("AUTHENTICATIONIP");
                             }
                             AuthenticationIP = SAuthenticationIP.Trim();
                             break;

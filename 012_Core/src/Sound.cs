@@ -1,4 +1,3 @@
-using pelmevia;
 using System;
 using System.IO;
 using System.Media;

@@ -33,6 +33,7 @@ namespace Core
                     _omsApi=CreateOmsApiInstance("MeltaLor.dll");
                         break;
                     case OmsVendor.UpstoxWrapper:
+                    case OmsVendor.Selnetra:
                         _omsApi = CreateOmsApiInstance("MeltaLor.dll");
                         break;
                 }

@@ -44,7 +44,7 @@ namespace Core.Table
         public Customize()
         {
             InitializeComponent();
-            Icon = Images.AppIcon;
+            Icon = Res.Images.AppIcon;
             InitText();
             _lstColor.MouseDown += lstColor_MouseDown;
             _btnHeaderFont.Click += FontChooser;
@@ -111,26 +111,26 @@ namespace Core.Table
             new System.Windows.Forms.ListViewItem.ListViewSubItem(null, "S. Desc"),
             new System.Windows.Forms.ListViewItem.ListViewSubItem(null, "", System.Drawing.SystemColors.WindowText, System.Drawing.Color.Gray, new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)))),
             new System.Windows.Forms.ListViewItem.ListViewSubItem(null, "", System.Drawing.SystemColors.WindowText, System.Drawing.Color.LightGray, new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0))))}, -1);
-            this._flowLayoutPanel1 = new Core.Table.CFlowLayoutPanel(this.components);
+            this._flowLayoutPanel1 = new Core.CFlowLayoutPanel(this.components);
             this._groupBox1 = new CGroupBox();
-            this._tableLayoutPanel1 = new Core.Table.CTableLayoutPanel(this.components);
-            this._lblSelectionColor = new Core.Table.CLabel();
-            this._lblHeaderFont = new Core.Table.CLabel();
-            this._lblCellFont = new Core.Table.CLabel();
-            this._lblHeader = new Core.Table.CLabel();
-            this._lblCell = new Core.Table.CLabel();
+            this._tableLayoutPanel1 = new Core.CTableLayoutPanel(this.components);
+            this._lblSelectionColor = new Core.CLabel();
+            this._lblHeaderFont = new Core.CLabel();
+            this._lblCellFont = new Core.CLabel();
+            this._lblHeader = new Core.CLabel();
+            this._lblCell = new Core.CLabel();
             this._btnHeaderFont = new System.Windows.Forms.Button();
             this._btnCellFont = new System.Windows.Forms.Button();
-            this._btnSelectRowColor = new Core.Table.CButton();
+            this._btnSelectRowColor = new Core.CButton();
             this._groupBox2 = new CGroupBox();
-            this._tableLayoutPanel2 = new Core.Table.CTableLayoutPanel(this.components);
-            this._lblRow1 = new Core.Table.CLabel();
-            this._lblRow2 = new Core.Table.CLabel();
-            this._lblColor1 = new Core.Table.CLabel();
-            this._lblColor2 = new Core.Table.CLabel();
-            this._lblHeaderBc = new Core.Table.CLabel();
-            this._lblHeaderBackColor = new Core.Table.CLabel();
-            this._flowLayoutPanel2 = new Core.Table.CFlowLayoutPanel(this.components);
+            this._tableLayoutPanel2 = new Core.CTableLayoutPanel(this.components);
+            this._lblRow1 = new Core.CLabel();
+            this._lblRow2 = new Core.CLabel();
+            this._lblColor1 = new Core.CLabel();
+            this._lblColor2 = new Core.CLabel();
+            this._lblHeaderBc = new Core.CLabel();
+            this._lblHeaderBackColor = new Core.CLabel();
+            this._flowLayoutPanel2 = new Core.CFlowLayoutPanel(this.components);
             this._btnCancel = new System.Windows.Forms.Button();
             this._btnOk = new System.Windows.Forms.Button();
             this._btnRestoreDefaults = new System.Windows.Forms.Button();

@@ -1,10 +1,3 @@
-using Core.Events;
-using Core.Features;
-using Core.Images;
-using Core.Login;
-using Core.Strings;
-using Core.Trade;
-using Core.WorkSpace;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,7 +9,7 @@ namespace Core.Table
     [Serializable]
     public class Table
     {
-        private readonly DataGridView _grid = new CDGV();
+        private readonly DataGridView _grid = new CDataGridView();
 
         private ContextMenuStrip _contextMenuRow = null;
         private ContextMenuStrip _contextMenuHeader;

@@ -1,0 +1,60 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Core
+{
+    /// <summary>
+    /// The frame of a view that a window or a workspace hosts: a tool bar on top
+    /// (ToolBarContainer) and the table area below it (TableContainer). CaptionText is the view's
+    /// title, for the window that shows it.
+    /// </summary>
+    public class WndFrame : UserControl
+    {
+        protected readonly CToolStrip ToolBarContainer;
+        protected readonly CPanel TableContainer;
+
+        public WndFrame()
+        {
+            SuspendLayout();
+            TableContainer = new CPanel { Name = "TableContainer", Dock = DockStyle.Fill };
+            ToolBarContainer = new CToolStrip { Name = "ToolBarContainer", Dock = DockStyle.Top };
+            Controls.Add(TableContainer);
+            Controls.Add(ToolBarContainer);
+            ResumeLayout(false);
+        }
+
+        public string CaptionText { get; set; }
+
+        public bool ToolBarVisible
+        {
+            get { return ToolBarContainer.Visible; }
+            set { ToolBarContainer.Visible = value; }
+        }
+
+        public Color ToolBarBackcolor
+        {
+            get { return ToolBarContainer.BackColor; }
+            set { ToolBarContainer.BackColor = value; }
+        }
+
+        protected void AddToolBarItems(ToolStripItem[] items, ToolStripItemAlignment alignment = ToolStripItemAlignment.Left)
+        {
+            if (items == null) return;
+            foreach (var item in items)
+            {
+                item.Alignment = alignment;
+            }
+            ToolBarContainer.Items.AddRange(items);
+        }
+
+        /// <summary>
+        /// Puts the control (a table's grid) into the table area, filling it.
+        /// </summary>
+        protected void AddTableControl(Control control)
+        {
+            control.Dock = DockStyle.Fill;
+            TableContainer.Controls.Add(control);
+            control.BringToFront();
+        }
+    }
+}
