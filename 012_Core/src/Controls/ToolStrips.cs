@@ -51,6 +51,19 @@ namespace Core
     }
 
     /// <summary>
+    /// A context-menu item made like CToolButton, from a string key and an image key.
+    /// </summary>
+    public class CMenuItem : ToolStripMenuItem
+    {
+        public CMenuItem(string textKey, string imageKey, IEventSource eventSource)
+            : base(Strings.Strings.Get(textKey), string.IsNullOrEmpty(imageKey) ? null : Images.Images.Get(imageKey))
+        {
+            Name = textKey;
+            Tag = eventSource;
+        }
+    }
+
+    /// <summary>
     /// A menu item captioned with the string of its key; the key is its Name.
     /// </summary>
     public class CMenu : ToolStripMenuItem

@@ -25,6 +25,19 @@ namespace Core
 
         public string CaptionText { get; set; }
 
+        /// <summary>
+        /// As WSForm.Accept, for a view that answers a window's request itself.
+        /// </summary>
+        public virtual bool Accept(object args)
+        {
+            return false;
+        }
+
+        public virtual bool Accept(IEventSource eventSrc)
+        {
+            return false;
+        }
+
         public bool ToolBarVisible
         {
             get { return ToolBarContainer.Visible; }
