@@ -172,8 +172,8 @@ namespace Core
                     LoadOrderVersion();
                 }
                 string s = Application.UserAppDataPath;
-                s = s.Substring(0, s.LastIndexOf("\\"));
-                s = s.Substring(0, s.LastIndexOf("\\"));
+                // Two folders up (version, product); GetDirectoryName also splits Mono's "/" paths.
+                s = Path.GetDirectoryName(Path.GetDirectoryName(s));
                 _allUserPath = s;
                 HdatePath = _allUserPath + "\\Data\\Charts\\";
                 Fname = _allUserPath + "\\" + Res.Strings.Get("APPTITLE") + "_App.dat";

@@ -56,7 +56,6 @@ namespace Core
                     {
                         sb.Append(kv.Key).Append('\t').Append(kv.Value).Append("\r\n");
                     }
-                    Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                     File.WriteAllText(FilePath, sb.ToString(), Encoding.UTF8);
                 }
                 catch (Exception)

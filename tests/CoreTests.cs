@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void EventManagerHandsThePayloadToTheNamedHandlerUntilRemoved()
+        {
+            var got = new List<object>();
+            EventManager.CommandEventHandler handler = o => got.Add(o);
+            EventManager.Add("CoreTests.Symbol", handler);
+
+            EventManager.Invoke("CoreTests.Symbol", 2885);
+            EventManager.Invoke("CoreTests.Other", 11536);
+            EventManager.Remove("CoreTests.Symbol", handler);
+            EventManager.Invoke("CoreTests.Symbol", 1594);
+
+            Assert.Equal(new object[] { 2885 }, got.ToArray());
+        }
+
+        [Fact]
+        public void FeatureMasterGrantsAFeatureUpToTheUsersLevel()
+        {
+            LoginManager.UserProduct = LoginManager.SystemProduct;
+            LoginManager.Entitlement = 3;
+            string fm = "FE\r\n#View Menu:\r\nCORETEST_CHART\t2\tChart\r\nCORETEST_THEMES\t5\tThemes\r\n//CORETEST_OFF\t1\tOff\r\n";
+            FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes(fm)));
+
+            Assert.True(FeatureMaster.AcceptedSilent("CORETEST_CHART"));
+            Assert.True(FeatureMaster.Accepted("CORETEST_CHART"));
+            Assert.False(FeatureMaster.AcceptedSilent("CORETEST_THEMES"));
+            Assert.False(FeatureMaster.AcceptedSilent("CORETEST_OFF"));
+            Assert.False(FeatureMaster.AcceptedSilent("CORETEST_UNKNOWN"));
+        }
+
+        [Fact]
+        public void StoreWritesAnInsertedValueToTheUserFile()
+        {
+            Store.Insert("CoreTests Key", "NSE,NIFTY 50");
+            Assert.Equal("NSE,NIFTY 50", Store.Get("CoreTests Key"));
+            Assert.Equal("", Store.Get("CoreTests Unset"));
+            Assert.Contains("CoreTests Key\tNSE,NIFTY 50", File.ReadAllText(LoginManager.UserPath + "\\pwsl.dat"));
+        }
+
+        [Fact]
+        public void ShortCutKeysFindTheWindowOfAKeyName()
+        {
+            ShortCutKeys.ShortcutkeyDict = new Dictionary<int, string> { { ShortCutKeys.GetKeyCode(" Ctrl + C"), "MainChart" } };
+            Assert.Equal("MainChart", ShortCutKeys.KeyFeature(124));
+            Assert.Equal("", ShortCutKeys.KeyFeature(125));
+            Assert.Equal(0, ShortCutKeys.GetKeyCode("Select"));
+        }
+
+        [Fact]
+        public void SorterKeepsTheOrderOfEqualItems()
+        {
+            var list = new List<KeyValuePair<int, string>>
+            {
+                new KeyValuePair<int, string>(3, "a"), new KeyValuePair<int, string>(1, "b"),
+                new KeyValuePair<int, string>(3, "c"), new KeyValuePair<int, string>(2, "d")
+            };
+            new Sorter().InsertionSort(list, (x, y) => x.Key.CompareTo(y.Key));
+            Assert.Equal("bdac", string.Concat(list.ConvertAll(p => p.Value)));
+        }
+
+        [Fact]
+        public void DTConverterReadsSecondsSince1980()
+        {
+            int t = (int)(new DateTime(2024, 3, 15, 9, 15, 30) - new DateTime(1980, 1, 1)).TotalSeconds;
+            Assert.Equal("20240315 09:15:30", t.DateTimeFromJulian());
+            Assert.Equal("09:15:30", DTConverter.TradeTime(t));
+            Assert.Equal("00:01:40", DTConverter.TradeTime(100));
+        }
+
+        [Fact]
+        public void WorkSpaceOpensThroughTheProgramsWorkSpaceAndReusesAnAcceptingWindow()
+        {
+            TestWorkSpace.Opened.Clear();
+            WorkSpace.Manager.Create("TestWindow", 7, Rectangle.Empty);
+            Assert.Equal(new[] { "TestWindow" }, TestWorkSpace.Opened.ToArray());
+
+            var frm = new TestWindow { Args = 7 };
+            frm.Show();
+            try
+            {
+                Assert.True(WorkSpace.IsWsforms("TestWindow"));
+                Assert.Equal(7, frm.Shown);
+                Assert.True(WorkSpace.Accepted("TestWindow", (object)7));
+                Assert.False(WorkSpace.Accepted("TestWindow", (object)8));
+            }
+            finally
+            {
+                frm.Close();
+            }
+            Assert.False(WorkSpace.IsWsforms("TestWindow"));
+        }
+
+        private class TestWindow : WSForm
+        {
+            public object Shown;
+
+            protected override void SetText()
+            {
+                Shown = Args;
+            }
+
+            public override bool Accept(object args)
+            {
+                return Equals(args, Args);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The program's WorkSpace for the tests: records what Manager hands it.
+    /// </summary>
+    public class TestWorkSpace : WorkSpace
+    {
+        public static readonly List<string> Opened = new List<string>();
+
+        public override void Create(string typeName, IEventSource eventSrc) { Opened.Add(typeName); }
+        public override void Create(string typeName, object args, Rectangle bounds) { Opened.Add(typeName); }
+        public override void Create(string assemblyName, string typeName, IEventSource eventSrc, Rectangle bounds) { Opened.Add(typeName); }
+        public override void Create(string assemblyName, string typeName, object args, Rectangle bounds) { Opened.Add(typeName); }
+        public override void Create(string assemblyName, string typeName, object args, Size size) { Opened.Add(typeName); }
+        public override void Load(string sectionString) { }
+        public override string Save() { return ""; }
+    }
+}
