@@ -1,0 +1,53 @@
+#!/usr/bin/env python3
+# Stand-in for the broker host (<proto><DADIPs[0]>): the feature master, the broker files, the
+# order-version check and /api/Authenticate, from the plain files in stubs/data/broker; HTTPS on
+# localhost:443 (the Res string AUTHENTICATIONIP names this host).
+import base64
+import gzip
+import hashlib
+import hmac
+import json
+import os
+import re
+import secrets
+import sys
+from urllib.parse import parse_qs, urlsplit
+
+sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
+from standin import DATA, Handler, find, serve_https, text  # noqa: E402
+
+ROOT = os.path.join(DATA, "broker")
+# files sent in another form than they are kept: the feature master base64 (FeatureMaster.Decode),
+# the broker groups gzip (WList.LoadBrokerwatch)
+PACKED = {"im/nfm.txt": base64.b64encode, "im/brokergroup.txt": gzip.compress}
+KEY = secrets.token_bytes(32)  # signs the tokens this run hands out
+
+
+class Broker(Handler):
+    def do_GET(self):
+        rel = re.sub("/+", "/", urlsplit(self.path).path).lower().lstrip("/")
+        if rel == "":
+            return self.answer(200, "broker host stand-in")
+        if rel == "auimomsorder/auversionflag.aspx":  # the order version the data folder states
+            return self.answer(200, text(find(ROOT, "AUIMOMSOrder/AUVersionFlag.txt")).strip())
+        path = find(ROOT, rel)
+        if path is None:
+            return self.answer(404, "not found")
+        body = text(path).encode()
+        return self.answer(200, PACKED[rel](body) if rel in PACKED else body,
+                           "text/html" if rel.endswith(".html") else "text/plain")
+
+    def do_POST(self):
+        """/api/Authenticate: the posted access token gets this host's token for it, a JSON string."""
+        if urlsplit(self.path).path.lower() != "/api/authenticate":
+            return self.answer(404, "not found")
+        form = parse_qs(self.rfile.read(int(self.headers.get("Content-Length", "0"))).decode())
+        token = form.get("Token", [""])[0]
+        if not token:
+            return self.answer(400, "Token missing")
+        return self.answer(200, json.dumps(hmac.new(KEY, token.encode(), hashlib.sha256).hexdigest()),
+                           "application/json")
+
+
+if __name__ == "__main__":
+    serve_https(Broker, 443, sys.argv[1], sys.argv[2], "broker host")

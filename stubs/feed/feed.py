@@ -1,0 +1,204 @@
+#!/usr/bin/env python3
+# Stand-in for the market-data feed (CFSIPs[0]:TCPPORT, 22110 unless the feature master sets
+# TCPPORT): answers the auth frame, keeps each connection's subscriptions and streams d/T/B/V/P/i
+# frames for the subscribed tokens and indices only, replaying stubs/data/feed/ticks.csv as the
+# session after the history in stubs/data/dataserver/history; plain TCP, or TLS when the feature
+# master sets TCPSTREAMONSSL 1. Heartbeats are read and ignored.
+import os
+import queue
+import select
+import socketserver
+import struct
+import sys
+import threading
+import time
+from datetime import datetime
+
+sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
+from standin import DATA, fm_value, tls  # noqa: E402
+
+STEP = 0.25      # seconds between two replayed ticks
+TICK = 5         # paise between the levels of the book built around the last trade
+MAX_FRAME = 8192  # longest frame TcpHandler accepts, the flag byte included
+
+
+def paise(s):
+    return int(round(float(s) * 100))
+
+
+def load():
+    """The session's ticks [(seconds since 1980, key, price, qty, oi)] and each key's bars."""
+    bars = {}
+    folder = os.path.join(DATA, "dataserver", "history")
+    for name in os.listdir(folder):
+        with open(os.path.join(folder, name)) as f:
+            bars[name[:-4]] = [l.strip().split(",") for l in f if l.strip() and not l.startswith("#")]
+    session = max(b[0] for rows in bars.values() for b in rows)
+    day = (datetime.strptime(session, "%Y%m%d") - datetime(1980, 1, 1)).days * 86400
+    ticks = []
+    with open(os.path.join(DATA, "feed", "ticks.csv")) as f:
+        for line in f:
+            if line.strip() and not line.startswith("#"):
+                tm, key, price, qty, oi = (line.rstrip("\n").split(",") + [""] * 5)[:5]
+                h, m, s = map(int, tm.split(":"))
+                ticks.append((day + h * 3600 + m * 60 + s, key, paise(price), int(qty or 0), int(oi or 0)))
+    prev = {k: paise([b for b in rows if b[0] < session][-1][4]) for k, rows in bars.items()
+            if any(b[0] < session for b in rows)}
+    return sorted(ticks, key=lambda t: t[0]), prev
+
+
+class Market:
+    """The state of every token and index at the replayed moment."""
+
+    def __init__(self, ticks, prev):
+        self.ticks, self.prev, self.lock = ticks, prev, threading.Lock()
+        self.connections = set()
+        self.reset()
+
+    def reset(self):
+        self.time = self.ticks[0][0] - 1
+        self.state = {k: dict(last=p, open=0, high=0, low=0, qty=0, vol=0, value=0, oi=0)
+                      for k, p in self.prev.items()}
+
+    def replay(self):
+        while True:
+            for t, key, price, qty, oi in self.ticks:
+                time.sleep(STEP)
+                with self.lock:
+                    self.time = t
+                    s = self.state.setdefault(key, dict(last=price, open=0, high=0, low=0, qty=0, vol=0,
+                                                         value=0, oi=0))
+                    s.update(last=price, qty=qty, vol=s["vol"] + qty, value=s["value"] + price * qty,
+                             oi=oi or s["oi"], open=s["open"] or price, high=max(s["high"], price),
+                             low=min(s["low"] or price, price))
+                for c in list(self.connections):
+                    c.events.put(key)
+            with self.lock:
+                self.reset()
+
+    def messages(self, key):
+        """A token's T, B, V and P messages, or an index's i message."""
+        with self.lock:
+            s, t, close = self.state.get(key), self.time, self.prev.get(key, 0)
+            if s is None:
+                return []
+            if not key.isdigit():
+                name = key.encode("ascii")[:22].ljust(22)
+                return [b"i" + name + struct.pack("<6i", t, s["last"], s["open"], s["high"], s["low"], close)]
+            tok, last = int(key), s["last"]
+            depth = [(last - TICK * (k + 1), max(s["qty"], 1) * (k + 1), k + 1) for k in range(5)]
+            depth += [(last + TICK * (k + 1), max(s["qty"], 1) * (k + 1), k + 1) for k in range(5)]
+            avg = s["value"] // s["vol"] if s["vol"] else 0
+            out = [b"T" + struct.pack("<5i", tok, t, last, s["qty"], s["vol"])] if s["vol"] else []
+            out.append(b"B" + struct.pack("<5i", tok, depth[0][0], depth[0][1], depth[5][0], depth[5][1]))
+            out.append(b"V" + struct.pack("<7i", tok, s["open"], s["high"], s["low"], close, avg, s["oi"]))
+            out.append(b"P" + struct.pack("<2i", tok, t) + b"".join(struct.pack("<3i", *d) for d in depth)
+                       + struct.pack("<2q", sum(d[1] for d in depth[:5]), sum(d[1] for d in depth[5:])))
+            return out
+
+    def clock(self):
+        with self.lock:
+            return b"d" + struct.pack("<i", self.time)
+
+
+def frames(messages):
+    """The messages packed into raw frames: [int32 length][flag 0][messages]."""
+    out, payload = [], b"\0"
+    for m in messages:
+        if len(payload) + len(m) > MAX_FRAME:
+            out.append(struct.pack("<i", len(payload)) + payload)
+            payload = b"\0"
+        payload += m
+    return out + [struct.pack("<i", len(payload)) + payload]
+
+
+class Connection(socketserver.BaseRequestHandler):
+    def read(self, n):
+        data = b""
+        while len(data) < n:
+            part = self.sock.recv(n - len(data))
+            if not part:
+                raise ConnectionError("closed")
+            data += part
+        return data
+
+    def frame(self):
+        return self.read(struct.unpack("<i", self.read(4))[0])
+
+    def handle(self):
+        self.sock = self.server.context.wrap_socket(self.request, server_side=True) \
+            if self.server.context else self.request
+        # auth frame [0][0][int16 n][n ASCII]: the stand-in takes any key that is there
+        auth = self.frame()
+        n = struct.unpack("<h", auth[2:4])[0] if len(auth) >= 4 else 0
+        ok = auth[:2] == b"\0\0" and n > 0 and len(auth) == 4 + n
+        self.sock.sendall(struct.pack("<i", 3) + b"\0z" + (b"\x01" if ok else b"\x00"))
+        if not ok:
+            return
+        self.subs, self.events = {}, queue.Queue()  # subscription type -> keys
+        market, received, sent = self.server.market, b"", 0.0
+        market.connections.add(self)
+        try:
+            # one thread reads and writes, as a TLS socket needs
+            while True:
+                if getattr(self.sock, "pending", lambda: 0)() or select.select([self.sock], [], [], 0.1)[0]:
+                    data = self.sock.recv(65536)
+                    if not data:
+                        return
+                    received = self.subscriptions(received + data)
+                out = []
+                while not self.events.empty():
+                    event = self.events.get()
+                    if isinstance(event, tuple):  # snapshot of these keys
+                        out += [m for k in event for m in market.messages(k)]
+                    elif any(event in keys for keys in list(self.subs.values())):
+                        out += market.messages(event)
+                if out or time.time() - sent >= 1:
+                    for f in frames([market.clock()] + out):
+                        self.sock.sendall(f)
+                    sent = time.time()
+        except OSError:
+            pass
+        finally:
+            market.connections.discard(self)
+
+    def subscriptions(self, data):
+        """Takes the whole frames in data, [0][type][uint16 count][int32 tokens] or
+        [0][type][int16 n][names joined by '|'], and gives back the rest. Type bit 0x80 drops the
+        keys from that type's subscription, bit 0x40 asks for no snapshot; empty frames are
+        heartbeats."""
+        while len(data) >= 4 and len(data) >= 4 + struct.unpack("<i", data[:4])[0]:
+            n = struct.unpack("<i", data[:4])[0]
+            f, data = data[4:4 + n], data[4 + n:]
+            if len(f) < 4:
+                continue
+            count, body = struct.unpack("<H", f[2:4])[0], f[4:]
+            if len(body) == 4 * count:
+                keys = [str(t) for t in struct.unpack("<%di" % count, body)]
+            elif len(body) == count:
+                keys = body.decode("ascii").split("|")
+            else:
+                continue
+            subscribed = self.subs.setdefault(f[1] & 0x3F, set())
+            if f[1] & 0x80:
+                subscribed.difference_update(keys)
+            else:
+                subscribed.update(keys)
+            if not f[1] & 0x40:
+                self.events.put(tuple(keys))
+        return data
+
+
+class Server(socketserver.ThreadingTCPServer):
+    allow_reuse_address = True
+    daemon_threads = True
+
+
+if __name__ == "__main__":
+    port = int(fm_value("TCPPORT") or 22110)
+    server = Server(("127.0.0.1", port), Connection)
+    server.context = tls(sys.argv[1], sys.argv[2]) if fm_value("TCPSTREAMONSSL") == "1" else None
+    server.market = Market(*load())
+    threading.Thread(target=server.market.replay, daemon=True).start()
+    print("market-data feed stand-in listening on %s:%d" % ("tls" if server.context else "tcp", port), flush=True)
+    server.serve_forever()

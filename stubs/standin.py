@@ -1,0 +1,73 @@
+# What the stand-in servers in brokerhost/, dataserver/ and feed/ share: their data folder,
+# file look-up, the feature master's values, and HTTPS serving on this machine only.
+import os
+import ssl
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+
+DATA = os.path.join(os.path.dirname(os.path.abspath(__file__)), "data")
+
+
+def find(root, rel):
+    """The data file at rel under root, matched without regard to case as IIS does, or None."""
+    path = root
+    for part in [p for p in rel.replace("\\", "/").split("/") if p]:
+        if part in (".", "..") or not os.path.isdir(path):
+            return None
+        names = {n.lower(): n for n in os.listdir(path)}
+        if part.lower() not in names:
+            return None
+        path = os.path.join(path, names[part.lower()])
+    return path if os.path.isfile(path) else None
+
+
+def text(path):
+    """A plain data file as the Windows servers send it: CRLF line ends."""
+    with open(path, encoding="utf-8") as f:
+        return f.read().replace("\r\n", "\n").replace("\n", "\r\n")
+
+
+def fm_value(section, key=None):
+    """A value of the broker's feature master (the row named key, or the section's first row), read
+    as FeatureMaster.Populate reads it."""
+    for block in text(os.path.join(DATA, "broker", "IM", "NFM.txt")).split("||"):
+        rows = [r for r in block.split("\r\n") if r.strip()]
+        if rows and rows[0].strip() == section:
+            for r in rows[1:]:
+                f = r.split("\t")
+                if len(f) > 1 and key in (None, f[0].strip()):
+                    return f[1].strip()
+    return None
+
+
+def tls(cert, key):
+    ctx = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    ctx.load_cert_chain(cert, key)
+    return ctx
+
+
+class Handler(BaseHTTPRequestHandler):
+    def setup(self):
+        self.request.do_handshake()
+        super().setup()
+
+    def answer(self, status, body=b"", kind="text/plain"):
+        body = body.encode() if isinstance(body, str) else body
+        self.send_response(status)
+        self.send_header("Content-Type", kind)
+        self.send_header("Content-Length", str(len(body)))
+        self.end_headers()
+        self.wfile.write(body)
+
+
+def serve_https(handler, port, cert, key, name):
+    """Serves handler over HTTPS on 127.0.0.1:port, each handshake on the request's own thread."""
+    ctx = tls(cert, key)
+
+    class Server(ThreadingHTTPServer):
+        def get_request(self):
+            sock, addr = self.socket.accept()
+            return ctx.wrap_socket(sock, server_side=True, do_handshake_on_connect=False), addr
+
+    server = Server(("127.0.0.1", port), handler)
+    print("%s stand-in listening on https://localhost:%d" % (name, port), flush=True)
+    server.serve_forever()

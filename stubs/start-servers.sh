@@ -1,0 +1,28 @@
+#!/bin/bash
+# Starts the stand-in servers in the background: the broker host (https://localhost), the data
+# server (https://localhost:8443, the feature master's DS1 row) and the market-data feed
+# (localhost:22110). Their certificate for "localhost" is made at the first start and trusted in
+# Mono's own store (cert-sync); PIDs and logs go to stubs/.run. Servers it started before are
+# stopped first. Returns once all three listen.
+set -e
+cd "$(dirname "$0")"
+mkdir -p .run
+./stop-servers.sh
+if ! openssl x509 -checkend 86400 -noout -in .run/server.crt >/dev/null 2>&1; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 825 -subj /CN=localhost \
+        -addext subjectAltName=DNS:localhost -addext basicConstraints=critical,CA:FALSE \
+        -addext extendedKeyUsage=serverAuth -keyout .run/server.key -out .run/server.crt 2>/dev/null
+    cert-sync --quiet --user .run/server.crt
+fi
+for s in brokerhost dataserver feed; do
+    python3 $s/$s.py .run/server.crt .run/server.key >.run/$s.log 2>&1 &
+    echo $! >.run/$s.pid
+done
+for s in brokerhost dataserver feed; do
+    for i in $(seq 100); do
+        grep -q listening .run/$s.log && continue 2
+        kill -0 "$(cat .run/$s.pid)" 2>/dev/null || break
+        sleep 0.1
+    done
+    echo "$s did not start:" >&2; cat .run/$s.log >&2; exit 1
+done
