@@ -133,7 +133,7 @@ class DataServer(Handler):
         if path == "/iddataservice/didataservice.aspx" and q.get("cmd") in ("hdly", "hdcf"):
             sd, ed = q.get("sd", "0"), q.get("ed", "99999999")[:8]
             bars = [b for b in history(q.get("t", "")) if sd <= b[0] <= ed]
-            body = ("#%s\r\n" % q.get("t", "") + "".join(",".join(b) + "\r\n" for b in bars)).encode()
+            body = ("#%s\r\n" % q.get("t", "") + "".join(",".join(b) + "\r\n" for b in bars) if bars else "!").encode()
             return self.answer(200, lz4_block(body) if self.headers.get("X-Comp") == "1" else body)
         day = re.fullmatch(r"/(\d+)/eod/\1\.eodxc\.(\d{8})\.txt", path)
         if day and day.group(2) in trading_dates():
