@@ -2,7 +2,7 @@
 # Stand-in for the market-data feed (CFSIPs[0]:TCPPORT, 22110 unless the feature master sets
 # TCPPORT): answers the auth frame, keeps each connection's subscriptions and streams d/T/B/V/P/i
 # frames for the subscribed tokens and indices only, replaying stubs/data/feed/ticks.csv as the
-# session after the history in stubs/data/dataserver/history; plain TCP, or TLS when the feature
+# session of the last day in stubs/data/dataserver/history; plain TCP, or TLS when the feature
 # master sets TCPSTREAMONSSL 1. Heartbeats are read and ignored.
 import os
 import queue
