@@ -12,8 +12,9 @@ if ! openssl x509 -checkend 86400 -noout -in .run/server.crt >/dev/null 2>&1; th
     openssl req -x509 -newkey rsa:2048 -nodes -days 825 -subj /CN=localhost \
         -addext subjectAltName=DNS:localhost -addext basicConstraints=critical,CA:FALSE \
         -addext extendedKeyUsage=serverAuth -keyout .run/server.key -out .run/server.crt 2>/dev/null
-    cert-sync --quiet --user .run/server.crt
 fi
+# every start: the store keeps only the list it is given, and another checkout may have synced its own
+cert-sync --quiet --user .run/server.crt
 for s in brokerhost dataserver feed; do
     python3 $s/$s.py .run/server.crt .run/server.key >.run/$s.log 2>&1 &
     echo $! >.run/$s.pid

@@ -20,8 +20,8 @@ namespace Tests
             Assert.Equal("Market Terminal", global::Res.Strings.Get("APPTITLE"));
             Assert.Equal("Market Terminal", global::Res.Strings.Get("APPTITLE", true));
             Assert.NotEqual("", global::Res.Strings.Get("BROKERMSG"));
-            Assert.Equal("localhost:8443", global::Res.Strings.Get("AUTHENTICATIONIP"));
-            Assert.StartsWith("http://localhost:8443/", global::Res.Strings.Get("DISCLOSUREURL"));
+            Assert.Equal("localhost", global::Res.Strings.Get("AUTHENTICATIONIP"));
+            Assert.StartsWith("https://localhost/", global::Res.Strings.Get("DISCLOSUREURL"));
             // No licence key is made: the chart keeps its own placeholder.
             Assert.Equal("", global::Res.Strings.Get("CHARTLICENSE"));
         }
