@@ -34,7 +34,7 @@ namespace AppLogs
             FeatureCount = new Dictionary<string, FeatureUtil>();
             // The file name joins the app title and user name, so each user keeps separate counts
             // both locally and on the server.
-            Filename = Strings.Get("APPTITLE") + LoginManager.UserName;
+            Filename = Core.Res.Strings.Get("APPTITLE") + LoginManager.UserName;
             Filepath = LoginManager.UserPathOnly + "\\" + Filename + ".txt";
             WebClient = new CWC();
             Url = "https://" + LoginManager.DataServerIP + "/Instrument/";
