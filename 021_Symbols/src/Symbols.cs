@@ -10,6 +10,8 @@ using System.Data;
 using System.Threading;
 using AppLogs;
 using Valrivia.Pack;
+using Controls;
+using Logs = AppLogs.Logs;
 using System.Text.RegularExpressions;
 using System.Globalization;
 
