@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using AppLogs;
+using Core;
+using K4os.Compression.LZ4;
+using Symbols;
+using WL;
+using Xunit;
+
+namespace Tests
+{
+    public class DataLayerTests
+    {
+        // A symbol master as the data server hands it out: gzip of '|'-separated lines of 23
+        // fields (IID, Token, Underlying, Ticker, Name, Exchange, ExType, Series, Strike, MktLot,
+        // OPType, ExpDate, T2T, SType, Segment, TokenOriginal, AssetClass, InstType, FOMonth,
+        // Ticksize, ISIN, ExtSeries, NTOMSSymbol).
+        private const string Master =
+            "1|1002885|0|RELIANCE|RELIANCE INDUSTRIES|NSE|C|EQ|0|1|XX|0|N|E|1|2885|EQ|1|0|0.05|INE002A01018|EQ|RELIANCE-EQ\r\n" +
+            "2|1035001|1002885|RELIANCE|RELIANCE INDUSTRIES|NSE|D|XX|0|250|XX|20991230|N|F|2|35001|EQ|2|1|0.10||FUTSTK|RELIANCE99DECFUT\r\n" +
+            "3|1035002|1002885|RELIANCE|RELIANCE INDUSTRIES|NSE|D|XX|0|250|XX|20150129|N|F|2|35002|EQ|2|1|0.10||FUTSTK|RELIANCE15JANFUT\r\n" +
+            "4|1011536|0|TCS|TATA CONSULTANCY|NSE|C|EQ|0|0|XX|0|N|E|1|11536|EQ|1|0|0.05|INE467B01029|EQ|TCS-EQ\r\n";
+
+        // A fresh start of the program in its own application domain, signed in to market 1 (NSE)
+        // as the login does before the data layer is used: WL and Symbols keep static state.
+        private static AppDomain Start()
+        {
+            var domain = AppDomain.CreateDomain("DataLayerTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = "DataLayerTests";
+                LoginManager.Entitlement = 3;
+                LoginManager.UserProduct = LoginManager.SystemProduct;
+                LoginManager.LoadAppData();
+                LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1 };
+                UC.DoMarketCheck();
+                // Feature master: entitlement 3 may keep 5 watch lists of 50 symbols.
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+            });
+            return domain;
+        }
+
+        // The data server's answer for the master of market 1, from this test instead of the
+        // network.
+        private class MasterServer : IWebRequestCreate
+        {
+            public WebRequest Create(Uri uri)
+            {
+                string file = Path.Combine(Path.GetTempPath(), "DataLayerTests.MasterMxCmp.txt");
+                using (var zip = new GZipStream(File.Create(file), CompressionMode.Compress))
+                {
+                    byte[] text = Encoding.ASCII.GetBytes(Master);
+                    zip.Write(text, 0, text.Length);
+                }
+                return WebRequest.Create(new Uri(file));
+            }
+        }
+
+        [Fact]
+        public void SymbolMasterLoadsTheTickerAndLotOfAToken()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.DataServerIP = "localhost:8443";
+                WebRequest.RegisterPrefix("https://localhost:8443/IM/1.MasterMxCmp.txt", new MasterServer());
+                Symbols.Symbols.DoInit(new string[4], 0);
+                AppDomain.CurrentDomain.SetData("found", new[]
+                {
+                    Symbols.Symbols.Ticker(1002885), Symbols.Symbols.MktLot(1002885),
+                    Symbols.Symbols.Ticker(1035001), Symbols.Symbols.MktLot(1035001),
+                    Symbols.Symbols.Ticker(1035002), Symbols.Symbols.Ticker(1011536)
+                });
+            });
+            // The expired future and the line with no market lot are left out.
+            Assert.Equal(new[] { "RELIANCE", "1", "RELIANCE", "250", "", "" }, (string[])domain.GetData("found"));
+        }
+
+        [Fact]
+        public void SnapshotRequestUnpacksTheLZ4Reply()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                var port = new TcpListener(IPAddress.Loopback, 0);
+                port.Start();
+                LoginManager.CurrentPubIP = "127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
+                port.Stop();
+                // The data server's snapshot: the tokens it was sent, LZ4-packed.
+                var server = new HttpListener();
+                server.Prefixes.Add("http://" + LoginManager.CurrentPubIP + "/api/refs/");
+                server.Start();
+                server.GetContextAsync().ContinueWith(t =>
+                {
+                    var body = new StreamReader(t.Result.Request.InputStream).ReadToEnd();
+                    byte[] reply = LZ4Pickler.Pickle(Encoding.ASCII.GetBytes("snapshot " + body));
+                    t.Result.Response.OutputStream.Write(reply, 0, reply.Length);
+                    t.Result.Response.Close();
+                });
+                DataSubscribe.CancellationTokenSource = new CancellationTokenSource();
+                AppDomain.CurrentDomain.SetData("found", DataSubscribe.GetSnapData(new List<int> { 1002885, 1011536 }, "CM").Result);
+                server.Stop();
+            });
+            Assert.Equal("snapshot [1002885,1011536]", (string)domain.GetData("found"));
+        }
+
+        [Fact]
+        public void WatchListSavedByWLLoadsBackWithItsTokens()
+        {
+            string name = "Test " + Guid.NewGuid();
+            var first = Start();
+            first.SetData("name", name);
+            first.DoCallBack(() =>
+            {
+                var wl = (string)AppDomain.CurrentDomain.GetData("name");
+                WList.AddWL(wl);
+                WList.AddWLItems(wl, new List<int> { 1002885, 1011536, 1035001 }, 0);
+            });
+
+            var next = Start();
+            next.SetData("name", name);
+            next.DoCallBack(() =>
+            {
+                var wl = (string)AppDomain.CurrentDomain.GetData("name");
+                AppDomain.CurrentDomain.SetData("found", WList.GetWLItems(wl).ToArray());
+            });
+            Assert.Equal(new[] { 1002885, 1011536, 1035001 }, (int[])next.GetData("found"));
+        }
+
+        [Fact]
+        public void LogsWriteAddsToTheDaysTraceFile()
+        {
+            string mark = "DataLayerTests " + Guid.NewGuid();
+            Logs.Write(mark);
+            Logs.Write(new InvalidOperationException("outer", new TimeoutException("inner")), mark);
+
+            string trace = File.ReadAllText(LoginManager.AllUsersPath + "\\Trace-" + DateTime.Now.ToString("dd-MM-yyyy") + ".txt");
+            Assert.Contains(mark + "\r\n", trace);
+            Assert.Contains(" : " + mark + Environment.NewLine + "System.InvalidOperationException: outer", trace);
+            Assert.Contains("Inner Exception : \r\nSystem.TimeoutException: inner", trace);
+        }
+    }
+}
