@@ -100,7 +100,9 @@ namespace Tests
                 server.GetContextAsync().ContinueWith(t =>
                 {
                     var body = new StreamReader(t.Result.Request.InputStream).ReadToEnd();
-                    byte[] reply = LZ4Pickler.Pickle(Encoding.ASCII.GetBytes("snapshot " + body));
+                    byte[] plain = Encoding.ASCII.GetBytes("snapshot " + body);
+                    byte[] reply = new byte[LZ4Codec.MaximumOutputSize(plain.Length)];
+                    Array.Resize(ref reply, LZ4Codec.Encode(plain, 0, plain.Length, reply, 0, reply.Length));
                     t.Result.Response.OutputStream.Write(reply, 0, reply.Length);
                     t.Result.Response.Close();
                 });
