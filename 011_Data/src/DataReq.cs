@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using AppLogs;
 using Core;
-using Core.Models;
 using Symbols;
 
 namespace Data

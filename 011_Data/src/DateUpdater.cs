@@ -1,7 +1,6 @@
 using System;
 using AppLogs;
 using Core;
-using Core.Models;
 
 namespace Data
 {

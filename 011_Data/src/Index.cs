@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Core;
-using Core.Models;
 using AppLogs;
 using System.Collections;
 using System.Collections.Generic;

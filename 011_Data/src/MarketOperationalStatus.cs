@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AppLogs;
 using Core;
-using Core.Models;
 
 namespace Data
 {
