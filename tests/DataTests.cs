@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Core;
 using Xunit;
@@ -26,6 +28,8 @@ namespace Tests
             lock (typeof(TestMaster))
             {
                 if (_loaded) return;
+                // What the sign-in sets before any of these parts runs.
+                LoginManager.UserProduct = LoginManager.SystemProduct;
                 if (LoginManager.Exchanges == null) LoginManager.Exchanges = new[] { "1,NSE,20240315,A,c,f,d" };
                 UC.ActiveMarket = new List<int> { 1 };
                 UC.SegmentSubscriptionList = new List<int> { 1 };
@@ -58,6 +62,34 @@ namespace Tests
             }
             Assert.Equal("2510.25", ltp);
             Assert.Equal("5000", Data.Symbol.Value(TestMaster.Reliance, "SYMBOL_TOTVOL"));
+        }
+
+        [Fact]
+        public void TheOpenWatchListIsSubscribedWithItsSnapshotFirst()
+        {
+            TestMaster.Load();
+            WL.WList.AddWL("DataTests");
+            WL.WList.UpdateWLItems("DataTests", new List<int> { TestMaster.Reliance });
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            using (var client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, ((IPEndPoint)server.LocalEndpoint).Port);
+                Symbols.DataSubscribe.SetClientForSubscribe(client);
+                using (var peer = server.AcceptTcpClient())
+                {
+                    peer.ReceiveTimeout = 5000;
+                    Data.DataParseSnap.WatchListItemSubscribeWithSnap(new CancellationTokenSource()).Wait();
+                    // [int32 length][0][type, no flag bits: subscribe with snapshot][uint16 count][tokens]
+                    var got = new byte[12];
+                    for (int n = 0; n < got.Length;) n += peer.GetStream().Read(got, n, got.Length - n);
+                    Assert.Equal(8, BitConverter.ToInt32(got, 0));
+                    Assert.Equal((byte)Symbols.PacketType.Detail, got[5]);
+                    Assert.Equal(1, BitConverter.ToUInt16(got, 6));
+                    Assert.Equal(TestMaster.Reliance, BitConverter.ToInt32(got, 8));
+                }
+            }
+            server.Stop();
         }
     }
 }

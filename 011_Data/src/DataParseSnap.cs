@@ -100,8 +100,15 @@ namespace Data
             }
         }
 
+        /// <summary>
+        /// The open watch list goes first, with its snapshot; the bulk snapshots that follow leave
+        /// its tokens out.
+        /// </summary>
         public static async Task WatchListItemSubscribeWithSnap(CancellationTokenSource cancelTokenSource)
         {
+            _curWlItems = WList.GetCurrentWLItems();
+            if (_curWlItems == null || _curWlItems.Count <= 0 || cancelTokenSource.IsCancellationRequested) return;
+            await DataSubscribe.SubscribeTcp(_curWlItems, true, PacketType.Detail, true);
         }
 
         /// <summary>
