@@ -42,26 +42,55 @@ namespace Tests
 
     public class DataTests
     {
+        /// <summary>
+        /// A frame's messages as TcpHandler hands them on (the flag byte removed), int32
+        /// little-endian after the message's letter; waits for the parser's thread.
+        /// </summary>
+        static string Parse(char message, int[] fields, Func<string> read, string expected)
+        {
+            var frame = new MemoryStream();
+            frame.WriteByte((byte)message);
+            foreach (int v in fields)
+                frame.Write(BitConverter.GetBytes(v), 0, 4);
+            Data.DataParse.PutData(frame.ToArray());
+            string got = read();
+            for (int i = 0; i < 100 && got != expected; i++)
+            {
+                Thread.Sleep(50);
+                got = read();
+            }
+            return got;
+        }
+
         [Fact]
         public void AFeedFrameSetsTheTradedPriceOfItsToken()
         {
             TestMaster.Load();
-            // A frame's messages as TcpHandler hands them on (the flag byte removed): 'T' token,
-            // time, price in paise, quantity, volume, all int32 little-endian.
-            var frame = new MemoryStream();
-            frame.WriteByte((byte)'T');
-            foreach (int v in new[] { TestMaster.Reliance, 34215, 251025, 10, 5000 })
-                frame.Write(BitConverter.GetBytes(v), 0, 4);
-            Data.DataParse.PutData(frame.ToArray());
-
-            string ltp = "";
-            for (int i = 0; i < 100 && ltp != "2510.25"; i++)
-            {
-                Thread.Sleep(50);
-                ltp = Data.Symbol.Value(TestMaster.Reliance, "SYMBOL_TPRICE");
-            }
-            Assert.Equal("2510.25", ltp);
+            // 'T': token, time, price in paise, quantity, volume.
+            Assert.Equal("2510.25", Parse('T', new[] { TestMaster.Reliance, 34215, 251025, 10, 5000 },
+                () => Data.Symbol.Value(TestMaster.Reliance, "SYMBOL_TPRICE"), "2510.25"));
             Assert.Equal("5000", Data.Symbol.Value(TestMaster.Reliance, "SYMBOL_TOTVOL"));
+        }
+
+        [Fact]
+        public void ADepthFrameFillsTheOpenDepthAndTheBestQuote()
+        {
+            TestMaster.Load();
+            Data.MBP.AddRef(TestMaster.Reliance);
+            // 'P': token, time, five bids and five asks as price, quantity, orders, four more ints.
+            var fields = new int[36];
+            fields[0] = TestMaster.Reliance;
+            for (int level = 0; level < 10; level++)
+            {
+                fields[2 + 3 * level] = (level < 5 ? 250900 - 5 * level : 251000 + 5 * (level - 5));
+                fields[3 + 3 * level] = 100 + level;
+                fields[4 + 3 * level] = 1 + level;
+            }
+            Assert.Equal("2508.95", Parse('P', fields, () => Data.MBP.Value(TestMaster.Reliance, 1, "MBIDPRICE"), "2508.95"));
+            Assert.Equal("2510.05", Data.MBP.Value(TestMaster.Reliance, 1, "MASKPRICE"));
+            Assert.Equal("2509.00", Data.Symbol.Value(TestMaster.Reliance, "SYMBOL_BID"));
+            Assert.Equal("105", Data.Symbol.Value(TestMaster.Reliance, "SYMBOL_ASKQTY"));
+            Data.MBP.ReleaseRef(TestMaster.Reliance);
         }
 
         [Fact]
