@@ -6,7 +6,7 @@ using System.Collections.Concurrent;
 using System.Threading;
 
 using Core;
-using Core.Helper;
+using static Core.Helper;
 using Data;
 
 namespace Net
