@@ -100,6 +100,13 @@ namespace Core.Table
             _alignfar = true;
         }
 
+        /// <summary>
+        /// A visible column in the minimal form.
+        /// </summary>
+        public TableColumn(string id, int columnWidth, int displayOrder) : this(id, columnWidth, displayOrder, true)
+        {
+        }
+
 
         #endregion
 
