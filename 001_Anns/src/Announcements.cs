@@ -120,6 +120,9 @@ namespace Anns
             // Keywords are loaded even in safe mode, but sequence numbers are not.
             LoadSearchString();
 
+            // UserData.SaveLUserData hands "arsno.dat" on to this event.
+            Core.EventManager.Add("SaveUserData", SaveUserData);
+
             // In safe mode seqNo stays empty, so every market starts polling from sequence number
             // 0.
             if (Core.LoginManager.IsSafeMode) return;
