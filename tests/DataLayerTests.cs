@@ -29,7 +29,7 @@ namespace Tests
 
         // A fresh start of the program in its own application domain, signed in to market 1 (NSE)
         // as the login does before the data layer is used: WL and Symbols keep static state.
-        private static AppDomain Start()
+        internal static AppDomain Start()
         {
             var domain = AppDomain.CreateDomain("DataLayerTests", null, AppDomain.CurrentDomain.SetupInformation);
             domain.DoCallBack(() =>
@@ -49,7 +49,7 @@ namespace Tests
 
         // The data server's answer for the master of market 1, from this test instead of the
         // network.
-        private class MasterServer : IWebRequestCreate
+        internal class MasterServer : IWebRequestCreate
         {
             public WebRequest Create(Uri uri)
             {

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using Anns;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    public class AnnsTests
+    {
+        // Signed in to NSE with the symbol master loaded, as the program is when MainProg starts
+        // the poller; the poller's lists are static, so each test has its own application domain.
+        private static AppDomain Start()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.DataServerIP = "localhost:8443";
+                WebRequest.RegisterPrefix("https://localhost:8443/IM/1.MasterMxCmp.txt", new DataLayerTests.MasterServer());
+                Symbols.Symbols.DoInit(new string[4], 0);
+                LoginManager.DADIPs = new[] { "localhost:8443" };
+                // Safe mode: the poller asks the data server for no sequence numbers at its start.
+                LoginManager.IsSafeMode = true;
+                UIThreadSync.Init();
+                // No announcement sound: Mono's SoundPlayer plays on a pool thread, where the
+                // missing Windows sound file would end the test run.
+                Sound.AnnouncementSound = "";
+            });
+            return domain;
+        }
+
+        // What the polling thread does with the data server's replies, one a market.
+        private static void Poll(string method, object reply)
+        {
+            typeof(Announcements).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { reply });
+        }
+
+        [Fact]
+        public void AnnouncementReplyBecomesTheListTheScreenShowsAndItsLastSequenceNumberIsSaved()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                File.Delete(LoginManager.UserPath + @"\arsno.dat");
+                int updates = 0;
+                EventManager.Add("UpdateAnnouncements", o => updates++);
+                // imservice.aspx?cmd=annc for market 1: CRLF-separated records of 11 tab-separated
+                // fields (market, language, sequence, number, ticker, date, time, headline, RSS
+                // flag, link, category); market 2 has nothing ("!").
+                Poll("ProcessAnnData", new[]
+                {
+                    "1\te\t1201\tA1\tTCS\t20240105\t09:15\tResults\tY\thttps://localhost/1201\t2\r\n" +
+                    "1\te\t1202\tshort record\r\n" +
+                    "1\te\t1203\tA3\tRELIANCE\t20240105\t14:30\tBoard meeting on dividend\tY\thttps://localhost/1203\t3\r\n",
+                    "!"
+                });
+                var last = Announcements.AnnsData(1);
+                EventManager.Invoke("SaveUserData", "arsno.dat");
+                var saved = new BinaryReader(new MemoryStream(File.ReadAllBytes(LoginManager.UserPath + @"\arsno.dat")));
+                AppDomain.CurrentDomain.SetData("found", new object[]
+                {
+                    Announcements.AnnCount, Announcements.AnnsData(0).Ticker, last.MID, last.SeqNo, last.Ticker,
+                    last.ADate, last.ATime, last.HeadLine, last.RSSLink, updates,
+                    Announcements.IsAnnouncement(1002885), saved.ReadInt32(), saved.ReadInt32(), saved.ReadInt32()
+                });
+            });
+            // The short record is left out; the saved number is the last record's, 15 back.
+            Assert.Equal(new object[]
+            {
+                2, "TCS", "NSE", "1203", "RELIANCE", "20240105", "14:30", "Board meeting on dividend",
+                "https://localhost/1203", 1, true, 1, 1, 1188
+            }, (object[])domain.GetData("found"));
+        }
+
+        [Fact]
+        public void ResearchCallReplyBecomesTheListOfTheGeneralMessages()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                int calls = 0;
+                EventManager.Add("ResearchCall", o => calls++);
+                // bmserviceMx.aspx?cmd=nrc: records of 7 tab-separated fields (language, sequence,
+                // date, time, message, level, category).
+                Poll("ResearchCallProcess", "e\t51\t20240105\t09:15\tBuy ABC above 100\t1\t2\r\ne\t52\tshort\r\n" +
+                                            "e\t53\t20240105\t10:00\tSell XYZ below 50\t0\t1\r\n");
+                var rs = Announcements.RSData;
+                AppDomain.CurrentDomain.SetData("found", new object[]
+                {
+                    Announcements.ResCount, rs[0].Message, rs[1].SeqNo, rs[1].UDate, rs[1].UTime, rs[1].Message,
+                    rs[1].IMlevl, rs[1].Category, calls
+                });
+            });
+            Assert.Equal(new object[] { 2, "Buy ABC above 100", "53", "20240105", "10:00", "Sell XYZ below 50", "0", "1", 1 },
+                         (object[])domain.GetData("found"));
+        }
+    }
+}
