@@ -3,14 +3,7 @@ using System.Collections.Concurrent;
 using Core;
 using System.Windows.Forms;
 using System.IO;
-using Responses;
-using Publisher;
-using Subscriber;
-using Pack;
-using Messages;
-using RCall;
 using System.Xml.XPath;
-using SystemDll;
 using WL;
 using System.Net.Http;
 

@@ -164,7 +164,7 @@ namespace Controls
                     return false;
                 }
                 switch (Criteria) {
-                    case AlertCriteria.ABOVE:
+                    case AlertCriteria.GREATERTHAN:
                         // The enum name prefix decides the direction of comparison, so new
                         // AlertType members must start with GAIN or LOSS to ever trigger.
                         if (type.ToString().StartsWith("GAIN")) {
@@ -192,7 +192,7 @@ namespace Controls
                             return false;
                         }
 
-                    // Only ABOVE is handled; any other criteria never triggers.
+                    // Only GREATERTHAN is handled; any other criteria never triggers.
                     default:
                         return false;
                 }

@@ -961,6 +961,7 @@ namespace Controls
         private Core.InputPrice txt12;
         private Core.CLabel lbl13;
         private Core.InputPrice txt13;
+        private Core.CLabel lbl14;
         private Core.CFlowLayoutPanel flowLayoutPanel4;
         private System.Windows.Forms.Button btnActivateC1;
         private System.Windows.Forms.Button btnSuspendC1;

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using Controls;
 using Core;
 using Data;
-using Request;
-using Brarimex.Utilities;
-using Core.Portfolios;
 
 
 namespace Controls

@@ -2,7 +2,6 @@ using System;
 using Core;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using anns;
 
 namespace Controls
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using Core;
 using Core.Table;
 using Controls;
-using ContextMenuStrip = Core.ContextMenuStrip;
 using Control = System.Windows.Forms.Control;
 using ComboBox = System.Windows.Forms.ComboBox;
 using DataGridView = System.Windows.Forms.DataGridView;

@@ -6,7 +6,6 @@ using SDlg;
 using Core.Table;
 using int32 = System.Int32;
 using double32 = System.Double;
-using Core.Controls;
 using Core;
 
 namespace Controls

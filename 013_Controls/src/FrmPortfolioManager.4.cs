@@ -7,10 +7,8 @@ using Core.Table;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using System.IO;
-using Core.WorkSpace;
 using System.Diagnostics;
 using System.Globalization;
-using Core.CommonButton;
 
 
 namespace Controls

@@ -150,13 +150,6 @@ namespace Controls
 
         #region Constructor
 
-        public FrmPortfolioManager()
-		{
-            // Every event handler is attached here. Logic that reads controls must wait until this
-            // call returns.
-            InitializeComponent();
-        }
-
         // Initializes the Designer
         private void InitializeComponent()
         {

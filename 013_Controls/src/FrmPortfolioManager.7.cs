@@ -2,22 +2,12 @@
 namespace Controls {
     using System.Windows.Forms;
 
-    using CTYPE=Core.Table.CellType;
-    using CTEXT=Core.Table.TextCell;
 
-    using LanguageX;
-    using AtpMdl.Ipo.Data;
-    using AtpMdl.Ipo.Value;
-    using AtpMdl.Ipo.Wl;
 
-    using DlgStocks;
 
-    using Core.Events;
     using Core.Table;
-    using Core.Table.Rules;
 
     using Strings;
-    using Models.Portfolio;
 
     public partial class FrmPortfolioManager : Core.WSForm {
         /// <summary>

@@ -5,7 +5,6 @@ using Data;
 using SDlg;
 using Strings;
 using Symbols;
-using Globals;
 
 namespace Controls
 {

@@ -1,3 +1,5 @@
+using Core;
+
 namespace Controls
 {
     partial class HeatMap

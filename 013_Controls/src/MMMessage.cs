@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using System.Diagnostics;
 using Data;
 using Symbols;
-using static Symbols.Symbol;
 
 
 namespace Controls

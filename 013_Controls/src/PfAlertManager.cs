@@ -145,7 +145,7 @@ namespace Controls
                     case "CRITERIA":
                         // Only GreaterThan has a localized label; every other criterion shows its
                         // enum name.
-                        if (PFAlertManagement.Alerts[e.Row].Criteria == AlertCriteria.GreaterThan)
+                        if (PFAlertManagement.Alerts[e.Row].Criteria == AlertCriteria.GREATERTHAN)
                             e.CellValue = Strings.Strings.Get("GREATERTHAN");
                         else
                             e.CellValue = PFAlertManagement.Alerts[e.Row].Criteria.ToString();

@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.Windows.Forms;
 using Core;
 using WDE = SDlg.WebDocumentExport;
-using Accounts;
-using DBTables;
 
 namespace Controls
 {

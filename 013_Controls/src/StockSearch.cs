@@ -4,8 +4,6 @@ using System.Net.Http;
 using System.Windows.Forms;
 using Core;
 using WDE = SDlg.WebDocumentExport;
-using Accounts;
-using DBTables;
 
 namespace Controls
 {

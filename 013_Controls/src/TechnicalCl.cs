@@ -10,7 +10,7 @@ using System.Drawing;
 using Data;
 using X.Pack;
 using AppLogs;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using System.ComponentModel;
 using Images;
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using AppLogs;
 using Core;
+using Table = Core.Table;
 using WL;
 using System.Drawing;
 
@@ -14,7 +15,7 @@ namespace Controls
     /// </summary>
     public class Views : WSForm 
     {
-        public static void Show(string type, string caption, Rectangle bounds, object args)
+        public static void Show(string type, string caption, Rectangle bounds, object args = null)
         {
             // If the workspace already accepts these arguments, the method returns without
             // creating a new window.

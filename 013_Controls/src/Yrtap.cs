@@ -88,7 +88,7 @@ namespace Controls
 
         private void OnImageClick(object sender, EventArgs e)
         {
-            WinImage.saveimage(this.Parent);
+            WinImage.Save(this.Parent);
         }
 
         private void InitSnapQuate()
