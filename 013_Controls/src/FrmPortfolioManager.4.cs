@@ -7,6 +7,7 @@ using Core.Table;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using System.IO;
+using static Core.WorkSpace;
 using System.Diagnostics;
 using System.Globalization;
 

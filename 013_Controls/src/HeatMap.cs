@@ -12,6 +12,7 @@ using Data;
 using Symbols;
 using System.Net.Http;
 using Newtonsoft.Json;
+using Prog;
 
 namespace Controls
 {

@@ -14,6 +14,7 @@ namespace Controls
     using Images;
     using WL;
     using Symbols;
+    using Prog;
 
     public class IndicesMap : UserControl
     {

@@ -15,6 +15,8 @@ namespace Symbols
         FUTCOM,
         OPTCOM,
         FUTIRD,
+        FUTIRT,
+        OPTIRC,
         /// <summary>
         /// Equities and indices, the InstType of the cash rows: the same value as EQUITY.
         /// </summary>
