@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Controls;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    public class ControlsTests
+    {
+        // RELIANCE and its stock options in the master's '|' layout, as bmserviceMx hands on the
+        // master deltas: two strikes, a lot of 250.
+        const int Call2500 = 1035101, Put2500 = 1035102, Put2400 = 1035103;
+        const string Master =
+            "1|1002885|0|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|C|EQ|0|1|XX|0|N|E|1|2885|EQT|1|0|0.05|INE002A01018|EQ|RELIANCE-EQ\r\n" +
+            "5|1035101|1002885|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|D|XX|2500|250|CE|20991230|N|S|2|35101|EQT|3|1|0.05||OPTSTK|RELIANCE99DEC2500CE\r\n" +
+            "6|1035102|1002885|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|D|XX|2500|250|PE|20991230|N|S|2|35102|EQT|3|1|0.05||OPTSTK|RELIANCE99DEC2500PE\r\n" +
+            "7|1035103|1002885|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|D|XX|2400|250|PE|20991230|N|S|2|35103|EQT|3|1|0.05||OPTSTK|RELIANCE99DEC2400PE\r\n";
+
+        // A feed trade frame ('T': token, time, price in paise, quantity, volume), waited for on
+        // the parser's thread.
+        static void Trade(int token, int volume)
+        {
+            var frame = new MemoryStream();
+            frame.WriteByte((byte)'T');
+            foreach (int v in new[] { token, 34215, 10000, 1, volume })
+                frame.Write(BitConverter.GetBytes(v), 0, 4);
+            Data.DataParse.PutData(frame.ToArray());
+            for (int i = 0; i < 100 && Data.Symbol.Value(token, "SYMBOL_TOTVOL") != volume.ToString(); i++)
+                Thread.Sleep(50);
+        }
+
+        [Fact]
+        public void PutCallRatioCountsTheWholeContractsOfTradedOptions()
+        {
+            var domain = Start("ControlsTests");
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserProduct = LoginManager.SystemProduct;
+                LoginManager.Exchanges = new[] { "1,NSE,20240315,A,c,f,d" };
+                UC.ActiveMarket = new List<int> { 1 };
+                UC.SegmentSubscriptionList = new List<int> { 1, 2 };
+                Symbols.Symbols.DoInit(new[] { "", Master, "", "" }, 1);
+                Trade(Call2500, 600);   // 2 contracts of 250
+                Trade(Put2500, 750);    // 3 contracts
+                Trade(Put2400, 0);      // not traded: left out
+                AppDomain.CurrentDomain.SetData("found", new[]
+                {
+                    new Putcallratios().DisplayPutCallRatio(1002885), new Putcallratios().DisplayPutCallRatio(Put2400)
+                });
+            });
+            Assert.Equal(new[] { 1.5f, 0f }, (float[])domain.GetData("found"));
+        }
+
+        // A fresh start of the program in its own application domain, signed in as the user.
+        static AppDomain Start(string user)
+        {
+            var domain = AppDomain.CreateDomain("ControlsTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("user", user);
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = (string)AppDomain.CurrentDomain.GetData("user");
+                LoginManager.Entitlement = 3;
+                LoginManager.LoadAppData();
+            });
+            return domain;
+        }
+
+        [Fact]
+        public void PortfolioSalesAreSetAgainstTheEarliestBuysWhenTheTransactionsLoadBack()
+        {
+            string user = "ControlsTests" + Guid.NewGuid().ToString("N");
+            Start(user).DoCallBack(() =>
+            {
+                var pf = new Portfolio { Name = "Long term" };
+                var day = new DateTime(2024, 3, 1);
+                PortfolioManagement.Transactions = new List<Transaction>
+                {
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 100, Quantity = 10 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day.AddDays(1), Price = 120, Quantity = 5 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.SELL, TransDate = day.AddDays(2), Price = 130, Quantity = 12, CommPaid = 24 },
+                };
+                PortfolioManagement.SavePortfolios();
+            });
+
+            var next = Start(user);
+            next.DoCallBack(() =>
+            {
+                PortfolioManagement.LoadPortfolios();
+                var found = new List<double>();
+                foreach (ProfitAndLoss pl in PortfolioManagement.PandLs)
+                    found.AddRange(new[] { pl.AdjQty, pl.BuyTrans.CommAdjPrice, (pl.SellTrans.CommAdjPrice - pl.BuyTrans.CommAdjPrice) * pl.AdjQty });
+                foreach (ConsolidatedHoldings ch in PortfolioManagement.ConsHoldings)
+                    found.AddRange(new[] { ch.Qty, ch.Price });
+                AppDomain.CurrentDomain.SetData("found", found.ToArray());
+            });
+            // 12 sold at 128 after commission: 10 of the first buy, 2 of the second; 3 at 120 held.
+            Assert.Equal(new double[] { 10, 100, 280, 2, 120, 16, 3, 120 }, (double[])next.GetData("found"));
+        }
+    }
+}
