@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using AppLogs;
 using Core;
 using Core.Table;
+using Prog;
 using Symbols;
 using WL;
 
