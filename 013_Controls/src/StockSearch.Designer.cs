@@ -4,7 +4,6 @@ using System.Net.NetworkInformation;
 using System.Net.Http;
 using System.Windows.Forms;
 using Core;
-using WDE = SDlg.WebDocumentExport;
 
 namespace Controls
 {
