@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Controls;
 using Core;
 using Xunit;
@@ -98,6 +103,62 @@ namespace Tests
             });
             // 12 sold at 128 after commission: 10 of the first buy, 2 of the second; 3 at 120 held.
             Assert.Equal(new double[] { 10, 100, 280, 2, 120, 16, 3, 120 }, (double[])next.GetData("found"));
+        }
+    
+
+        [Fact]
+        public void HeatMapColoursEachSectorFromItsChange()
+        {
+            var domain = Start("ControlsTests");
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserProduct = LoginManager.SystemProduct;
+                LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1 };
+                UC.DoMarketCheck();
+                Core.Table.Themes.LoadTheme(1);
+                Symbols.SIMap.IdxInit(1, "SR\r\nBANKS\r\nIT\r\nMETAL\r\n");
+                // The analytics service's sectors of NSE.
+                var port = new TcpListener(IPAddress.Loopback, 0);
+                port.Start();
+                LoginManager.AnalyticsIP = "127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
+                port.Stop();
+                var server = new HttpListener();
+                server.Prefixes.Add("http://" + LoginManager.AnalyticsIP + "/");
+                server.Start();
+                server.GetContextAsync().ContinueWith(t =>
+                {
+                    byte[] reply = Encoding.UTF8.GetBytes("{\"data\":[" +
+                        "{\"SectorName\":\"BANKS\",\"AvgChange\":4,\"MarketCapital\":3000000000000,\"Advances\":8,\"Declines\":2}," +
+                        "{\"SectorName\":\"IT\",\"AvgChange\":-4,\"MarketCapital\":2000000000000,\"Advances\":1,\"Declines\":9}," +
+                        "{\"SectorName\":\"METAL\",\"AvgChange\":-12,\"MarketCapital\":1000000000000}]}");
+                    t.Result.Response.OutputStream.Write(reply, 0, reply.Length);
+                    t.Result.Response.Close();
+                });
+                var form = new FrmHeatMap();
+                form.Show();
+                var panel = form.Controls.Find("pnlHeatMap", true)[0];
+                var colours = new HashSet<Color>();
+                for (int i = 0; i < 200 && colours.Count < 3; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    using (var bmp = new Bitmap(panel.Width, panel.Height))
+                    {
+                        panel.DrawToBitmap(bmp, new Rectangle(Point.Empty, panel.Size));
+                        colours.Clear();
+                        foreach (var c in new[] { Color.FromArgb(0, 153, 0), Color.FromArgb(153, 0, 0), Color.FromArgb(0, 0, 0) })
+                            for (int x = 0; x < bmp.Width; x += 4)
+                                for (int y = 0; y < bmp.Height; y += 4)
+                                    if (bmp.GetPixel(x, y).ToArgb() == c.ToArgb()) colours.Add(c);
+                    }
+                }
+                form.Close();
+                server.Stop();
+                AppDomain.CurrentDomain.SetData("found", colours.Count);
+            });
+            // +4% is green 255 - 4 x 25.5, -4% red 153, and -12%, past the 10% limit, black.
+            Assert.Equal(3, (int)domain.GetData("found"));
         }
     }
 }
