@@ -4,9 +4,6 @@ using System.Net.NetworkInformation;
 using System.Net.Http;
 using System.Windows.Forms;
 using Core;
-using WDE = SDlg.WebDocumentExport;
-using Accounts;
-using DBTables;
 
 namespace Controls
 {
