@@ -25,7 +25,8 @@ namespace Controls
             if (File.Exists(FilePath))
             {
                 string[] arr = (Compression.Decompress(File.ReadAllBytes(FilePath)) ?? "").Split(',');
-                if (arr.Length >= 3) bool.TryParse(arr[2], out reuters);
+                bool saved;
+                if (arr.Length >= 3 && bool.TryParse(arr[2], out saved)) reuters = saved;
             }
             chkReuters.Checked = reuters;
         }

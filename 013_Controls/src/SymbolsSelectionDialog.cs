@@ -73,11 +73,11 @@ namespace SDlg
         private void Filter()
         {
             var all = Symbols.Symbols.AllScripsTokenList;
-            var words = txtFilter.Text.ToUpper().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var words = txtFilter.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             lstSymbols.BeginUpdate();
             lstSymbols.Items.Clear();
             if (all != null)
-                lstSymbols.Items.AddRange(all.Keys.Where(k => words.All(w => k.ToUpper().Contains(w))).Take(MaxRows).ToArray<object>());
+                lstSymbols.Items.AddRange(all.Keys.Where(k => words.All(w => k.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0)).Take(MaxRows).ToArray<object>());
             lstSymbols.EndUpdate();
         }
 
