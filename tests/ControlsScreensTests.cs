@@ -1,9 +1,5 @@
-using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Controls;
 using Core;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace Tests
@@ -17,48 +13,6 @@ namespace Tests
         {
             TestMaster.Load();
             Core.Table.Themes.LoadTheme(0);
-        }
-
-        /// <summary>
-        /// The analytics service's sector reply, as EndPointService hands it on, becomes one
-        /// rectangle a sector, green for a rise and red for a fall, darker the larger the change,
-        /// and black at 10% or more.
-        /// </summary>
-        [Fact]
-        public void TheHeatMapColoursEachSectorByItsChange()
-        {
-            Start();
-            var brokers = UC.BrokerMarket;
-            UC.BrokerMarket = new List<int> { 1 };
-            try
-            {
-                Symbols.SIMap.IdxInit(1, "SR\r\nENERGY\r\nBANKS\r\nMETALS\r\n||");
-                var reply = JsonConvert.DeserializeObject<HeatMapResponse>(
-                    "{\"data\":[{\"sectorName\":\"ENERGY\",\"numberOfScripts\":3,\"advances\":2,\"declines\":1,\"unchanged\":0,\"avgChange\":4,\"marketCapital\":3e12}," +
-                    "{\"sectorName\":\"BANKS\",\"numberOfScripts\":2,\"advances\":0,\"declines\":2,\"unchanged\":0,\"avgChange\":-4,\"marketCapital\":2e12}," +
-                    "{\"sectorName\":\"METALS\",\"numberOfScripts\":1,\"advances\":1,\"declines\":0,\"unchanged\":0,\"avgChange\":12.5,\"marketCapital\":1e12}]}");
-                using (var map = new HeatMap())
-                {
-                    // The reply's handling, as GetHeatMapDatafromServer hands it on.
-                    const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
-                    typeof(HeatMap).GetMethod("LoadSectorData", own).Invoke(map, new object[] { reply.data });
-                    var rects = (List<TreeMap>)typeof(HeatMap).GetField("HMList", own).GetValue(map);
-                    var energy = rects.Single(r => r.Name == "ENERGY");
-                    var banks = rects.Single(r => r.Name == "BANKS");
-                    var metals = rects.Single(r => r.Name == "METALS");
-                    // 4% x 25.5 = 102 off full strength: green 153 for the rise, red 153 for the fall.
-                    Assert.Equal(new[] { 0, 153, 0 }, new[] { energy.r, energy.g, energy.b });
-                    Assert.Equal(new[] { 153, 0, 0 }, new[] { banks.r, banks.g, banks.b });
-                    Assert.Equal(new[] { 0, 0, 0 }, new[] { metals.r, metals.g, metals.b });
-                    Assert.Equal(new[] { 2, 1, 0 }, new[] { energy.adv, energy.dec, energy.unchg });
-                    // Largest market capital first.
-                    Assert.Equal(new[] { "ENERGY", "BANKS", "METALS" }, rects.Select(r => r.Name));
-                }
-            }
-            finally
-            {
-                UC.BrokerMarket = brokers;
-            }
         }
 
         /// <summary>

@@ -139,10 +139,10 @@ namespace Tests
                 form.Show();
                 var panel = form.Controls.Find("pnlHeatMap", true)[0];
                 var colours = new HashSet<Color>();
+                // The map is laid out to the size of its last paint: drawn first, then the reply is
+                // let in.
                 for (int i = 0; i < 200 && colours.Count < 3; i++)
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
                     using (var bmp = new Bitmap(panel.Width, panel.Height))
                     {
                         panel.DrawToBitmap(bmp, new Rectangle(Point.Empty, panel.Size));
@@ -152,6 +152,8 @@ namespace Tests
                                 for (int y = 0; y < bmp.Height; y += 4)
                                     if (bmp.GetPixel(x, y).ToArgb() == c.ToArgb()) colours.Add(c);
                     }
+                    Application.DoEvents();
+                    Thread.Sleep(50);
                 }
                 form.Close();
                 server.Stop();
