@@ -13,7 +13,8 @@ namespace Charting.ChartData
     public abstract class ChartDataBase
     {
         /// <summary>
-        /// isEod is passed through unchanged to listeners; every caller shown here passes true.
+        /// isEod is passed through unchanged to listeners: true from the end-of-day feed, false
+        /// (the one-argument calls) from the intraday one.
         /// </summary>
         public delegate void OnChartDataUpdate<in T>(T data, bool isEod);
 
@@ -72,7 +73,7 @@ namespace Charting.ChartData
         public event OnChartDataUpdate<SymbolData> ChartDataUpdate;
         public event OnChartDataUpdate<IEnumerable<SymbolData>> ChartDataUpdateList;
 
-        protected virtual void UpdateChartData(SymbolData data, bool isEod)
+        protected virtual void UpdateChartData(SymbolData data, bool isEod = false)
         {
             if (Cancellation.IsCancellationRequested)
             {
@@ -84,7 +85,7 @@ namespace Charting.ChartData
             if (handler != null) handler(data, isEod);
         }
 
-        protected virtual void UpdateChartData(IEnumerable<SymbolData> data, bool isEod)
+        protected virtual void UpdateChartData(IEnumerable<SymbolData> data, bool isEod = false)
         {
             if (Cancellation.IsCancellationRequested)
             {

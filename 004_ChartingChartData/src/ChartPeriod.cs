@@ -94,7 +94,7 @@ namespace Charting.ChartData
     /// <summary>
     /// History bar sizes; values are their order only.
     /// </summary>
-    public enum ChartPlotIntervalHistory
+    public enum ChartPlotInterval
     {
         [Description("Daily")]
 
