@@ -11,7 +11,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using AppLogs;
 using Charting.ChartData;
-using Charting.CUImg;
 using Controls;
 using Core;
 using Newtonsoft.Json;

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using AppLogs;
 using AxSTOCKCHARTXLib;
 using Charting.ChartData;
-using Charting.CUImg;
 using Core;
 using Newtonsoft.Json.Linq;
-using Account = Core.Account;
+using STOCKCHARTXLib;
 using CWC = Core.CWC;
-using Downloader = Core.Downloader;
 using LoginManager = Core.LoginManager;
 using WorkSpace = Core.WorkSpace;
 

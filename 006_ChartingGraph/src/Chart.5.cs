@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Charting.ChartData;
-using Charting.CUImg;
 using Charting.Graph;
 using Controls;
 using Core;

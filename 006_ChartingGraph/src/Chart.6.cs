@@ -9,7 +9,6 @@ namespace Charting.Graph
     using AppLogs;
     using ChartData;
     using Core;
-    using Controls.http;
     using Newtonsoft.Json;
 
     public partial class Chart : UserControl

@@ -6,6 +6,7 @@ namespace Charting.Graph
 {
 	using System;
 	using Images;
+	using STOCKCHARTXLib;
 
 
     public partial class Chart
@@ -126,7 +127,7 @@ namespace Charting.Graph
 
         private void ctxObjects_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            this.tsmiObjectFillStyle.Enabled = (this._objectType != _STOCKCHARTX_OBJECT_TYPE_.scxFibonacciFans);
+            this.tsmiObjectFillStyle.Enabled = (this._objectType != ObjectType.scxFibonacciFans);
         }
 
         private void tscbChartPeriod_SelectedIndexChanged(object sender, EventArgs e)

@@ -678,7 +678,7 @@ namespace Charting.Graph
                                 }
                                 break;
                         }
-                        _cchart.AddSymbolObject(0, yval, sr.Record, sr.Siganal, sr.TagMsg, sr.TagMsg);
+                        _cchart.AddSymbolObject(0, yval, sr.Record, (SymbolType)sr.Siganal, sr.TagMsg, sr.TagMsg);
                     }
                     // The processed count is saved even for results whose switch found no Buy or
                     // Sell. This way the next tick starts after them.
@@ -1336,13 +1336,13 @@ namespace Charting.Graph
                     switch (SIMap.IndexMarketID(tkr))
                     {
                         case 1:
-                            segmet = (int)Segment.CAPITAL;
+                            segmet = (int)Helper.Segment.NSECASH;
                             break;
                         case 2:
-                            segmet = (int)Segment.DERIVATIVES;
+                            segmet = (int)Helper.Segment.NSEFO;
                             break;
                         case 3:
-                            segmet = (int)Segment.CURRENCY;
+                            segmet = (int)Helper.Segment.NSECUR;
                             break;
 
                     }
@@ -1374,7 +1374,7 @@ namespace Charting.Graph
             UnsubscribeEvent();
             foreach (var item in _symCmp.Values)
             {
-                item.ChangeSeriesType(selStyle);
+                item.ChangeSeriesType((SeriesType)selStyle);
             }
             SubscribeEvent();
         }

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AxSTOCKCHARTXLib;
 using Charting.ChartData;
-using Customize;
+using static Charting.Graph.Customize;
 using NLog;
 using STOCKCHARTXLib;
 using Symbols;
@@ -79,7 +79,7 @@ namespace Charting.Graph
             if (token == Token && name == Name)
                 return;
 
-            _seriesType = seriesType;
+            _seriesType = (SeriesType)seriesType;
 
             _isHistory = isHistory;
 			_mid = isSector ? SIMap.IndexMarketID( name) : Symbols.Symbols.MarketID(token);
@@ -95,7 +95,7 @@ namespace Charting.Graph
 				_chartX.Symbol = DisplayName;
             // FX symbols get 4 decimals. SetChartMode reads this value for the RTD divider, so it
             // must be set before AddSymbolSeries.
-            _chartX.ScalePrecision = Symbols.Symbols.Segment(token) == eSegments.SEG_FX ? 4 : 2;
+            _chartX.ScalePrecision = Symbols.Symbols.Segment(token) == (int)Core.Helper.Segment.NSECUR ? 4 : 2;
             AddSymbolSeries();
         }
 

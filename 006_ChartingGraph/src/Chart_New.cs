@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AppLogs;
-using ChartData;
 using Core;
 using Core.Table;
 using STOCKCHARTXLib;
@@ -16,7 +15,6 @@ using Symbols;
 using TQData;
 using Data;
 using AxSTOCKCHARTXLib;
-using Charting.CUImg;
 
 #endregion
 
@@ -517,7 +515,7 @@ namespace Charting.Graph
             // entitlement.
             if (LoginManager.Entitlement > FeatureMaster.UserGold)
             {
-                Trades.RemoveToken(_name);
+                TQData.Trades.RemoveToken(_name);
                 _chart.RemoveSymbolCompare(_name);
             }
 

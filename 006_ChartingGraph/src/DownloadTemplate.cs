@@ -28,7 +28,7 @@ namespace Charting.Graph
             // The panel fetches the template list in its own constructor, so the server request is
             // made before this window is shown.
             DwdTemplate dtp = new DwdTemplate(ref c);
-            this.Icon = Images.AppIcon;
+            this.Icon = Core.Res.Images.AppIcon;
             // Set after InitializeComponent so it replaces the caption given by the designer code.
             this.Text = "Download Template";
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Charting.Images;
 using Core;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 
 namespace Charting.Graph
 {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Core;
 
-namespace Prog;
+namespace SDlg;
 
 /// <summary>
 /// Pick-list of all indices; returns the checked positions, which are indexes into the list order,
@@ -75,6 +75,15 @@ public class SelectIndicesDialog : Form
         }
 
         return null;
+    }
+
+    /// <summary>
+    /// The name of the first index checked; null on cancel or when none is checked.
+    /// </summary>
+    public static string Show()
+    {
+        var checkedIndices = Show(new int[0]);
+        return checkedIndices == null || checkedIndices.Length == 0 ? null : Symbols.SIMap.Indices()[checkedIndices[0]];
     }
 
     #region Windows Form Designer generated code
