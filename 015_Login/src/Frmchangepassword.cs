@@ -32,7 +32,7 @@ namespace Login
             this.InitializeComponent();
             this.Dock = DockStyle.Bottom;
             this.Icon = Res.Images.AppIcon;
-            this.Text = Strings.Strings.Get("CHANGEPASSWORD");
+            this.Text = global::Strings.Strings.Get("CHANGEPASSWORD");
         }
 
         protected override void Dispose(bool disposing)
