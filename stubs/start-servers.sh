@@ -1,9 +1,10 @@
 #!/bin/bash
 # Starts the stand-in servers in the background: the broker host (https://localhost), the data
-# server (https://localhost:8443, the feature master's DS1 row) and the market-data feed
-# (localhost:22110). Their certificate for "localhost" is made at the first start and trusted in
-# Mono's own store (cert-sync); PIDs and logs go to stubs/.run. Servers it started before are
-# stopped first. Returns once all three listen.
+# server (https://localhost:8443, the feature master's DS1 row), the market-data feed
+# (localhost:22110) and the broker API with its sign-in (http://127.0.0.1:5780, out/BrokerApi.exe).
+# Their certificate for "localhost" is made at the first start and trusted in Mono's own store
+# (cert-sync); PIDs and logs go to stubs/.run. Servers it started before are stopped first.
+# Returns once all four listen.
 set -e
 cd "$(dirname "$0")"
 mkdir -p .run
@@ -19,9 +20,11 @@ for s in brokerhost dataserver feed; do
     python3 $s/$s.py .run/server.crt .run/server.key >.run/$s.log 2>&1 &
     echo $! >.run/$s.pid
 done
-for s in brokerhost dataserver feed; do
+mono ../out/BrokerApi.exe >.run/BrokerApi.log 2>&1 &
+echo $! >.run/BrokerApi.pid
+for s in brokerhost dataserver feed BrokerApi; do
     for i in $(seq 100); do
-        grep -q listening .run/$s.log && continue 2
+        grep -q "listening\|stand-in on" .run/$s.log && continue 2
         kill -0 "$(cat .run/$s.pid)" 2>/dev/null || break
         sleep 0.1
     done
