@@ -2,7 +2,8 @@
 // control, a renderer that can't be had here. A plain WinForms control with just the members that
 // Charting.Graph and Prog call: it keeps the series, values, objects and settings it is given, so
 // what the code reads back is what it put in, and draws a plain line of each close series. It
-// computes no indicator, shows no dialog, takes no drawing from the mouse and saves no file.
+// works out the indicators that the chart's signal rules add (AxStockChartX.Indicators.cs), and
+// shows no dialog, takes no drawing from the mouse and saves no file.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +14,7 @@ using STOCKCHARTXLib;
 
 namespace AxSTOCKCHARTXLib
 {
-    public class AxStockChartX : Control, ISupportInitialize
+    public partial class AxStockChartX : Control, ISupportInitialize
     {
         /// <summary>
         /// What the control gives for a point that holds no value.
@@ -261,13 +262,17 @@ namespace AxSTOCKCHARTXLib
         }
 
         /// <summary>
-        /// The indicator's series is kept under its key with no values: nothing is computed. Its
-        /// parameter dialog, which the stand-in lacks, opens and closes at once.
+        /// The indicator's series is kept under its key, with the second line of the indicators
+        /// that have one, and worked out on each Update. Its parameter dialog, which the
+        /// stand-in lacks, opens and closes at once.
         /// </summary>
         public void AddIndicatorSeries(Indicator type, string key, int panel, bool userParams)
         {
             AddSeries(key, STOCKCHARTXLib.SeriesType.stochcstTypeLine, panel);
             _series[key].Indicator = type;
+            string second = SecondLine(type, key);
+            if (second != null)
+                AddSeries(second, STOCKCHARTXLib.SeriesType.stochcstTypeLine, panel);
             ParameterDialog();
         }
 
@@ -562,6 +567,7 @@ namespace AxSTOCKCHARTXLib
 
         public new void Update()
         {
+            CalculateIndicators();
             if (_frozen) return;
             Invalidate();
             base.Update();
