@@ -17,12 +17,11 @@ namespace Core
             handle=uf.Handle;
         }
 
-        [DllImport("user32.dll")]
-            private static extern int PostMessage(IntPtr hwnd, uint msg, IntPtr wparam, IntPtr lparam);
-
+        // The message is queued on the form's thread with BeginInvoke, as user32's PostMessage
+        // would queue it; user32 isn't there under Mono.
         public static void Post(int msg, int args)
         {
-            PostMessage(handle, (uint)(0x8000 + msg), (IntPtr)args, IntPtr.Zero);
+            uf.BeginInvoke(new Action(() => uf.Deliver(0x8000 + msg, args)));
         }
     }
 
@@ -37,6 +36,12 @@ namespace Core
             this.FormBorderStyle = FormBorderStyle.None;
             this.CreateControl();
         }
+        internal void Deliver(int msg, int args)
+        {
+            Message m = Message.Create(Handle, msg, (IntPtr)args, IntPtr.Zero);
+            WndProc(ref m);
+        }
+
         protected override void WndProc(ref Message m)
         {
             int args = (int)m.WParam;
