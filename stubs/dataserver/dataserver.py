@@ -20,6 +20,7 @@ VERSIONED = {
     "MASTER": "IM/{m}.MasterMx.txt", "CM": "IM/{m}.MasterMx.txt", "FO": "IM/{m}.MasterMx.txt",
     "IDX": "{m}/{m}.idx.txt", "IDXMSA": "{m}/{m}.mgroup.txt", "IDXSSA": "{m}/{m}.sgroup.txt",
     "IDXPSA": "{m}/{m}.pgroup.txt", "OTHGP": "{m}/{m}.OGroup.txt",
+    "EOD": "{m}/EOD/{m}.EOD.txt", "RSWK": "{m}/{m}.WkRSLevel.txt", "RSMN": "{m}/{m}.MnRSLevel.txt",
 }
 
 
