@@ -28,10 +28,13 @@ namespace Tests
             "4|1011536|0|TCS|TATA CONSULTANCY|NSE|C|EQ|0|0|XX|0|N|E|1|11536|EQ|1|0|0.05|INE467B01029|EQ|TCS-EQ\r\n";
 
         // A fresh start of the program in its own application domain, signed in to market 1 (NSE)
-        // as the login does before the data layer is used: WL and Symbols keep static state.
-        private static AppDomain Start()
+        // as the login does before the data layer is used: WL and Symbols keep static state. The
+        // feature master is read once a start; when none is given, entitlement 3 may keep 5 watch
+        // lists of 50 symbols.
+        internal static AppDomain Start(string featureMaster = null)
         {
             var domain = AppDomain.CreateDomain("DataLayerTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("featureMaster", featureMaster ?? Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
             domain.DoCallBack(() =>
             {
                 LoginManager.UserName = "DataLayerTests";
@@ -41,8 +44,7 @@ namespace Tests
                 LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0" };
                 UC.BrokerMarket = new List<int> { 1 };
                 UC.DoMarketCheck();
-                // Feature master: entitlement 3 may keep 5 watch lists of 50 symbols.
-                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                FeatureMaster.Populate((string)AppDomain.CurrentDomain.GetData("featureMaster"));
             });
             return domain;
         }

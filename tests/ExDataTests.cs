@@ -36,7 +36,7 @@ namespace Tests
             Assert.Equal(0, EODDatas.GetPDayClose(1001594));
         }
 
-        static void WriteData(string file, byte[] bytes)
+        internal static void WriteData(string file, byte[] bytes)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(LoginManager.AllUsersPath + "\\Data\\" + file));
             File.WriteAllBytes(LoginManager.AllUsersPath + "\\Data\\" + file, bytes);

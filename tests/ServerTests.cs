@@ -6,6 +6,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using Core;
+using ExData;
 using Xunit;
 
 namespace Tests
@@ -29,8 +31,6 @@ namespace Tests
         }
     }
 
-    // Until Core (FeatureMaster.Populate) and Symbols build, the feature master, cmv and master are
-    // checked by the rules those parsers state; the gzip of the master goes through Valrivia.Pack.
     public class ServerTests : IClassFixture<Servers>
     {
         // Message lengths after the code byte, as 011_Data DataParse reads them.
@@ -84,33 +84,52 @@ namespace Tests
         }
 
         [Fact]
-        public void FirstDownloadsComeInTheFormatsTheProgramReads()
+        public void FirstDownloadsAreReadByTheProgramsOwnParsers()
         {
-            using (var wc = new WebClient())
+            // The feature master from the broker host, as the sign-in hands it to FeatureMaster; its
+            // DS1 row names the data server.
+            var domain = DataLayerTests.Start(new WebClient().DownloadString("https://localhost/IM/NFM.txt"));
+            domain.DoCallBack(() =>
             {
-                // feature master: base64 ASCII, sections split by "||", a key row, tab-separated rows
-                string fm = Encoding.ASCII.GetString(Convert.FromBase64String(wc.DownloadString("https://localhost/IM/NFM.txt")));
-                var sections = fm.Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => s.Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    .ToDictionary(r => r[0].Trim(), r => r.Skip(1).Where(l => !l.StartsWith("//")).Select(l => l.Split('\t')).ToList());
-                Assert.All(sections["FE"], f => Assert.True(f.Length >= 3 && int.Parse(f[1]) > 0));
-                Assert.Equal(new[] { "BSE", "MCX", "NSE" }, sections["ALLOWEDSEGMENTS"].Select(f => f[0].Substring(0, 3)).Distinct().OrderBy(s => s));
-                string ds = sections["DS"].Single(f => f[0] == "DS1")[1];
+                using (var wc = new CWC())
+                {
+                    LoginManager.DataServerIP = FeatureMaster.FMDSIP1;
+                    string ds = "https://" + LoginManager.DataServerIP;
 
-                // cmv: blocks split by "||\r\n", a header naming the market, then key<TAB>version
-                string cmv = wc.DownloadString("https://" + ds + "/dataservice/imservice.aspx?cmd=cmv");
-                var rows = cmv.Split(new[] { "||\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0].Trim().Split('\n').Select(l => l.Trim().Split('\t')).ToList();
-                Assert.Equal("NSE", rows[0][1]);
-                var versions = rows.Skip(1).ToDictionary(f => f[0], f => int.Parse(f[1]));
-                Assert.True(versions["MASTER"] > 0);
-                Assert.Equal(2024, versions["LTD"] / 10000);
+                    // cmv by the rules of SDManager.LoadVersions, in 018_Prog, which doesn't build yet:
+                    // blocks split by "||\r\n", a header naming the market, then key<TAB>version rows.
+                    var rows = wc.DownloadString(ds + "/dataservice/imservice.aspx?cmd=cmv").Split(new[] { "||\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0]
+                        .Trim().Split('\n').Select(l => l.Trim().Split('\t')).ToList();
+                    var versions = rows.Skip(1).ToDictionary(f => rows[0][1] + f[0], f => int.Parse(f[1]));
 
-                // master: gzip of '|' lines of 23 fields, token and underlying numbers, segment and lot above 0
-                string master = Valrivia.Pack.Compression.DecompressEx(wc.DownloadData("https://" + ds + "/IM/1.MasterMxCmp.txt"));
-                var lines = master.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('|')).ToList();
-                Assert.NotEmpty(lines);
-                Assert.All(lines, f => Assert.True(f.Length == 23 && int.Parse(f[1]) > 0 && int.Parse(f[2]) >= 0 && int.Parse(f[14]) >= 1 && int.Parse(f[9]) > 0));
-            }
+                    // The master through Symbols, its contracts kept up to the server's last trading day as SDManager sets it.
+                    LoginManager.LTDateFromServer = new Dictionary<int, DateTime> { { 1, LoginManager.GetTime(versions["NSELTD"].ToString()) } };
+                    Symbols.Symbols.DoInit(new string[4], 0);
+
+                    // The end-of-day files SDManager fetches when cmv lists NSEEOD and NSERSWK, written into Data\ as it does.
+                    var files = new Dictionary<string, string>
+                        { { "/1/EOD/1.eodXc.txt", "1.EOD.txt" }, { "/1/EOD/1.eodoptionsXc.txt", "1.EODOptions.txt" }, { "/1/1.WkRSLevelXc.txt", "1.WkRSLevel.txt" } };
+                    foreach (var file in files)
+                        ExDataTests.WriteData(file.Value, wc.DownloadData(ds + file.Key));
+                    EODDatas.LoadData();
+                    foreach (var file in files.Values)
+                        File.Delete(LoginManager.AllUsersPath + "\\Data\\" + file);
+
+                    AppDomain.CurrentDomain.SetData("found", new object[]
+                    {
+                        ds, FeatureMaster.Accepted("RSL"), FeatureMaster.AcceptedSilent("EODREPORT"),
+                        versions.ContainsKey("NSEMASTER") && versions.ContainsKey("NSEEOD") && versions.ContainsKey("NSERSWK"),
+                        Symbols.Symbols.Ticker(1000012), Symbols.Symbols.MktLot(2000021),
+                        string.Join(",", EODDatas.GetEODMktData(1)), EODDatas.GetLTDfromEODfile(1) == versions["NSELTD"].ToString(),
+                        EODDatas.GetPDayClose("NIFTY 50") > 0, EODDatas.GetOptPDayHigh(Symbols.Symbols.Name(2000031)) > 0,
+                        EODDatas.GetWkMnRslData(2000021) != null, EODDatas.newflash.Contains(LoginManager.LTDateFromServer[1].ToString("dd-MMM-yyyy") + " in NSE market")
+                    });
+                }
+            });
+            // Entitlement 3 has RSL (3) and not EODREPORT (5); the January contracts outlive the
+            // last trading day; the future's EOD row is found by its name in the master.
+            Assert.Equal(new object[] { "https://localhost:8443", true, false, true, "BRAVO", "500", "1000011,1000012,1000013,1000014,2000021", true, true, true, true, true },
+                (object[])domain.GetData("found"));
         }
 
         private static byte[] Read(Stream stream, int n)
