@@ -1,0 +1,15 @@
+// Stand-in for the UpstoxClient SDK's IApiAccessor (served by no registry).
+namespace UpstoxClient.Client
+{
+    /// <summary>
+    /// What every Api class exposes: its configuration, base path and exception factory.
+    /// </summary>
+    public interface IApiAccessor
+    {
+        Configuration Configuration { get; set; }
+
+        string GetBasePath();
+
+        ExceptionFactory ExceptionFactory { get; set; }
+    }
+}
