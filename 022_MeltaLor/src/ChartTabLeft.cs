@@ -269,7 +269,7 @@ namespace MeltaLor
             this.btnOK = new System.Windows.Forms.Button();
             this.btnNo = new System.Windows.Forms.Button();
             this.btnYes = new System.Windows.Forms.Button();
-            this.panel = new MeltaLor.CPanel(this.components);
+            this.panel = new CPanel(this.components);
             this.flButtons.SuspendLayout();
             this.panel.SuspendLayout();
             this.SuspendLayout();

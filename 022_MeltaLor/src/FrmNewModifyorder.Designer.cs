@@ -1,10 +1,12 @@
+using Core;
+
 namespace MeltaLor
 {
     partial class FrmNewModifyorder
     {
         private System.ComponentModel.IContainer components;
         private CPanel panelOrder;
-        private Controls.CPanel pnlcaption;
+        private CPanel pnlcaption;
         private Core.CLabel lblpricechg;
         private Core.CLabel lblscripname;
         private System.Windows.Forms.ComboBox Cbocomplexity;
@@ -44,7 +46,7 @@ namespace MeltaLor
             this.components = new System.ComponentModel.Container();
             this.panelOrder = new CPanel(this.components);
             this.txtProduct = new System.Windows.Forms.TextBox();
-            this.pnlcaption = new Controls.CPanel();
+            this.pnlcaption = new CPanel();
             this.lblpricechg = new Core.CLabel();
             this.lblscripname = new Core.CLabel();
             this.Cbocomplexity = new System.Windows.Forms.ComboBox();

@@ -70,7 +70,7 @@ namespace MeltaLor
             // AcceptButton and Enter presses it.
             _ucpreference = new UCPreference { Dock = DockStyle.Fill };
             AcceptButton = _ucpreference.btnOK; ;
-            Icon = Res.Images.AppIcon;
+            Icon = Core.Res.Images.AppIcon;
             Controls.Add(_ucpreference);            
         }
 

@@ -16,7 +16,7 @@ namespace MeltaLor {
             InitializeComponent();
 
             Text = "Square off confirmation";
-            Icon = Images.AppIcon;
+            Icon = Core.Res.Images.AppIcon;
             // Starts collapsed; 170 and 100 match the collapsed branch of the link handlers.
             groupBox1.Visible = false;
             this.Height = 170;

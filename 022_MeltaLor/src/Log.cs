@@ -18,7 +18,7 @@ namespace MeltaLor
             catch (Exception exception)
             {
                 // Write failures are passed on here, never thrown to the caller.
-                exception.Write();
+                Logs.Write(exception);
             }
         }
     }

@@ -17,12 +17,7 @@ using Strings;
 using Convert = System.Convert;
 using Logs = AppLogs.Logs;
 using Exception = System.Exception;
-using GridView = ExData.GridView;
 using Settings = MeltaLor.Properties.Settings;
-using Upstox_Wrapper.Views.Usercontrols;
-using Upstox_Wrapper.Models.Entities.MarketQuoteV3;
-using Upstox_Wrapper.Library.Restsharpcleintcode;
-using Config = Core.Config;
 
 
 namespace MeltaLor
@@ -760,6 +755,11 @@ namespace MeltaLor
         {
         }
 
+        public bool GetLogin(string tokenUrl, string data)
+        {
+            return false;
+        }
+
         public string ChangePassword(string userName, string oldPassword, string newPassword, string confirmNewPassword)
         {
             return "";
@@ -926,7 +926,7 @@ namespace MeltaLor
         /// <param name="token"></param>
         public void GetScripInfo(string exchange, string originalToken, int token)
         {
-            string convertedToken = Libs.Helper.GetInstruemntToken(token);
+            string convertedToken = Helper.GetInstruemntToken(token);
             marketQuoteApiBridge.GetFullMarketQuote(convertedToken, ApiVersion, token);
         }
 
@@ -1052,6 +1052,10 @@ namespace MeltaLor
                 ConfirmBox.Show(Strings.Strings.Get("TOKENEXPIRYMSG"), ConfirmBox.Buttons.OK, ConfirmBox.Icons.Error);
                 Environment.Exit(0);
             }
+        }
+
+        public void NortavioKamblaLogout(bool clearCookies)
+        {
         }
 
         public void GetHoldingsSymbol()

@@ -12,7 +12,7 @@ using Core;
 using Core.Res;
 using Core.Table;
 using Images;
-using OmsModel.Api;
+using Images = Images.Images;
 using RestSharp;
 using Symbols;
 using UpstoxClient.Model;

@@ -1,6 +1,5 @@
 using Core;
 using Core.Table;
-using Core.WorkSpace;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using MeltaLor.Controls;
+using Controls;
 using Table = Core.Table.Table;
 
 namespace MeltaLor

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Core.Res;
-using Core.Kite.Class;
 
 namespace MeltaLor
 {
@@ -155,7 +154,7 @@ namespace MeltaLor
                 if (isCancel)
                 {
                     // The default button is Yes. Any other answer leaves the order untouched.
-                    if (MessageBox.Show("Do you want to Cancel the selected order", Strings.Get("APPTITLE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+                    if (MessageBox.Show("Do you want to Cancel the selected order", Core.Res.Strings.Get("APPTITLE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                         return;
                     var cancel = new CancelOrder();
                     int blnStatus = cancel.SetCancelValue(selrow);

@@ -16,6 +16,7 @@ namespace MeltaLor
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using UpstoxClient.Model;    
+    using Table = Core.Table;
 
     public partial class ViewHoldingUC : UserControl
     {
@@ -252,19 +253,19 @@ namespace MeltaLor
                         // A value that does not parse is left as 0, so the row then shows a price
                         // of 0 and a loss of the full cost.
                         double.TryParse(Data.Symbol.Value(SymbolToken, "SYMBOL_TPRICE"), out lastTradedPrice);
-                        this._dtViewHolding.Rows[i]["last_price"] = lastTradedPrice.ToString(Symbols.Symbols.PriceFormatString(SymbolToken));
+                        this._dtViewHolding.Rows[i]["last_price"] = lastTradedPrice.ToString(Symbols.PriceFormatString(SymbolToken));
 
                         double dayChange = 0;
                         double.TryParse(Data.Symbol.Value(SymbolToken, "SYMBOL_CHANGE"), out dayChange);
-                        this._dtViewHolding.Rows[i]["day_change"] = dayChange.ToString(Symbols.Symbols.PriceFormatString(SymbolToken));
+                        this._dtViewHolding.Rows[i]["day_change"] = dayChange.ToString(Symbols.PriceFormatString(SymbolToken));
 
                         double dayChangePcnt = 0;
                         double.TryParse(Data.Symbol.Value(SymbolToken, "SYMBOL_CHANGEPC"), out dayChangePcnt);
-                        this._dtViewHolding.Rows[i]["day_change_percentage"] = dayChangePcnt.ToString(Symbols.Symbols.PriceFormatString(SymbolToken));
+                        this._dtViewHolding.Rows[i]["day_change_percentage"] = dayChangePcnt.ToString(Symbols.PriceFormatString(SymbolToken));
 
                         int qty = int.Parse(this._dtViewHolding.Rows[i]["NetQty"].ToString());
                         double currentval = lastTradedPrice * qty;
-                        this._dtViewHolding.Rows[i]["currentvalue"] = currentval.ToString(Symbols.Symbols.PriceFormatString(SymbolToken));
+                        this._dtViewHolding.Rows[i]["currentvalue"] = currentval.ToString(Symbols.PriceFormatString(SymbolToken));
 
                         double avgPrice = double.Parse(this._dtViewHolding.Rows[i]["average_price"].ToString());
                         double pnl = (lastTradedPrice - avgPrice) * qty;
@@ -272,8 +273,8 @@ namespace MeltaLor
                         // The percentage stays 0 when the quantity is not positive, which also
                         // keeps it from dividing by zero.
                         if (qty > 0 && pnl != 0) { percenPnl = (pnl / (avgPrice * qty)) * 100; }
-                        this._dtViewHolding.Rows[i]["pnl"] = pnl.ToString(Symbols.Symbols.PriceFormatString(SymbolToken));
-                        this._dtViewHolding.Rows[i]["PNLPer"] = percenPnl.ToString(Symbols.Symbols.PriceFormatString(SymbolToken));
+                        this._dtViewHolding.Rows[i]["pnl"] = pnl.ToString(Symbols.PriceFormatString(SymbolToken));
+                        this._dtViewHolding.Rows[i]["PNLPer"] = percenPnl.ToString(Symbols.PriceFormatString(SymbolToken));
                     }
                     this.dataGridViewHolding.InvalidateRow(i);
                 }
@@ -407,7 +408,7 @@ namespace MeltaLor
             Helper.IsHoldingMultipleSquareoff = false;
             Helper.IsManualActivity = false;
             
-            List<int> tokenList = NestOmsBridge.Instance._onDemandHoldingssubsToken;
+            List<int> tokenList = PortfolioApiBridge.Instance._onDemandHoldingssubsToken;
             if (tokenList.Count > 0)
                 WL.BList.RemoveTradeFnOToken(tokenList);
             EventManager.Remove("CustCol", this.OnCustCol);

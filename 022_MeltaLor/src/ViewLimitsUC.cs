@@ -2,7 +2,6 @@ namespace MeltaLor
 {
     using AppLogs;
     using Core;
-    using ExMessageBox;
     using Symbols;
     using System;
 #if !BUILD_LANCE
@@ -12,12 +11,11 @@ namespace MeltaLor
     using System.Windows.Forms;
     using System.Drawing;
     using System.Collections.Generic;
-    using Core.Utils;
 #if !BUILD_LANCE
     using Data;
-    using Core.Reports;
 #endif
     using WL;
+    using Table = Core.Table;
 
     public partial class ViewLimitsUC : System.Windows.Forms.UserControl
     {

@@ -78,5 +78,22 @@ namespace Core
         {
             DoubleBuffered = true;
         }
+
+        /// <summary>
+        /// The books' grids as the tables set theirs: one whole row selected at a time, no row
+        /// headers, no rows added, deleted or resized by the user, headers in the theme's colours.
+        /// </summary>
+        public void SetGridProperty()
+        {
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            MultiSelect = false;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AllowUserToResizeRows = false;
+            AllowUserToOrderColumns = true;
+            RowHeadersVisible = false;
+            EnableHeadersVisualStyles = false;
+            BackgroundColor = Table.Themes.Color1;
+        }
     }
 }
