@@ -32,6 +32,15 @@ namespace MeltaLor.Models
 
             [JsonProperty("other_taxes")]
             public OtherTaxes OtherTaxes { get; set; }
+
+            [JsonProperty("dp_plan")]
+            public DpPlan DpPlan { get; set; }
+        }
+
+        public class DpPlan
+        {
+            [JsonProperty("min_expense")]
+            public double MinExpense { get; set; }
         }
 
         public class Taxes
