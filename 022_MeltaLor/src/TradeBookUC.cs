@@ -1,3 +1,4 @@
+using SymCMenu = Controls.SymCMenu;
 using Core;
 using Core.Table;
 using Core.WorkSpace;
