@@ -1,7 +1,6 @@
 using SymCMenu = Controls.SymCMenu;
 using Core;
 using Core.Table;
-using Core.WorkSpace;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using MeltaLor.Controls;
+using Controls;
 using Table = Core.Table.Table;
 
 namespace MeltaLor
