@@ -1,4 +1,3 @@
-using SymCMenu = Controls.SymCMenu;
 using Core;
 using Core.Table;
 using System;
