@@ -116,9 +116,9 @@ namespace MeltaLor
             sicon = icon;
             if (mb.InvokeRequired)
                 ShowMessage(mb, msg, btn);
-            // Invoke needs a created handle; mb.Invoke here also creates it, then runs ShowMessage
-            // on the form's thread.
-            if (!mb.IsDisposed)
+            // Invoke needs a created handle: reading Handle creates it, then Invoke runs
+            // ShowMessage on the form's thread.
+            if (!mb.IsDisposed && mb.Handle != IntPtr.Zero)
                 mb.Invoke((MethodInvoker)(() => ShowMessage(mb, msg, btn)));
         }
 

@@ -126,8 +126,8 @@ namespace MeltaLor
             }
             catch (ApiException ex)
             {
-                Refused(ex);
                 result.Errors = new ApiErrorModel { ErrorCode = ex.ErrorCode, ErrorContent = Message(ex) };
+                Refused(ex);
                 return null;
             }
         }
