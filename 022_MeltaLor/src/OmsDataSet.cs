@@ -30,7 +30,7 @@ namespace MeltaLor
                 + "overnight_sell_amount,overnight_sell_quantity,unrealised,realised,dayaverageprice,CFAverageprice,"
                 + "TdyNetQty,CFNetQty,CurrentValue,avgPriceusedcomputation,dBuyAvgPricePC,dSellAvgPricePC,dMtm,"
                 + "PositionType,dNetQty" + Derived);
-            ViewHolding = Add("ViewHolding", "Exchange,tradingsymbol,company_name,isin,instrument_token,product,quantity,"
+            ViewHolding = Add("ViewHolding", "exchange,tradingsymbol,company_name,isin,instrument_token,product,quantity,"
                 + "t1_quantity,cnc_used_quantity,collateral_quantity,collateral_update_quantity,collateral_type,haircut,"
                 + "average_price,last_price,close_price,pnl,day_change,day_change_percentage,Token,NetQty,currentvalue,PNLPer");
             RmsLimits = Add("RmsLimits", "StrCategory,used_margin,payin_amount,span_margin,adhoc_margin,notional_cash,"
