@@ -38,6 +38,7 @@ namespace BrokerApi
         {
             public readonly List<JObject> Orders = new List<JObject>();
             public readonly List<JObject> Trades = new List<JObject>();
+            public readonly List<JObject> History = new List<JObject>();
             public readonly Dictionary<string, Position> Positions = new Dictionary<string, Position>();
         }
 
@@ -268,6 +269,7 @@ namespace BrokerApi
                 ["exchange_timestamp"] = null
             };
             account.Orders.Add(order);
+            Record(account, order);
             if (orderType == "MARKET")
                 Fill(account, order);
             return Ok(new { order_id = (string) order["order_id"] });
@@ -301,6 +303,7 @@ namespace BrokerApi
             foreach (var field in new[] { "price", "trigger_price", "disclosed_quantity", "validity" })
                 if (call[field] != null && call[field].Type != JTokenType.Null)
                     order[field] = call[field];
+            Record(account, order);
             if ((string) order["order_type"] == "MARKET")
                 Fill(account, order);
             return Ok(new { order_id = (string) order["order_id"] });
@@ -308,11 +311,39 @@ namespace BrokerApi
 
         public object Cancel(Call call)
         {
-            var order = OpenOrder(AccountOf(call.UserId), call.Query["order_id"]);
+            var account = AccountOf(call.UserId);
+            var order = OpenOrder(account, call.Query["order_id"]);
             order["status"] = "cancelled";
             order["pending_quantity"] = 0;
             order["status_message"] = "Cancelled by user";
+            Record(account, order);
             return Ok(new { order_id = (string) order["order_id"] });
+        }
+
+        /// <summary>
+        /// Keeps the order as it stands now, at each place, modify, fill and cancel.
+        /// </summary>
+        private static void Record(Account account, JObject order)
+        {
+            var state = (JObject) order.DeepClone();
+            state["timestamp"] = Now();
+            account.History.Add(state);
+        }
+
+        /// <summary>
+        /// Each state of the order with order_id (or of the orders with tag), oldest first.
+        /// </summary>
+        public object History(Call call)
+        {
+            var orderId = call.Query["order_id"];
+            var tag = call.Query["tag"];
+            if (orderId == null && tag == null)
+                throw new ApiError(400, "INVALID_INPUT", "order_id or tag is required");
+            var states = AccountOf(call.UserId).History
+                .Where(s => orderId != null ? (string) s["order_id"] == orderId : (string) s["tag"] == tag).ToList();
+            if (states.Count == 0)
+                throw new ApiError(400, "ORDER_NOT_FOUND", "No order " + (orderId ?? tag));
+            return Ok(states);
         }
 
         public object Orders(Call call)
@@ -343,6 +374,7 @@ namespace BrokerApi
             order["pending_quantity"] = 0;
             order["exchange_order_id"] = "X" + order["order_id"];
             order["exchange_timestamp"] = now;
+            Record(account, order);
             account.Trades.Add(new JObject
             {
                 ["trade_id"] = NextId(),
@@ -375,6 +407,54 @@ namespace BrokerApi
                 position.SellQuantity += quantity;
                 position.SellValue += value;
             }
+        }
+
+        // ---- market quotes ----
+
+        /// <summary>
+        /// The quote of each instrument key in symbol (comma-separated), from what this book
+        /// holds: the day's fills here give the last price, open, high, low, volume and average
+        /// price; the open priced orders of every account give the depth, five prices a side.
+        /// </summary>
+        public object Quotes(Call call)
+        {
+            var keys = Required(call.Query["symbol"], "symbol").Split(',');
+            var open = _accounts.Values.SelectMany(a => a.Orders).Where(o => (string) o["status"] == "open").ToList();
+            var quotes = new JObject();
+            foreach (var key in keys)
+            {
+                var fills = _accounts.Values.SelectMany(a => a.Trades).Where(t => (string) t["instrument_token"] == key)
+                    .OrderBy(t => (string) t["exchange_timestamp"]).ToList();
+                var prices = fills.Select(t => (decimal) t["average_price"]).ToList();
+                var volume = fills.Sum(t => (int) t["quantity"]);
+                var orders = open.Where(o => (string) o["instrument_token"] == key).ToList();
+                Func<string, IEnumerable<object>> depth = side => orders
+                    .Where(o => (string) o["transaction_type"] == side && (decimal) o["price"] > 0)
+                    .GroupBy(o => (decimal) o["price"])
+                    .OrderBy(g => side == "BUY" ? -g.Key : g.Key)
+                    .Take(5)
+                    .Select(g => new { price = g.Key, quantity = g.Sum(o => (int) o["pending_quantity"]), orders = g.Count() });
+                quotes[key] = JObject.FromObject(new
+                {
+                    instrument_token = key,
+                    symbol = Symbol(key),
+                    last_price = LastPrice(key),
+                    volume,
+                    average_price = volume == 0 ? 0 : fills.Sum(t => (decimal) t["average_price"] * (int) t["quantity"]) / volume,
+                    ohlc = new
+                    {
+                        open = prices.FirstOrDefault(),
+                        high = prices.DefaultIfEmpty().Max(),
+                        low = prices.DefaultIfEmpty().Min(),
+                        close = prices.LastOrDefault()
+                    },
+                    total_buy_quantity = orders.Where(o => (string) o["transaction_type"] == "BUY").Sum(o => (int) o["pending_quantity"]),
+                    total_sell_quantity = orders.Where(o => (string) o["transaction_type"] == "SELL").Sum(o => (int) o["pending_quantity"]),
+                    depth = new { buy = depth("BUY"), sell = depth("SELL") },
+                    last_trade_time = fills.Count == 0 ? null : (string) fills.Last()["exchange_timestamp"]
+                });
+            }
+            return Ok(quotes);
         }
 
         // ---- portfolio ----

@@ -1,4 +1,4 @@
-// Stand-in for the broker's API server (sign-in, orders, portfolio, funds, feed authorization), which is not had here.
+// Stand-in for the broker's API server (sign-in, orders, portfolio, funds, market quotes, feed authorization), which is not had here.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -44,7 +44,9 @@ namespace BrokerApi
             Route("PUT /order/modify", _book.Modify);
             Route("DELETE /order/cancel", _book.Cancel);
             Route("GET /order/retrieve-all", _book.Orders);
+            Route("GET /order/history", _book.History);
             Route("GET /order/trades/get-trades-for-day", _book.Trades);
+            Route("GET /market-quote/quotes", _book.Quotes);
             Route("GET /portfolio/short-term-positions", _book.Positions);
             Route("GET /portfolio/long-term-holdings", _book.Holdings);
             Route("PUT /portfolio/convert-position", _book.Convert);
