@@ -11,7 +11,8 @@ namespace MeltaLor
     /// <summary>
     /// The broker's market quote API, for the daily price range: the full quote of an instrument
     /// gives its circuit limits, raised as "DprUpdate" with "low-high" in the token's price
-    /// format (the order forms, the snap quote and the DPR window listen).
+    /// format (the order forms, the snap quote and the DPR window listen); a quote without them
+    /// raises nothing.
     /// </summary>
     public class MarketQuoteApiBridge
     {
@@ -28,10 +29,10 @@ namespace MeltaLor
             try
             {
                 var quote = marketQuoteApi.GetFullMarketQuote(instrumentKey, apiVersion).Data?.Properties().FirstOrDefault()?.Value;
-                if (quote == null) return;
+                double? low = (double?)quote?["lower_circuit_limit"], high = (double?)quote?["upper_circuit_limit"];
+                if (low == null || high == null) return;
                 string format = Symbols.Symbols.PriceFormatString(token);
-                double low = (double?)quote["lower_circuit_limit"] ?? 0, high = (double?)quote["upper_circuit_limit"] ?? 0;
-                EventManager.Invoke("DprUpdate", low.ToString(format) + "-" + high.ToString(format));
+                EventManager.Invoke("DprUpdate", low.Value.ToString(format) + "-" + high.Value.ToString(format));
             }
             catch (ApiException ex)
             {
