@@ -5,16 +5,10 @@ using Core;
 using Core.Table;
 using AppLogs;
 using Color = System.Drawing.Color;
-using DataserverUrls = Core.DataserverUrls;
-using HeaderConfigs = Core.HeaderConfigs;
-using Misc = Core.Misc;
-using QuoteParms = Core.QuoteParms;
 using Res = Core.Res;
-using TQInfo = Core.TQInfo;
 using WebProcess = Core.WebProcess;
 using System.Drawing.Imaging;
 using System.Threading;
-using Core.WebServices;
 using TQData;
 using Timer = System.Timers.Timer;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using AppLogs;
-using Charting.CUImg;
 using Controls;
 using Core;
 using Core.Table;

@@ -11,8 +11,6 @@ using Symbols;
 using SDlg;
 using ExData;
 using Controls;
-using DDEServer.Models.Stream;
-using DDEServer.Models.TICK;
 
 namespace Prog
 

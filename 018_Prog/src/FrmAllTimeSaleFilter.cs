@@ -1,9 +1,6 @@
 using Core;
 using System.Windows.Forms;
 using ExData;
-using Core.UI;
-using ITS.Controls;
-using Charting.Core;
 using System.Drawing;
 using System.Linq;
 using System.ComponentModel;

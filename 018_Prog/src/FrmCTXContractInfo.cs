@@ -2,9 +2,6 @@ using System;
 using Core;
 using System.Windows.Forms;
 using ExData;
-using WTT.Data;
-using Core.UI;
-using ITS.Controls;
 using System.Drawing;
 using System.ComponentModel;
 

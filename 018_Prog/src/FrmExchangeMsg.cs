@@ -1,5 +1,4 @@
 using AppLogs;
-using Core.Ext;
 using Core;
 using System;
 using System.Collections.Generic;

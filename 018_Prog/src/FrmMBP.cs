@@ -7,7 +7,6 @@ using Symbols;
 using StXLib = STOCKCHARTXLib;
 using Strings;
 using Charting;
-using DebugLogger;
 using NLog;
 
 namespace Prog

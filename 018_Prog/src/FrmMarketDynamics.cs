@@ -9,9 +9,6 @@ using AxSTOCKCHARTXLib;
 using STOCKCHARTXLib;
 using SDlg;
 using Charting;
-using ChartData;
-using CUImg;
-using DebugLogger;
 using NLog;
 
 namespace Prog

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Core;
-using Prog.Controls;
-using Prog.Table.Inbuilt;
-using Prog.Table;
+using Controls;
 
 namespace Prog
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using STOCKCHARTXLib;
 using Core;
 using Charting;
-using CUImg;
-using DebugLogger;
 using NLog;
 
 namespace Prog

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Charting;
-using CUSTOMEXD ;
 using Strings;
 using Symbols;
 using System.Drawing;
-using DataModel;
 using Core;
 using Core.Table;
 

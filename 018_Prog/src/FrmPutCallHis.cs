@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Core;
 using Symbols ;
 using Charting;
-using DataModel;
-using Core.Messaging;
 namespace Prog
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Strings;
 using Core;
 using Charting;
-using DebugLogger;
 using NLog;
 
 namespace Prog

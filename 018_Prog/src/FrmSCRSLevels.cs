@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using STOCKCHARTXLib;
 using Core;
 using Charting;
-using ChartData;
 using ExData;
-using DebugLogger;
 using NLog;
 
 namespace Prog

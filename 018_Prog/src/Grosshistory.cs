@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Core;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Core.Table;
 using Controls;
 using Images;

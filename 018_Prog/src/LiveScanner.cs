@@ -13,6 +13,7 @@ using Symbols;
 using Core.Table;
 using System.Windows.Forms;
 using IContainer = System.ComponentModel.IContainer;
+using Evviro;
 
 namespace Prog
 {

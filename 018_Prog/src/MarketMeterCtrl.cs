@@ -7,7 +7,7 @@ using Core;
 using AppLogs;
 using Controls;
 using Symbols;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Table = Core.Table;
 
 namespace Prog

@@ -6,7 +6,7 @@ using AppLogs;
 using Controls;
 using Core;
 using Core.Table;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Control = System.Windows.Forms.Control;
 using Image = Images.Images;
 using Keys = System.Windows.Forms.Keys;

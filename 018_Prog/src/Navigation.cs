@@ -1,6 +1,6 @@
 using Core;
 using Core.Table;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using SDlg;
 using Symbols;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AppLogs;
 using Core;
-using Prog.Controls;
+using Controls;
 using X.Pack;
 
 namespace Prog

@@ -15,7 +15,6 @@ using Charting;
 using Strings;
 using Data;
 using Symbols;
-using Indices_And_Sectors;
 using ExData;
 using AppLogs;
 using WL;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Core;
 using Controls;
 using Symbols;
-using Ext;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Core.Table;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ExForm;
 using System.Security.Principal;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;

@@ -2,8 +2,6 @@
 using AppLogs;
 using Controls;
 using Core;
-using Core.Chart;
-using Core.Menus;
 using Core.Table;
 using Data;
 using ExData;

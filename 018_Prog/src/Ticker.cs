@@ -8,7 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AppLogs;
 using Core;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Core.Table;
 using Data;
 using Strings;

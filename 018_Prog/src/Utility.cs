@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ChartData;
 using Charting;
 using AppLogs;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
-using Constant;
 using Controls;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Prog.Core;
-using Prog.Core.Table;
+using Core;
+using Core.Table;
 using AppLogs;
 using SIMap = Symbols.SIMap;
 

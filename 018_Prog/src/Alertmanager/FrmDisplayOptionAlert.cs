@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Prog.Core;
-using Prog.Core.Table;
+using Core;
+using Core.Table;
 
 namespace Prog.Alertmanager
 {

@@ -13,6 +13,7 @@ using Data;
 using Symbols;
 using Strings;
 using WL;
+using Prog;
 
 namespace Evviro
 {

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Prog;
+using Properties = Prog.Properties;
 
 namespace Evviro
 {

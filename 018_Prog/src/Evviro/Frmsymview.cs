@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Properties = Prog.Properties;
 
 namespace Evviro
 {

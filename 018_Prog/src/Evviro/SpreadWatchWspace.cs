@@ -16,6 +16,7 @@ using Images;
 using Strings;
 using Symbols;
 using WL;
+using Prog;
 
 namespace Evviro
 {

@@ -1,6 +1,5 @@
 using Core;
 using Data;
-using Prog.MBP;
 using Strings;
 using System;
 using System.Collections.Generic;

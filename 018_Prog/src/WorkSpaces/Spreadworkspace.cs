@@ -1,15 +1,12 @@
 using Core;
 using Data;
-using Prog.Charts;
-using Prog.HelpManager;
-using Prog.MBP;
-using Prog.Symbols;
-using Prog.Watch;
+using Symbols;
 using Strings;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Evviro;
 
 namespace Prog.WorkSpaces
 {

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Evviro.WorkSpaces;
 
 namespace Prog.WorkSpaces
 {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AppLogs;
 using Core;
+using Evviro.WorkSpaces;
 
 namespace Prog.WorkSpaces
 {

@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 using System.Windows.Forms;
 using Controls;
-using Prog.Collections;
-using Prog.Collections.Account;
 
 namespace Prog.WorkSpaces
 {

@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Drawing;
 using Core;
 using Images;
+using Prog;
+using Prog.WorkSpaces;
 
 #endregion
 
