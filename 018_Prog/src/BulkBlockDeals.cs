@@ -15,6 +15,7 @@ using Images;
 using X.Pack;
 using Strings;
 using Symbols;
+using Grid = System.Windows.Forms.DataGridView;
 
 namespace Prog
 {

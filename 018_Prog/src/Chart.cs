@@ -3,6 +3,7 @@ using System.Linq;
 using Core;
 using ExData;
 using SDlg;
+using Table = Core.Table;
 
 namespace Prog
 {

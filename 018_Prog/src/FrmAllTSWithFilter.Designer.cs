@@ -1080,7 +1080,7 @@ namespace Prog
         {
             if (_cboExchange.SelectedIndex < 0) return;
             if (_cboInstrument == null) return;
-            _cboInsIndex = Helper.GetInstrumentId(_cboInstrument.SelectedItem + "");
+            _cboInsIndex = Core.Helper.GetInstrumentId(_cboInstrument.SelectedItem + "");
             EnableDisableIndexCombo();
             _btnApplyFilter.Enabled = true;
         }

@@ -25,7 +25,7 @@ namespace Prog
         {
             ATSFilterCount++;
             InitializeComponent();
-            FrmAllTSWithFilter item = new FrmAllTSWithFilter(isDetailedView: true);
+            FrmAllTSWithFilter item = new FrmAllTSWithFilter(colfill: true);
             item.Dock = DockStyle.Fill;
             item.ToolBarVisible = false;
             Controls.Add(item);

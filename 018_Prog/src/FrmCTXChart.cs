@@ -93,7 +93,7 @@ namespace Prog
                 _isSectorChart = true;
                 _disableItems = true;
             }
-            _stype = cs;
+            _stype = (STOCKCHARTXLib.SeriesType)cs;
             Init();
             _period = per;
             _plotinter = inter;
@@ -122,7 +122,7 @@ namespace Prog
         public FrmCTXChart(string wSpace, int per, int inter, Charting.Graph.ChartingStyle cs)
         {
             _workspace = wSpace;
-            _stype = cs;
+            _stype = (STOCKCHARTXLib.SeriesType)cs;
             Init();
             GetPeriod(per);
         }
@@ -130,7 +130,7 @@ namespace Prog
         public FrmCTXChart(string wSpace, int tok, int per, int inter, Charting.Graph.ChartingStyle cs)
         {
             _workspace = wSpace;
-            _stype = cs;
+            _stype = (STOCKCHARTXLib.SeriesType)cs;
             Init();
             GetPeriod(per);
             if (tok > 0)
@@ -145,7 +145,7 @@ namespace Prog
             ISSYMBOLVIEW = isSymView;
             _disableItems = true;
             Token = tok;
-            _stype = cs;
+            _stype = (STOCKCHARTXLib.SeriesType)cs;
             Init();
             GetPeriod(per);
             SymbolChanged(tok);
@@ -630,7 +630,7 @@ namespace Prog
 
         private void ChartType(Charting.Graph.ChartingStyle style)
         {
-            _stype = style;
+            _stype = (STOCKCHARTXLib.SeriesType)style;
             InitChart();
         }
         
@@ -1048,19 +1048,19 @@ namespace Prog
                     _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.OneMinute;
                     break;
                 case "5 Minutes":
-                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.FiveMinute;
+                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.FiveMinutes;
                     break;
                 case "10 Minutes":
-                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.TenMinute;
+                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.TenMinutes;
                     break;
                 case "15 Minutes":
-                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.FifteenMinute;
+                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.FifteenMinutes;
                     break;
                 case "30 Minutes":
-                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.ThirtyMinute;
+                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.ThirtyMinutes;
                     break;
                 case "60 Minutes":
-                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.SixtyMinute;
+                    _plotinter = (int)Charting.ChartData.ChartPlotIntervalIntraDay.SixtyMinuties;
                     break;
                 case "Daily":
                     _plotinter = (int)Charting.ChartData.ChartPlotInterval.Daily;

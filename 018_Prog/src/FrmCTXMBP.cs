@@ -34,9 +34,9 @@ namespace Prog
             new TableColumn("MBIDQTY", 95, 1),
             new TableColumn("MBIDPRICE", 75, 2),
             new TableColumn("", 20, 3),
-            new TableColumn("MASKPRICE", 75, 4,Align: false),
-            new TableColumn("MASKQTY", 80, 5,Align: false),
-            new TableColumn("MAORD", 55, 6,Align:false)
+            new TableColumn("MASKPRICE", 75, 4, true, false),
+            new TableColumn("MASKQTY", 80, 5, true, false),
+            new TableColumn("MAORD", 55, 6, true, false)
         };
         private readonly TableColumn[] _cols1 = new[]
 		{
@@ -44,9 +44,9 @@ namespace Prog
             new TableColumn("MBIDQTY", 75, 1),
             new TableColumn("MBIDPRICE", 100, 2),
             new TableColumn("", 20, 3),
-            new TableColumn("MASKPRICE", 100, 4,Align: false),
-            new TableColumn("MASKQTY", 75, 5,Align: false),
-            new TableColumn("MAORD", 45, 6,Align:false)
+            new TableColumn("MASKPRICE", 100, 4, true, false),
+            new TableColumn("MASKQTY", 75, 5, true, false),
+            new TableColumn("MAORD", 45, 6, true, false)
         };
 
         private readonly bool _isSearchPnl;

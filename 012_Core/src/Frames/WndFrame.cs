@@ -69,5 +69,14 @@ namespace Core
             TableContainer.Controls.Add(control);
             control.BringToFront();
         }
+
+        /// <summary>
+        /// Puts a symbol layout (the tiles view of a table) into the table area in front of the
+        /// grid; AddTableControl brings the grid back.
+        /// </summary>
+        protected void AddSymbolLayoutControl(Control control)
+        {
+            AddTableControl(control);
+        }
     }
 }
