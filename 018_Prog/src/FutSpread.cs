@@ -955,6 +955,7 @@ namespace Prog
                 switch (mon)
                 {
                     case 1:
+                    {
                         double near = double.Parse(Data.Symbol.Value(lt, "SYMBOL_TPRICE"));
                         string totalvolume = Data.Symbol.Value(lt, "SYMBOL_TOTVOL");
                         // A near future with zero volume returns before touching the item, so its
@@ -978,6 +979,7 @@ namespace Prog
                         item.Near = near.ToString(Symbols.Symbols.PriceFormatString(item.Tok));
                         item.NearVol = totalvolume;
                         break;
+                    }
                     case 2:
                         {
                             // Unlike the near month, a zero-volume next future still stores its

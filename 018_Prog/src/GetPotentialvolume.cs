@@ -108,7 +108,7 @@ namespace Prog
             }
             catch (Exception ex)
             {
-                Logs.Write(ex, "Average potential volume");
+                AppLogs.Logs.Write(ex, "Average potential volume");
             }
         }
 

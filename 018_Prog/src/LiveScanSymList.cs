@@ -93,7 +93,7 @@ namespace Prog
             _tbl.MouseEntered += tbl_MouseEntered;
             _tbl.MouseLeaved += tbl_MouseLeaved;
 
-            _tbl.ContextMenuStripRow = _cMenuSym.MkMenu(addDelOption: true);
+            _tbl.ContextMenuStripRow = _cMenuSym.MkMenu(true);
             Controls.Add(_tbl.Grid);
             InitSnapQuate();
         }
