@@ -71,7 +71,7 @@ namespace Prog
 
 		private ToolStripItem[] MkToolBarRight()
 		{
-			var control = new CToolButton("POPUP", "POPUP");
+			var control = new CToolButton("POPUP", "POPUP", NullEventSource.Source);
 			control.Click += PopupWindow;
             return new ToolStripItem[]{control};
         }

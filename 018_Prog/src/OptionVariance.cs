@@ -37,13 +37,13 @@ namespace Prog
 
 		private readonly TableColumn[] col = new[]
 		{
-			new TableColumn(id: "Name",Width: 160,        Order: 0, Visible: true, Clickable: false),
-			new TableColumn(id: "StrikePrice",Width:45 , Order: 1, Visible: true, Clickable: true),
-			new TableColumn(id: "ExpDate",Width: 85,     Order: 2, Visible: true, Clickable: true),
-			new TableColumn(id: "Time",Width: 65, 	      Order: 3, Visible: true, Clickable: true), 	
-			new TableColumn(id: "SYMBOL_TPRICE",	      Width: 65, Order: 4, Visible: true, Clickable: true,light:TableDefaults.PriceLight,dark:TableDefaults.PriceDark),
-			new TableColumn(id: "Theoritcal",	          Width: 65, Order: 5, Visible: true, Clickable: true),
-			new TableColumn(id: "Variance",               Width: 65, Order: 6, Visible: true, Clickable: true),
+			new TableColumn("Name", 160, 0, true),
+			new TableColumn("StrikePrice", 45, 1, true),
+			new TableColumn("ExpDate", 85, 2, true),
+			new TableColumn("Time", 65, 3, true), 	
+			new TableColumn("SYMBOL_TPRICE", 65, 4, true, TableDefaults.PriceLight, TableDefaults.PriceDark),
+			new TableColumn("Theoritcal", 65, 5, true),
+			new TableColumn("Variance", 65, 6, true),
 		};
 
 		public OptionVariance()
@@ -56,13 +56,13 @@ namespace Prog
 			_tokvalues= new Dictionary<int, double>();
 			col = new[]
 					{
-						new TableColumn(id: "Name",Width: 160,        Order: 0, Visible: true, Clickable: false),
-						new TableColumn(id: "StrikePrice",Width:45 , Order: 1, Visible: true, Clickable: true),
-						new TableColumn(id: "ExpDate",Width: 85,     Order: 2, Visible: true, Clickable: true),
-						new TableColumn(id: "Time",Width: 65, 	      Order: 3, Visible: true, Clickable: true), 	
-						new TableColumn(id: "SYMBOL_TPRICE",	      Width: 65, Order: 4, Visible: true, Clickable: true,light:TableDefaults.PriceLight,dark:TableDefaults.PriceDark),
-						new TableColumn(id: "Theoritcal",	          Width: 65, Order: 5, Visible: true, Clickable: true),
-						new TableColumn(id: "Variance",               Width: 65, Order: 6, Visible: true, Clickable: true),
+						new TableColumn("Name", 160, 0, true),
+						new TableColumn("StrikePrice", 45, 1, true),
+						new TableColumn("ExpDate", 85, 2, true),
+						new TableColumn("Time", 65, 3, true), 	
+						new TableColumn("SYMBOL_TPRICE", 65, 4, true, TableDefaults.PriceLight, TableDefaults.PriceDark),
+						new TableColumn("Theoritcal", 65, 5, true),
+						new TableColumn("Variance", 65, 6, true),
 					};
 			InitializeComponent();
 			FunctionsUtil utl = new FunctionsUtil();

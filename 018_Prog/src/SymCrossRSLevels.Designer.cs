@@ -39,7 +39,7 @@ namespace Prog
             this.cboPeriod = new System.Windows.Forms.ComboBox();
             this.pnlExpand = new Core.CPanel();
             this.btnGo = new System.Windows.Forms.Button();
-            this.pnlhelp = new Controls.CPanel();
+            this.pnlhelp = new Core.CPanel();
             this.btnAddtoWatchlist = new System.Windows.Forms.Button();
             this.TableContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
@@ -274,7 +274,7 @@ namespace Prog
         private Core.CPanel pnlExpand;
         private System.Windows.Forms.ComboBox cboPeriod;
         private System.Windows.Forms.Button btnGo;
-        private Controls.CPanel pnlhelp;
+        private Core.CPanel pnlhelp;
         private System.Windows.Forms.Button btnAddtoWatchlist;
     }
 }

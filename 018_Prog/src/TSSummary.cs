@@ -8,6 +8,7 @@ using Core;
 using Core.Table;
 using Data;
 using TQData;
+using Trades = TQData.Trades;
 using AppLogs;
 using SDlg;
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
+using static Prog.Constant;
 using Controls;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -200,7 +200,7 @@ namespace Prog
 			// rows until the next successful download.
 			if (szFileData == null) return;
 
-			var data = szFileData.Decompress();
+			var data = Compression.Decompress(szFileData);
 			if (data == "") return;
 
 			string [] newlinedelimeter = new string[] { "\r\n" };
