@@ -190,13 +190,8 @@ namespace Prog
                     this.r = this.r / 100;
 
                     double.TryParse(this.txtVolatility.Text.Trim(), out this.v);
-
-                    if (this.rdoBtnBlackSchole.Checked)
-                    {
-                        // Volatility is typed as a percentage and scaled only for Black-Scholes:
-                        // 25 becomes 0.25.
-                        this.v = this.v / 100;
-                    }
+                    // Volatility is typed as a percentage: 25 becomes 0.25.
+                    this.v = this.v / 100;
 
                     // The raw days and rate are read again for the sign check below. Dividing by
                     // 365 or 100 does not change the sign.
@@ -321,9 +316,8 @@ namespace Prog
         {
             double callvalue = 0;
             double putvalue = 0;
-            // The binomial tree receives t in days, not the year fraction T, and v as typed,
-            // without the division by 100.
-            BinomialTree.BinomialModel(this.S, this.X, this.t, this.v, this.r, this.d, this.style, this.steps);
+            // The tree works in years and fractions, as Black-Scholes does.
+            BinomialTree.BinomialModel(this.S, this.X, this.T, this.v, this.r, this.d, this.style, this.steps);
             callvalue = BinomialTree.ComputeOptionValues("Call");
             putvalue = BinomialTree.ComputeOptionValues("Put");
 
