@@ -7,7 +7,7 @@ namespace Controls
     /// <summary>
     /// Orders symbol indexes by a numeric field value, rising when IsAsc is set, otherwise falling.
     /// </summary>
-    class CompareTopStocks : IComparer<int>
+    public class CompareTopStocks : IComparer<int>
     {
 		public string FieldId;
 		public bool IsAsc;

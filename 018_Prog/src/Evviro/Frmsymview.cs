@@ -12,7 +12,7 @@ namespace Evviro
 		/// The instrument view is created in OnLoad from token, so token must be set before the
 		/// form loads.
 		/// </summary>
-		private WorkSpaces.SymView SYMVW;
+		private Prog.WorkSpaces.SymbolView SYMVW;
 		private int token;
 
 		public Frmsymview()
@@ -96,7 +96,7 @@ namespace Evviro
 			Text = Strings.Strings.Get("SYMVIEW") + " - " + Symbols.Symbols.MarketName(token) + "." + Symbols.Symbols.Name(token);
 
 
-			SYMVW = new WorkSpaces.SymView(token);
+			SYMVW = new Prog.WorkSpaces.SymbolView(token);
 			SYMVW.Dock = DockStyle.Fill;
 			Controls.Add(SYMVW);
 		}
