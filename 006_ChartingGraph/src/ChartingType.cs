@@ -22,6 +22,16 @@ namespace Charting.Graph
         Candlestick = Candle,
         Line = 502,
         Bar = 503,
-        HLC = 506
+        HLC = 506,
+        // The styles Prog's workspaces give their small charts (FrmCTXChart), each one of the
+        // series above: the trades chart's two flags both draw the traded prices as a line.
+        ChartMini5 = Candle,
+        MultiChart = Candle,
+        One1One = Candle,
+        OpenHighLowCloseWithVolume = OHLC,
+        tBarEntity = Bar,
+        tcmPCntr = Line,
+        TSDepth = Line,
+        TimeColor = Line
     }
 }
