@@ -1,6 +1,6 @@
 namespace Prog.WorkSpaces
 {
-    partial class TraderWorkspace
+    partial class Trader
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -8,7 +8,11 @@ using Symbols;
 
 namespace Prog.WorkSpaces
 {
-    public partial class TraderWorkspace : UserControl
+    /// <summary>
+    /// The "Trader" workspace that WorkSpaceManager opens by name when order entry is on: the
+    /// watch list and its chart above the order book, trade book, positions, holdings and limits.
+    /// </summary>
+    public partial class Trader : UserControl
     {
         FrmAllMarket _am;
         Chart _chart;
@@ -21,7 +25,7 @@ namespace Prog.WorkSpaces
         private UserControl _viewHolding;
 
         private string _p;
-        public TraderWorkspace()
+        public Trader()
         {
             InitializeComponent();
             LoadComponents();

@@ -42,8 +42,8 @@ namespace Prog.WorkSpaces
             Graphics g = e.Graphics;
             Rectangle r = ClientRectangle;
 
-            Color c1 = Table.Themes.Color1;
-            Color c2 = Table.Themes.Color2;
+            Color c1 = Core.Table.Themes.Color1;
+            Color c2 = Core.Table.Themes.Color2;
 
             // A zero width or height cannot be used to build a LinearGradientBrush, so painting is
             // skipped while the panel is collapsed.

@@ -33,7 +33,7 @@ namespace Prog.WorkSpaces
 
 		private void WorkspacePopout_Load(object sender, EventArgs e)
 		{
-			Icon = Images.AppIcon;
+			Icon = Core.Res.Images.AppIcon;
 		}
 		public static void ShowPopout()
 		{
