@@ -8,6 +8,12 @@ namespace Prog
 {
     public partial class FrmTrendScanner : Core.WndFrame
     {
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -1351,5 +1357,99 @@ namespace Prog
             this.ResumeLayout(false);
 
         }
+    
+
+        #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TabControl tabCtrlTS;
+        private System.Windows.Forms.TabPage tbBullish;
+        private Core.CPanel pnlBullResult;
+        private Core.CTableLayoutPanel tblLayPnlBullCond;
+        private Core.CCheckBox chkRCPDHigh;
+        private Core.CFlowLayoutPanel flwLayPnlCond1;
+        private Core.CCheckBox chkOpenHigh;
+        private Core.InputPrice txtOGUP;
+        private Core.CLabel label1;
+        private Core.CFlowLayoutPanel flwLayPnlCond2;
+        private Core.CCheckBox chkPDayFPHigh;
+        private Core.InputPrice txtRCAbovePDayClose;
+        private Core.CLabel label2;
+        private Core.CFlowLayoutPanel flwLayPnlCond4;
+        private Core.CCheckBox chkBullMA;
+        private Core.InputPrice txtBullPrice;
+        private Core.CLabel label4;
+        private System.Windows.Forms.ComboBox cboBullDays;
+        private Core.CLabel label3;
+        private Core.CCheckBox chkLtpAopavg;
+        private Core.CFlowLayoutPanel flpBreachedRes;
+        private Core.CCheckBox chkResLevel;
+        private System.Windows.Forms.ComboBox cboResLevel;
+        private System.Windows.Forms.ComboBox cboResPrd;
+        private System.Windows.Forms.TabPage tbBearish;
+        private Core.CPanel pnlBearResult;
+        private Core.CTableLayoutPanel tblLayPnlBearCond;
+        private Core.CFlowLayoutPanel flowLayoutPanel3;
+        private Core.CCheckBox chkBearMA;
+        private Core.InputPrice txtBearPrice;
+        private Core.CLabel label8;
+        private System.Windows.Forms.ComboBox cboBeardays;
+        private Core.CLabel label7;
+        private Core.CCheckBox chkRCPDLow;
+        private Core.CFlowLayoutPanel flowLayoutPanel1;
+        private Core.CCheckBox chkOpenLow;
+        private Core.InputPrice txtOGDown;
+        private Core.CLabel label5;
+        private Core.CFlowLayoutPanel flowLayoutPanel2;
+        private Core.CCheckBox chkPDayFPLow;
+        private Core.InputPrice txtRCBelowPDClose;
+        private Core.CLabel label6;
+        private Core.CCheckBox chkLtpBopavg;
+        private Core.CFlowLayoutPanel flowLayoutPanel9;
+        private Core.CCheckBox chkSupLevel;
+        private System.Windows.Forms.ComboBox cboSuplevel;
+        private System.Windows.Forms.ComboBox cboSupPrd;
+        private System.Windows.Forms.TabPage tbOthers;
+        private Core.CPanel pnlOthersRes;
+        private Core.CTableLayoutPanel tblLayPnlOTcond;
+        private Core.CFlowLayoutPanel flowLayoutPanel8;
+        private Core.CCheckBox chkLowper;
+        private System.Windows.Forms.TextBox txtOILow;
+        private Core.CLabel label14;
+        private Core.CFlowLayoutPanel flowLayoutPanel7;
+        private Core.CCheckBox chkGreaterper;
+        private System.Windows.Forms.TextBox txtOIHigh;
+        private Core.CLabel label13;
+        private System.Windows.Forms.TabPage tbAll;
+        private Core.CPanel pnlAllresult;
+        private System.Windows.Forms.ComboBox cboIndices;
+        private System.Windows.Forms.ComboBox cboXch;
+        private System.Windows.Forms.Button btnApply;
+        private Core.CCheckBox chkHide;
+        private System.Windows.Forms.ErrorProvider epBullish;
+        private System.Windows.Forms.ErrorProvider epBearish;
+        private Core.CTableLayoutPanel tblLayPnlMain;
+        private System.Windows.Forms.Button btnSymList;
+        private System.Windows.Forms.Button btnAddtoWatchlist;
+        private Core.CTableLayoutPanel tableLayoutPanel2;
+        private Core.CPanel pnlhelp;
+        private Core.CPanel panel1;
+        private Core.CTableLayoutPanel tableLayoutPanel1;
+        private Core.CCheckBox checkBox1;
+        private Core.CFlowLayoutPanel flowLayoutPanel4;
+        private Core.CCheckBox checkBox2;
+        private Core.InputPrice inputPrice1;
+        private Core.CLabel label9;
+        private Core.CFlowLayoutPanel flowLayoutPanel5;
+        private Core.CCheckBox checkBox3;
+        private Core.InputPrice inputPrice2;
+        private Core.CLabel label10;
+        private Core.CFlowLayoutPanel flowLayoutPanel6;
+        private Core.CCheckBox checkBox4;
+        private Core.InputPrice inputPrice3;
+        private Core.CLabel label11;
+        private System.Windows.Forms.ComboBox comboBox1;
+        private Core.CLabel label12;
+        private Core.CCheckBox checkBox5;
     }
 }

@@ -15,6 +15,205 @@ namespace Prog
 {
 	public partial class FrmTrendScanner : WndFrame
 	{
+		private readonly object[] _resSupRange = { "Level 3", "Level 2", "Level 1", "Pivot Point" };
+		private readonly object[] _WMresSupRange = { "Level 3", "Level 2", "Level 1" };
+		private static readonly object[] _maDays = { "14", "50", "100", "200" };
+		private static readonly object[] _periods = { "Daily", "Weekly", "Monthly" };
+
+		/// <summary>
+		/// What each condition code of TrendProcess means, by code.
+		/// </summary>
+		private static readonly string[] _conditions = { "", "Open gap up", "Open gap down", "Crossing above P.Day's high", "Crossing below P.Day's low",
+			"Crossing above P.Day's close", "Crossing below P.Day's close", "Crossing above Moving Avg", "Crossing below Moving Avg",
+			"Breached daily Res level", "Breached daily Sup level", "OI Change Above", "OI Change Below", "Crossing above open and Avg. price",
+			"Crossing below open and Avg. price", "Breached weekly Res level", "Breached weekly Sup level", "Breached monthly Res level", "Breached monthly Sup level" };
+
+		private readonly TableColumn[] _cols =
+		{
+			new TableColumn("APPTIME", 70, 0, true, false),
+			new TableColumn("Ticker", 110, 1, true, false),
+			new TableColumn("SYMBOL_TPRICE", 65, 2, true, true, TableDefaults.PriceLight, TableDefaults.PriceDark),
+			new TableColumn("SYMBOL_CHANGEPC", 55, 3, true, true),
+			new TableColumn("SYMBOL_TOTVOL", 80, 4, true, true),
+			new TableColumn("SCANCONDITION", 220, 5, true, false),
+		};
+		private readonly TableColumn[] _otCols =
+		{
+			new TableColumn("APPTIME", 70, 0, true, false),
+			new TableColumn("Ticker", 130, 1, true, false),
+			new TableColumn("SYMBOL_TPRICE", 65, 2, true, true, TableDefaults.PriceLight, TableDefaults.PriceDark),
+			new TableColumn("SYMBOL_CHANGEPC", 55, 3, true, true),
+			new TableColumn("OICHGPER", 65, 4, true, true),
+			new TableColumn("SCANCONDITION", 150, 5, true, false),
+		};
+
+		private readonly SymCMenu _cMenuSym = new SymCMenu();
+		private Table _tblBullish, _tblBearish, _tblOthers, _tblAll;
+		private TableManager _tmBull, _tmBear, _tmOther, _tmAll;
+
+		// The tokens each tab scans, and the All tab's three lists by tab (1 bullish, 2 bearish, 3 others).
+		private readonly List<int> _wlBullToks = new List<int>();
+		private readonly List<int> _wlBearToks = new List<int>();
+		private readonly List<int> _wlOtToks = new List<int>();
+		private readonly Dictionary<int, List<int>> _wlAllTokDictionary = new Dictionary<int, List<int>>();
+
+		// The All tab's rows: indexes into TrendProcess's AllTrend list.
+		private readonly List<int> _allitems = new List<int>();
+
+		// Show-once state of each token, by tab.
+		private readonly Dictionary<int, TrendScannerSingleEvent> _bullScanData = new Dictionary<int, TrendScannerSingleEvent>();
+		private readonly Dictionary<int, Trendscannerbearishsingle> _bearScanData = new Dictionary<int, Trendscannerbearishsingle>();
+		private readonly Dictionary<int, TrendScannerSingleEvent> _otherScanData = new Dictionary<int, TrendScannerSingleEvent>();
+		private readonly Dictionary<int, TrendScannerSingleEvent> _allScanData = new Dictionary<int, TrendScannerSingleEvent>();
+
+		// Feed entries already examined, by tab.
+		private int _bullCount, _bearCount, _otcount, _allCount;
+
+		// The condition codes each tab keeps; -1 where the condition is off.
+		private int _oh = -1, _rch = -1, _fph = -1, _maBull = -1, _bualtpao = -1, _resBullD = -1, _resBullW = -1, _resBullM = -1;
+		private int _ol = -1, _rcl = -1, _fpl = -1, _maBear = -1, _bebltpao = -1, _supBearD = -1, _supBearW = -1, _supBearM = -1;
+		private int _oih = -1, _oil = -1;
+
+		// The exchange and index chosen in the combos, and each tab's own.
+		private int _selXch, _selInd;
+		private string _selXchName = "", _selIndName = "";
+		private int _midbull, _midbear, _midOt;
+		private int _bullSelXch, _bullSelInd, _bearSelXch, _bearSelInd, _otSelXch, _otSelInd;
+		private string _bullSelIndName = "", _bearSelIndName = "", _otSelIndName = "";
+		private int _oldbullSelXch, _oldBullSelInd, _oldbearSelXch, _oldBearSelInd, _oldotSelInd;
+		private bool _isBullActiveMarket, _isBearActiveMarket, _isOtActiveMarket;
+		private bool _isbullMsg, _isbearMsg;
+		private bool _isallselfirst = true;
+		private bool _firstsingleevent;
+		private bool _nonNumber;
+		private char _selResprd = 'D', _selSupPrd = 'D';
+
+		public FrmTrendScanner() : this(true)
+		{
+		}
+
+		/// <summary>
+		/// selectedindex opens that tab (2, the open interest one, for F&amp;O).
+		/// </summary>
+		public FrmTrendScanner(bool colfill, string selectedindex) : this(colfill)
+		{
+			int tab;
+			if (int.TryParse(selectedindex, out tab) && tab >= 0 && tab < tabCtrlTS.TabCount)
+				tabCtrlTS.SelectedIndex = tab;
+		}
+
+		/// <summary>
+		/// The four tabs' tables fill their last column when colfill is set; the conditions and
+		/// selections start from TrendProcess's saved ones.
+		/// </summary>
+		public FrmTrendScanner(bool colfill)
+		{
+			InitializeComponent();
+			CaptionText = Strings.Strings.Get("TRENDSCANNER");
+			_tmBull = TableManagers.Get("TrendBull");
+			_tmBear = TableManagers.Get("TrendBear");
+			_tmOther = TableManagers.Get("TrendOther");
+			_tmAll = TableManagers.Get("TrendAll");
+			_tblBullish = MkTable(_tmBull, _cols, pnlBullResult, colfill, BullishRow);
+			_tblBearish = MkTable(_tmBear, _cols, pnlBearResult, colfill, BearishRow);
+			_tblOthers = MkTable(_tmOther, _otCols, pnlOthersRes, colfill, OthersRow);
+			_tblAll = MkTable(_tmAll, _cols, pnlAllresult, colfill, AllRow);
+			cboBullDays.Items.AddRange(_maDays);
+			cboBeardays.Items.AddRange(_maDays);
+			cboResPrd.Items.AddRange(_periods);
+			cboSupPrd.Items.AddRange(_periods);
+			LoadConditions();
+			for (int i = 0; i < UC.GetBrokerMktCount(); i++)
+				cboXch.Items.Add(UC.GetMarketName(UC.GetBrokerMktID(i)));
+			cboXch.Items.Add("Watch List");
+			if (LoginManager.Entitlement <= FeatureMaster.UserGold)
+			{
+				// Below gold the scanner works on watch lists only.
+				cboXch.SelectedIndex = cboXch.Items.Count - 1;
+				cboXch.Enabled = false;
+			}
+			else
+			{
+				cboXch.SelectedIndex = TrendProcess.BUSelWL >= 0 && TrendProcess.BUSelWL < cboXch.Items.Count ? TrendProcess.BUSelWL : 0;
+			}
+			_bullSelXch = ValidXch(TrendProcess.BUSelWL);
+			_bearSelXch = ValidXch(TrendProcess.BESelWL);
+			_otSelXch = ValidXch(TrendProcess.OTSelWL);
+			_bullSelInd = Math.Max(0, TrendProcess.BUSelInd);
+			_bearSelInd = Math.Max(0, TrendProcess.BESelInd);
+			_otSelInd = Math.Max(0, TrendProcess.OTSelInd);
+			chkHide.Checked = TrendProcess.Hide;
+			EventManager.Add("UpdateLTDateTime", new EventManager.CommandEventHandler(UpdateLtDateTime));
+			EventManager.Add("MarketOpenclr", new EventManager.CommandEventHandler(MarketOpen));
+			EventManager.Add("UpdateOI", new EventManager.CommandEventHandler(UpdateOi));
+			EventManager.Add("GlobalFontChanged", new EventManager.CommandEventHandler(CustFontChanged));
+			// The tab shown first is the one last used.
+			int tab = TrendProcess.TabBearish ? 1 : TrendProcess.TabOthers ? 2 : TrendProcess.TabAll ? 3 : 0;
+			if (tabCtrlTS.SelectedIndex != tab)
+				tabCtrlTS.SelectedIndex = tab;
+			else
+				tabCtrlTS_SelectedIndexChanged(null, null);
+			Logs.WriteFeatureCount("TRENDSCANNER");
+		}
+
+		private int ValidXch(int xch)
+		{
+			if (!cboXch.Enabled) return cboXch.Items.Count - 1;
+			return xch >= 0 && xch < cboXch.Items.Count ? xch : 0;
+		}
+
+		private Table MkTable(TableManager tm, TableColumn[] cols, Control panel, bool colfill, Func<int, TrendData> row)
+		{
+			var tbl = new Table(tm, cols) { FillLastColumn = colfill };
+			tbl.PaintCell += e => PaintRow(tbl, row(e.Row), e);
+			tbl.RowSelectionChanged += r => RowSelected(tbl, row(r));
+			tbl.DoubleClick += r =>
+			{
+				var data = row(r);
+				if (data != null) _cMenuSym.DoubleClickEvent(data.token);
+			};
+			tbl.ContextMenuStripRow = _cMenuSym.MkMenu(true);
+			panel.Controls.Add(tbl.Grid);
+			return tbl;
+		}
+
+		/// <summary>
+		/// The conditions as TrendProcess keeps them, on the check boxes and inputs.
+		/// </summary>
+		private void LoadConditions()
+		{
+			chkOpenHigh.Checked = txtOGUP.Enabled = TrendProcess.BUOPGAP;
+			txtOGUP.Text = TrendProcess.BUGapUp.ToString();
+			chkRCPDHigh.Checked = TrendProcess.BURCPDAYHIGH;
+			chkPDayFPHigh.Checked = txtRCAbovePDayClose.Enabled = TrendProcess.BURCPDAYCLOSE;
+			txtRCAbovePDayClose.Text = TrendProcess.BURCPClose.ToString();
+			chkBullMA.Checked = txtBullPrice.Enabled = cboBullDays.Enabled = TrendProcess.BUMA;
+			txtBullPrice.Text = TrendProcess.BUMAPrice.ToString();
+			cboBullDays.SelectedItem = TrendProcess.BUMADay.ToString();
+			if (cboBullDays.SelectedIndex < 0) cboBullDays.SelectedIndex = 0;
+			chkLtpAopavg.Checked = TrendProcess.BUALOAVG;
+			chkResLevel.Checked = cboResLevel.Enabled = cboResPrd.Enabled = TrendProcess.BURES;
+			cboResPrd.SelectedIndex = "DWM".IndexOf(TrendProcess.BURESPeriod) < 0 ? 0 : "DWM".IndexOf(TrendProcess.BURESPeriod);
+			cboResLevel.SelectedItem = TrendProcess.BURESLevel;
+			chkOpenLow.Checked = txtOGDown.Enabled = TrendProcess.BEOPGAP;
+			txtOGDown.Text = TrendProcess.BEGapDown.ToString();
+			chkRCPDLow.Checked = TrendProcess.BERCPDAYLOW;
+			chkPDayFPLow.Checked = txtRCBelowPDClose.Enabled = TrendProcess.BERCPDAYCLOSE;
+			txtRCBelowPDClose.Text = TrendProcess.BERCPClose.ToString();
+			chkBearMA.Checked = txtBearPrice.Enabled = cboBeardays.Enabled = TrendProcess.BEMA;
+			txtBearPrice.Text = TrendProcess.BEMAPrice.ToString();
+			cboBeardays.SelectedItem = TrendProcess.BEMADay.ToString();
+			if (cboBeardays.SelectedIndex < 0) cboBeardays.SelectedIndex = 0;
+			chkLtpBopavg.Checked = TrendProcess.BEBLOAVG;
+			chkSupLevel.Checked = cboSuplevel.Enabled = cboSupPrd.Enabled = TrendProcess.BESUP;
+			cboSupPrd.SelectedIndex = "DWM".IndexOf(TrendProcess.BESUPPeriod) < 0 ? 0 : "DWM".IndexOf(TrendProcess.BESUPPeriod);
+			cboSuplevel.SelectedItem = TrendProcess.BESUPLevel;
+			chkGreaterper.Checked = txtOIHigh.Enabled = TrendProcess.OTOIHigh;
+			txtOIHigh.Text = TrendProcess.OTOIUp.ToString();
+			chkLowper.Checked = txtOILow.Enabled = TrendProcess.OTOILow;
+			txtOILow.Text = TrendProcess.OTOIDown.ToString();
+		}
+
 		private void CheckOthersingleEvent()
 		{
 			if (!this._firstsingleevent)
@@ -162,12 +361,12 @@ namespace Prog
 								}
 								// Stores the feed index, not the data, so rows are resolved
 								// through TrendProcess.GetBullishData when drawn or copied.
-								this._bullish.Add(num);
+								_bullish.Add(num);
 							}
 							num++;
 							this._bullCount++;
 						}
-						this._tblBullish.RowCount = this._bullish.Count;
+						this._tblBullish.RowCount = _bullish.Count;
 						this._tblBullish.InvalidateTable();
 					}
 				}
@@ -410,7 +609,7 @@ namespace Prog
 			// list is rescanned.
 			TrendProcess.SetFilterValue();
 			this._bearCount = 0;
-			this._bearish.Clear();
+			_bearish.Clear();
 			this._bearScanData.Clear();
 			this._firstsingleevent = LoginManager.IsSingleTimeeventTSScanner;
 			// The last good selection is saved only when the list loads, so an oversize list can
@@ -544,7 +743,7 @@ namespace Prog
 												{
 													this.AddBearSingleScandata(bearishData.token, bearishData.con);
 												}
-												this._bearish.Add(num);
+												_bearish.Add(num);
 											}
 										}
 									}
@@ -553,7 +752,7 @@ namespace Prog
 							num++;
 							this._bearCount++;
 						}
-						this._tblBearish.RowCount = this._bearish.Count;
+						this._tblBearish.RowCount = _bearish.Count;
 						this._tblBearish.InvalidateTable();
 					}
 				}
@@ -823,7 +1022,7 @@ namespace Prog
 			TrendProcess.OTSelIndName = this._otSelIndName;
 			TrendProcess.Hide = this.chkHide.Checked;
 			this._otcount = 0;
-			this._others.Clear();
+			_others.Clear();
 			this._otherScanData.Clear();
 			this._firstsingleevent = LoginManager.IsSingleTimeeventTSScanner;
 			if (this.OthersData())
@@ -890,13 +1089,13 @@ namespace Prog
 											{
 												this.AddOthersSingleScandata(num2, oIData.con);
 											}
-											this._others.Add(i);
+											_others.Add(i);
 										}
 									}
 								}
 							}
 						}
-						this._tblOthers.RowCount = this._others.Count;
+						this._tblOthers.RowCount = _others.Count;
 						this._tblOthers.InvalidateTable();
 					}
 				}
@@ -1079,7 +1278,7 @@ namespace Prog
 
 		public List<int> LoadUniqueSymbolList()
 		{
-			this.UniToks.Clear();
+			UniToks.Clear();
 			int num;
 			if (this.tabCtrlTS != null && this.tabCtrlTS.SelectedIndex == 0)
 			{
@@ -1088,18 +1287,18 @@ namespace Prog
 				{
 					ConfirmBox.Show(Strings.Strings.Get("NOSYMBOLTOWL"));
 					// Returns the cleared list, so the caller gets an empty list.
-					return this.UniToks;
+					return UniToks;
 				}
 				// Loops up to the feed count but only reads indexes within the shown list, walking
 				// it from newest to oldest and skipping tokens already listed.
 				for (int i = 0; i < num; i++)
 				{
-					if (this._bullish.Count > 0 && i < this._bullish.Count)
+					if (_bullish.Count > 0 && i < _bullish.Count)
 					{
-						TrendData bullishData = TrendProcess.GetBullishData(this._bullish[this._bullish.Count - 1 - i]);
-						if (bullishData != null && !this.UniToks.Contains(bullishData.token))
+						TrendData bullishData = TrendProcess.GetBullishData(_bullish[_bullish.Count - 1 - i]);
+						if (bullishData != null && !UniToks.Contains(bullishData.token))
 						{
-							this.UniToks.Add(bullishData.token);
+							UniToks.Add(bullishData.token);
 						}
 					}
 				}
@@ -1110,16 +1309,16 @@ namespace Prog
 				if (num <= 0)
 				{
 					ConfirmBox.Show(Strings.Strings.Get("NOSYMBOLTOWL"));
-					return this.UniToks;
+					return UniToks;
 				}
 				for (int j = 0; j < num; j++)
 				{
-					if (this._bearish.Count > 0 && j < this._bearish.Count)
+					if (_bearish.Count > 0 && j < _bearish.Count)
 					{
-						TrendData bearishData = TrendProcess.GetBearishData(this._bearish[this._bearish.Count - 1 - j]);
-						if (bearishData != null && !this.UniToks.Contains(bearishData.token))
+						TrendData bearishData = TrendProcess.GetBearishData(_bearish[_bearish.Count - 1 - j]);
+						if (bearishData != null && !UniToks.Contains(bearishData.token))
 						{
-							this.UniToks.Add(bearishData.token);
+							UniToks.Add(bearishData.token);
 						}
 					}
 				}
@@ -1130,21 +1329,21 @@ namespace Prog
 				if (num <= 0)
 				{
 					ConfirmBox.Show(Strings.Strings.Get("NOSYMBOLTOWL"));
-					return this.UniToks;
+					return UniToks;
 				}
 				for (int k = 0; k < num; k++)
 				{
-					if (this._others.Count > 0 && k < this._others.Count)
+					if (_others.Count > 0 && k < _others.Count)
 					{
-						TrendData oIData = TrendProcess.GetOIData(this._others[this._others.Count - 1 - k]);
-						if (oIData != null && !this.UniToks.Contains(oIData.token))
+						TrendData oIData = TrendProcess.GetOIData(_others[_others.Count - 1 - k]);
+						if (oIData != null && !UniToks.Contains(oIData.token))
 						{
-							this.UniToks.Add(oIData.token);
+							UniToks.Add(oIData.token);
 						}
 					}
 				}
 			}
-			return this.UniToks;
+			return UniToks;
 		}
 
 		private void btnSymList_Click(object sender, EventArgs e)
@@ -1176,6 +1375,489 @@ namespace Prog
 		private void chkOpenHigh_CheckedChanged(object sender, EventArgs e)
 		{
 			this.txtOGUP.Enabled = this.chkOpenHigh.Checked;
+		}
+	
+
+		private TrendData BullishRow(int r)
+		{
+			return r >= 0 && r < _bullish.Count ? TrendProcess.GetBullishData(_bullish[_bullish.Count - 1 - r]) : null;
+		}
+
+		private TrendData BearishRow(int r)
+		{
+			return r >= 0 && r < _bearish.Count ? TrendProcess.GetBearishData(_bearish[_bearish.Count - 1 - r]) : null;
+		}
+
+		private TrendData OthersRow(int r)
+		{
+			return r >= 0 && r < _others.Count ? TrendProcess.GetOIData(_others[_others.Count - 1 - r]) : null;
+		}
+
+		private TrendData AllRow(int r)
+		{
+			return r >= 0 && r < _allitems.Count ? TrendProcess.GetAllTrendData(_allitems[_allitems.Count - 1 - r]) : null;
+		}
+
+		/// <summary>
+		/// A signal as it stood when it fired: its time, the symbol, the price and change then,
+		/// the day's volume, and the condition met (with the percentage or the moving average's days
+		/// where the condition has one).
+		/// </summary>
+		private void PaintRow(Table tbl, TrendData data, PaintCellArgs e)
+		{
+			if (data == null) return;
+			e.Selected = tbl.selectedToken == data.token;
+			switch (e.ID)
+			{
+				case "APPTIME":
+					e.CellValue = data.time;
+					break;
+				case "Ticker":
+					e.CellValue = Symbols.Symbols.Series(data.token) == "XX" ? Symbols.Symbols.Name(data.token) : Symbols.Symbols.Ticker(data.token);
+					e.TextColor = data.con % 2 == 1 && data.con != 11 ? TableDefaults.ChangeUpColor : TableDefaults.ChangeDownColor;
+					break;
+				case "SYMBOL_TPRICE":
+					e.CellValue = data.ltPrice;
+					break;
+				case "SYMBOL_CHANGEPC":
+					e.CellValue = data.chgPer;
+					if (data.chgPer != null && data.chgPer.StartsWith("-"))
+						e.TextColor = TableDefaults.ChangeDownColor;
+					else if (data.chgPer != null && !data.chgPer.StartsWith("0.00"))
+						e.TextColor = TableDefaults.ChangeUpColor;
+					break;
+				case "SYMBOL_TOTVOL":
+					e.CellValue = data.totalvalue.ToString("n0");
+					break;
+				case "OICHGPER":
+					e.CellValue = data.oichgPer;
+					break;
+				case "SCANCONDITION":
+					string text = data.con > 0 && data.con < _conditions.Length ? _conditions[data.con] : "";
+					if (data.con == 7 || data.con == 8)
+						text += " (" + data.day + " DMA) " + data.price.ToString("N2") + "%";
+					else if (data.con >= 1 && data.con <= 6 && data.price != 0)
+						text += " " + data.price.ToString("N2") + "%";
+					e.CellValue = text;
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The chosen signal's symbol becomes the selected one, and the scan-and-chart workspace's
+		/// chart shows it.
+		/// </summary>
+		private void RowSelected(Table tbl, TrendData data)
+		{
+			if (data == null) return;
+			tbl.selectedToken = data.token;
+			_cMenuSym.selectedToken = data.token;
+			LoginManager.LastTokenSelected = data.token;
+			tbl.InvalidateTable();
+			EventManager.Invoke("ScanAndChart", data.token);
+		}
+
+		/// <summary>
+		/// The bullish tab's Apply: the checked conditions (each with its input, which must be above
+		/// zero, the gap at least zero) go to TrendProcess, whose levels are worked out again, and
+		/// the chosen list is scanned from the first signal.
+		/// </summary>
+		private void BullApply()
+		{
+			this.epBullish.Clear();
+			if (LoginManager.Entitlement > FeatureMaster.UserDiamond && this._selXch < UC.GetBrokerMktCount())
+			{
+				if (!UC.IsActiveMarket(UC.GetMarketID(this._selXchName)))
+				{
+					this._tblBullish.RowCount = 0;
+					this._isBullActiveMarket = false;
+					ConfirmBox.Show(Strings.Strings.Get("XCHNOSUBSC") + " " + this._selXchName + " " + Strings.Strings.Get("XCH"));
+					return;
+				}
+				this._midbull = UC.GetBrokerMktID(this._selXch);
+				this._bullSelXch = this._selXch;
+				this._bullSelInd = this._selInd;
+				this._bullSelIndName = this._selIndName;
+				this._isBullActiveMarket = true;
+			}
+			else if (LoginManager.Entitlement <= FeatureMaster.UserDiamond || this._selXch >= UC.GetActiveMktCount())
+			{
+				this._midbull = UC.GetBrokerMktID(this._selXch);
+				this._bullSelXch = this._selXch;
+				this._bullSelInd = this._selInd;
+				this._bullSelIndName = this._selIndName;
+				this._isBullActiveMarket = true;
+			}
+			else
+			{
+				this._midbull = 0;
+			}
+			if (this.chkOpenHigh.Checked)
+			{
+				if (this.txtOGUP.Text.Trim() == "" || this.txtOGUP.Price < 0.0)
+				{
+					this.epBullish.SetError(this.txtOGUP, Strings.Strings.Get("VALUEGREATERZERO"));
+					return;
+				}
+				TrendProcess.BUGapUp = this.txtOGUP.Price;
+				this._oh = 1;
+			}
+			else
+			{
+				this._oh = -1;
+			}
+			this._rch = this.chkRCPDHigh.Checked ? 3 : -1;
+			this._bualtpao = this.chkLtpAopavg.Checked ? 13 : -1;
+			if (this.chkPDayFPHigh.Checked)
+			{
+				if (this.txtRCAbovePDayClose.Text.Trim() == "" || this.txtRCAbovePDayClose.Price <= 0.0)
+				{
+					this.epBullish.SetError(this.txtRCAbovePDayClose, Strings.Strings.Get("VALUEGREATERZERO"));
+					return;
+				}
+				TrendProcess.BURCPClose = this.txtRCAbovePDayClose.Price;
+				this._fph = 5;
+			}
+			else
+			{
+				this._fph = -1;
+			}
+			if (this.chkBullMA.Checked)
+			{
+				if (this.txtBullPrice.Text.Trim() == "" || this.txtBullPrice.Price <= 0.0)
+				{
+					this.epBullish.SetError(this.txtBullPrice, Strings.Strings.Get("VALUEGREATERZERO"));
+					return;
+				}
+				TrendProcess.BUMAPrice = this.txtBullPrice.Price;
+				int.TryParse(this.cboBullDays.SelectedItem + "", out TrendProcess.BUMADay);
+				this._maBull = 7;
+			}
+			else
+			{
+				this._maBull = -1;
+			}
+			if (this.chkResLevel.Checked)
+			{
+				TrendProcess.BURESLevel = this.cboResLevel.SelectedItem + "";
+				TrendProcess.BURESPeriod = this._selResprd;
+				// The period picks the code: 9 daily, 15 weekly, 17 monthly.
+				this._resBullD = this._selResprd == 'W' ? 15 : this._selResprd == 'M' ? 17 : 9;
+			}
+			else
+			{
+				this._resBullD = -1;
+				this._resBullW = -1;
+				this._resBullM = -1;
+			}
+			TrendProcess.BUOPGAP = this.chkOpenHigh.Checked;
+			TrendProcess.BURCPDAYHIGH = this.chkRCPDHigh.Checked;
+			TrendProcess.BURCPDAYCLOSE = this.chkPDayFPHigh.Checked;
+			TrendProcess.BURES = this.chkResLevel.Checked;
+			TrendProcess.BUSelWL = this._selXch;
+			TrendProcess.BUSelInd = this._bullSelInd;
+			TrendProcess.BUSelIndname = this._bullSelIndName;
+			TrendProcess.BUMA = this.chkBullMA.Checked;
+			TrendProcess.BUALOAVG = this.chkLtpAopavg.Checked;
+			TrendProcess.Hide = this.chkHide.Checked;
+			TrendProcess.SetFilterValue();
+			this._bullCount = 0;
+			_bullish.Clear();
+			this._bullScanData.Clear();
+			this._firstsingleevent = LoginManager.IsSingleTimeeventTSScanner;
+			if (this.BullishData())
+			{
+				this._oldbullSelXch = this._bullSelXch;
+				this._oldBullSelInd = this._bullSelInd;
+			}
+			this.CheckBullishsingleEvent();
+			this.BullishFilterData();
+		}
+
+		private bool BullishData()
+		{
+			try
+			{
+				return this.LoadBullTokenList(this.TokenList(this._bullSelXch, this._bullSelInd, this._bullSelIndName, this._midbull));
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// A tab's symbols: the market's cash symbols ("All Markets"), its F&amp;O underlyings, an
+		/// index's or sector's members, or a watch list.
+		/// </summary>
+		private List<int> TokenList(int selXch, int selInd, string selIndName, int mid)
+		{
+			if (!this.cboXch.Enabled || selXch >= UC.GetBrokerMktCount())
+				return WList.GetWLItems(selIndName);
+			if (selInd == 0 && selIndName == "All Markets")
+				return Symbols.Symbols.CashTokens(mid);
+			if (selIndName == "Underlying FnO Scrips")
+				return Symbols.Symbols.CashInFO(mid);
+			return SIMap.MappedTokensList(mid, selIndName);
+		}
+
+		private void CheckBullishsingleEvent()
+		{
+			if (!this._firstsingleevent)
+			{
+				return;
+			}
+			this._wlBullToks.ForEach(delegate(int tok)
+			{
+				this._bullScanData[tok] = new TrendScannerSingleEvent(-1, -1, -1, -1, -1, -1, -1, -1);
+			});
+		}
+
+		private void CheckBearishsingleEvent()
+		{
+			if (!this._firstsingleevent)
+			{
+				return;
+			}
+			this._wlBearToks.ForEach(delegate(int tok)
+			{
+				this._bearScanData[tok] = new Trendscannerbearishsingle(-1, -1, -1, -1, -1, -1, -1, -1);
+			});
+		}
+
+		private static int _noCondition;
+
+		/// <summary>
+		/// The show-once field of a condition code.
+		/// </summary>
+		private static ref int SingleEventField(TrendScannerSingleEvent ev, int code)
+		{
+			switch (code)
+			{
+				case 1: return ref ev.BullOpenGapUp;
+				case 3: return ref ev.BullPDHigh;
+				case 5: return ref ev.BullAbovePDClose;
+				case 7: return ref ev.BullTradeAboveDMA;
+				case 9: return ref ev.BullResLevelDaily;
+				case 13: return ref ev.BullAboveAverage;
+				case 15: return ref ev.BullResLevelweekly;
+				case 17: return ref ev.BullResLevelMontly;
+				case 2: return ref ev.BearOpenGapDown;
+				case 4: return ref ev.BearPDLow;
+				case 6: return ref ev.BearBelowPDClose;
+				case 8: return ref ev.BearTradeBelowDMA;
+				case 10: return ref ev.BearSupLevelDaily;
+				case 14: return ref ev.BearBelowAverage;
+				case 16: return ref ev.BearSupLevelweekly;
+				case 18: return ref ev.BearSupLevelMontly;
+				case 11: return ref ev.OIAbove;
+				case 12: return ref ev.OIBelow;
+				default:
+					_noCondition = -2;
+					return ref _noCondition;
+			}
+		}
+
+		/// <summary>
+		/// The All tab: every signal, in the order they fired, that the tab it belongs to would
+		/// show: a bullish one for a symbol of the bullish tab's list under a bullish condition that
+		/// is on, a bearish one likewise, an open interest one for a derivative whose underlying (or
+		/// itself) is in the others list; shown once per symbol and condition when show-once is on.
+		/// </summary>
+		private void AllFilterData()
+		{
+			try
+			{
+				int count = TrendProcess.GetAllTrendCount();
+				if (count == 0)
+				{
+					this._tblAll.RowCount = 0;
+					this._tblAll.InvalidateTable();
+				}
+				for (int i = this._allCount; i < count; i++, this._allCount++)
+				{
+					TrendData data = TrendProcess.GetAllTrendData(i);
+					if (data == null) continue;
+					int key = data.con == 11 || data.con == 12 ? 3 : data.con % 2 == 1 ? 1 : 2;
+					List<int> toks;
+					if (!this._wlAllTokDictionary.TryGetValue(key, out toks)) continue;
+					int token = data.token;
+					if (key == 3)
+					{
+						int underlying;
+						int.TryParse(Symbols.Symbols.UnderLyingToken(data.token), out underlying);
+						if (!toks.Contains(underlying) && !toks.Contains(data.token)) continue;
+						token = underlying;
+					}
+					else if (!toks.Contains(data.token))
+					{
+						continue;
+					}
+					int[] on = key == 1 ? new[] { _oh, _rch, _fph, _maBull, _resBullD, _bualtpao, _resBullW, _resBullM }
+						: key == 2 ? new[] { _ol, _rcl, _fpl, _maBear, _supBearD, _bebltpao, _supBearW, _supBearM }
+						: new[] { _oih, _oil };
+					if (Array.IndexOf(on, data.con) < 0) continue;
+					if (data.con == 1 && TrendProcess.BUOPGAP && data.price < this.txtOGUP.Price) continue;
+					if (data.con == 2 && TrendProcess.BEOPGAP && data.price > -this.txtOGDown.Price) continue;
+					TrendScannerSingleEvent ev;
+					if (this._firstsingleevent && this._allScanData.TryGetValue(token, out ev))
+					{
+						ref int shown = ref SingleEventField(ev, data.con);
+						if (shown == data.con) continue;
+						shown = data.con;
+					}
+					this._allitems.Add(i);
+				}
+				this._tblAll.RowCount = this._allitems.Count;
+				this._tblAll.InvalidateTable();
+			}
+			catch (Exception ex)
+			{
+				Logs.Write(ex);
+			}
+		}
+
+		/// <summary>
+		/// New signals come in as the day's trades do: the tab shown takes them in.
+		/// </summary>
+		private void UpdateLtDateTime(object obj)
+		{
+			OnUiThread(() =>
+			{
+				switch (this.tabCtrlTS.SelectedIndex)
+				{
+					case 0:
+						this.BullishFilterData();
+						break;
+					case 1:
+						this.BearishFilterData();
+						break;
+					case 3:
+						this.AllFilterData();
+						break;
+				}
+			});
+		}
+
+		private void UpdateOi(object obj)
+		{
+			OnUiThread(() =>
+			{
+				if (this.tabCtrlTS.SelectedIndex == 2)
+					this.OthersFilterData();
+				else if (this.tabCtrlTS.SelectedIndex == 3)
+					this.AllFilterData();
+			});
+		}
+
+		private void OnUiThread(MethodInvoker action)
+		{
+			if (IsDisposed || !IsHandleCreated)
+			{
+				if (!IsDisposed) action();
+				return;
+			}
+			if (InvokeRequired)
+				BeginInvoke(action);
+			else
+				action();
+		}
+
+		private void CustFontChanged(object obj)
+		{
+			this._tblBullish.Customize(this._tmBull);
+			this._tblBearish.Customize(this._tmBear);
+			this._tblOthers.Customize(this._tmOther);
+			this._tblAll.Customize(this._tmAll);
+		}
+
+		/// <summary>
+		/// A market lists "All Markets", its indices, its F&amp;O underlyings and its sectors; the
+		/// last entry lists the watch lists.
+		/// </summary>
+		private void cboXch_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.cboXch.SelectedIndex < 0) return;
+			this._selXch = this.cboXch.SelectedIndex;
+			this._selXchName = this.cboXch.SelectedItem.ToString().Trim();
+			this.cboIndices.Items.Clear();
+			if (this._selXch < UC.GetBrokerMktCount())
+			{
+				int mid = UC.GetBrokerMktID(this._selXch);
+				this.cboIndices.Items.Add("All Markets");
+				var indices = SIMap.Indices(mid, "M");
+				if (indices != null)
+				{
+					foreach (var i in indices)
+					{
+						var toks = SIMap.MappedTokensList(mid, i);
+						if (toks != null && toks.Count <= FeatureMaster.TotalSymbol)
+							this.cboIndices.Items.Add(i);
+					}
+				}
+				if (Symbols.Symbols.CashInFO(mid) != null)
+					this.cboIndices.Items.Add("Underlying FnO Scrips");
+				var sectors = SIMap.Indices(mid, "SR");
+				if (sectors != null && sectors.Length > 0)
+				{
+					Array.Sort(sectors);
+					foreach (var s in sectors)
+					{
+						var toks = SIMap.MappedTokensList(mid, s);
+						if (toks != null && toks.Count <= FeatureMaster.TotalSymbol)
+							this.cboIndices.Items.Add(s);
+					}
+				}
+			}
+			else
+			{
+				var names = WList.GetWL();
+				if (names != null) this.cboIndices.Items.AddRange(names);
+			}
+			if (this.cboIndices.Items.Count > 0)
+				this.cboIndices.SelectedIndex = 0;
+		}
+
+		private void cboIndices_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.cboIndices.SelectedIndex < 0) return;
+			this._selInd = this.cboIndices.SelectedIndex;
+			this._selIndName = this.cboIndices.SelectedItem.ToString();
+		}
+
+		/// <summary>
+		/// Applies the shown tab's conditions to the exchange and index chosen.
+		/// </summary>
+		private void btnApply_Click(object sender, EventArgs e)
+		{
+			switch (this.tabCtrlTS.SelectedIndex)
+			{
+				case 0:
+					this.BullApply();
+					break;
+				case 1:
+					this.BtnBear();
+					break;
+				case 2:
+					this.BtnOthers();
+					break;
+				case 3:
+					this.BtnAllTrend();
+					break;
+			}
+			TrendProcess.Saveinfo();
+		}
+
+		/// <summary>
+		/// Hide folds the conditions away, leaving the results.
+		/// </summary>
+		private void chkHide_CheckedChanged(object sender, EventArgs e)
+		{
+			TrendProcess.Hide = this.chkHide.Checked;
+			this.tblLayPnlBullCond.Visible = !this.chkHide.Checked;
+			this.tblLayPnlBearCond.Visible = !this.chkHide.Checked;
+			this.tblLayPnlOTcond.Visible = !this.chkHide.Checked;
 		}
 	}
 }
