@@ -1,9 +1,6 @@
 using Core;
 using System.Windows.Forms;
 using ExData;
-using Core.UI;
-using ITS.Controls;
-using Charting.Core;
 using System.Drawing;
 using System.Linq;
 using System.ComponentModel;
@@ -28,7 +25,7 @@ namespace Prog
         {
             ATSFilterCount++;
             InitializeComponent();
-            FrmAllTSWithFilter item = new FrmAllTSWithFilter(isDetailedView: true);
+            FrmAllTSWithFilter item = new FrmAllTSWithFilter(colfill: true);
             item.Dock = DockStyle.Fill;
             item.ToolBarVisible = false;
             Controls.Add(item);

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AppLogs;
 using Core;
-using Prog.Controls;
+using Controls;
 using X.Pack;
 
 namespace Prog
@@ -71,7 +71,7 @@ namespace Prog
 
 		private ToolStripItem[] MkToolBarRight()
 		{
-			var control = new CToolButton("POPUP", "POPUP");
+			var control = new CToolButton("POPUP", "POPUP", NullEventSource.Source);
 			control.Click += PopupWindow;
             return new ToolStripItem[]{control};
         }
