@@ -44,7 +44,7 @@ namespace Prog
             for (int i = 0; i < UC.GetBrokerMktCount(); i++)
                 _cboMarket.Items.Add(UC.GetMarketName(UC.GetBrokerMktID(i)));
             _cboMarket.SelectedIndexChanged += (s, e) => LoadMarket();
-            AddToolBarItems(new ToolStripItem[] { new ToolStripLabel(Strings.Strings.Get("MARKET")), _cboMarket });
+            AddToolBarItems(new ToolStripItem[] { new ToolStripLabel("Market"), _cboMarket });
         }
 
         protected override void OnLoad(EventArgs e)
