@@ -15,6 +15,11 @@ namespace Prog
         MktTopStocks ts;
         private const int WM_KEYUP = 0x0101;
 
+        public FrmTopStocks()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
