@@ -311,9 +311,9 @@ namespace Prog
                 tkn = _elements[i].token;
                 break;
             }
-            // Opens the detailed view with the matching element's token. If nothing matched, a
-            // plain object is passed instead.
-            Manager.Create("FrmGALRETIADetailedView", tkn, WindowsBound.Get("FrmGALRETIADetailedView"));
+            // Opens the symbol's detailed view (FrmCTXDetailedView) with the matching element's
+            // token. If nothing matched, a plain object is passed instead.
+            Manager.Create("FrmCTXDetailedView", tkn, WindowsBound.Get("FrmCTXDetailedView"));
         }
 
         public void Clear()
