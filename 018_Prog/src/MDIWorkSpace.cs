@@ -96,6 +96,7 @@ namespace Prog {
 
         if (frm != null) {
           frm.Args = args;
+          frm.StartPosition = FormStartPosition.Manual;
           frm.Bounds = bounds;
           frm.Show();
           frm.BackColor = Core.Table.Themes.Color1;

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Core;
+using Core.Table;
+using Prog;
+using Xunit;
+
+namespace Tests
+{
+    public class ProgTests
+    {
+        static readonly Type TrendProcess = typeof(FrmTrendScanner).Assembly.GetType("Prog.TrendProcess");
+
+        static void SetTrend(string field, object value)
+        {
+            TrendProcess.GetField(field, BindingFlags.Static | BindingFlags.Public).SetValue(null, value);
+        }
+
+        static T Private<T>(object obj, string field)
+        {
+            return (T)obj.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+        }
+
+        static int Signal(string list, int index)
+        {
+            object data = TrendProcess.GetMethod(list).Invoke(null, new object[] { index });
+            return (int)data.GetType().GetField("con").GetValue(data);
+        }
+
+        /// <summary>
+        /// A trade as the feed leaves it (price in paise); the scanner checks the symbol on the
+        /// trade event, and the window takes in the new signals on the feed's time update.
+        /// </summary>
+        static void Trade(int time, int paise)
+        {
+            Data.Symbol.PostTrades(TestMaster.Reliance, time, paise, 10, (uint)(5000 + time));
+            EventManager.Invoke("UpdateSTS", TestMaster.Reliance);
+            EventManager.Invoke("UpdateLTDateTime", 0);
+        }
+
+        /// <summary>
+        /// Previous day high 2520, low 2460: with "crossing above p.day's high" and "crossing below
+        /// p.day's low" on, over a watch list holding the symbol, 2510 is no signal, 2525 is a
+        /// bullish one (code 3), 2530 no second one while the price stays above, and 2455 a bearish
+        /// one (code 4); each shows in its tab of the scanner. The program runs in its own domain,
+        /// signed in at level 3 (below gold, where the scanner works on watch lists), as the scanner
+        /// and the feature master keep static state.
+        /// </summary>
+        [Fact]
+        public void TheTrendScannerFlagsCrossingsOfThePreviousDaysHighAndLow()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = (string)AppDomain.CurrentDomain.GetData("user");
+                LoginManager.Entitlement = 3;
+                LoginManager.LoadAppData();
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                string data = LoginManager.AllUsersPath + "\\Data\\";
+                Directory.CreateDirectory(data);
+                File.WriteAllBytes(data + "1.EOD.txt", X.Pack.Compression.Compress(
+                    "EOD,1,CASH\r\n" +
+                    "EQ,RELIANCE,20240314,2480,2520,2460,2500.5,1000000,450000,20.5,0.83,0,0,40.1\r\n" +
+                    ",NIFTY 50,20240314,22100,22200,22000,22150,0,0,50,0.23,0,0,0\r\n||"));
+                ExData.EODDatas.LoadData();
+                WL.WList.AddWL("TrendScan");
+                WL.WList.UpdateWLItems("TrendScan", new List<int> { TestMaster.Reliance });
+
+                foreach (var off in new[] { "BUOPGAP", "BURCPDAYCLOSE", "BUMA", "BURES", "BUALOAVG", "BEOPGAP", "BERCPDAYCLOSE", "BEMA", "BESUP", "BEBLOAVG", "TabBearish", "TabOthers", "TabAll" })
+                    SetTrend(off, false);
+                foreach (var on in new[] { "BURCPDAYHIGH", "BERCPDAYLOW", "TabBullish" })
+                    SetTrend(on, true);
+                int wl = Array.IndexOf(WL.WList.GetWL(), "TrendScan");
+                SetTrend("BUSelInd", wl);
+                SetTrend("BESelInd", wl);
+                TrendProcess.GetMethod("StartProcess").Invoke(null, null);
+                ((Thread)TrendProcess.GetField("_t", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Join();
+
+                var seen = new List<int>();
+                using (var host = new Form())
+                {
+                    var scanner = new FrmTrendScanner(true) { Dock = DockStyle.Fill };
+                    host.Controls.Add(scanner);
+                    host.Show();
+                    var bullish = Private<Table>(scanner, "_tblBullish");
+                    var bearish = Private<Table>(scanner, "_tblBearish");
+                    Trade(36000, 251000);
+                    seen.Add(bullish.RowCount);
+                    Trade(36001, 252500);
+                    seen.Add(bullish.RowCount);
+                    seen.Add(Signal("GetBullishData", 0));
+                    Trade(36002, 253000);
+                    seen.Add(bullish.RowCount);
+                    Private<TabControl>(scanner, "tabCtrlTS").SelectedIndex = 1;
+                    seen.Add(bearish.RowCount);
+                    Trade(36003, 245500);
+                    seen.Add(bearish.RowCount);
+                    seen.Add(Signal("GetBearishData", 0));
+                }
+                AppDomain.CurrentDomain.SetData("seen", seen.ToArray());
+            });
+            Assert.Equal(new[] { 0, 1, 3, 1, 0, 1, 4 }, (int[])domain.GetData("seen"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// The workspace's layout, as Save writes it and Load reads it back: every open window
+        /// comes back, of its type and at its place and size (in its own domain: Load starts the
+        /// list of open windows afresh).
+        /// </summary>
+        [Fact]
+        public void AWorkspaceSavedAndLoadedBackHoldsItsWindows()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                var ws = new MDIWorkSpace();
+                ws.Create("FrmMBLowEnd", NullEventSource.Source);
+                ws.Create("FrmTrendScanOISymList", NullEventSource.Source);
+                WorkSpace.wsforms[0].Bounds = new Rectangle(10, 20, 400, 300);
+                WorkSpace.wsforms[1].Bounds = new Rectangle(50, 60, 500, 350);
+                string layout = ws.Save();
+                foreach (var f in WorkSpace.wsforms.Take(WorkSpace.nforms).ToList()) f.Close();
+
+                ws.Load(layout);
+                var loaded = WorkSpace.wsforms.Take(WorkSpace.nforms).ToList();
+                AppDomain.CurrentDomain.SetData("loaded", loaded.Select(f => f.GetType().Name + " " + f.Bounds).ToArray());
+                foreach (var f in loaded) f.Close();
+            });
+            Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "FrmTrendScanOISymList {X=50,Y=60,Width=500,Height=350}" },
+                (string[])domain.GetData("loaded"));
+            AppDomain.Unload(domain);
+        }
+    }
+}
