@@ -100,9 +100,10 @@ namespace Controls
         protected abstract int TableOf(double open, double high, double low, double ltp);
 
         /// <summary>
-        /// Which table a scrip goes in, from its live prices in the Data layer.
+        /// Which table a scrip goes in, from its live prices in the Data layer (a scan that reads
+        /// other live values overrides this).
         /// </summary>
-        public int TableOf(int token)
+        public virtual int TableOf(int token)
         {
             return TableOf(Value(token, "SYMBOL_OPEN"), Value(token, "SYMBOL_HIGH"), Value(token, "SYMBOL_LOW"), Value(token, "SYMBOL_TPRICE"));
         }
