@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Prog.Alertmanager;
 using Xunit;
 
@@ -32,6 +36,53 @@ namespace Tests
             Data.Symbol.PostTrades(tok, 34218, 250000, 10, 5030);
             Assert.True(atOrBelow.CheckOccurance());
             Assert.Equal(2500, atOrBelow.LastTriggeredValue);
+        }
+    
+        /// <summary>
+        /// The order calculator walks the open depth as the feed leaves it: a buy of a quantity is
+        /// priced at the asks, a sell at the bids, whole levels first and the rest at the next.
+        /// </summary>
+        [Fact]
+        public void TheOrderCalculatorPricesABuyAtTheAsksAndASellAtTheBids()
+        {
+            TestMaster.Load();
+            int tok = TestMaster.Reliance;
+            using (var form = new Form())
+            {
+                var oc = new Prog.OrderCalculator.OrderCalculator(tok);
+                form.Controls.Add(oc);
+                form.Show();
+
+                // 'P': token, time, five bids then five asks as price in paise, quantity, orders.
+                var fields = new int[36];
+                fields[0] = tok;
+                for (int level = 0; level < 10; level++)
+                {
+                    fields[2 + 3 * level] = level < 5 ? 1000 - 5 * level : 1005 + 5 * (level - 5);
+                    fields[3 + 3 * level] = 100 + level;
+                    fields[4 + 3 * level] = 1;
+                }
+                var frame = new MemoryStream();
+                frame.WriteByte((byte)'P');
+                foreach (int v in fields)
+                    frame.Write(BitConverter.GetBytes(v), 0, 4);
+                Data.DataParse.PutData(frame.ToArray());
+                for (int i = 0; i < 100 && Data.MBP.Value(tok, 0, "MASKPRICE") != "10.05"; i++)
+                    Thread.Sleep(50);
+
+                Func<string, Control> find = name => oc.Controls.Find(name, true)[0];
+                ((ComboBox)find("cboType")).SelectedIndex = 1;
+                find("txtTQuantity").Text = "150";
+                ((Button)find("btnQCalculate")).PerformClick();
+                // 105 at 10.05 and 45 at 10.10.
+                Assert.Equal(1509.75.ToString("N2"), find("lblAmt").Text);
+
+                ((RadioButton)find("rdoSell")).Checked = true;
+                find("txtTQuantity").Text = "150";
+                ((Button)find("btnQCalculate")).PerformClick();
+                // 100 at 10.00 and 50 at 9.95.
+                Assert.Equal(1497.5.ToString("N2"), find("lblAmt").Text);
+            }
         }
     }
 }

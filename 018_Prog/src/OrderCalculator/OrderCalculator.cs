@@ -229,7 +229,7 @@ namespace Prog.OrderCalculator {
 
                 if (this.rdoBuy.Checked) {
                     for (int i = 0; i < 5; i++) {
-                        tQty += Convert.ToInt32(this.strBid[i, 1]);
+                        tQty += Convert.ToInt32(this.strOffer[i, 1]);
                     }
 
                     // Checking against the five-level total first means the walk below always ends
@@ -249,19 +249,19 @@ namespace Prog.OrderCalculator {
                     // gives 2000 and leaves 100. Then 100 × 11 = 1100, for a total of 3100 and an
                     // average of 10.33.
                     for (int i = 0; i < 5; i++) {
-                        sQty = Convert.ToInt32(this.strBid[i, 1]);
+                        sQty = Convert.ToInt32(this.strOffer[i, 1]);
 
                         if (lQty <= sQty) {
-                            amt += (lQty * Convert.ToSingle(this.strBid[i, 0]));
+                            amt += (lQty * Convert.ToSingle(this.strOffer[i, 0]));
                             break;
                         }
 
-                        lQty -= Convert.ToInt32(this.strBid[i, 1]);
-                        amt += Convert.ToSingle(this.strBid[i, 2]);
+                        lQty -= Convert.ToInt32(this.strOffer[i, 1]);
+                        amt += Convert.ToSingle(this.strOffer[i, 2]);
                     }
                 } else if (this.rdoSell.Checked) {
                     for (int i = 0; i < 5; i++) {
-                        tQty += Convert.ToInt32(this.strOffer[i, 1]);
+                        tQty += Convert.ToInt32(this.strBid[i, 1]);
                     }
 
                     if (lQty > tQty) {
@@ -274,14 +274,14 @@ namespace Prog.OrderCalculator {
                     }
 
                     for (int i = 0; i < 5; i++) {
-                        sQty = Convert.ToInt32(this.strOffer[i, 1]);
+                        sQty = Convert.ToInt32(this.strBid[i, 1]);
                         if (lQty <= sQty) {
-                            amt += (lQty * Convert.ToSingle(this.strOffer[i, 0]));
+                            amt += (lQty * Convert.ToSingle(this.strBid[i, 0]));
                             break;
                         }
 
-                        lQty -= Convert.ToInt32(this.strOffer[i, 1]);
-                        amt += Convert.ToSingle(this.strOffer[i, 2]);
+                        lQty -= Convert.ToInt32(this.strBid[i, 1]);
+                        amt += Convert.ToSingle(this.strBid[i, 2]);
                     }
                 }
 
@@ -314,7 +314,7 @@ namespace Prog.OrderCalculator {
 
                 if (this.rdoBuy.Checked) {
                     for (int i = 0; i < 5; i++) {
-                        tAmt += Convert.ToSingle(this.strBid[i, 2]);
+                        tAmt += Convert.ToSingle(this.strOffer[i, 2]);
                     }
 
                     if (amt > tAmt) {
@@ -331,18 +331,18 @@ namespace Prog.OrderCalculator {
                     // first level gives 200 and leaves 1000. Then 1000 / 11 = 90.9, which
                     // Convert.ToInt32 rounds to 91, for a total of 291.
                     for (int i = 0; i < 5; i++) {
-                        sAmt = Convert.ToSingle(this.strBid[i, 2]);
+                        sAmt = Convert.ToSingle(this.strOffer[i, 2]);
                         if (amt <= sAmt) {
-                            tQty += Convert.ToInt32(amt / Convert.ToSingle(this.strBid[i, 0]));
+                            tQty += Convert.ToInt32(amt / Convert.ToSingle(this.strOffer[i, 0]));
                             break;
                         }
 
-                        tQty += Convert.ToInt32(this.strBid[i, 1]);
-                        amt -= Convert.ToSingle(this.strBid[i, 2]);
+                        tQty += Convert.ToInt32(this.strOffer[i, 1]);
+                        amt -= Convert.ToSingle(this.strOffer[i, 2]);
                     }
                 } else if (this.rdoSell.Checked) {
                     for (int i = 0; i < 5; i++) {
-                        tAmt += Convert.ToSingle(this.strOffer[i, 2]);
+                        tAmt += Convert.ToSingle(this.strBid[i, 2]);
                     }
 
                     if (amt > tAmt) {
@@ -355,14 +355,14 @@ namespace Prog.OrderCalculator {
                     }
 
                     for (int i = 0; i < 5; i++) {
-                        sAmt = Convert.ToSingle(this.strOffer[i, 2]);
+                        sAmt = Convert.ToSingle(this.strBid[i, 2]);
                         if (amt <= sAmt) {
-                            tQty += Convert.ToInt32(amt / Convert.ToSingle(this.strOffer[i, 0]));
+                            tQty += Convert.ToInt32(amt / Convert.ToSingle(this.strBid[i, 0]));
                             break;
                         }
 
-                        tQty += Convert.ToInt32(this.strOffer[i, 1]);
-                        amt -= Convert.ToSingle(this.strOffer[i, 2]);
+                        tQty += Convert.ToInt32(this.strBid[i, 1]);
+                        amt -= Convert.ToSingle(this.strBid[i, 2]);
                     }
                 }
                 this.lblQty.Text = tQty.ToString("N0");
