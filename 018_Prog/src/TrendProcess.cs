@@ -685,6 +685,7 @@ namespace Prog
                         case 10:
                         case 11:
                         case 12:
+                        case 13:
                             if (!bflag.BullBrl2D)
                             {
                                 Bullish.Add(new TrendData(t, ltp, ltpchg, vol, ltt, 9, fil.BuResLevelIndex, 0, "_"));
