@@ -1,19 +1,34 @@
 using System;
 using System.Windows.Forms;
+using Core;
 
 namespace Prog
 {
     /// <summary>
-    /// The market turnover history window (MKTTOHISTORY), opened by name from the market turnover
-    /// view and the navigation bar: hosts a MktTurnOverHistoryUC, the cash and F&amp;O turnover of
-    /// the past year and its averages. Escape on key release closes it.
+    /// Market Turnover History (the turnover view's History button, the navigation bar): the past
+    /// days' turnover by segment (MktTurnOverHistoryUC) in a window. One window takes every request.
     /// </summary>
-    public class FrmMktTurnoverHistory : Core.WSForm
+    public class FrmMktTurnoverHistory : WSForm
     {
-        private const int WM_KEYUP = 0x101;
+        private const int WM_KEYUP = 0x0101;
 
-        // One window: an open one takes the request.
+        protected override void SetText()
+        {
+            Text = Strings.Strings.Get("MARKETTURNOVER");
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Controls.Add(new MktTurnOverHistoryUC { Dock = DockStyle.Fill });
+        }
+
         public override bool Accept(object args)
+        {
+            return true;
+        }
+
+        public override bool Accept(IEventSource eventSrc)
         {
             return true;
         }
@@ -23,13 +38,6 @@ namespace Prog
             if (m.Msg == WM_KEYUP && m.WParam.ToInt32() == (int)Keys.Escape)
                 Close();
             return base.ProcessKeyPreview(ref m);
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            Text = Strings.Strings.Get("MARKETTURNOVER") + " History";
-            Controls.Add(new MktTurnOverHistoryUC { Dock = DockStyle.Fill });
         }
     }
 }
