@@ -128,7 +128,7 @@ namespace Tests
                 Themes.LoadTheme(0);
                 var ws = new MDIWorkSpace();
                 ws.Create("FrmMBLowEnd", NullEventSource.Source);
-                ws.Create("FrmTrendScanOISymList", NullEventSource.Source);
+                ws.Create("SubScriptionStatus", NullEventSource.Source);
                 WorkSpace.wsforms[0].Bounds = new Rectangle(10, 20, 400, 300);
                 WorkSpace.wsforms[1].Bounds = new Rectangle(50, 60, 500, 350);
                 string layout = ws.Save();
@@ -139,7 +139,7 @@ namespace Tests
                 AppDomain.CurrentDomain.SetData("loaded", loaded.Select(f => f.GetType().Name + " " + f.Bounds).ToArray());
                 foreach (var f in loaded) f.Close();
             });
-            Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "FrmTrendScanOISymList {X=50,Y=60,Width=500,Height=350}" },
+            Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "SubScriptionStatus {X=50,Y=60,Width=500,Height=350}" },
                 (string[])domain.GetData("loaded"));
             AppDomain.Unload(domain);
         }
