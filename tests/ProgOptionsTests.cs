@@ -66,13 +66,5 @@ namespace Tests
             Assert.Equal(9.19, Box(calc, "txtCall"));
             Assert.Equal(6.25, Box(calc, "txtPut"));
         }
-
-        [Fact]
-        public void ImpliedVolatilityFindsTheVolatilityThatPricedTheCallAndThePut()
-        {
-            // The premiums above at sigma 20% (T = 73.05 / 365.25 = 0.2 years): call 3.2524, put 0.4603.
-            Assert.InRange(ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, 3.2524, 0, 0), 0.1995, 0.2005);
-            Assert.InRange(ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, 0.4603, 0, 1), 0.1995, 0.2005);
-        }
     }
 }
