@@ -1,6 +1,5 @@
 using System;
 using Core;
-using Prog.Win32.Win32WorkSpaceManager;
 
 namespace Commands.Menus
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Core;
-using Prog.Win32.Win32WorkSpaceManager;
 using Strings;
 
 namespace Commands.Menus

@@ -1,5 +1,4 @@
 using Core;
-using Prog.Win32.Win32WorkSpaceManager;
 
 namespace Commands.Menus
 {

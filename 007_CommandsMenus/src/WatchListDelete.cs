@@ -1,4 +1,3 @@
-using Prog.Win32.Win32WorkSpaceManager;
 using Core;
 
 namespace Commands.Menus

@@ -1,6 +1,5 @@
 using Core;
 using Prog.WorkSpaces;
-using Prog.Win32.Win32WorkSpaceManager;
 
 namespace Commands.Menus
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DataLayer;
 using Core;
-using DLL_Symbols;
 using AppLogs;
-using DLL_ExData;
 
 
 namespace Commands
