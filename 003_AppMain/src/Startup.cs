@@ -33,7 +33,7 @@ namespace AppMain
             Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
-            Strings.Get("APPTITLE");
+            Core.Res.Strings.Get("APPTITLE");
 
 
 
@@ -44,7 +44,7 @@ namespace AppMain
             // The mutex name is the app title, so a second start with the same title finds it
             // already taken. Passing true for initial ownership makes this thread hold it until
             // the finally block below.
-            System.Threading.Mutex mutex = new System.Threading.Mutex(true, Strings.Get("APPTITLE"), out createdNew);
+            System.Threading.Mutex mutex = new System.Threading.Mutex(true, Core.Res.Strings.Get("APPTITLE"), out createdNew);
             if (createdNew)
             {
                 try
@@ -278,11 +278,11 @@ namespace AppMain
         public Splash()
         {
             InitializeComponent();
-            this.Icon = Images.AppIcon;
-            this.lblMDSS.Text = Strings.Get("ALTERBROKERNAME");
-            this.picInitImage.Image = Images.Get("LOGIN");
-            this.lblInfo.Text = Strings.Get("BROKERMSG");
-            this.lblCopyright.Text = Strings.Get("BROKERCOPYRIGHTS1") + "\r\n" + Strings.Get("BROKERCOPYRIGHTS2");
+            this.Icon = Core.Res.Images.AppIcon;
+            this.lblMDSS.Text = Core.Res.Strings.Get("ALTERBROKERNAME");
+            this.picInitImage.Image = Core.Res.Images.Get("LOGIN");
+            this.lblInfo.Text = Core.Res.Strings.Get("BROKERMSG");
+            this.lblCopyright.Text = Core.Res.Strings.Get("BROKERCOPYRIGHTS1") + "\r\n" + Core.Res.Strings.Get("BROKERCOPYRIGHTS2");
             EventManager.Add("SPLASH", SplashMsg);
             EventManager.Add("SPLASHPERCENTAGE", SplashPercentage);
         }
