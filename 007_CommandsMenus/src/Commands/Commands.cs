@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Core;
+using Core.Table;
+using Controls;
 using Commands.Menus;
 
 namespace Commands
@@ -40,18 +42,28 @@ namespace Commands
 
                 int family = Array.FindIndex(Families, f => type.Name.StartsWith(f));
                 if (family < 0) continue;
-                ToolStripMenuItem item;
-                if (type == typeof(ViewChangeRTL))
-                    item = ViewChangeRTL.LanguageMenu;
-                else
+                // The language, theme and web link commands do nothing themselves: their sub-menus
+                // stand in their place.
+                ToolStripMenuItem item = id == "LANGUAGE" ? ViewChangeRTL.LanguageMenu : id == "THEMES" ? Themes.MakeMenu(id) : id == "WebLinks" ? WebLinks.MakeMenu(id) : null;
+                if (item == null)
                 {
                     item = new CMenu(id);
                     item.Click += (s, e) => EventManager.Invoke(id);
                 }
-                // A key the feature master lists shows up to the user's level; the others always.
-                item.Visible = !FeatureMaster.IsKey(id) || FeatureMaster.AcceptedSilent(id);
                 tops[family].DropDownItems.Add(item);
             }
+
+            // The parts' other ready-made sub-menus, beside their families' commands.
+            tops[0].DropDownItems.AddRange(new ToolStripItem[] { BackupData.MakeMenu("BACKUPUSERDATA"), RestoreData.MakeMenu("RESTOREUSERDATA") });
+            tops[1].DropDownItems.AddRange(new ToolStripItem[] { Indices.MakeMenu("INDICES"), Sectors.MakeMenu("SECTORSS") });
+            tops[3].DropDownItems.Add(TechnicalRpt.MakeMenu("TECHNICALRPT"));
+            tops[5].DropDownItems.AddRange(new ToolStripItem[] { BasketOrder.MakeMenu("BASKETORDER"), CoverOrder.MakeMenu("COVERORDER") });
+
+            // An item whose key (its Name) the feature master lists shows up to the user's level;
+            // the others always.
+            foreach (var top in tops)
+                foreach (ToolStripItem item in top.DropDownItems)
+                    item.Visible = !FeatureMaster.IsKey(item.Name) || FeatureMaster.AcceptedSilent(item.Name);
 
             // Added last, the menu takes the top edge before the panels.
             AppFrame.AppForm.MainMenuStrip = bar;
