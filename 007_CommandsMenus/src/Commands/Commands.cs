@@ -6,6 +6,7 @@ using Core;
 using Core.Table;
 using Controls;
 using Commands.Menus;
+using Prog.WorkSpaces;
 
 namespace Commands
 {
@@ -58,6 +59,7 @@ namespace Commands
             tops[1].DropDownItems.AddRange(new ToolStripItem[] { Indices.MakeMenu("INDICES"), Sectors.MakeMenu("SECTORSS") });
             tops[3].DropDownItems.Add(TechnicalRpt.MakeMenu("TECHNICALRPT"));
             tops[5].DropDownItems.AddRange(new ToolStripItem[] { BasketOrder.MakeMenu("BASKETORDER"), CoverOrder.MakeMenu("COVERORDER") });
+            tops[10].DropDownItems.Add(WorkSpaceManager.MkCustomWorkSpaceMenu("CUSTOMWORKSPACE"));
 
             // An item whose key (its Name) the feature master lists shows up to the user's level;
             // the others always.
