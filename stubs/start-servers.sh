@@ -2,22 +2,31 @@
 # Starts the stand-in servers in the background: the broker host (https://localhost), the data
 # server (https://localhost:8443, the feature master's DS1 row), the market-data feed
 # (localhost:22110) and the broker API with its sign-in (http://127.0.0.1:5780, out/BrokerApi.exe).
-# Their certificate for "localhost" is made at the first start and trusted in Mono's own store
-# (cert-sync); PIDs and logs go to stubs/.run. Servers it started before are stopped first.
+# Their certificate for "localhost" is made once a user, in ~/.config/terminal-stand-ins, so that
+# every checkout serves the one that Mono's own store trusts (cert-sync); PIDs and logs go to
+# stubs/.run. Servers it started before are stopped first.
 # Returns once all four listen.
 set -e
 cd "$(dirname "$0")"
 mkdir -p .run
 ./stop-servers.sh
-if ! openssl x509 -checkend 86400 -noout -in .run/server.crt >/dev/null 2>&1; then
+cert=${XDG_CONFIG_HOME:-$HOME/.config}/terminal-stand-ins
+mkdir -p "$cert"
+exec 9>"$cert/lock"
+flock 9
+if ! openssl x509 -checkend 86400 -noout -in "$cert/server.crt" >/dev/null 2>&1; then
     openssl req -x509 -newkey rsa:2048 -nodes -days 825 -subj /CN=localhost \
         -addext subjectAltName=DNS:localhost -addext basicConstraints=critical,CA:FALSE \
-        -addext extendedKeyUsage=serverAuth -keyout .run/server.key -out .run/server.crt 2>/dev/null
+        -addext extendedKeyUsage=serverAuth -keyout "$cert/server.key" -out "$cert/server.crt" 2>/dev/null
 fi
-# every start: the store keeps only the list it is given, and another checkout may have synced its own
-cert-sync --quiet --user .run/server.crt
+# every start: the store keeps only the list it is given. It files a certificate by its subject,
+# which a new one shares with the last, so the pass that adds the new one also takes it out again
+# with the old; a second pass adds it to the emptied store.
+cert-sync --quiet --user "$cert/server.crt"
+cert-sync --quiet --user "$cert/server.crt"
+exec 9>&-
 for s in brokerhost dataserver feed; do
-    python3 $s/$s.py .run/server.crt .run/server.key >.run/$s.log 2>&1 &
+    python3 $s/$s.py "$cert/server.crt" "$cert/server.key" >.run/$s.log 2>&1 &
     echo $! >.run/$s.pid
 done
 mono ../out/BrokerApi.exe >.run/BrokerApi.log 2>&1 &

@@ -124,6 +124,9 @@ namespace AppMain
                     }
 
 
+                    // Every table takes the saved theme's colours when it is made.
+                    Core.Table.Themes.LoadTheme(LoginManager.ThemeId);
+
                     SDManager.Run();
 
 

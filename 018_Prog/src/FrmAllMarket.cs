@@ -788,7 +788,8 @@ namespace Prog
 				// Subscribes to best-price data only for the displayed rows plus five rows of
 				// margin above and below. For example, first=10 and 20 rows shown give rows 5
 				// through 34, with the end capped at the row count.
-				var first = dgv.FirstDisplayedCell.RowIndex;
+				// Mono's grid leaves FirstDisplayedCell null; the first scrolling row is the same row here.
+				var first = dgv.FirstDisplayedScrollingRowIndex;
 				var last = first + dcount - 1;
 				var firstp = 0;
 				if (first > 5)

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stand-in for the data server (https://<DS>): versions (imservice cmv), trading dates, master
-# deltas, symbol masters, market files, end-of-day files and daily history, every answer made from
+# deltas, symbol masters, market files, end-of-day files, daily history and announcements, every answer made from
 # the request and the plain files in stubs/data/dataserver; HTTPS on localhost at the port of the
 # feature master's DS1 row.
 import gzip
@@ -116,6 +116,24 @@ def eod_day(mid, date):
     return "||\r\n".join(out)
 
 
+def announcements(q):
+    """Announcements of market m from anns.txt (mid, lang, seqno, annno, ticker, yyyyMMdd, HH:mm,
+    headline, rss, link, category): anseq the last sequence number, annc the rows after n, anntk
+    the last n rows of ticker t ('^' for '&') without mid and ticker; "!" when there is nothing."""
+    path = find("anns.txt")
+    rows = [l.split("\t") for l in text(path).split("\r\n") if l and l[0] != "#"] if path else []
+    rows = [r for r in rows if r[0] == q.get("m")]
+    cmd, n = q.get("cmd"), int(q.get("n", "0") or 0)
+    if cmd == "anseq":
+        picked = [rows[-1][2]] if rows else []
+    elif cmd == "annc":
+        picked = ["\t".join(r) for r in rows if int(r[2]) > n]
+    else:
+        ticker = q.get("t", "").replace("^", "&")
+        picked = ["\t".join(r[1:4] + r[5:]) for r in rows if r[4] == ticker][-n:]
+    return "\r\n".join(picked) if picked else "!"
+
+
 class DataServer(Handler):
     def do_GET(self):
         url = urlsplit(self.path)
@@ -127,6 +145,8 @@ class DataServer(Handler):
             return self.answer(200, text(find("AutoUpdateIM/AUVersionFlag.txt")).strip())
         if path == "/dataservice/imservice.aspx" and q.get("cmd") == "cmv":
             return self.answer(200, cmv())
+        if path == "/dataservice/imservice.aspx" and q.get("cmd") in ("anseq", "annc", "anntk"):
+            return self.answer(200, announcements(q))
         if path == "/dataservice/imservice.aspx" and q.get("cmd") == "TDate":
             return self.answer(200, "\r\n".join(trading_dates()[-int(q.get("n", "1")):]))
         if path == "/dataservice/bmservicemx.aspx" and q.get("cmd") in ("cm", "fo", "cur", "tt", "ds"):
