@@ -114,6 +114,31 @@ namespace Tests
         }
 
         /// <summary>
+        /// A market watch, shown: its first paint subscribes the rows in view for best prices, on a
+        /// pool thread as the paint starts it (an exception there ends the process).
+        /// </summary>
+        [Fact]
+        public void AShownMarketWatchSubscribesTheRowsInView()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                using (var host = new Form { Size = new Size(800, 400) })
+                {
+                    host.Controls.Add(new FrmAllMarket(new List<int> { TestMaster.Reliance }, 0, "W") { Dock = DockStyle.Fill });
+                    host.Show();
+                    for (var end = DateTime.Now.AddSeconds(5); DateTime.Now < end && WL.BList.BestSubscribe().Count == 0; Thread.Sleep(50))
+                        Application.DoEvents();
+                    AppDomain.CurrentDomain.SetData("subscribed", WL.BList.BestSubscribe().ToArray());
+                }
+            });
+            Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("subscribed"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
         /// comes back, of its type and at its place and size (in its own domain: Load starts the
         /// list of open windows afresh).

@@ -310,7 +310,8 @@ namespace Evviro
       var totalShowRows = dgv.DisplayedRowCount(true);
 
       if (totalShowRows <= 0) return;
-      var firstDisplayedIndex = dgv.FirstDisplayedCell.RowIndex;
+      // Mono's grid leaves FirstDisplayedCell null; the first scrolling row is the same row here.
+      var firstDisplayedIndex = dgv.FirstDisplayedScrollingRowIndex;
       var lastDisplayedIndex = (firstDisplayedIndex + totalShowRows - 1);
 
       var startIndex = 0;
