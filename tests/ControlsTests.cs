@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -119,10 +118,7 @@ namespace Tests
                 Core.Table.Themes.LoadTheme(1);
                 Symbols.SIMap.IdxInit(1, "SR\r\nBANKS\r\nIT\r\nMETAL\r\n");
                 // The analytics service's sectors of NSE.
-                var port = new TcpListener(IPAddress.Loopback, 0);
-                port.Start();
-                LoginManager.AnalyticsIP = "127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
-                port.Stop();
+                LoginManager.AnalyticsIP = "127.0.0.1:" + DataLayerTests.FreePort();
                 var server = new HttpListener();
                 server.Prefixes.Add("http://" + LoginManager.AnalyticsIP + "/");
                 server.Start();

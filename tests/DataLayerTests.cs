@@ -49,6 +49,16 @@ namespace Tests
             return domain;
         }
 
+        // A port of this machine that nothing listens on, for a server the test starts itself.
+        internal static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         // The data server's answer for the master of market 1, from this test instead of the
         // network.
         internal class MasterServer : IWebRequestCreate
@@ -91,10 +101,7 @@ namespace Tests
             var domain = Start();
             domain.DoCallBack(() =>
             {
-                var port = new TcpListener(IPAddress.Loopback, 0);
-                port.Start();
-                LoginManager.CurrentPubIP = "127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
-                port.Stop();
+                LoginManager.CurrentPubIP = "127.0.0.1:" + FreePort();
                 // The data server's snapshot: the tokens it was sent, LZ4-packed.
                 var server = new HttpListener();
                 server.Prefixes.Add("http://" + LoginManager.CurrentPubIP + "/api/refs/");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Core;
 using Xunit;
@@ -21,11 +20,7 @@ namespace Tests
 
         public MeltaLorTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-            probe.Stop();
-            _broker = new BrokerApi.Server(port, 100000m);
+            _broker = new BrokerApi.Server(DataLayerTests.FreePort(), 100000m);
             _broker.Start();
             UpstoxClient.Client.Configuration.Default.BasePath = _broker.BaseUrl;
         }

@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using IO.Swagger.Api;
 using IO.Swagger.Client;
 using Xunit;
@@ -18,11 +16,7 @@ namespace Tests
 
         public SwaggerTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-            probe.Stop();
-            _broker = new BrokerApi.Server(port, 100000m);
+            _broker = new BrokerApi.Server(DataLayerTests.FreePort(), 100000m);
             _broker.Start();
             _configuration = new Configuration { BasePath = _broker.BaseUrl };
         }
