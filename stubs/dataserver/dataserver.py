@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in for the data server (https://<DS>): versions (imservice cmv), trading dates, master
-# deltas, symbol masters, market files, end-of-day files, daily history and announcements, every answer made from
-# the request and the plain files in stubs/data/dataserver; HTTPS on localhost at the port of the
-# feature master's DS1 row.
+# deltas, symbol masters, market files, end-of-day files, daily history and announcements, every
+# answer made from the request and the plain files in stubs/data/dataserver; HTTPS on localhost at
+# the port of the feature master's DS1 row.
 import gzip
 import os
 import re
