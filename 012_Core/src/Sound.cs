@@ -112,8 +112,9 @@ namespace Core
             try
             {
                 SoundPlayer player = new SoundPlayer(sndFileName);
-                // Play is asynchronous, so a missing or bad file may only show up on the player's
-                // own thread and still return true here.
+                // Loaded here, so a missing or bad file fails in this try (Mono's Play loads it on
+                // a pool thread, where the failure ends the program).
+                player.Load();
                 player.Play();
             }
             catch (Exception)
