@@ -1,7 +1,8 @@
 # What the stand-in servers in brokerhost/, dataserver/ and feed/ share: their data folder,
-# file look-up, the feature master's values, and HTTPS serving on this machine only.
+# file look-up, the 'Xc' packing, the feature master's values, and HTTPS serving on this machine only.
 import os
 import ssl
+import zlib
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 DATA = os.path.join(os.path.dirname(os.path.abspath(__file__)), "data")
@@ -24,6 +25,12 @@ def text(path):
     """A plain data file as the Windows servers send it: CRLF line ends."""
     with open(path, encoding="utf-8") as f:
         return f.read().replace("\r\n", "\n").replace("\n", "\r\n")
+
+
+def deflate(data):
+    """Raw deflate: the 'Xc' files, read by X.Pack.Compression."""
+    c = zlib.compressobj(9, zlib.DEFLATED, -15)
+    return c.compress(data) + c.flush()
 
 
 def fm_value(section, key=None):

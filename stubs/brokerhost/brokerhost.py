@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Stand-in for the broker host (<proto><DADIPs[0]>): the feature master, the broker files, the
-# order-version check and /api/Authenticate, from the plain files in stubs/data/broker; HTTPS on
-# localhost:443 (the Res string AUTHENTICATIONIP names this host).
+# order-version check, the research calls and /api/Authenticate, from the plain files in
+# stubs/data/broker; HTTPS on localhost:443 (the Res string AUTHENTICATIONIP names this host).
 import base64
 import gzip
 import hashlib
@@ -11,10 +11,10 @@ import os
 import re
 import secrets
 import sys
-from urllib.parse import parse_qs, urlsplit
+from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, find, serve_https, text  # noqa: E402
+from standin import DATA, Handler, deflate, find, serve_https, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "broker")
 # files sent in another form than they are kept: the feature master base64 (FeatureMaster.Decode),
@@ -23,18 +23,33 @@ PACKED = {"im/nfm.txt": base64.b64encode, "im/brokergroup.txt": gzip.compress}
 KEY = secrets.token_bytes(32)  # signs the tokens this run hands out
 
 
+def research_calls(n):
+    """The research calls after sequence number n (lang, seqno, yyyyMMdd, HH:mm, message, level,
+    category); "!" when there are none."""
+    rows = [l.split("\t") for l in text(find(ROOT, "ResearchCalls.txt")).split("\r\n") if l and l[0] != "#"]
+    picked = ["\t".join(r) for r in rows if int(r[1]) > n]
+    return "\r\n".join(picked) if picked else "!"
+
+
 class Broker(Handler):
     def do_GET(self):
-        rel = re.sub("/+", "/", urlsplit(self.path).path).lower().lstrip("/")
+        url = urlsplit(self.path)
+        rel = re.sub("/+", "/", unquote(url.path)).lower().lstrip("/")
+        q = {k: v[-1] for k, v in parse_qs(url.query).items()}
         if rel == "":
             return self.answer(200, "broker host stand-in")
         if rel == "auimomsorder/auversionflag.aspx":  # the order version the data folder states
             return self.answer(200, text(find(ROOT, "AUIMOMSOrder/AUVersionFlag.txt")).strip())
-        path = find(ROOT, rel)
+        if rel == "dataservice/bmservicemx.aspx" and q.get("cmd") == "nrc":
+            return self.answer(200, research_calls(int(q.get("n", "0"))))
+        path, pack = find(ROOT, rel), PACKED.get(rel)
+        folder, name = os.path.split(rel)
+        if path is None and "xc" in name:  # an 'Xc' name is the plain file without it, deflated
+            path, pack = find(ROOT, os.path.join(folder, name.replace("xc", "", 1))), deflate
         if path is None:
             return self.answer(404, "not found")
         body = text(path).encode()
-        return self.answer(200, PACKED[rel](body) if rel in PACKED else body,
+        return self.answer(200, pack(body) if pack else body,
                            "text/html" if rel.endswith(".html") else "text/plain")
 
     def do_POST(self):

@@ -7,11 +7,10 @@ import gzip
 import os
 import re
 import sys
-import zlib
 from urllib.parse import parse_qs, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, find as find_in, fm_value, serve_https, text  # noqa: E402
+from standin import DATA, Handler, deflate, find as find_in, fm_value, serve_https, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 MARKETS = {"1": "NSE"}
@@ -26,12 +25,6 @@ VERSIONED = {
 
 def find(rel):
     return find_in(ROOT, rel)
-
-
-def deflate(data):
-    """Raw deflate: the 'Xc' files, read by X.Pack.Compression."""
-    c = zlib.compressobj(9, zlib.DEFLATED, -15)
-    return c.compress(data) + c.flush()
 
 
 def lz4_block(data):
