@@ -1,4 +1,4 @@
-# What the stand-in servers in brokerhost/, dataserver/ and feed/ share: their data folder,
+# What the stand-in servers in brokerhost/, dataserver/, analytics/ and feed/ share: their data folder,
 # file look-up, the feature master's values, and HTTPS serving on this machine only.
 import os
 import ssl

@@ -72,6 +72,12 @@ namespace Tests
                     {
                         char code = (char)frame[p++];
                         if (code == '\0') continue;
+                        if (code == 'X') // market breadth, of no token: kind, level, a 2-byte count, volume and value each ended by ';'
+                        {
+                            p += 4;
+                            for (int ends = 0; ends < 2; p++) if (frame[p] == ';') ends++;
+                            continue;
+                        }
                         Assert.True(Lengths.ContainsKey(code), "unknown message " + code);
                         if (code != 'd') tokens.Add(code == 'i' ? -1 : BitConverter.ToInt32(frame, p));
                         codes.Add(code);
@@ -132,7 +138,7 @@ namespace Tests
                 (object[])domain.GetData("found"));
         }
 
-        private static byte[] Read(Stream stream, int n)
+        internal static byte[] Read(Stream stream, int n)
         {
             var buffer = new byte[n];
             for (int got = 0, r; got < n; got += r)

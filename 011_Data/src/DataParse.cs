@@ -178,6 +178,10 @@ namespace Data
                         case 'i':
                             p = IndexDataParse(data, p);
                             break;
+                        case 'X':
+                            // Market breadth: the kind ('C' cash, 'F' F&O, 'B' BSE cash), then the record MB reads.
+                            p = MB.UpdateMB(data, p + 1, (char)data[p]);
+                            break;
                         // Zero bytes are skipped one at a time.
                         case '\0':
                             break;

@@ -21,6 +21,7 @@ VERSIONED = {
     "IDX": "{m}/{m}.idx.txt", "IDXMSA": "{m}/{m}.mgroup.txt", "IDXSSA": "{m}/{m}.sgroup.txt",
     "IDXPSA": "{m}/{m}.pgroup.txt", "OTHGP": "{m}/{m}.OGroup.txt",
     "EOD": "{m}/EOD/{m}.EOD.txt", "RSWK": "{m}/{m}.WkRSLevel.txt", "RSMN": "{m}/{m}.MnRSLevel.txt",
+    "SCRIPMAP": "{m}/{m}.ScripMap.txt",
 }
 
 

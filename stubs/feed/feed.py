@@ -2,8 +2,9 @@
 # Stand-in for the market-data feed (CFSIPs[0]:TCPPORT, 22110 unless the feature master sets
 # TCPPORT): answers the auth frame, keeps each connection's subscriptions and streams d/T/B/V/P/i
 # frames for the subscribed tokens and indices only, replaying stubs/data/feed/ticks.csv as the
-# session of the last day in stubs/data/dataserver/history; plain TCP, or TLS when the feature
-# master sets TCPSTREAMONSSL 1. Heartbeats are read and ignored.
+# session of the last day in stubs/data/dataserver/history, and every second the market breadth
+# (X records) of the master's NSE cash, NSE F&O and BSE cash scrips; plain TCP, or TLS when the
+# feature master sets TCPSTREAMONSSL 1. Heartbeats are read and ignored.
 import os
 import queue
 import select
@@ -15,7 +16,7 @@ import time
 from datetime import datetime
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, fm_value, tls  # noqa: E402
+from standin import DATA, find, fm_value, text, tls  # noqa: E402
 
 STEP = 0.25      # seconds between two replayed ticks
 TICK = 5         # paise between the levels of the book built around the last trade
@@ -44,14 +45,27 @@ def load():
                 ticks.append((day + h * 3600 + m * 60 + s, key, paise(price), int(qty or 0), int(oi or 0)))
     prev = {k: paise([b for b in rows if b[0] < session][-1][4]) for k, rows in bars.items()
             if any(b[0] < session for b in rows)}
-    return sorted(ticks, key=lambda t: t[0]), prev
+    return sorted(ticks, key=lambda t: t[0]), prev, breadth_kinds()
+
+
+def breadth_kinds():
+    """The tokens of each market-breadth kind, from the symbol masters: NSE cash (C), NSE F&O (F)
+    and BSE cash (B), as Data.MB keys them."""
+    kinds = {}
+    for name in os.listdir(os.path.join(DATA, "dataserver", "IM")):
+        if name.lower().endswith(".mastermx.txt"):
+            for r in [l.split("|") for l in text(find(DATA, "dataserver/IM/" + name)).split("\r\n") if l]:
+                kind = {("NSE", "C"): b"C", ("NSE", "D"): b"F", ("BSE", "C"): b"B"}.get((r[5], r[6])) if len(r) > 6 else None
+                if kind:
+                    kinds.setdefault(kind, []).append(r[1])
+    return kinds
 
 
 class Market:
     """The state of every token and index at the replayed moment."""
 
-    def __init__(self, ticks, prev):
-        self.ticks, self.prev, self.lock = ticks, prev, threading.Lock()
+    def __init__(self, ticks, prev, kinds):
+        self.ticks, self.prev, self.kinds, self.lock = ticks, prev, kinds, threading.Lock()
         self.connections = set()
         self.reset()
 
@@ -96,6 +110,22 @@ class Market:
                        + struct.pack("<2q", sum(d[1] for d in depth[:5]), sum(d[1] for d in depth[5:])))
             return out
 
+    def breadth(self):
+        """Each kind's X records: a level (A advancing, D declining, U unchanged against the previous
+        close, or with none), its scrip count in two bytes as Data.Utils.DecQty reads it, then its volume and its
+        value in rupees as text, each ended by ';'."""
+        out = []
+        with self.lock:
+            for kind, keys in self.kinds.items():
+                levels = {b"A": [0, 0, 0], b"D": [0, 0, 0], b"U": [0, 0, 0]}
+                for k in keys:
+                    s, close = self.state.get(k, dict(last=0, vol=0, value=0)), self.prev.get(k, 0)
+                    level = levels[b"A" if close and s["last"] > close else b"D" if s["last"] < close else b"U"]
+                    level[0], level[1], level[2] = level[0] + 1, level[1] + s["vol"], level[2] + s["value"] // 100
+                out += [b"X" + kind + lv + bytes([n >> 7 & 0x7F, 0x80 | n & 0x7F]) + b"%d;%d;" % (vol, val)
+                        for lv, (n, vol, val) in levels.items()]
+        return out
+
     def clock(self):
         with self.lock:
             return b"d" + struct.pack("<i", self.time)
@@ -136,7 +166,7 @@ class Connection(socketserver.BaseRequestHandler):
         if not ok:
             return
         self.subs, self.events = {}, queue.Queue()  # subscription type -> keys
-        market, received, sent = self.server.market, b"", 0.0
+        market, received, sent, breadth = self.server.market, b"", 0.0, 0.0
         market.connections.add(self)
         try:
             # one thread reads and writes, as a TLS socket needs
@@ -153,6 +183,8 @@ class Connection(socketserver.BaseRequestHandler):
                         out += [m for k in event for m in market.messages(k)]
                     elif any(event in keys for keys in list(self.subs.values())):
                         out += market.messages(event)
+                if time.time() - breadth >= 1:
+                    out, breadth = out + market.breadth(), time.time()
                 if out or time.time() - sent >= 1:
                     for f in frames([market.clock()] + out):
                         self.sock.sendall(f)
