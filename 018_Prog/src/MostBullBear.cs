@@ -26,6 +26,7 @@ namespace Prog {
     private readonly object _lkt = new object();
     private bool _proceed = true;
     private List<int> _derivativetok;
+    private List<int> _subscribed = new List<int>();
     private readonly DateTime _ltddate;
     private readonly TableColumn[] _col1 = { new TableColumn("COMPANY", 130, 0, true, false),
                                             new TableColumn("FUTUREPRICE", 70, 1, true, true),
@@ -235,9 +236,23 @@ namespace Prog {
       }
     }
 
+    /// <summary>
+    /// The feed streams subscribed tokens only, so the market's underlyings and their futures are
+    /// subscribed as the Futures window subscribes its futures, and the last market's released.
+    /// </summary>
+    private void SubscribeFutures(List<int> underlyings) {
+      var tokens = new List<int>(underlyings);
+      foreach (var tok in underlyings)
+        tokens.AddRange(Symbols.Symbols.UnderlyingFutures(tok) ?? new List<int>());
+      Data.DataParseSnap.AddOnDemandFnOTokens(tokens);
+      WL.BList.RemoveTradeFnOToken(_subscribed);
+      _subscribed = tokens;
+    }
+
     protected override void OnHandleDestroyed(EventArgs e) {
       if (_tbl1 != null) _tbl1.RemoveTableList(_tbl1);
       if (_tbl2 != null) _tbl2.RemoveTableList(_tbl2);
+      SubscribeFutures(new List<int>());
       _proceed = false;
       EventManager.Remove("GlobalFontChanged", CustFontChanged);
       // Hands the table managers back under the same keys they were loaded from.
@@ -447,6 +462,7 @@ namespace Prog {
       }
       GetDerivativeTokens(_mid);
       GetFutute1Tokens();
+      SubscribeFutures(Symbols.Symbols.CashInFO(_mid));
       Process();
       // Publishes the top bullish row as the selected symbol. With an empty bullish list this
       // returns without effect.

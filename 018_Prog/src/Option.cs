@@ -44,6 +44,7 @@ namespace Prog
         private List<string> _strikes = new List<string>();
         private readonly Dictionary<string, int> _calls = new Dictionary<string, int>();
         private readonly Dictionary<string, int> _puts = new Dictionary<string, int>();
+        private List<int> _subscribed = new List<int>();
         private int _utok;
         private int _selRow = -1;
         private string _selColumn;
@@ -143,6 +144,18 @@ namespace Prog
             _strikes = _calls.Keys.Union(_puts.Keys).OrderBy(Strike).ToList();
             _tbl.RowCount = _strikes.Count;
             _tbl.InvalidateTable();
+            Subscribe(_calls.Values.Concat(_puts.Values).ToList());
+        }
+
+        /// <summary>
+        /// The feed streams subscribed tokens only, so the chain's options are subscribed as the
+        /// Futures window subscribes its futures, and those of the chain shown before released.
+        /// </summary>
+        private void Subscribe(List<int> tokens)
+        {
+            Data.DataParseSnap.AddOnDemandFnOTokens(tokens);
+            WL.BList.RemoveTradeFnOToken(_subscribed);
+            _subscribed = tokens;
         }
 
         private static double Strike(string strike)
@@ -229,6 +242,7 @@ namespace Prog
             if (_followSelection)
                 EventManager.Remove("SymbolChanged", SymbolChanged);
             _timer.Stop();
+            Subscribe(new List<int>());
             base.OnHandleDestroyed(e);
         }
     }

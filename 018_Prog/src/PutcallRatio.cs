@@ -44,6 +44,7 @@ namespace Prog
         private readonly Putcallratios _pc;
         private readonly Thread _t;
         private List<int> _ctok;
+        private List<int> _options = new List<int>();
         private int MAXITEM = 10;
         private readonly SymCMenu _cMenuSym = new SymCMenu();
 
@@ -101,6 +102,7 @@ namespace Prog
                 _tblputcallLeaders.RemoveTableList(_tblputcallLeaders);
 
             EventManager.Remove("GlobalFontChanged", CustFontChanged);
+            SubscribeOptions(new List<int>());
             // The refresh loop sees this after its current sleep, so it can run up to 15 seconds
             // longer.
             proceed = false;
@@ -231,7 +233,22 @@ namespace Prog
                 return;
             }
 
+            SubscribeOptions(_ctok);
             DisplayPutCallRatio();
+        }
+
+        /// <summary>
+        /// The feed streams subscribed tokens only, so the options of the market's underlyings are
+        /// subscribed as the Futures window subscribes its futures, and the last market's released.
+        /// </summary>
+        private void SubscribeOptions(List<int> underlyings)
+        {
+            var options = new List<int>();
+            foreach (var tok in underlyings)
+                options.AddRange(Symbols.Symbols.UnderlyingOptions(tok) ?? new List<int>());
+            DataParseSnap.AddOnDemandFnOTokens(options);
+            WL.BList.RemoveTradeFnOToken(_options);
+            _options = options;
         }
 
         private void ClearData()
