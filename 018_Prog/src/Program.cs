@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Security.Principal;
 using System.Threading.Tasks;
@@ -17,8 +18,16 @@ namespace Prog
     {
         #region Native Functions
 
-        [DllImport("user32.dll")]
-        static extern IntPtr GetFocus();
+        // The focused control as Windows Forms itself knows it (the open form that contains the
+        // focus, followed down to the control that has it) stands in for user32's GetFocus, which
+        // isn't there under Mono.
+        static IntPtr GetFocus()
+        {
+            Control c = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
+            while (c != null && !c.Focused)
+                c = c.Controls.Cast<Control>().FirstOrDefault(k => k.ContainsFocus);
+            return c == null ? IntPtr.Zero : c.Handle;
+        }
 
         #endregion
         /// <summary>
