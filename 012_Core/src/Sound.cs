@@ -111,9 +111,11 @@ namespace Core
         {
             try
             {
+                // Play is asynchronous: what it can't load fails on the player's own thread, where
+                // nothing catches it, so a file that isn't there is not played at all.
+                if (!File.Exists(sndFileName))
+                    return false;
                 SoundPlayer player = new SoundPlayer(sndFileName);
-                // Play is asynchronous, so a missing or bad file may only show up on the player's
-                // own thread and still return true here.
                 player.Play();
             }
             catch (Exception)
