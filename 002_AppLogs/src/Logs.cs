@@ -23,7 +23,7 @@ namespace AppLogs
         private static readonly string Filename;
         private static readonly string Filepath;
         private static readonly CWC WebClient;
-        private static readonly string Url;
+        private static string Url => "https://" + LoginManager.DataServerIP + "/Instrument/";
 
         #region NLog
 
@@ -37,7 +37,6 @@ namespace AppLogs
             Filename = Core.Res.Strings.Get("APPTITLE") + LoginManager.UserName;
             Filepath = LoginManager.UserPathOnly + "\\" + Filename + ".txt";
             WebClient = new CWC();
-            Url = "https://" + LoginManager.DataServerIP + "/Instrument/";
 
             // Reconfigures loggers before taking the class logger so it picks up the current NLog
             // settings.

@@ -10,7 +10,7 @@ namespace Core
 {
  public class UserData
  {
- private static readonly string Url = "https://" + LoginManager.DataServerIP + "/Instrument/";
+ private static string Url => "https://" + LoginManager.DataServerIP + "/Instrument/";
  private static readonly string Foldername = (string)Res.Strings.Get("APPTITLE");
  private static string _downloadfn = LoginManager.UserName;
  private static String _filepath = LoginManager.UserPath;
