@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
@@ -48,6 +49,9 @@ namespace Prog
             Form.Shown += form_Shown;
 
             EventManager.Add("AppKeyUp", form_KeyUp);
+            // With KeyPreview on, the main window sees the key-up of whichever of its controls has
+            // focus first.
+            Form.KeyUp += (s, e) => EventManager.Invoke("AppKeyUp", e);
 
             ShortCutKeyInvoke.LoadKeys();
             // The key filter sees messages before any control does, so shortcut keys work
@@ -396,6 +400,20 @@ namespace Prog
                     AppFrame.NavigationPanel.Visible = true;
                 }
 
+                // The control panel's parts in the order the View commands read them (index
+                // futures, indices, search panel), the ticker and the side tool bar, each shown as
+                // its flag says.
+                SearchPanelUC.Instance.Dock = DockStyle.Top;
+                AppFrame.ControlPanel.Controls.AddRange(new Control[] { IndexPanel.IndexFutures(), IndexPanel.Indices(), SearchPanelUC.Instance });
+                AppFrame.TickerPanel.Controls.Add(Ticker.Instance());
+                AppFrame.ToolStripPanelDockLeft.Controls.Add(new CToolStrip { LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow });
+                FillSideToolbar(null);
+                EventManager.Add("FavoriteToolsChanged", FillSideToolbar);
+                AppFrame.ControlPanel.Controls[0].Visible = AppFrame.IsCtrlPnlFUT;
+                AppFrame.ControlPanel.Controls[1].Visible = AppFrame.IsCtrlPnl;
+                SearchPanelUC.Instance.Visible = AppFrame.IsCtrlPnlRRSearchPanel;
+                AppFrame.PanelDisplay();
+
                 DDE.Init();
 
                 Trades.Init();
@@ -450,6 +468,19 @@ namespace Prog
             {
                 Logs.Write(err);
             }
+        }
+
+        /// <summary>
+        /// The side tool bar: a button a favourite tool (as SelFavTools keeps them), each opening
+        /// its window through FeatureInvoke, and ADD to choose them.
+        /// </summary>
+        static void FillSideToolbar(object obj)
+        {
+            var bar = (ToolStrip)AppFrame.ToolStripPanelDockLeft.Controls[0];
+            bar.Items.Clear();
+            foreach (var key in FavouriteList.GetFavToolsList() ?? new List<string>())
+                bar.Items.Add(Strings.Strings.Get(key), null, (s, e) => FeatureInvoke.Invoke(key));
+            bar.Items.Add(Strings.Strings.Get("ADD"), null, (s, e) => new SelFavTools().Show());
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace Commands
             // The parts' other ready-made sub-menus, beside their families' commands.
             tops[0].DropDownItems.AddRange(new ToolStripItem[] { BackupData.MakeMenu("BACKUPUSERDATA"), RestoreData.MakeMenu("RESTOREUSERDATA") });
             tops[1].DropDownItems.AddRange(new ToolStripItem[] { Indices.MakeMenu("INDICES"), Sectors.MakeMenu("SECTORSS") });
-            tops[3].DropDownItems.Add(TechnicalRpt.MakeMenu("TECHNICALRPT"));
+            tops[3].DropDownItems.AddRange(new ToolStripItem[] { TechnicalRpt.MakeMenu("TECHNICALRPT"), Configuration.MakeMenu("CONFIGURE") });
             tops[5].DropDownItems.AddRange(new ToolStripItem[] { BasketOrder.MakeMenu("BASKETORDER"), CoverOrder.MakeMenu("COVERORDER") });
             tops[10].DropDownItems.Add(WorkSpaceManager.MkCustomWorkSpaceMenu("CUSTOMWORKSPACE"));
 

@@ -42,7 +42,7 @@ namespace Core
             _toolStripPanelDockLeft = new CToolStripPanel { Name = "ToolStripPanelDockLeft", Dock = DockStyle.Left, Orientation = Orientation.Vertical };
             _tickerPanel = new CPanel { Name = "TickerPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             _controlPanel = new CPanel { Name = "ControlPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-            _statusBar = new StatusStrip { Name = "StatusBar" };
+            _statusBar = new StatusStrip { Name = "StatusBar", AutoSize = false, Height = 22 };
             // Docking goes from the last control added to the first: the status bar, the top
             // panels and the left panels take their edges, and the work panel fills the rest.
             Controls.Add(_workPanel);
