@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Core;
+using Prog;
+using Xunit;
+
+namespace Tests
+{
+    public class MainWindowTests
+    {
+        // The program in its own application domain, signed in at level 3 in safe mode (no
+        // downloads) under a feature master that lists the ticker; the main menu's commands are
+        // registered.
+        static AppDomain Start()
+        {
+            var domain = AppDomain.CreateDomain("MainWindowTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                TestMaster.Load();
+                UC.BrokerMarket = new System.Collections.Generic.List<int> { 1 };
+                LoginManager.UserName = "MainWindowTests";
+                LoginManager.Entitlement = 3;
+                LoginManager.IsSafeMode = true;
+                LoginManager.LoadAppData();
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nTICKER\t3\tTicker\r\n")));
+                global::Commands.Commands.Init();
+            });
+            return domain;
+        }
+
+        /// <summary>
+        /// The key filter finds the focused text box as Windows Forms knows it: a typed 'm' or 'k'
+        /// (the character codes of keypad - and +) and the keypad's - are left to the box, and the
+        /// '-' key is kept from it, as the filter's rules say.
+        /// </summary>
+        [Fact]
+        public void TheKeyFilterLeavesTypedTextToTheFocusedTextBox()
+        {
+            var filter = (IMessageFilter)Activator.CreateInstance(typeof(MainProg).Assembly.GetType("Prog.KeyMessageFilter"), true);
+            using (var form = new Form())
+            {
+                var box = new TextBox();
+                form.Controls.Add(box);
+                form.Show();
+                box.Focus();
+                Application.DoEvents();
+                Func<int, int, bool> swallowed = (msg, key) =>
+                {
+                    var m = Message.Create(box.Handle, msg, (IntPtr)key, IntPtr.Zero);
+                    return filter.PreFilterMessage(ref m);
+                };
+                Assert.Equal(new[] { false, false, false, true },
+                    new[] { swallowed(0x102, 'm'), swallowed(0x102, 'k'), swallowed(0x100, 109), swallowed(0x100, 189) });
+            }
+        }
+
+        /// <summary>
+        /// The start puts the index futures, the indices and the search panel in the control
+        /// panel, the ticker and the side tool bar in theirs; each View item hides its panel and
+        /// shows it again, the status bar too, which lies along the window's bottom edge.
+        /// </summary>
+        [Fact]
+        public void TheViewItemsShowAndHideThePanelsTheStartFills()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                MainProg.Dproc();
+                var form = AppFrame.AppForm;
+                form.Show();
+                Application.DoEvents();
+                var panels = new[]
+                {
+                    Tuple.Create("INDEXFUT", AppFrame.ControlPanel.Controls[0]), Tuple.Create("INDICESPANEL", AppFrame.ControlPanel.Controls[1]),
+                    Tuple.Create("SEARCHPANEL", AppFrame.ControlPanel.Controls[2]), Tuple.Create("TICKER", AppFrame.TickerPanel.Controls[0]),
+                    Tuple.Create("SIDETOOLBAR", AppFrame.ToolStripPanelDockLeft.Controls[0]), Tuple.Create("STATUSBAR", (Control)AppFrame.StatusBar)
+                };
+                var seen = panels.Select(p =>
+                {
+                    bool before = p.Item2.Visible;
+                    EventManager.Invoke(p.Item1);
+                    bool toggled = p.Item2.Visible;
+                    EventManager.Invoke(p.Item1);
+                    return before + "," + toggled + "," + p.Item2.Visible;
+                }).ToList();
+                seen.Add(AppFrame.ControlPanel.Controls[2].GetType().Name + "," + AppFrame.TickerPanel.Controls[0].GetType().Name);
+                seen.Add((AppFrame.StatusBar.Height > 0) + "," + (AppFrame.StatusBar.Bottom == form.ClientSize.Height));
+                AppDomain.CurrentDomain.SetData("found", seen.ToArray());
+            });
+            Assert.Equal(new[]
+            {
+                "True,False,True", "True,False,True", "False,True,False", "True,False,True", "True,False,True", "True,False,True",
+                "SearchPanelUC,Ticker", "True,True"
+            }, (string[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// A key let go in the main window is raised as AppKeyUp, which MainProg hands on to the
+        /// user's shortcut keys (AppKeyPress).
+        /// </summary>
+        [Fact]
+        public void AKeyUpInTheMainWindowReachesTheShortcutKeys()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                object got = null;
+                EventManager.Add("AppKeyPress", obj => got = obj);
+                var args = new KeyEventArgs(Keys.F12);
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MainProg.MainFrame, new object[] { args });
+                AppDomain.CurrentDomain.SetData("found", ReferenceEquals(got, args));
+            });
+            Assert.True((bool)domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+    }
+}
