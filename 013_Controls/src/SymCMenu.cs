@@ -741,7 +741,7 @@ namespace Controls
             else
             {
                 if (FeatureMaster.Accepted("DETAILEDQUOTE"))
-                    WorkSpace.Manager.Create("FrmIndexDQ", idxname, WindowsBound.Get("FrmIndexDQ"));
+                    WorkSpace.Manager.Create("Controls", "FrmIndexDQ", idxname, WindowsBound.Get("FrmIndexDQ"));
             }
         }
 

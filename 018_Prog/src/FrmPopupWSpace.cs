@@ -84,7 +84,7 @@ namespace Prog
                     Text = "MULTIWATCH4".Get();
                     break;
                 case "Charting":
-                    wk = new Charting();
+                    wk = new WorkSpaces.Charting();
                     Text = "CHARTING".Get();
                     break;
                 case "Opportunitywks":

@@ -385,6 +385,8 @@ namespace Prog
                 /// Set Navigation
 
                 var navigation = new Navigation { Dock = DockStyle.Bottom };
+                // The favourite workspaces fill the navigation panel above it.
+                AppFrame.NavigationPanel.Controls.Add(new FavoriteWS { Dock = DockStyle.Fill });
                 AppFrame.NavigationPanel.Controls.Add(navigation);
                 
                 if (!AppFrame.IsNavPnl)

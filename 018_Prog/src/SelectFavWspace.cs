@@ -82,10 +82,10 @@ namespace Prog
             // This entry is offered only outside safe mode.
             if (FeatureMaster.AcceptedSilent("StandardAndNews") && !LoginManager.IsSafeMode)
             {
-                var wsname = Strings.Strings.Get("STANDARDWITHFO");
+                var wsname = Strings.Strings.Get("STANDARDWITHNEWS");
                 if (!SelList.ContainsKey(wsname))
                 {
-                    SelList.Add(wsname, "STANDARDWITHFO");
+                    SelList.Add(wsname, "STANDARDWITHNEWS");
                 }
             }
             if (FeatureMaster.AcceptedSilent("StandardAndScanner"))

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Prog;
 using Properties = Prog.Properties;
 
-namespace Evviro
+namespace Prog
 {
 	public partial class FrmTrendScan : Core.WSForm
 	{

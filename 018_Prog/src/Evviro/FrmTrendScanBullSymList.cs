@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Prog;
 
-namespace Evviro
+namespace Prog
 {
 	public partial class FrmTrendScanBullSymList : Core.WSForm
 	{

@@ -1,4 +1,4 @@
-namespace Evviro
+namespace Prog
 {
 	partial class Frmsymview
 	{

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Properties = Prog.Properties;
 
-namespace Evviro
+namespace Prog
 {
 	public partial class Frmsymview : Core.WSForm
 	{

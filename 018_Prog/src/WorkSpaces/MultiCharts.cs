@@ -1,6 +1,6 @@
 namespace Prog.WorkSpaces
 {
-    using Charting.Graph;
+    using global::Charting.Graph;
     using Core;
     using System;
     using System.ComponentModel;

@@ -8,7 +8,7 @@ namespace Prog.WorkSpaces
     public partial class MultiCharts2 : UserControl
     {
         private FrmAllMarket _am;
-        private Charting.Graph.Chart _chart1, _chart2;
+        private global::Charting.Graph.Chart _chart1, _chart2;
         public MultiCharts2()
         {
             InitializeComponent();
@@ -71,9 +71,9 @@ namespace Prog.WorkSpaces
         {
             try
             {                
-                _chart1 = new Charting.Graph.Chart() { Dock = DockStyle.Fill };
+                _chart1 = new global::Charting.Graph.Chart() { Dock = DockStyle.Fill };
                 _chart1.CreateControl();
-                _chart2 = new Charting.Graph.Chart() { Dock = DockStyle.Fill };
+                _chart2 = new global::Charting.Graph.Chart() { Dock = DockStyle.Fill };
                 _chart2.CreateControl();
                 pnlChart1.Controls.Add(_chart1);
                 pnlChart2.Controls.Add(_chart2);

@@ -8,7 +8,7 @@ namespace Prog.WorkSpaces
     public partial class MultiCharts4 : UserControl
     {
         private FrmAllMarket _am;
-        private Charting.Graph.Chart _chart1, _chart2, _chart3, _chart4;
+        private global::Charting.Graph.Chart _chart1, _chart2, _chart3, _chart4;
         public MultiCharts4()
         {
             InitializeComponent();
@@ -80,25 +80,25 @@ namespace Prog.WorkSpaces
                 {
                     if (i == 0)
                     {
-                        _chart1 = new Charting.Graph.Chart() { Dock = DockStyle.Fill };
+                        _chart1 = new global::Charting.Graph.Chart() { Dock = DockStyle.Fill };
                         pnlChart1.Controls.Add(_chart1);
                         _chart1.HideLeftPanelfromWatchList();
                     }
                     else if (i == 1)
                     {
-                        _chart2 = new Charting.Graph.Chart() { Dock = DockStyle.Fill };
+                        _chart2 = new global::Charting.Graph.Chart() { Dock = DockStyle.Fill };
                         pnlChart2.Controls.Add(_chart2);
                         _chart2.HideLeftPanelfromWatchList();
                     }
                     else if (i == 2)
                     {
-                        _chart3 = new Charting.Graph.Chart() { Dock = DockStyle.Fill };
+                        _chart3 = new global::Charting.Graph.Chart() { Dock = DockStyle.Fill };
                         pnlChart3.Controls.Add(_chart3);
                         _chart3.HideLeftPanelfromWatchList();
                     }
                     else if (i == 3)
                     {
-                        _chart4 = new Charting.Graph.Chart() { Dock = DockStyle.Fill };
+                        _chart4 = new global::Charting.Graph.Chart() { Dock = DockStyle.Fill };
                         pnlChart4.Controls.Add(_chart4);
                         _chart4.HideLeftPanelfromWatchList();
                     }

@@ -60,7 +60,7 @@ namespace Prog.WorkSpaces
                 SuspendLayout();
                 // The chart is built in OnLoad rather than with the other panes, and its own
                 // failure is logged separately.
-                var tradeChart = new FrmCTXChart(Ws, 0, 1, Charting.Graph.ChartingStyle.TSDepth | Charting.Graph.ChartingStyle.TimeColor) { Dock = DockStyle.Fill };
+                var tradeChart = new FrmCTXChart(Ws, 0, 1, global::Charting.Graph.ChartingStyle.TSDepth | global::Charting.Graph.ChartingStyle.TimeColor) { Dock = DockStyle.Fill };
                 ResumeLayout(false);
                 tradeChart.CreateControl();
                 _sptBottom.Panel2.Controls.Add(tradeChart);

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AppLogs;
 using Core;
-using Evviro.WorkSpaces;
 
 namespace Prog.WorkSpaces
 {

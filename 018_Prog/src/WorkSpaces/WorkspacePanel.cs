@@ -248,7 +248,9 @@ namespace Prog.WorkSpaces
                 else
                 {
                     writer.WriteStartElement("UserControl");
-                    writer.WriteAttributeString("TypeName", ctl.GetType().Name);
+                    // The name below the namespace that WorkspaceControlBuilder puts in front, so a
+                    // control of a sub-namespace (WorkSpaces.WorkSpaceEditor) loads back.
+                    writer.WriteAttributeString("TypeName", ctl.GetType().FullName.Substring(ctl.GetType().FullName.IndexOf('.') + 1));
                     writer.WriteAttributeString("Args", WorkspaceControlBuilder.GetControlArgs(ctl));
                     writer.WriteEndElement();
                 }

@@ -11,7 +11,7 @@ using Prog.WorkSpaces;
 
 #endregion
 
-namespace Evviro.WorkSpaces
+namespace Prog.WorkSpaces
 {
     /// <summary>
     /// Workspace Panel
@@ -382,6 +382,9 @@ namespace Evviro.WorkSpaces
 
             tstbnvolumeScanner.MouseMove += new MouseEventHandler(TSItemsMouseMove);
             tstbnvolumeScanner.GiveFeedback += new GiveFeedbackEventHandler(TSItemsGiveFeedback);
+
+            // The strip, which starts the drags, gets their feedback.
+            tsWSCreator.GiveFeedback += new GiveFeedbackEventHandler(TSItemsGiveFeedback);
         }
 
         #endregion
@@ -428,8 +431,9 @@ namespace Evviro.WorkSpaces
             string key = tsitem.Tag.ToString();
             // The drop target receives only the Tag string, not the button itself, so the Tag is
             // what identifies the tool dropped onto the layout. DoDragDrop does not return until
-            // the drag ends.
-            tsitem.DoDragDrop(key, DragDropEffects.Move);
+            // the drag ends. The strip starts the drag: Mono's drag from a strip item ends at once
+            // and drops nothing.
+            tsitem.Owner.DoDragDrop(key, DragDropEffects.Move);
         }
 
         private void TSItemsGiveFeedback(object sender, GiveFeedbackEventArgs e)
