@@ -13,7 +13,7 @@ namespace Tests
     {
         // The program in its own application domain, signed in at level 3 in safe mode (no
         // downloads) under a feature master that lists the ticker; the main menu's commands are
-        // registered.
+        // registered, and the saved theme loaded, as the start does.
         static AppDomain Start()
         {
             var domain = AppDomain.CreateDomain("MainWindowTests", null, AppDomain.CurrentDomain.SetupInformation);
@@ -25,6 +25,7 @@ namespace Tests
                 LoginManager.Entitlement = 3;
                 LoginManager.IsSafeMode = true;
                 LoginManager.LoadAppData();
+                Core.Table.Themes.LoadTheme(LoginManager.ThemeId);
                 FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nTICKER\t3\tTicker\r\n")));
                 global::Commands.Commands.Init();
             });
