@@ -31,7 +31,7 @@ namespace Tests
         }
     }
 
-    public class ServerTests : IClassFixture<Servers>
+    public partial class ServerTests : IClassFixture<Servers>
     {
         // Message lengths after the code byte, as 011_Data DataParse reads them.
         private static readonly Dictionary<char, int> Lengths = new Dictionary<char, int>

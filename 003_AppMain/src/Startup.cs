@@ -99,8 +99,15 @@ namespace AppMain
                     Splash.StartSplash();
 
 
-                    // The first byte of this file is a flag: 49 is ASCII '1' and 48 is '0'. An
-                    // empty file is left as it is and nothing is loaded.
+                    // Every table takes the saved theme's colours when it is made.
+                    Core.Table.Themes.LoadTheme(LoginManager.ThemeId);
+
+                    SDManager.Run();
+
+                    // After SDManager.Run, which loads the feature master that names the data
+                    // server the user data is restored from. The first byte of this file is a
+                    // flag: 49 is ASCII '1' and 48 is '0'. An empty file is left as it is and
+                    // nothing is loaded.
                     if (File.Exists(LoginManager.UserPathOnly + "\\udd.dat"))
                     {
                         byte[] ddfl = File.ReadAllBytes(LoginManager.UserPathOnly + "\\udd.dat");
@@ -122,12 +129,6 @@ namespace AppMain
                             File.WriteAllBytes(LoginManager.UserPathOnly + "\\udd.dat", new byte[] { 48 });
                         }
                     }
-
-
-                    // Every table takes the saved theme's colours when it is made.
-                    Core.Table.Themes.LoadTheme(LoginManager.ThemeId);
-
-                    SDManager.Run();
 
 
 

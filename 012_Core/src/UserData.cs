@@ -10,7 +10,8 @@ namespace Core
 {
  public class UserData
  {
- private static readonly string Url = "https://" + LoginManager.DataServerIP + "/Instrument/";
+ // Read at each call: the data server is known only once the feature master is loaded.
+ private static string Url => "https://" + LoginManager.DataServerIP + "/Instrument/";
  private static readonly string Foldername = (string)Res.Strings.Get("APPTITLE");
  private static string _downloadfn = LoginManager.UserName;
  private static String _filepath = LoginManager.UserPath;

@@ -526,7 +526,7 @@ def admin_message(q):
 def backup_path(q):
     """A user's backup file, or None when the names would leave the folder."""
     names = [q.get("fn", ""), q.get("fin", "") + q.get("ext", "")]
-    if not all(names) or any(re.search(r"[\\/]|^\.\.?$", n) for n in names):
+    if not q.get("fin") or any(re.search(r"[\\/]|^\.\.?$", n) for n in names):
         return None
     return os.path.join(BACKUPS, *names)
 

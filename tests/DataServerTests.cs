@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Core;
+using ExData;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    public partial class ServerTests
+    {
+        private static string[] Rows(string text) => text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+        [Fact]
+        public void DataServerAnswersTheWindowsFilesAndCommandsInTheirReadersFormats()
+        {
+            var domain = DataLayerTests.Start(new WebClient().DownloadString("https://localhost/IM/NFM.txt"));
+            domain.DoCallBack(() =>
+            {
+                using (var wc = new CWC())
+                {
+                    LoginManager.DataServerIP = FeatureMaster.FMDSIP1;
+                    string ds = "https://" + LoginManager.DataServerIP, im = ds + "/dataservice/imservice.aspx?m=1&cmd=";
+                    Func<string, string> xc = url => X.Pack.Compression.Decompress(wc.DownloadData(ds + url));
+                    var rows = wc.DownloadString(im + "cmv").Split(new[] { "||\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0]
+                        .Trim().Split('\n').Select(l => l.Trim().Split('\t')).ToList();
+                    LoginManager.LTDateFromServer = new System.Collections.Generic.Dictionary<int, DateTime> { { 1, LoginManager.GetTime(rows[1][1]) } };
+                    Symbols.Symbols.DoInit(new string[4], 0);
+
+                    // Files the program's own readers load: monthly levels (EODDatas), stock
+                    // performance (Stockperfrce), the spread master (Symbols) and, through GetSet, a
+                    // user's backup (UserData.Get).
+                    ExDataTests.WriteData("1.MnRSLevel.txt", wc.DownloadData(ds + "/1/1.MnRSLevelXc.txt"));
+                    ExDataTests.WriteData("1.StkPerf.txt", wc.DownloadData(ds + "/1/TSHistory/1.sidxpfxc.txt"));
+                    ExDataTests.WriteData("Syms\\Spreadmaster.txt", wc.DownloadData(ds + "/IM/SpreadMaster.txt"));
+                    EODDatas.LoadData();
+                    Stockperfrce.LoadData();
+                    Symbols.Symbols.ProcessSpreadMaster();
+                    byte[] backup = Encoding.ASCII.GetBytes("Test.dat".PadRight(20, '\0') + "\0\u0005saved");
+                    wc.UploadData(ds + "/Instrument/GetSet.aspx?fn=" + Core.Res.Strings.Get("APPTITLE") + "&fin=" + LoginManager.UserName + "&ext=.dat", backup);
+                    UserData.Get();
+                    string lsdata = xc("/1/LiveScanner/1.LSDataXc.txt");
+                    var market = JToken.Parse(wc.DownloadString(ds + "/APIEXGINFO/api/MarketOpen")).SelectToken("Data");
+
+                    AppDomain.CurrentDomain.SetData("found", new object[]
+                    {
+                        string.Join(",", rows.Select(r => r[0]).Where(k => new[] { "BB", "IPO", "IDXWt", "LSCAN", "RSMN" }.Contains(k))),
+                        EODDatas.GetWkMnRslData(1000011).Mpp > 0, Stockperfrce.Getwkclose(1000011) > 0,
+                        Symbols.Symbols.SpreadSymbolInfoDics().Count,
+                        File.ReadAllText(LoginManager.UserPath + "\\Test.dat"),
+                        // the readers' own field counts, first line or section markers
+                        lsdata.StartsWith(rows[1][1] + "\n") && lsdata.Split('\n').Skip(1).All(l => l.Split(',').Length >= 31),
+                        Rows(xc("/Commonservices/fII/fIIXc.txt")).Count(l => l.Split('\t').Length == 7),
+                        xc("/Commonservices/DII/DIIXc.txt").Split(new[] { "||DII TOT" }, StringSplitOptions.None).Length,
+                        xc("/CommonServices/WorldMarkets/WorldIndicesXc.txt").Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries).Length,
+                        xc("/CommonServices/KeyRates/RBIRefRateXc.txt").Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries).Length,
+                        Rows(xc("/1/1.BMXc.txt")).All(l => l.Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries).Length >= 5),
+                        xc("/1/1.bbXc.txt").Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries).Length,
+                        Rows(xc("/DataService/imservice.aspx?cmd=ipoc&m=1&v=0")).All(l => l.Split('\t').Length >= 14),
+                        Rows(wc.DownloadString(ds + "/1/1.iw.txt")).Length,
+                        Rows(wc.DownloadString(im + "Up&tbl=NIFTY%2050&P1=5&P2=20")).Skip(2).All(l => l.Split(',').Length >= 6),
+                        Rows(wc.DownloadString(im + "FNOHis&t=ALPHA&frm=20240105&to=20240105"))[0].Split('\t').Length,
+                        Rows(wc.DownloadString(im + "PCHist&t=NIFTY&frm=20240105&to=20240105"))[0].Split('\t').Length,
+                        Rows(wc.DownloadString(im + "gd&frm=20240105&to=20240105&fp=0&tp=100")).Length,
+                        Rows(wc.DownloadString(im + "MktTo&sdt=20240101&edt=20240105")).Length,
+                        wc.DownloadString(im + "chmstcp&n=0"), wc.DownloadString(im + "LTD"),
+                        (int)market[0]["SegmentId"], (string)market[0]["Open"],
+                        wc.DownloadString(ds + "/DataService/bmserviceMx.aspx?cmd=fo&m=1&v=" + rows.First(r => r[0] == "FO")[1])
+                    });
+                    foreach (var file in new[] { "1.MnRSLevel.txt", "1.StkPerf.txt", "Syms\\Spreadmaster.txt" })
+                        File.Delete(LoginManager.AllUsersPath + "\\Data\\" + file);
+                    File.Delete(LoginManager.UserPath + "\\Test.dat");
+                }
+            });
+            // Five futures pairs make the spreads; the FII file's ten days, the DII totals, the
+            // world markets' six sections, the key rates' four, bulk and block deals; the four NIFTY
+            // 50 members' weights; the master has no rows newer than its own version.
+            Assert.Equal(new object[] { "RSMN,LSCAN,IDXWt,BB,IPO", true, true, 5, "saved", true, 10, 2, 6, 4, true, 2, true, 4, true, 10, 7, 4, 5, "!", "20240105", 1, "09:15:00", "!" },
+                (object[])domain.GetData("found"));
+        }
+    }
+}
