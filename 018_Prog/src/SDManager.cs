@@ -1168,7 +1168,7 @@ namespace Prog
 				string spreadFile = GetData(_curl + "/IM/" + "SpreadMaster.txt", out isDownload1);
 				if (isDownload1 && !string.IsNullOrEmpty(spreadFile))
 				{
-					WriteData(spreadFile, Masterpath + "SpreadMaster.txt");
+					WriteData(spreadFile, Masterpath + "Spreadmaster.txt");
 				}
 			}
 		    EventManager.Invoke("SPLASHPERCENTAGE", 32);
@@ -1378,7 +1378,7 @@ namespace Prog
 							_curl + "/" + num4 + "/" + num4 + ".iw.txt", out flag14);
 						if (flag14 && iWData != null && iWData.Length != 0)
 						{
-							WriteBytes(iWData, num4 + ".IW.txt");
+							WriteBytes(iWData, num4 + ".iw.txt");
 							LrawData[str5 + "IDXWt"] = DrawData[str5 + "IDXWt"];
 						}
 					}
@@ -1577,7 +1577,7 @@ namespace Prog
 			string str = path + mid + ".IPOURL.txt";
 			if (!File.Exists(str))
 			{
-				WriteBytes(data, mid + ".IPOURl.txt");
+				WriteBytes(data, mid + ".IPOURL.txt");
 				return true;
 			}
 			var ipoDic = new Dictionary<string, IPOData>();
@@ -1681,7 +1681,7 @@ namespace Prog
 				{
 					return false;
 				}
-				WriteBytes(nfileBuffer, mid + ".IPOURl.txt");
+				WriteBytes(nfileBuffer, mid + ".IPOURL.txt");
 			}
 			catch (Exception ex)
 			{
@@ -1708,7 +1708,7 @@ namespace Prog
 			byte[] flag1 = GetCompressData(_curl + "/Commonservices/fII/fIIXc.txt", out flag);
 			if (flag && flag1 != null && flag1.Length != 0)
 			{
-				WriteBytes(flag1, "fII.txt");
+				WriteBytes(flag1, "FII.txt");
 			}
 			bool flag2;
 			byte[] fIIdata = GetCompressData(_curl + "/Commonservices/DII/DIIXc.txt", out flag2);
