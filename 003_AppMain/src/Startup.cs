@@ -118,7 +118,10 @@ namespace AppMain
                             {
                                 UserData.Get();
 
+                                // The saved user info names no data server; the feature master's stays.
+                                string dataServer = LoginManager.DataServerIP;
                                 LoginManager.LoadAllUserInfo();
+                                LoginManager.DataServerIP = dataServer;
 
                                 LoginManager.LoadProxy();
                                 LoginManager.LoadAppData();

@@ -10,7 +10,6 @@ namespace Core
 {
  public class UserData
  {
- // Read at each call: the data server is known only once the feature master is loaded.
  private static string Url => "https://" + LoginManager.DataServerIP + "/Instrument/";
  private static readonly string Foldername = (string)Res.Strings.Get("APPTITLE");
  private static string _downloadfn = LoginManager.UserName;
