@@ -1,5 +1,6 @@
 # What the stand-in servers in brokerhost/, dataserver/ and feed/ share: their data folder,
-# file look-up, the feature master's values, and HTTPS serving on this machine only.
+# file look-up, a day's trades, the feature master's values, and HTTPS serving on this machine
+# only.
 import os
 import ssl
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -24,6 +25,25 @@ def text(path):
     """A plain data file as the Windows servers send it: CRLF line ends."""
     with open(path, encoding="utf-8") as f:
         return f.read().replace("\r\n", "\n").replace("\n", "\r\n")
+
+
+def day_ticks(date, key):
+    """A trading day's trades of a token or index [(seconds from midnight, paise, qty, oi)]: the
+    last day's are the session the feed replays (feed/ticks.csv), an earlier day's are in
+    feed/days/<yyyymmdd>.csv."""
+    path = os.path.join(DATA, "feed", "days", date + ".csv")
+    if not os.path.isfile(path):
+        history = os.path.join(DATA, "dataserver", "history")
+        last = max(l[:8] for n in os.listdir(history) for l in text(os.path.join(history, n)).split("\r\n")
+                   if l[:1].isdigit())
+        path = os.path.join(DATA, "feed", "ticks.csv") if date == last else None
+    out = []
+    for line in text(path).split("\r\n") if path else []:
+        f = (line.split(",") + [""] * 5)[:5]
+        if line[:1].isdigit() and f[1] == key:
+            h, m, s = map(int, f[0].split(":"))
+            out.append((h * 3600 + m * 60 + s, int(round(float(f[2]) * 100)), int(f[3] or 0), int(f[4] or 0)))
+    return out
 
 
 def fm_value(section, key=None):

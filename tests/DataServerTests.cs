@@ -43,6 +43,20 @@ namespace Tests
                     wc.UploadData(ds + "/Instrument/GetSet.aspx?fn=" + Core.Res.Strings.Get("APPTITLE") + "&fin=" + LoginManager.UserName + "&ext=.dat", backup);
                     UserData.Get();
                     string lsdata = xc("/1/LiveScanner/1.LSDataXc.txt");
+                    // A chart's minute history of the days before the last: the feed host's tick
+                    // files (MXDS/TL) through RTD, and the data server's minute bars of posted days
+                    // (hmin, LZ4), the lines RTD.DecodeN parses.
+                    LoginManager.CFSIPs = new[] { "localhost", "localhost" };
+                    LoginManager.JDTime = (int)(LoginManager.GetTime(rows[1][1]) - new DateTime(1980, 1, 1)).TotalSeconds;
+                    var rtd = new Charting.ChartData.RTD(System.Threading.CancellationToken.None) { Divider = 100 };
+                    var bars = new System.Collections.Generic.List<Charting.ChartData.SymbolData>();
+                    rtd.ChartDataUpdateList += (data, eod) => bars = data.ToList();
+                    rtd.ChangeSymbol(1, 1000011, "ALPHA", "CM", false);
+                    rtd.IntraHistory(2);
+                    var hmin = new CWC();
+                    hmin.Headers.Add("X-Comp", "1");
+                    string[] days = Encoding.ASCII.GetString(LZ4Compression.Decompress(hmin.UploadData(ds + "/IdDataService/diIntra.aspx?cmd=hmin&min=1&t=1000011&isbulk=1",
+                        Encoding.ASCII.GetBytes("20240103,20240104")))).Split(new[] { "||" }, StringSplitOptions.None);
                     var market = JToken.Parse(wc.DownloadString(ds + "/APIEXGINFO/api/MarketOpen")).SelectToken("Data");
 
                     AppDomain.CurrentDomain.SetData("found", new object[]
@@ -68,17 +82,21 @@ namespace Tests
                         Rows(wc.DownloadString(im + "MktTo&sdt=20240101&edt=20240105")).Length,
                         wc.DownloadString(im + "chmstcp&n=0"), wc.DownloadString(im + "LTD"),
                         (int)market[0]["SegmentId"], (string)market[0]["Open"],
-                        wc.DownloadString(ds + "/DataService/bmserviceMx.aspx?cmd=fo&m=1&v=" + rows.First(r => r[0] == "FO")[1])
+                        wc.DownloadString(ds + "/DataService/bmserviceMx.aspx?cmd=fo&m=1&v=" + rows.First(r => r[0] == "FO")[1]),
+                        string.Join(",", bars.Select(b => b.DateTime.ToString("yyyyMMdd")).Distinct()), bars.Count,
+                        string.Join(",", days.Select(d => d.Substring(0, 8))),
+                        days.SelectMany(d => Rows(d).Skip(1)).All(l => l.Split(',').Length >= 7 && DateTime.TryParseExact(l.Split(',')[0], "yyyyMMdd HH:mm", null, System.Globalization.DateTimeStyles.None, out _))
                     });
-                    foreach (var file in new[] { "1.MnRSLevel.txt", "1.StkPerf.txt", "Syms\\Spreadmaster.txt" })
+                    foreach (var file in new[] { "1.MnRSLevel.txt", "1.StkPerf.txt", "Syms\\Spreadmaster.txt", "Charts\\Intra\\202401031000011.dat", "Charts\\Intra\\202401041000011.dat" })
                         File.Delete(LoginManager.AllUsersPath + "\\Data\\" + file);
                     File.Delete(LoginManager.UserPath + "\\Test.dat");
                 }
             });
             // Five futures pairs make the spreads; the FII file's ten days, the DII totals, the
             // world markets' six sections, the key rates' four, bulk and block deals; the four NIFTY
-            // 50 members' weights; the master has no rows newer than its own version.
-            Assert.Equal(new object[] { "RSMN,LSCAN,IDXWt,BB,IPO", true, true, 5, "saved", true, 10, 2, 6, 4, true, 2, true, 4, true, 10, 7, 4, 5, "!", "20240105", 1, "09:15:00", "!" },
+            // 50 members' weights; the master has no rows newer than its own version; the two days
+            // before the last, 13 trades of ALPHA a day, as minute bars.
+            Assert.Equal(new object[] { "RSMN,LSCAN,IDXWt,BB,IPO", true, true, 5, "saved", true, 10, 2, 6, 4, true, 2, true, 4, true, 10, 7, 4, 5, "!", "20240105", 1, "09:15:00", "!", "20240103,20240104", 26, "20240103,20240104", true },
                 (object[])domain.GetData("found"));
         }
     }

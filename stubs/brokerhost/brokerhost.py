@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in for the broker host (<proto><DADIPs[0]>): the feature master, the broker files, the
 # order-version check and /api/Authenticate, from the plain files in stubs/data/broker; HTTPS on
-# localhost:443 (the Res string AUTHENTICATIONIP names this host).
+# localhost:443 (the Res string AUTHENTICATIONIP names this host). The feed's host (CFSIPs[0], the
+# same localhost) serves its days' trades here too, the charts' MXDS/TL tick files.
 import base64
 import gzip
 import hashlib
@@ -10,11 +11,12 @@ import json
 import os
 import re
 import secrets
+import struct
 import sys
-from urllib.parse import parse_qs, urlsplit
+from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, find, serve_https, text  # noqa: E402
+from standin import DATA, Handler, day_ticks, find, serve_https, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "broker")
 # files sent in another form than they are kept: the feature master base64 (FeatureMaster.Decode),
@@ -28,6 +30,13 @@ class Broker(Handler):
         rel = re.sub("/+", "/", urlsplit(self.path).path).lower().lstrip("/")
         if rel == "":
             return self.answer(200, "broker host stand-in")
+        tl = re.fullmatch(r"/+mxds/tl/(\d{8})/(.+)\.txt", unquote(urlsplit(self.path).path), re.I)
+        if tl:  # a day's trades of a token or index: 10-byte records of the time from 06:00 in
+            # seconds, the price in paise and the day's volume so far, as RTD decodes them
+            ticks = day_ticks(tl.group(1), tl.group(2))
+            volume = [sum(t[2] for t in ticks[:i + 1]) for i in range(len(ticks))]
+            body = b"".join(struct.pack(">Hii", t[0] - 21600, t[1], v) for t, v in zip(ticks, volume))
+            return self.answer(200, body) if ticks else self.answer(404, "not found")
         if rel == "auimomsorder/auversionflag.aspx":  # the order version the data folder states
             return self.answer(200, text(find(ROOT, "AUIMOMSOrder/AUVersionFlag.txt")).strip())
         path = find(ROOT, rel)

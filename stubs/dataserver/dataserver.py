@@ -1,9 +1,10 @@
 #!/usr/bin/env python3
 # Stand-in for the data server (https://<DS>): versions (imservice cmv), trading dates, master
-# deltas, symbol masters, market files, end-of-day files, daily history, announcements, the
-# scanners' and reports' files and commands worked out from the history, and the users' backups
-# (GetSet), every answer made from the request and the plain files in stubs/data/dataserver; HTTPS
-# on localhost at the port of the feature master's DS1 row.
+# deltas, symbol masters, market files, end-of-day files, daily and minute history, announcements,
+# the scanners' and reports' files and commands worked out from the history, and the users' backups
+# (GetSet), every answer made from the request and the plain files in stubs/data/dataserver (the
+# minute history from the days' trades in stubs/data/feed); HTTPS on localhost at the port of the
+# feature master's DS1 row.
 import gzip
 import json
 import math
@@ -15,7 +16,7 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, find as find_in, fm_value, serve_https, text  # noqa: E402
+from standin import DATA, Handler, day_ticks, find as find_in, fm_value, serve_https, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 MARKETS = {"1": "NSE"}
@@ -523,6 +524,22 @@ def admin_message(q):
     return "%s|%s" % tuple(later[0][:2]) if later else "!"
 
 
+def minute_history(q, dates):
+    """The minute history (diIntra hmin) of token or index t on each posted date that has trades: a
+    block a day, its date and then a line a bar of min minutes, yyyyMMdd HH:mm,open,high,low,close,
+    volume,OI, blocks joined by "||"; "!" when no date has trades."""
+    step, blocks = max(int(q.get("min", "1") or 1), 1), []
+    for d in dates:
+        bars = {}
+        for sec, paise, qty, oi in day_ticks(d, q.get("t", "")):
+            b = bars.setdefault(sec // 60 // step * step, [paise, paise, paise, paise, 0, 0])
+            b[1:6] = [max(b[1], paise), min(b[2], paise), paise, b[4] + qty, oi or b[5]]
+        if bars:
+            blocks.append(d + "\r\n" + "".join("%s %02d:%02d,%s,%d,%d\r\n" % (d, m // 60, m % 60, ",".join(
+                f2(p / 100) for p in b[:4]), b[4], b[5]) for m, b in sorted(bars.items())))
+    return "||".join(blocks) or "!"
+
+
 def backup_path(q):
     """A user's backup file, or None when the names would leave the folder."""
     names = [q.get("fn", ""), q.get("fin", "") + q.get("ext", "")]
@@ -601,10 +618,14 @@ class DataServer(Handler):
         return self.static(url.path)
 
     def do_POST(self):
-        """File > Backup: the user's files, kept for GetSet's GET."""
+        """File > Backup: the user's files, kept for GetSet's GET; a chart's minute history of the
+        posted dates."""
         url = urlsplit(self.path)
         q = {k: v[-1] for k, v in parse_qs(url.query).items()}
         body = self.rfile.read(int(self.headers.get("Content-Length") or 0))
+        if re.sub("/+", "/", url.path).lower() == "/iddataservice/diintra.aspx" and q.get("cmd") == "hmin":
+            bars = minute_history(q, body.decode("ascii", "replace").split(",")).encode()
+            return self.answer(200, lz4_block(bars) if self.headers.get("X-Comp") == "1" else bars)
         file = backup_path(q) if re.sub("/+", "/", url.path).lower() == "/instrument/getset.aspx" else None
         if file is None:
             return self.answer(404, "not found")
