@@ -20,9 +20,11 @@ from standin import DATA, Handler, day_ticks, find as find_in, fm_value, serve_h
 
 ROOT = os.path.join(DATA, "dataserver")
 MARKETS = {"1": "NSE"}
-# cmv key -> the data its file is made from ({m} is the market id; a folder stands for its files)
+# cmv key -> the data its file is made from ({m} is the market id; a folder stands for its files);
+# the master's deltas (CM, FO) change with its contracts' history
 VERSIONED = {
-    "MASTER": ["IM/{m}.MasterMx.txt"], "CM": ["IM/{m}.MasterMx.txt"], "FO": ["IM/{m}.MasterMx.txt"],
+    "MASTER": ["IM/{m}.MasterMx.txt"], "CM": ["IM/{m}.MasterMx.txt", "history"],
+    "FO": ["IM/{m}.MasterMx.txt", "history"],
     "IDX": ["{m}/{m}.idx.txt"], "IDXMSA": ["{m}/{m}.mgroup.txt"], "IDXSSA": ["{m}/{m}.sgroup.txt"],
     "IDXPSA": ["{m}/{m}.pgroup.txt"], "OTHGP": ["{m}/{m}.OGroup.txt"],
     "EOD": ["{m}/EOD/{m}.EOD.txt"], "RSWK": ["{m}/{m}.WkRSLevel.txt"], "RSMN": ["history"],
@@ -112,7 +114,7 @@ def master_delta(q):
     disabled scrips, are the derivatives expired by the last trading day: token|ticker|series|name."""
     path, rows = master(q.get("m", ""))
     v = int(q.get("v", "0") or 0)
-    if path is None or v >= version(path):
+    if path is None:
         return "!"
     ltd = trading_dates()[-1]
     kind = {"cm": lambda r: r[6] == "C", "fo": lambda r: r[6] == "D" and r[16] != "CUR",
