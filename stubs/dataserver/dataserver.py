@@ -263,9 +263,14 @@ PERIODS = (dict(days=7), dict(months=1), dict(months=3), dict(months=6), dict(da
 
 def performance(mid, stocks):
     """Top stocks history (stocks) or index performance: the closes a week, a month, three and six
-    months and a year before the last trading day, after a line of those dates."""
+    months and a year before the last trading day, after a line of those dates; for a stock also a
+    line of its returns over those periods and since the start of the week, month, quarter and year
+    and since its listing."""
     ltd = trading_dates()[-1]
     dates = [ltd] + [day(ltd, **p) for p in PERIODS]
+    d = datetime.strptime(ltd, "%Y%m%d")
+    starts = [d - timedelta(days=d.weekday()), d.replace(day=1), d.replace(month=(d.month - 1) // 3 * 3 + 1, day=1),
+              d.replace(month=1, day=1)]
     out = ["TOP STOCKS HISTORY"] if stocks else []
     out.append(",".join(dates))
     for key, name, series, _ in scrips(mid):
@@ -276,8 +281,8 @@ def performance(mid, stocks):
         out.append(",".join([name] + [f2(b[4]) for b in then]) if not stocks else
                    ",".join(["I" if not series else "S", name, f2(bs[-1][4])] + [f2(b[4]) for b in then]))
         if stocks and series:
-            out.append(",".join([name, f2(bs[-1][4])] + [f2(pct(bs[-1][4], b[4])) for b in then[:5]] +
-                                [b[0] for b in then[:4]] + [bs[0][0]]))
+            since = [close_on(bs, (s - timedelta(days=1)).strftime("%Y%m%d")) or bs[0] for s in starts] + [bs[0]]
+            out.append(",".join([name, f2(bs[-1][4])] + [f2(pct(bs[-1][4], b[4])) for b in then + since]))
     return "\r\n".join(out)
 
 
