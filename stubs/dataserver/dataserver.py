@@ -475,8 +475,9 @@ def ipo_performance(mid):
 
 
 def spread_master():
-    """One calendar spread a pair of futures of an underlying: spread token, near and far expiries,
-    lot, tick and a price range of a tenth of the near future's last close either way (paise)."""
+    """One calendar spread a pair of futures of an underlying: a token in the derivatives' spread
+    band (27xxxxx, which Symbols.Segment reads as segment 2), near and far expiries, lot, tick and a
+    price range of a tenth of the near future's last close either way (paise)."""
     out = []
     for mid in MARKETS:
         _, rows = master(mid)
@@ -488,7 +489,7 @@ def spread_master():
             band = int(bs[-1][4] * 10) if bs else 0
             inst = "FUTIDX" if near[13] == "I" else "FUTSTK"
             name = near[4][:-3] + far[4][len(near[3]) + 2:]
-            f = [str(int(near[1]) + 100), MARKETS[mid], mid, inst, near[3], near[7], near[11], "0", "XX", near[1], far[1],
+            f = [str(int(near[1]) + 700000), MARKETS[mid], mid, inst, near[3], near[7], near[11], "0", "XX", near[1], far[1],
                  "0", "0", far[11], "1", "1", "1", "1", "1", "1", str(-band), str(band), near[9], "1", str(int(float(near[19]) * 100)),
                  "1", "1", "1", "1", "1", name]
             out.append("|".join(f))
