@@ -1,5 +1,6 @@
 # What the stand-in servers in brokerhost/, dataserver/, analytics/ and feed/ share: their data folder,
-# file look-up, the 'Xc' packing, the feature master's values, and HTTPS serving on this machine only.
+# file look-up, the 'Xc' packing, a day's trades, the feature master's values, and HTTPS serving on
+# this machine only.
 import os
 import ssl
 import zlib
@@ -31,6 +32,25 @@ def deflate(data):
     """Raw deflate: the 'Xc' files, read by X.Pack.Compression."""
     c = zlib.compressobj(9, zlib.DEFLATED, -15)
     return c.compress(data) + c.flush()
+
+
+def day_ticks(date, key):
+    """A trading day's trades of a token or index [(seconds from midnight, paise, qty, oi)]: the
+    last day's are the session the feed replays (feed/ticks.csv), an earlier day's are in
+    feed/days/<yyyymmdd>.csv."""
+    path = os.path.join(DATA, "feed", "days", date + ".csv")
+    if not os.path.isfile(path):
+        history = os.path.join(DATA, "dataserver", "history")
+        last = max(l[:8] for n in os.listdir(history) for l in text(os.path.join(history, n)).split("\r\n")
+                   if l[:1].isdigit())
+        path = os.path.join(DATA, "feed", "ticks.csv") if date == last else None
+    out = []
+    for line in text(path).split("\r\n") if path else []:
+        f = (line.split(",") + [""] * 5)[:5]
+        if line[:1].isdigit() and f[1] == key:
+            h, m, s = map(int, f[0].split(":"))
+            out.append((h * 3600 + m * 60 + s, int(round(float(f[2]) * 100)), int(f[3] or 0), int(f[4] or 0)))
+    return out
 
 
 def fm_value(section, key=None):
