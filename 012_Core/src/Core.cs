@@ -56,8 +56,13 @@ namespace Core
         /// RupeeSeed as 0 to UpstoxWrapper as 4.
         /// </summary>
         RupeeSeed, OmnysysTechnology, FinanceTechnology , KambalaOms, UpstoxWrapper,
-        None, Selnetra, TranAct, Omne, IWell, Opt3, Nest, Flattrade, Omnesys, GalvetroOms, GalvetroNeo,
-        Scripwise, IntegratedTrading, BELDAVEX, CLIQUE, Nortavio
+        None, Selnetra, TranAct, Omne, IWell, Opt3, Flattrade, Omnesys, GalvetroOms, GalvetroNeo,
+        Scripwise, IntegratedTrading, BELDAVEX, CLIQUE, Nortavio,
+        /// <summary>
+        /// SDManager's name for the vendor that Login starts, whose plug-in (MeltaLor) fills the
+        /// holdings symbol list.
+        /// </summary>
+        Nest = Selnetra
     }
 
     #endregion
