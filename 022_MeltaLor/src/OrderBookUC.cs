@@ -1037,7 +1037,7 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
     }
     private void datagridviewTraded_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
     {
-        if (e.StateChanged != DataGridViewElementStates.Selected || !e.Row.Selected ||
+        if ((e.StateChanged & DataGridViewElementStates.Selected) == 0 || !e.Row.Selected ||
             datagridviewTraded.Rows.Count <= e.Row.Index)
             return;
         if (datagridviewTraded.DataSource == null)
@@ -1085,7 +1085,9 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
     private void dataGridViewOrderBook_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
     {
         // This reacts only when a row becomes selected, and only for rows still inside the grid.
-        if (e.StateChanged != DataGridViewElementStates.Selected || !e.Row.Selected ||
+        // Mono's grid names every state the row holds in StateChanged, so the Selected flag is
+        // tested rather than the whole value.
+        if ((e.StateChanged & DataGridViewElementStates.Selected) == 0 || !e.Row.Selected ||
             dataGridViewOrderBook.Rows.Count <= e.Row.Index)
             return;
         if (dataGridViewOrderBook.DataSource == null)

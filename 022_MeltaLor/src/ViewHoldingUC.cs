@@ -1232,8 +1232,9 @@ namespace MeltaLor
         private void dataGridViewHolding_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             // This event fires for every state change of every row, and only a row becoming
-            // selected is acted on.
-            if (e.StateChanged != DataGridViewElementStates.Selected || !e.Row.Selected)
+            // selected is acted on. Mono's grid names every state the row holds in StateChanged,
+            // so the Selected flag is tested.
+            if ((e.StateChanged & DataGridViewElementStates.Selected) == 0 || !e.Row.Selected)
             {
                 return;
             }
