@@ -341,6 +341,7 @@ namespace MeltaLor
                 _limits.WindowState = FormWindowState.Normal;
 
             _limits.Show();
+            _limits.Activate();
         }
 
         /// <summary>
