@@ -156,7 +156,7 @@ namespace MeltaLor
             // The spot price is raised before base.OnLoad fires the Load event.
             base.OnLoad(e);
         }
-        private void GetSecurityInfo(OmsDataSet dataSet)
+        internal void GetSecurityInfo(OmsDataSet dataSet)
         {
             // Marshals the call onto the UI thread before touching the grid.
             if (InvokeRequired)

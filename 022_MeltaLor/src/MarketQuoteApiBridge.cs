@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using AppLogs;
 using Core;
@@ -23,6 +25,46 @@ namespace MeltaLor
         }
 
         private readonly MarketQuoteApi marketQuoteApi = new MarketQuoteApi();
+        private readonly OmsDataSet _omsDataSet = new OmsDataSet();
+
+        /// <summary>
+        /// The quote's fields that the SecurityInformation table holds, by their JSON names.
+        /// </summary>
+        private static readonly Dictionary<string, string> SecurityFields = new Dictionary<string, string>
+        {
+            { "symbol", "StrSymbol" }, { "last_trade_time", "StrLocalUpdateTime" }, { "oi", "iOpenInterest" },
+            { "upper_circuit_limit", "iHighPriceRange" }, { "lower_circuit_limit", "iLowPriceRange" },
+            { "last_price", "dLastPrice" }, { "volume", "iVolume" }, { "average_price", "dAveragePrice" }
+        };
+
+        public Action<OmsDataSet> SecurityInfoCallback { get; set; }
+
+        /// <summary>
+        /// The security information of an instrument: its full quote, with the exchange and
+        /// segment of its key, as one SecurityInformation row handed to SecurityInfoCallback.
+        /// </summary>
+        public void GetSecurityInfo(string instrumentKey, string apiVersion)
+        {
+            try
+            {
+                var quote = marketQuoteApi.GetFullMarketQuote(instrumentKey, apiVersion).Data?.Properties().FirstOrDefault()?.Value as JObject;
+                if (quote == null) return;
+                var table = _omsDataSet.SecurityInformation;
+                table.Clear();
+                var row = table.NewRow();
+                row["StrExchSeg"] = instrumentKey.Split('|')[0];
+                row["StrExchange"] = instrumentKey.Split('_')[0];
+                foreach (var field in quote.Properties())
+                    if (SecurityFields.TryGetValue(field.Name, out var column) && field.Value is JValue value && value.Value != null)
+                        row[column] = value.ToString(CultureInfo.InvariantCulture);
+                table.Rows.Add(row);
+                SecurityInfoCallback?.Invoke(_omsDataSet);
+            }
+            catch (ApiException ex)
+            {
+                Logs.Trace($"GetSecurityInfo Error: {ex.ErrorCode}. {ex.ErrorContent}");
+            }
+        }
 
         public void GetFullMarketQuote(string instrumentKey, string apiVersion, int token)
         {

@@ -944,6 +944,8 @@ namespace MeltaLor
 
             FrmSecurityInfo securityInfo = new FrmSecurityInfo(token);
             securityInfo.Show();
+            marketQuoteApiBridge.SecurityInfoCallback = securityInfo.GetSecurityInfo;
+            marketQuoteApiBridge.GetSecurityInfo(Helper.GetInstruemntToken(token), ApiVersion);
         }
 
         public void GetSymbols(string exchange, string time)

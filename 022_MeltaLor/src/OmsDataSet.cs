@@ -35,6 +35,16 @@ namespace MeltaLor
                 + "average_price,last_price,close_price,pnl,day_change,day_change_percentage,Token,NetQty,currentvalue,PNLPer");
             RmsLimits = Add("RmsLimits", "StrCategory,used_margin,payin_amount,span_margin,adhoc_margin,notional_cash,"
                 + "available_margin,exposure_margin");
+            // FrmSecurityInfo lists the first row a field a line and puts the spot price in the
+            // 48th (dSpotPrice); the fields before it are those its default layout names.
+            SecurityInformation = Add("SecurityInformation", "StrSymbol,StrExchange,StrExchSeg,StrGroup,StrInstName,"
+                + "StrExpiryDate,StrIssueDate,StrMaturityDate,StrListingDate,StrNoDelStartDate,StrNoDelEndDate,"
+                + "StrBookClsStartDate,StrBookClsEndDate,StrRecordDate,StrCreditRating,StrReAdminDate,StrExpulsionDate,"
+                + "StrLocalUpdateTime,StrDeliveryUnits,StrPriceUnits,StrLastTradingDate,StrTenderPeridEndDate,"
+                + "StrTenderPeridStartDate,StrSellVarMargin,StrBuyVarMargin,StrInstrumentInfo,StrRemarksText,"
+                + "iPermittedToTrade,iBoardLotQty,iIssuerate,iOpenInterest,iHighPriceRange,iLowPriceRange,iTickSize,"
+                + "iPriceDen,iPriceNum,iGenDen,iGenNum,iPriceQuatation,iMaxOrderSize,dWarningQty,dFreezeQty,"
+                + "dIssueCapital,dExposureMargin,dLastPrice,iVolume,dAveragePrice,dSpotPrice");
         }
 
         public DataTable OrderHistory { get; private set; }
@@ -43,6 +53,7 @@ namespace MeltaLor
         public DataTable NetPosition { get; private set; }
         public DataTable ViewHolding { get; private set; }
         public DataTable RmsLimits { get; private set; }
+        public DataTable SecurityInformation { get; private set; }
 
         private DataTable Add(string name, string columns)
         {
