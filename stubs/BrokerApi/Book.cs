@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -9,8 +10,9 @@ namespace BrokerApi
 {
     /// <summary>
     /// The broker's state and the route handlers. Anyone signs in (a sign-in stand-in). A MARKET
-    /// order fills at once, at the price sent, else at the instrument's last fill here; other
-    /// orders stay open until modified to MARKET or cancelled. Fills make the trades and move
+    /// order fills at once, at the price sent, else at the instrument's last fill here, else at
+    /// its price in the made-up market (Market); other orders stay open until modified to MARKET
+    /// or cancelled. Orders, trades and positions name the instrument by its ticker in the market. Fills make the trades and move
     /// the positions; delivery (D) positions held long are the holdings. Funds are the opening
     /// figure less what open buy orders and held positions take up. Instrument tokens read
     /// "SEGMENT|SYMBOL" (NSE_EQ|INE002A01018); MCX segments are commodity, the rest equity.
@@ -26,6 +28,7 @@ namespace BrokerApi
         private readonly Dictionary<string, string> _tokens = new Dictionary<string, string>();
         private readonly Dictionary<string, string> _codes = new Dictionary<string, string>();
         private readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
+        private readonly Market _market = new Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "data"));
         private long _lastId;
 
         public Book(decimal funds, string streamUrl)
@@ -118,6 +121,11 @@ namespace BrokerApi
         {
             var parts = token.Split('|');
             return parts[parts.Length - 1];
+        }
+
+        private string TradingSymbol(string token)
+        {
+            return _market.TradingSymbol(token) ?? Symbol(token);
         }
 
         private static bool IsCommodity(string token)
@@ -247,7 +255,7 @@ namespace BrokerApi
                 ["parent_order_id"] = null,
                 ["exchange"] = Exchange(token),
                 ["instrument_token"] = token,
-                ["tradingsymbol"] = Symbol(token),
+                ["tradingsymbol"] = TradingSymbol(token),
                 ["product"] = OneOf((string) call["product"], "product", Products),
                 ["transaction_type"] = OneOf((string) call["transaction_type"], "transaction_type", "BUY", "SELL"),
                 ["order_type"] = orderType,
@@ -359,7 +367,7 @@ namespace BrokerApi
         private decimal LastPrice(string token)
         {
             var fill = _accounts.Values.SelectMany(a => a.Trades).LastOrDefault(t => (string) t["instrument_token"] == token);
-            return fill == null ? 0 : (decimal) fill["average_price"];
+            return fill == null ? _market.Price(token) : (decimal) fill["average_price"];
         }
 
         private void Fill(Account account, JObject order)
@@ -437,7 +445,7 @@ namespace BrokerApi
                 quotes[key] = JObject.FromObject(new
                 {
                     instrument_token = key,
-                    symbol = Symbol(key),
+                    symbol = TradingSymbol(key),
                     last_price = LastPrice(key),
                     volume,
                     average_price = volume == 0 ? 0 : fills.Sum(t => (decimal) t["average_price"] * (int) t["quantity"]) / volume,
@@ -479,7 +487,7 @@ namespace BrokerApi
                 return new
                 {
                     exchange = Exchange(p.Token),
-                    tradingsymbol = Symbol(p.Token),
+                    tradingsymbol = TradingSymbol(p.Token),
                     instrument_token = p.Token,
                     product = p.Product,
                     quantity = p.Net,
@@ -516,7 +524,7 @@ namespace BrokerApi
                 return new
                 {
                     exchange = Exchange(p.Token),
-                    tradingsymbol = Symbol(p.Token),
+                    tradingsymbol = TradingSymbol(p.Token),
                     company_name = Symbol(p.Token),
                     isin = Symbol(p.Token),
                     instrument_token = p.Token,
