@@ -21,6 +21,7 @@ namespace Tests
     static class TestMaster
     {
         public const int Reliance = 1002885;
+        public const string Master = "1|1002885|0|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|C|EQ|0|1|XX|0|N|E|1|2885|EQT|1|0|0.05|INE002A01018|EQ|RELIANCE-EQ\r\n";
         static bool _loaded;
 
         public static void Load()
@@ -33,8 +34,7 @@ namespace Tests
                 if (LoginManager.Exchanges == null) LoginManager.Exchanges = new[] { "1,NSE,20240315,A,c,f,d" };
                 UC.ActiveMarket = new List<int> { 1 };
                 UC.SegmentSubscriptionList = new List<int> { 1 };
-                string cm = "1|1002885|0|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|C|EQ|0|1|XX|0|N|E|1|2885|EQT|1|0|0.05|INE002A01018|EQ|RELIANCE-EQ\r\n";
-                Symbols.Symbols.DoInit(new[] { "", cm, "", "" }, 1);
+                Symbols.Symbols.DoInit(new[] { "", Master, "", "" }, 1);
                 _loaded = true;
             }
         }

@@ -14,7 +14,7 @@ namespace Tests
     /// started in-process on a free port of this machine, and opens the windows; the modal boxes
     /// the windows raise are answered as a user would.
     /// </summary>
-    public class MeltaLorTests : IDisposable
+    public partial class MeltaLorTests : IDisposable
     {
         private readonly BrokerApi.Server _broker;
 

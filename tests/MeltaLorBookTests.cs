@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The order plug-in's order book, order and limits windows, and the windows of its reports,
+    /// against the broker stand-in (see MeltaLorTests), which prices from the made-up market in
+    /// stubs/data.
+    /// </summary>
+    public partial class MeltaLorTests
+    {
+        static readonly string Market = Path.Combine(Application.StartupPath, "..", "stubs", "data");
+
+        /// <summary>
+        /// The first cash scrip of the made-up market's symbol master, loaded with the test
+        /// master (a reload asks the data server, which is not here, for the master: its box is
+        /// answered): its token and ticker.
+        /// </summary>
+        static KeyValuePair<int, string> MarketScrip()
+        {
+            var rows = File.ReadAllLines(Path.Combine(Market, "dataserver", "IM", "1.MasterMx.txt"));
+            Answering(() => Symbols.Symbols.DoInit(new[] { "", TestMaster.Master + string.Join("\r\n", rows) + "\r\n", "", "" }, 1));
+            var scrip = rows.Select(r => r.Split('|')).First(f => f.Length > 22 && f[6] == "C");
+            return new KeyValuePair<int, string>(int.Parse(scrip[1]), scrip[3]);
+        }
+
+        /// <summary>
+        /// The window the plug-in asks the program's workspace for, made and shown as the
+        /// workspace makes it.
+        /// </summary>
+        static T Opened<T>(Action request, object args) where T : WSForm
+        {
+            TestWorkSpace.Opened.Clear();
+            request();
+            var form = (T) typeof(MeltaLor.OmsApi).Assembly.CreateInstance("MeltaLor." + TestWorkSpace.Opened.Single());
+            form.Args = args;
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void ALimitOrderIsModifiedFromTheOrderBooksButtonAndItsFormCloses()
+        {
+            SignIn();
+            // What the program reads after the sign-in: the feature master's regulatory percents
+            // (read once a start, so in a domain of its own), and the holdings symbols that
+            // SDManager fetches for the vendor Login starts.
+            var domain = DataLayerTests.Start(Convert.ToBase64String(File.ReadAllBytes(Path.Combine(Market, "broker", "IM", "NFM.txt"))));
+            domain.DoCallBack(() => AppDomain.CurrentDomain.SetData("per", new Dictionary<string, int>(FeatureMaster.EXCHREGULATORYPER)));
+            foreach (var per in (Dictionary<string, int>) domain.GetData("per"))
+                FeatureMaster.EXCHREGULATORYPER[per.Key] = per.Value;
+            AppDomain.Unload(domain);
+            Assert.Equal(OmsVendor.Nest, TradeFactory.OmsVendorInitialized);
+            TradeFactory.GetHoldingsSymbol();
+            Assert.StartsWith("Order placed successfully", Buy().Last());
+
+            var book = OrderBook();
+            Answering(() => ((Button) Find(book[0].FindForm(), "btnModify")).PerformClick());
+            var modify = Application.OpenForms.OfType<MeltaLor.FrmModifyOrder>().Single();
+            Find(modify, "txtQty").Text = "5";
+            Find(modify, "txtPrice").Text = "2501";
+            var boxes = Answering(() => ((Button) Find(modify, "btnSubmit")).PerformClick());
+            Assert.StartsWith("Order modified successfully", boxes.Last());
+            Assert.True(modify.IsDisposed);
+            Assert.Equal(new[] { "BUY 5 @ 2501.00 open" }, Orders(OrderBook()[0]));
+        }
+
+        /// <summary>
+        /// A market buy of a scrip of the made-up market fills at a price, under its ticker, and
+        /// the holdings window lists it with its row selected.
+        /// </summary>
+        [Fact]
+        public void AMarketBuyFillsAtAPriceAndIsHeld()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            var boxes = Answering(() =>
+            {
+                TradeFactory.BuyOrder(scrip.Key);
+                var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
+                ((ComboBox) Find(ticket, "cboOrderType")).SelectedItem = "MARKET";
+                Find(ticket, "txtQty").Text = "10";
+                ((Button) Find(ticket, "btnSubmit")).PerformClick();
+            });
+            Assert.StartsWith("Order placed successfully", boxes.Last());
+            var filled = OrderBook()[1].Rows[0];
+            Assert.Equal(scrip.Value, filled.Cells["tradingsymbol"].Value);
+            Assert.True(double.Parse(filled.Cells["average_price"].Value + "") > 0);
+
+            TradeFactory.ShowViewHolding();
+            var holdings = (DataGridView) Find(Application.OpenForms.OfType<MeltaLor.FrmHolding>().Single(), "dataGridViewHolding");
+            holdings.Focus();
+            Assert.Equal(scrip.Value, holdings.Rows[0].Cells["tradingsymbol"].Value);
+            Assert.True(holdings.Rows[0].Selected);
+        }
+
+        /// <summary>
+        /// The limits window and the order window (F1) open again once closed.
+        /// </summary>
+        [Fact]
+        public void TheLimitsAndOrderWindowsOpenAgainOnceClosed()
+        {
+            SignIn();
+            foreach (var open in new Func<Form>[]
+            {
+                () => { TradeFactory.ShowViewLimits(); return Application.OpenForms.OfType<MeltaLor.FrmLimits>().Single(); },
+                () => { TradeFactory.BuyOrder(TestMaster.Reliance); return Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single(); }
+            })
+            {
+                var first = open();
+                first.Close();
+                var again = open();
+                Assert.NotSame(first, again);
+                Assert.True(again.Visible);
+            }
+        }
+
+        [Fact]
+        public void TheAlertLogAndClientMappingListTheSessionsMessagesAndAccount()
+        {
+            SignIn();
+            var log = Opened<MeltaLor.FrmAlertLog>(TradeFactory.ShowAlertLog, null);
+            Assert.EndsWith("Login successfull", ((ListBox) log.Controls[0]).Items.Cast<string>().Last());
+
+            var clients = (DataGridView) Opened<MeltaLor.FrmClientMapping>(() => TradeFactory.ClientMappingScreen(""), new[] { "" }).Controls[0];
+            Assert.Equal("AB1234 AB1234 Active individual",
+                string.Join(" ", clients.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
+        }
+
+        [Fact]
+        public void SecurityInformationShowsTheBrokersQuote()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            TradeFactory.SecurityInfo(scrip.Key);
+            var info = (DataGridView) Application.OpenForms.OfType<MeltaLor.FrmSecurityInfo>().Single().Controls[0];
+            var values = info.Rows.Cast<DataGridViewRow>().ToDictionary(r => r.Cells["Desc"].Value + "", r => r.Cells["Value"].Value + "");
+            Assert.Equal(scrip.Value, values["StrSymbol"]);
+            Assert.Equal("NSE_EQ", values["StrExchSeg"]);
+            Assert.True(double.Parse(values["dLastPrice"]) > 0);
+        }
+    }
+}
