@@ -341,6 +341,7 @@ namespace MeltaLor
                 _limits.WindowState = FormWindowState.Normal;
 
             _limits.Show();
+            _limits.Activate();
         }
 
         /// <summary>
@@ -943,6 +944,8 @@ namespace MeltaLor
 
             FrmSecurityInfo securityInfo = new FrmSecurityInfo(token);
             securityInfo.Show();
+            marketQuoteApiBridge.SecurityInfoCallback = securityInfo.GetSecurityInfo;
+            marketQuoteApiBridge.GetSecurityInfo(Helper.GetInstruemntToken(token), ApiVersion);
         }
 
         public void GetSymbols(string exchange, string time)
