@@ -5,6 +5,7 @@
 # (GetSet), every answer made from the request and the plain files in stubs/data/dataserver (the
 # minute history from the days' trades in stubs/data/feed); HTTPS on localhost at the port of the
 # feature master's DS1 row.
+import base64
 import gzip
 import json
 import math
@@ -30,7 +31,7 @@ VERSIONED = {
     "LSCAN": ["history", "{m}/{m}.EPSList.txt"], "EPS": ["{m}/{m}.EPSList.txt"],
     "IDXWt": ["history", "{m}/{m}.mgroup.txt"], "BB": ["{m}/deals.txt"], "IPO": ["{m}/ipo.txt"],
     "HD": ["anns.txt"],
-    "SCRIPMAP": ["{m}/{m}.ScripMap.txt"],
+    "SCRIPMAP": ["{m}/{m}.ScripMap.txt"], "IDXTKNS": ["{m}/{m}.IDXTKNLST.txt"],
 }
 # where File > Backup keeps each user's data (GetSet.aspx), beside the stand-ins' logs
 BACKUPS = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", ".run", "userdata")
@@ -569,7 +570,8 @@ COMMANDS = {
     "Up": lambda q: dma_cross(q, True), "Dn": lambda q: dma_cross(q, False), "chmstcp": admin_message,
     "ipoc": lambda q: deflate(ipo_list(q.get("m", "1")).encode()), "tpfc": lambda q: deflate(news(q).encode()),
 }
-# market files worked out from the data ({m} is the market id; Xc files are deflated)
+# market files worked out from the data ({m} is the market id; Xc files are deflated, the index token
+# list is in base64)
 FILES = {
     "{m}/{m}.mnrslevelxc.txt": lambda m: deflate(monthly_levels(m).encode()),
     "{m}/livescanner/{m}.lsdataxc.txt": lambda m: deflate(live_scanner(m).encode()),
@@ -579,6 +581,7 @@ FILES = {
     "{m}/{m}.iw.txt": lambda m: weightage(m).encode(),
     "{m}/{m}.bbxc.txt": lambda m: deflate(deals_file(m).encode()),
     "{m}/{m}.ipoperfxc.txt": lambda m: deflate(ipo_performance(m).encode()),
+    "{m}/{m}.idxtknlst.txt": lambda m: base64.b64encode(text(find("%s/%s.IDXTKNLST.txt" % (m, m))).encode()),
 }
 
 
