@@ -5,6 +5,7 @@
 # (GetSet), every answer made from the request and the plain files in stubs/data/dataserver (the
 # minute history from the days' trades in stubs/data/feed); HTTPS on localhost at the port of the
 # feature master's DS1 row.
+import base64
 import gzip
 import json
 import math
@@ -29,7 +30,7 @@ VERSIONED = {
     "EOD": ["{m}/EOD/{m}.EOD.txt"], "RSWK": ["{m}/{m}.WkRSLevel.txt"], "RSMN": ["history"],
     "LSCAN": ["history", "{m}/{m}.EPSList.txt"], "EPS": ["{m}/{m}.EPSList.txt"],
     "IDXWt": ["history", "{m}/{m}.mgroup.txt"], "BB": ["{m}/deals.txt"], "IPO": ["{m}/ipo.txt"],
-    "HD": ["anns.txt"],
+    "HD": ["anns.txt"], "IDXTKNS": ["{m}/indextokens.txt"],
     "SCRIPMAP": ["{m}/{m}.ScripMap.txt"],
 }
 # where File > Backup keeps each user's data (GetSet.aspx), beside the stand-ins' logs
@@ -400,7 +401,7 @@ def put_call_history(q):
 def gross_delivery(q):
     """Delivery figures of the end-of-day file's cash rows: with n a ticker's last n days (date,
     delivered, volume, OI); else, between frm and to and with a delivery % from fp to tp, date,
-    ticker, volume, delivered, %, OI (without the ticker when t names one)."""
+    ticker, delivered, volume, %, OI (without the ticker when t names one)."""
     mid, ticker = q.get("m", "1"), q.get("t", "").replace("^", "&")
     rows = [r for r in rows_of("%s/EOD/%s.EOD.txt" % (mid, mid), ",") if len(r) >= 13 and r[0] == "EQ"
             and (not ticker or r[1] == ticker)]
@@ -411,7 +412,7 @@ def gross_delivery(q):
         share = float(r[8]) / float(r[7]) * 100 if float(r[7]) else 0
         if q.get("frm", "0") <= r[2] <= q.get("to", "99999999") and \
                 float(q.get("fp", "0") or 0) <= share <= float(q.get("tp", "100") or 100):
-            out.append("\t".join([r[2]] + ([] if ticker else [r[1]]) + [r[7], r[8], f2(share), r[11]]))
+            out.append("\t".join([r[2]] + ([] if ticker else [r[1]]) + [r[8], r[7], f2(share), r[11]]))
     return "\r\n".join(out)
 
 
@@ -569,7 +570,8 @@ COMMANDS = {
     "Up": lambda q: dma_cross(q, True), "Dn": lambda q: dma_cross(q, False), "chmstcp": admin_message,
     "ipoc": lambda q: deflate(ipo_list(q.get("m", "1")).encode()), "tpfc": lambda q: deflate(news(q).encode()),
 }
-# market files worked out from the data ({m} is the market id; Xc files are deflated)
+# market files worked out from the data ({m} is the market id; Xc files are deflated, the index
+# token list Base64 text as IndexTokenList reads it)
 FILES = {
     "{m}/{m}.mnrslevelxc.txt": lambda m: deflate(monthly_levels(m).encode()),
     "{m}/livescanner/{m}.lsdataxc.txt": lambda m: deflate(live_scanner(m).encode()),
@@ -579,6 +581,7 @@ FILES = {
     "{m}/{m}.iw.txt": lambda m: weightage(m).encode(),
     "{m}/{m}.bbxc.txt": lambda m: deflate(deals_file(m).encode()),
     "{m}/{m}.ipoperfxc.txt": lambda m: deflate(ipo_performance(m).encode()),
+    "{m}/{m}.idxtknlst.txt": lambda m: base64.b64encode("".join("\t".join(r) + "\r\n" for r in rows_of("%s/indextokens.txt" % m)).encode()),
 }
 
 
