@@ -43,6 +43,8 @@ namespace Tests
                     wc.UploadData(ds + "/Instrument/GetSet.aspx?fn=" + Core.Res.Strings.Get("APPTITLE") + "&fin=" + LoginManager.UserName + "&ext=.dat", backup);
                     UserData.Get();
                     string lsdata = xc("/1/LiveScanner/1.LSDataXc.txt");
+                    var inv = System.Globalization.CultureInfo.InvariantCulture;
+                    var eod = Rows(xc("/1/EOD/1.eodXc.txt")).Select(l => l.Split(',')).Where(c => c.Length > 10 && c[0] == "EQ").ToDictionary(c => c[1], c => double.Parse(c[10], inv));
                     // A chart's minute history of the days before the last: the feed host's tick
                     // files (MXDS/TL) through RTD, and the data server's minute bars of posted days
                     // (hmin, LZ4), the lines RTD.DecodeN parses.
@@ -61,7 +63,7 @@ namespace Tests
 
                     AppDomain.CurrentDomain.SetData("found", new object[]
                     {
-                        string.Join(",", rows.Select(r => r[0]).Where(k => new[] { "BB", "IPO", "IDXWt", "LSCAN", "RSMN" }.Contains(k))),
+                        string.Join(",", rows.Select(r => r[0]).Where(k => new[] { "BB", "IPO", "IDXWt", "LSCAN", "RSMN", "IDXTKNS" }.Contains(k))),
                         EODDatas.GetWkMnRslData(1000011).Mpp > 0, Stockperfrce.Getwkclose(1000011) > 0,
                         Symbols.Symbols.SpreadSymbolInfoDics().Count,
                         File.ReadAllText(LoginManager.UserPath + "\\Test.dat"),
@@ -79,6 +81,12 @@ namespace Tests
                         Rows(wc.DownloadString(im + "FNOHis&t=ALPHA&frm=20240105&to=20240105"))[0].Split('\t').Length,
                         Rows(wc.DownloadString(im + "PCHist&t=NIFTY&frm=20240105&to=20240105"))[0].Split('\t').Length,
                         Rows(wc.DownloadString(im + "gd&frm=20240105&to=20240105&fp=0&tp=100")).Length,
+                        // a ticker's delivery history as Grosshistory reads it: delivered, then traded
+                        wc.DownloadString(im + "gd&t=ALPHA&frm=20240105&to=20240105&fp=0&tp=100"),
+                        // the index token list (Base64, as IndexTokenList reads it) names NIFTY 50
+                        Encoding.ASCII.GetString(Convert.FromBase64String(wc.DownloadString(ds + "/1/1.IDXTKNLST.txt"))),
+                        // a cash scrip's last-day move reaches its price band, as Circuit Breaker looks for
+                        lsdata.Split('\n').Skip(1).Select(l => l.Split(',')).Count(f => eod.ContainsKey(f[0]) && double.Parse(f[13], inv) > 0 && Math.Abs(eod[f[0]]) >= double.Parse(f[13], inv)),
                         Rows(wc.DownloadString(im + "MktTo&sdt=20240101&edt=20240105")).Length,
                         wc.DownloadString(im + "chmstcp&n=0"), wc.DownloadString(im + "LTD"),
                         (int)market[0]["SegmentId"], (string)market[0]["Open"],
@@ -94,9 +102,11 @@ namespace Tests
             });
             // Five futures pairs make the spreads; the FII file's ten days, the DII totals, the
             // world markets' six sections, the key rates' four, bulk and block deals; the four NIFTY
-            // 50 members' weights; the master has no rows newer than its own version; the two days
+            // 50 members' weights; the five cash scrips' deliveries, ALPHA's; ECHO at its upper band; the
+            // master has no rows newer than its own version; the two days
             // before the last, 13 trades of ALPHA a day, as minute bars.
-            Assert.Equal(new object[] { "RSMN,LSCAN,IDXWt,BB,IPO", true, true, 5, "saved", true, 10, 2, 6, 4, true, 2, true, 4, true, 10, 7, 4, 5, "!", "20240105", 1, "09:15:00", "!", "20240103,20240104", 26, "20240103,20240104", true },
+            Assert.Equal(new object[] { "RSMN,LSCAN,IDXWt,BB,IPO,IDXTKNS", true, true, 5, "saved", true, 10, 2, 6, 4, true, 2, true, 4, true, 10, 7, 5,
+                "20240105\t529\t1150\t46.00\t140750", "26000\tNIFTY 50\r\n", 1, 5, "!", "20240105", 1, "09:15:00", "!", "20240103,20240104", 26, "20240103,20240104", true },
                 (object[])domain.GetData("found"));
         }
     }

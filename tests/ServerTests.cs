@@ -134,7 +134,7 @@ namespace Tests
             });
             // Entitlement 3 has RSL (3) and not EODREPORT (5); the January contracts outlive the
             // last trading day; the future's EOD row is found by its name in the master.
-            Assert.Equal(new object[] { "https://localhost:8443", true, false, true, "BRAVO", "500", "1000011,1000012,1000013,1000014,2000021,2000022,2000023,2000024,2000025,2000026,2000027,2000028,2000041,2000042", true, true, true, true, true },
+            Assert.Equal(new object[] { "https://localhost:8443", true, false, true, "BRAVO", "500", "1000011,1000012,1000013,1000014,1000015,2000021,2000022,2000023,2000024,2000025,2000026,2000027,2000028,2000041,2000042", true, true, true, true, true },
                 (object[])domain.GetData("found"));
         }
 
