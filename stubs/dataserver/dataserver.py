@@ -401,7 +401,7 @@ def put_call_history(q):
 def gross_delivery(q):
     """Delivery figures of the end-of-day file's cash rows: with n a ticker's last n days (date,
     delivered, volume, OI); else, between frm and to and with a delivery % from fp to tp, date,
-    ticker, volume, delivered, %, OI (without the ticker when t names one)."""
+    ticker, delivered, volume, %, OI (without the ticker when t names one)."""
     mid, ticker = q.get("m", "1"), q.get("t", "").replace("^", "&")
     rows = [r for r in rows_of("%s/EOD/%s.EOD.txt" % (mid, mid), ",") if len(r) >= 13 and r[0] == "EQ"
             and (not ticker or r[1] == ticker)]
@@ -412,7 +412,7 @@ def gross_delivery(q):
         share = float(r[8]) / float(r[7]) * 100 if float(r[7]) else 0
         if q.get("frm", "0") <= r[2] <= q.get("to", "99999999") and \
                 float(q.get("fp", "0") or 0) <= share <= float(q.get("tp", "100") or 100):
-            out.append("\t".join([r[2]] + ([] if ticker else [r[1]]) + [r[7], r[8], f2(share), r[11]]))
+            out.append("\t".join([r[2]] + ([] if ticker else [r[1]]) + [r[8], r[7], f2(share), r[11]]))
     return "\r\n".join(out)
 
 
