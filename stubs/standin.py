@@ -28,6 +28,22 @@ def text(path):
         return f.read().replace("\r\n", "\n").replace("\n", "\r\n")
 
 
+def rows(root, rel, sep="\t"):
+    """A plain data file's lines split on sep, comment lines ('#') left out; none when it is missing."""
+    path = find(root, rel)
+    return [l.split(sep) for l in text(path).split("\r\n") if l and l[0] != "#"] if path else []
+
+
+def ticks(rel):
+    """The trades of a session file under feed/ (ticks.csv, days/<yyyymmdd>.csv): [(seconds from
+    midnight, token or index name, paise, qty, oi)]."""
+    out = []
+    for tm, key, price, qty, oi in [(f + [""] * 5)[:5] for f in rows(os.path.join(DATA, "feed"), rel, ",")]:
+        h, m, s = map(int, tm.split(":"))
+        out.append((h * 3600 + m * 60 + s, key, int(round(float(price) * 100)), int(qty or 0), int(oi or 0)))
+    return out
+
+
 def deflate(data):
     """Raw deflate: the 'Xc' files, read by X.Pack.Compression."""
     c = zlib.compressobj(9, zlib.DEFLATED, -15)
@@ -38,19 +54,13 @@ def day_ticks(date, key):
     """A trading day's trades of a token or index [(seconds from midnight, paise, qty, oi)]: the
     last day's are the session the feed replays (feed/ticks.csv), an earlier day's are in
     feed/days/<yyyymmdd>.csv."""
-    path = os.path.join(DATA, "feed", "days", date + ".csv")
-    if not os.path.isfile(path):
+    rel = "days/%s.csv" % date
+    if find(os.path.join(DATA, "feed"), rel) is None:
         history = os.path.join(DATA, "dataserver", "history")
         last = max(l[:8] for n in os.listdir(history) for l in text(os.path.join(history, n)).split("\r\n")
                    if l[:1].isdigit())
-        path = os.path.join(DATA, "feed", "ticks.csv") if date == last else None
-    out = []
-    for line in text(path).split("\r\n") if path else []:
-        f = (line.split(",") + [""] * 5)[:5]
-        if line[:1].isdigit() and f[1] == key:
-            h, m, s = map(int, f[0].split(":"))
-            out.append((h * 3600 + m * 60 + s, int(round(float(f[2]) * 100)), int(f[3] or 0), int(f[4] or 0)))
-    return out
+        rel = "ticks.csv" if date == last else None
+    return [(sec, paise, qty, oi) for sec, k, paise, qty, oi in (ticks(rel) if rel else []) if k == key]
 
 
 def fm_value(section, key=None):

@@ -12,14 +12,9 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, find, fm_value, serve_https, text  # noqa: E402
+from standin import DATA, Handler, fm_value, rows, serve_https, ticks  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
-
-
-def rows(root, rel, sep):
-    path = find(root, rel)
-    return [l.split(sep) for l in text(path).split("\r\n") if l and l[0] != "#"] if path else []
 
 
 class Market:
@@ -41,9 +36,8 @@ class Market:
         self.prev = {k: float([b for b in bs if b[0] < self.session][-1][4]) for k, bs in bars.items()
                      if any(b[0] < self.session for b in bs)}
         self.ticks = {}
-        for tm, key, price, qty, oi in [(f + [""] * 5)[:5] for f in rows(DATA, "feed/ticks.csv", ",")]:
-            h, m, s = map(int, tm.split(":"))
-            self.ticks.setdefault(key, []).append((h * 3600 + m * 60 + s, float(price), int(qty or 0), int(oi or 0)))
+        for sec, key, paise, qty, oi in ticks("ticks.csv"):
+            self.ticks.setdefault(key, []).append((sec, paise / 100, qty, oi))
         for t in self.ticks.values():
             t.sort()
         self.open = min(t[0][0] for t in self.ticks.values())

@@ -17,7 +17,7 @@ import sys
 from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, day_ticks, deflate, find, serve_https, text  # noqa: E402
+from standin import DATA, Handler, day_ticks, deflate, find, rows, serve_https, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "broker")
 # files sent in another form than they are kept: the feature master base64 (FeatureMaster.Decode),
@@ -29,8 +29,7 @@ KEY = secrets.token_bytes(32)  # signs the tokens this run hands out
 def research_calls(n):
     """The research calls after sequence number n (lang, seqno, yyyyMMdd, HH:mm, message, level,
     category); "!" when there are none."""
-    rows = [l.split("\t") for l in text(find(ROOT, "ResearchCalls.txt")).split("\r\n") if l and l[0] != "#"]
-    picked = ["\t".join(r) for r in rows if int(r[1]) > n]
+    picked = ["\t".join(r) for r in rows(ROOT, "ResearchCalls.txt") if int(r[1]) > n]
     return "\r\n".join(picked) if picked else "!"
 
 

@@ -16,7 +16,7 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, day_ticks, deflate, find as find_in, fm_value, serve_https, text  # noqa: E402
+from standin import DATA, Handler, day_ticks, deflate, find as find_in, fm_value, rows as rows_in, serve_https, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 MARKETS = {"1": "NSE"}
@@ -71,11 +71,7 @@ def data_version(rels, mid):
 
 def history(key):
     """Daily bars of a token or index name: [(yyyymmdd, open, high, low, close, volume)]."""
-    path = find("history/%s.csv" % key)
-    if path is None:
-        return []
-    with open(path) as f:
-        return [l.strip().split(",") for l in f if l.strip() and not l.startswith("#")]
+    return rows_of("history/%s.csv" % key, ",")
 
 
 def trading_dates():
@@ -142,9 +138,7 @@ def announcements(q):
     """Announcements of market m from anns.txt (mid, lang, seqno, annno, ticker, yyyyMMdd, HH:mm,
     headline, rss, link, category): anseq the last sequence number, annc the rows after n, anntk
     the last n rows of ticker t ('^' for '&') without mid and ticker; "!" when there is nothing."""
-    path = find("anns.txt")
-    rows = [l.split("\t") for l in text(path).split("\r\n") if l and l[0] != "#"] if path else []
-    rows = [r for r in rows if r[0] == q.get("m")]
+    rows = [r for r in rows_of("anns.txt") if r[0] == q.get("m")]
     cmd, n = q.get("cmd"), int(q.get("n", "0") or 0)
     if cmd == "anseq":
         picked = [rows[-1][2]] if rows else []
@@ -158,8 +152,7 @@ def announcements(q):
 
 def rows_of(rel, sep="\t"):
     """A plain data file's lines split on sep, comment lines ('#') left out."""
-    path = find(rel)
-    return [l.split(sep) for l in text(path).split("\r\n") if l and l[0] != "#"] if path else []
+    return rows_in(ROOT, rel, sep)
 
 
 def bars(key, upto=None):

@@ -16,7 +16,7 @@ import time
 from datetime import datetime
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, find, fm_value, text, tls  # noqa: E402
+from standin import DATA, fm_value, rows, ticks, tls  # noqa: E402
 
 STEP = 0.25      # seconds between two replayed ticks
 TICK = 5         # paise between the levels of the book built around the last trade
@@ -29,23 +29,14 @@ def paise(s):
 
 def load():
     """The session's ticks [(seconds since 1980, key, price, qty, oi)] and each key's bars."""
-    bars = {}
-    folder = os.path.join(DATA, "dataserver", "history")
-    for name in os.listdir(folder):
-        with open(os.path.join(folder, name)) as f:
-            bars[name[:-4]] = [l.strip().split(",") for l in f if l.strip() and not l.startswith("#")]
-    session = max(b[0] for rows in bars.values() for b in rows)
+    history = os.path.join(DATA, "dataserver", "history")
+    bars = {n[:-4]: rows(history, n, ",") for n in os.listdir(history)}
+    session = max(b[0] for bs in bars.values() for b in bs)
     day = (datetime.strptime(session, "%Y%m%d") - datetime(1980, 1, 1)).days * 86400
-    ticks = []
-    with open(os.path.join(DATA, "feed", "ticks.csv")) as f:
-        for line in f:
-            if line.strip() and not line.startswith("#"):
-                tm, key, price, qty, oi = (line.rstrip("\n").split(",") + [""] * 5)[:5]
-                h, m, s = map(int, tm.split(":"))
-                ticks.append((day + h * 3600 + m * 60 + s, key, paise(price), int(qty or 0), int(oi or 0)))
-    prev = {k: paise([b for b in rows if b[0] < session][-1][4]) for k, rows in bars.items()
-            if any(b[0] < session for b in rows)}
-    return sorted(ticks, key=lambda t: t[0]), prev, breadth_kinds()
+    session_ticks = [(day + sec, key, price, qty, oi) for sec, key, price, qty, oi in ticks("ticks.csv")]
+    prev = {k: paise([b for b in bs if b[0] < session][-1][4]) for k, bs in bars.items()
+            if any(b[0] < session for b in bs)}
+    return sorted(session_ticks, key=lambda t: t[0]), prev, breadth_kinds()
 
 
 def breadth_kinds():
@@ -54,7 +45,7 @@ def breadth_kinds():
     kinds = {}
     for name in os.listdir(os.path.join(DATA, "dataserver", "IM")):
         if name.lower().endswith(".mastermx.txt"):
-            for r in [l.split("|") for l in text(find(DATA, "dataserver/IM/" + name)).split("\r\n") if l]:
+            for r in rows(DATA, "dataserver/IM/" + name, "|"):
                 kind = {("NSE", "C"): b"C", ("NSE", "D"): b"F", ("BSE", "C"): b"B"}.get((r[5], r[6])) if len(r) > 6 else None
                 if kind:
                     kinds.setdefault(kind, []).append(r[1])
