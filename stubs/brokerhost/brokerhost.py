@@ -3,7 +3,7 @@
 # order-version check, the research calls and /api/Authenticate, from the plain files in
 # stubs/data/broker; HTTPS on localhost:443 (the Res string AUTHENTICATIONIP names this host). The
 # feed's host (CFSIPs[0], the same localhost) serves its days' trades here too, the charts' MXDS/TL
-# tick files.
+# tick files, and each user's common watch lists (/api/Watch), kept in stubs/.run/watch.
 import base64
 import gzip
 import hashlib
@@ -14,6 +14,7 @@ import re
 import secrets
 import struct
 import sys
+import threading
 from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
@@ -24,6 +25,25 @@ ROOT = os.path.join(DATA, "broker")
 # the broker groups gzip (WList.LoadBrokerwatch)
 PACKED = {"im/nfm.txt": base64.b64encode, "im/brokergroup.txt": gzip.compress}
 KEY = secrets.token_bytes(32)  # signs the tokens this run hands out
+# each user's watch lists, one JSON file a user ({list: [token, ...]}), kept across runs
+WATCH = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", ".run", "watch")
+WATCH_LOCK = threading.Lock()
+
+
+def watch_lists(user, change=None):
+    """The user's watch lists, after change(lists) has edited and saved them when given."""
+    path = os.path.join(WATCH, re.sub(r"[^\w.-]", "_", user) + ".json")
+    with WATCH_LOCK:
+        lists = {}
+        if os.path.exists(path):
+            with open(path) as f:
+                lists = json.load(f)
+        if change:
+            change(lists)
+            os.makedirs(WATCH, exist_ok=True)
+            with open(path, "w") as f:
+                json.dump(lists, f)
+        return lists
 
 
 def research_calls(n):
@@ -47,6 +67,10 @@ class Broker(Handler):
             volume = [sum(t[2] for t in ticks[:i + 1]) for i in range(len(ticks))]
             body = b"".join(struct.pack(">Hii", t[0] - 21600, t[1], v) for t, v in zip(ticks, volume))
             return self.answer(200, body) if ticks else self.answer(404, "not found")
+        watch = re.fullmatch(r"/+api/watch/([^/]+)/tokens/([^/]+)", unquote(url.path), re.I)
+        if watch:  # a watch list's tokens, as DataSubscribe.GetCommonWatchList reads them
+            tokens = watch_lists(watch.group(1)).get(watch.group(2), [])
+            return self.answer(200, json.dumps([{"Token": t} for t in tokens]), "application/json")
         if rel == "auimomsorder/auversionflag.aspx":  # the order version the data folder states
             return self.answer(200, text(find(ROOT, "AUIMOMSOrder/AUVersionFlag.txt")).strip())
         if rel == "dataservice/bmservicemx.aspx" and q.get("cmd") == "nrc":
@@ -62,7 +86,20 @@ class Broker(Handler):
                            "text/html" if rel.endswith(".html") else "text/plain")
 
     def do_POST(self):
-        """/api/Authenticate: the posted access token gets this host's token for it, a JSON string."""
+        """/api/Authenticate: the posted access token gets this host's token for it, a JSON string;
+        /api/Watch/<user>/AddScrips/<list> and RemoveScrips: the posted JSON tokens join the list
+        (those it lacks, at its end) or leave it."""
+        watch = re.fullmatch(r"/+api/watch/([^/]+)/(add|remove)scrips/([^/]+)", unquote(urlsplit(self.path).path), re.I)
+        if watch:
+            user, kind, name = watch.groups()
+            posted = json.loads(self.rfile.read(int(self.headers.get("Content-Length", "0"))) or "[]")
+
+            def change(lists):
+                old = lists.get(name, [])
+                lists[name] = old + [t for t in dict.fromkeys(posted) if t not in old] if kind.lower() == "add" \
+                    else [t for t in old if t not in posted]
+            watch_lists(user, change)
+            return self.answer(200, "true", "application/json")
         if urlsplit(self.path).path.lower() != "/api/authenticate":
             return self.answer(404, "not found")
         form = parse_qs(self.rfile.read(int(self.headers.get("Content-Length", "0"))).decode())
