@@ -422,7 +422,8 @@ namespace BrokerApi
         /// <summary>
         /// The quote of each instrument key in symbol (comma-separated), from what this book
         /// holds: the day's fills here give the last price, open, high, low, volume and average
-        /// price; the open priced orders of every account give the depth, five prices a side.
+        /// price; the open priced orders of every account give the depth, five prices a side; the
+        /// market's price band its circuit limits.
         /// </summary>
         public object Quotes(Call call)
         {
@@ -436,6 +437,7 @@ namespace BrokerApi
                 var prices = fills.Select(t => (decimal) t["average_price"]).ToList();
                 var volume = fills.Sum(t => (int) t["quantity"]);
                 var orders = open.Where(o => (string) o["instrument_token"] == key).ToList();
+                var limits = _market.CircuitLimits(key);
                 Func<string, IEnumerable<object>> depth = side => orders
                     .Where(o => (string) o["transaction_type"] == side && (decimal) o["price"] > 0)
                     .GroupBy(o => (decimal) o["price"])
@@ -459,7 +461,9 @@ namespace BrokerApi
                     total_buy_quantity = orders.Where(o => (string) o["transaction_type"] == "BUY").Sum(o => (int) o["pending_quantity"]),
                     total_sell_quantity = orders.Where(o => (string) o["transaction_type"] == "SELL").Sum(o => (int) o["pending_quantity"]),
                     depth = new { buy = depth("BUY"), sell = depth("SELL") },
-                    last_trade_time = fills.Count == 0 ? null : (string) fills.Last()["exchange_timestamp"]
+                    last_trade_time = fills.Count == 0 ? null : (string) fills.Last()["exchange_timestamp"],
+                    lower_circuit_limit = limits?[0],
+                    upper_circuit_limit = limits?[1]
                 });
             }
             return Ok(quotes);

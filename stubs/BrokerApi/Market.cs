@@ -13,13 +13,16 @@ namespace BrokerApi
     /// ticker, [6] C for cash scrips, [15] exchange token, [20] ISIN) by instrument key, which
     /// reads "NSE_EQ|ISIN" for a cash scrip and "NSE_FO|exchange token" for the rest; and each
     /// instrument's price, its last tick of the session (feed/ticks.csv: time, token, price, ...),
-    /// else its last daily close (dataserver/history/token.csv: date, open, high, low, close, ...).
+    /// else its last daily close (dataserver/history/token.csv: date, open, high, low, close, ...);
+    /// and its circuit limits, its price band (dataserver/*/*.PriceBand.txt: ticker, or a
+    /// contract's name, and the band in %) either way of its previous close, to its tick ([19]).
     /// </summary>
     public class Market
     {
         private readonly string _data;
         private List<string[]> _instruments;
         private Dictionary<string, decimal> _lastTicks;
+        private Dictionary<string, decimal> _bands;
 
         public Market(string data)
         {
@@ -71,6 +74,31 @@ namespace BrokerApi
             if (_lastTicks.TryGetValue(instrument[1], out price)) return price;
             var close = Rows(Path.Combine(_data, "dataserver", "history", instrument[1] + ".csv"), ',').LastOrDefault();
             return close == null || close.Length < 5 ? 0 : decimal.Parse(close[4], CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The lowest and highest price the instrument may trade at today, or null when the data
+        /// gives it no price band or previous close.
+        /// </summary>
+        public decimal[] CircuitLimits(string key)
+        {
+            var instrument = Instrument(key);
+            if (instrument == null) return null;
+            if (_bands == null)
+            {
+                var folder = Path.Combine(_data, "dataserver");
+                _bands = (Directory.Exists(folder) ? Directory.GetFiles(folder, "*.PriceBand.txt", SearchOption.AllDirectories) : new string[0])
+                    .SelectMany(f => Rows(f, '\t')).Where(r => r.Length >= 2)
+                    .ToDictionary(r => r[0], r => decimal.Parse(r[1], CultureInfo.InvariantCulture));
+            }
+            decimal band;
+            if (!_bands.TryGetValue(instrument[6] == "C" ? instrument[3] : instrument[4], out band)) return null;
+            var days = Rows(Path.Combine(_data, "dataserver", "history", instrument[1] + ".csv"), ',').ToList();
+            if (days.Count < 2) return null;
+            var close = decimal.Parse(days[days.Count - 2][4], CultureInfo.InvariantCulture);
+            var tick = decimal.Parse(instrument[19], CultureInfo.InvariantCulture);
+            Func<decimal, decimal> toTick = price => Math.Floor(price / tick) * tick;
+            return new[] { toTick(close * (100 - band) / 100), toTick(close * (100 + band) / 100) };
         }
     }
 }

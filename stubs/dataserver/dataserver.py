@@ -28,7 +28,7 @@ VERSIONED = {
     "IDX": ["{m}/{m}.idx.txt"], "IDXMSA": ["{m}/{m}.mgroup.txt"], "IDXSSA": ["{m}/{m}.sgroup.txt"],
     "IDXPSA": ["{m}/{m}.pgroup.txt"], "OTHGP": ["{m}/{m}.OGroup.txt"],
     "EOD": ["{m}/EOD/{m}.EOD.txt"], "RSWK": ["{m}/{m}.WkRSLevel.txt"], "RSMN": ["history"],
-    "LSCAN": ["history", "{m}/{m}.EPSList.txt"], "EPS": ["{m}/{m}.EPSList.txt"],
+    "LSCAN": ["history", "{m}/{m}.EPSList.txt", "{m}/{m}.PriceBand.txt"], "EPS": ["{m}/{m}.EPSList.txt"],
     "IDXWt": ["history", "{m}/{m}.mgroup.txt"], "BB": ["{m}/deals.txt"], "IPO": ["{m}/ipo.txt"],
     "HD": ["anns.txt"],
     "SCRIPMAP": ["{m}/{m}.ScripMap.txt"], "IDXTKNS": ["{m}/{m}.IDXTKNLST.txt"],
@@ -216,9 +216,14 @@ def eps(mid):
     return {r[0]: float(r[1]) for r in rows_of("%s/%s.EPSList.txt" % (mid, mid)) if len(r) >= 3}
 
 
+def price_bands(mid):
+    return {r[0]: r[1] for r in rows_of("%s/%s.PriceBand.txt" % (mid, mid)) if len(r) >= 2}
+
+
 def live_scanner(mid):
-    """LSData: the last trading day, then one line a scrip of 31 figures from its history."""
-    ltd, e, out = trading_dates()[-1], eps(mid), []
+    """LSData: the last trading day, then one line a scrip of 31 figures from its history and its
+    price band."""
+    ltd, e, bands, out = trading_dates()[-1], eps(mid), price_bands(mid), []
     for key, name, series, _ in scrips(mid):
         bs = bars(key)
         if not bs:
@@ -233,13 +238,12 @@ def live_scanner(mid):
         ath, atl = max(bs, key=lambda b: b[2]), min(bs, key=lambda b: b[3])
         rets = [math.log(c[i] / c[i - 1]) for i in range(1, len(c)) if c[i - 1]]
         vol = (sum(r * r for r in rets) / len(rets) - (sum(rets) / len(rets)) ** 2) ** 0.5 * math.sqrt(250) * 100 if rets else 0
-        band = 0 if not series else 5 if vol < 15 else 10 if vol < 25 else 20
         prev_year = close_on(bs, ltd[:4] + "0000") or bs[0]
         ago = lambda **d: (close_on(bs, day(ltd, **d)) or bs[0])[4]
         ma = [f2(sum(c[-n:]) / n) if len(c) >= n else "0" for n in (14, 50, 100, 200)]
         avg = [str(int(sum(b[5] for b in bs[-n:]) / len(bs[-n:]))) for n in (5, 30)]
         out.append(",".join([name, *hl(5), *hl(10), *hl(21), f2(hi[2]), f2(lo[3]), hi[0], lo[0],
-                             f2(pct(last, ago(days=365))), f2(pct(last, prev_year[4])), str(band),
+                             f2(pct(last, ago(days=365))), f2(pct(last, prev_year[4])), bands.get(name, "0"),
                              f2(pct(last, ago(days=7))), f2(vol), f2(last / e[name]) if e.get(name) else "0",
                              f2(ath[2]), f2(atl[3]), ath[0], atl[0], *ma, *avg,
                              f2(pct(last, ago(days=7))), f2(pct(last, ago(months=1))), *hl(63)]))
