@@ -7,8 +7,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// What the broker stand-in (see MeltaLorTests) sends besides its REST answers: the circuit
-    /// limits of its full quote, which the DPR window shows.
+    /// What the broker stand-in (see MeltaLorTests) sends besides its REST answers: the order
+    /// updates of the portfolio stream the sign-in connects to, and the circuit limits of its full
+    /// quote, which the DPR window shows.
     /// </summary>
     public partial class MeltaLorTests
     {
@@ -23,6 +24,25 @@ namespace Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
+        }
+
+        [Fact]
+        public void AMarketOrdersCompletionReachesTheAlertLogAndTheOpenOrderBook()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            var log = (ListBox) Opened<MeltaLor.FrmAlertLog>(TradeFactory.ShowAlertLog, null).Controls[0];
+            Until(() => log.Items.Cast<string>().Any(m => m.EndsWith("WebSocket connection opened.......")));
+            var book = OrderBook();
+            Assert.Empty(Orders(book[1]));
+
+            // placed from elsewhere (another of the user's terminals), so only the stream tells of it
+            new UpstoxClient.Api.OrderApi().PlaceOrder(new UpstoxClient.Model.PlaceOrderRequest(10, UpstoxClient.Model.PlaceOrderRequest.ProductEnum.D,
+                UpstoxClient.Model.PlaceOrderRequest.ValidityEnum.DAY, 0, null, MeltaLor.Helper.GetInstruemntToken(scrip.Key),
+                UpstoxClient.Model.PlaceOrderRequest.OrderTypeEnum.MARKET, UpstoxClient.Model.PlaceOrderRequest.TransactionTypeEnum.BUY), TradeFactory.apiVersion);
+            Until(() => Orders(book[1]).Length > 0);
+            Assert.Equal("BUY 10", string.Join(" ", Orders(book[1]).Single().Split(' ').Take(2)));
+            Assert.Contains(log.Items.Cast<string>(), m => m.Contains("Status: complete for MARKET order BUY of " + scrip.Value + "(NSE)"));
         }
 
         [Fact]

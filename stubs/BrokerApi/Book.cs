@@ -27,6 +27,7 @@ namespace BrokerApi
         private readonly string _streamUrl;
         private readonly Dictionary<string, string> _tokens = new Dictionary<string, string>();
         private readonly Dictionary<string, string> _codes = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> _streamCodes = new Dictionary<string, string>();
         private readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         private readonly Market _market = new Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "data"));
         private long _lastId;
@@ -37,8 +38,14 @@ namespace BrokerApi
             _streamUrl = streamUrl;
         }
 
+        /// <summary>
+        /// Called with the user and the order's JSON at each change of one of the user's orders.
+        /// </summary>
+        public Action<string, string> OrderChanged { get; set; }
+
         private class Account
         {
+            public string User;
             public readonly List<JObject> Orders = new List<JObject>();
             public readonly List<JObject> Trades = new List<JObject>();
             public readonly List<JObject> History = new List<JObject>();
@@ -73,7 +80,7 @@ namespace BrokerApi
         {
             Account account;
             if (!_accounts.TryGetValue(user, out account))
-                _accounts[user] = account = new Account();
+                _accounts[user] = account = new Account { User = user };
             return account;
         }
 
@@ -202,12 +209,26 @@ namespace BrokerApi
         // ---- feeds ----
 
         /// <summary>
-        /// A stream address on this machine with a one-time code. The stream itself is not served
-        /// here: Mono's HttpListener takes no WebSocket.
+        /// A stream address on this machine with a one-time code; the portfolio stream's code
+        /// names the user, whose order updates the stream (OrderStream) then sends. No market
+        /// data stream is served here.
         /// </summary>
-        private string StreamUrl(string feed)
+        private string StreamUrl(string feed, string user = null)
         {
-            return _streamUrl + "/feed/" + feed + "?code=" + Guid.NewGuid().ToString("N");
+            var code = Guid.NewGuid().ToString("N");
+            if (user != null)
+                _streamCodes[code] = user;
+            return _streamUrl + "/feed/" + feed + "?code=" + code;
+        }
+
+        /// <summary>
+        /// The user a portfolio stream's code was given to, else null.
+        /// </summary>
+        public string StreamUser(string code)
+        {
+            string user;
+            lock (this)
+                return _streamCodes.TryGetValue(code, out user) ? user : null;
         }
 
         public object MarketDataFeed(Call call)
@@ -223,13 +244,13 @@ namespace BrokerApi
 
         public object PortfolioStreamFeed(Call call)
         {
-            call.Redirect = StreamUrl("portfolio-stream-feed");
+            call.Redirect = StreamUrl("portfolio-stream-feed", call.UserId);
             return Ok(null);
         }
 
         public object PortfolioStreamFeedAuthorize(Call call)
         {
-            return Ok(new { authorized_redirect_uri = StreamUrl("portfolio-stream-feed") });
+            return Ok(new { authorized_redirect_uri = StreamUrl("portfolio-stream-feed", call.UserId) });
         }
 
         // ---- orders ----
@@ -329,13 +350,17 @@ namespace BrokerApi
         }
 
         /// <summary>
-        /// Keeps the order as it stands now, at each place, modify, fill and cancel.
+        /// Keeps the order as it stands now, at each place, modify, fill and cancel, and hands it
+        /// to the user's order stream with the user's id.
         /// </summary>
-        private static void Record(Account account, JObject order)
+        private void Record(Account account, JObject order)
         {
             var state = (JObject) order.DeepClone();
             state["timestamp"] = Now();
             account.History.Add(state);
+            var update = (JObject) state.DeepClone();
+            update["userId"] = account.User;
+            OrderChanged?.Invoke(account.User, update.ToString(Newtonsoft.Json.Formatting.None));
         }
 
         /// <summary>

@@ -28,12 +28,14 @@ namespace BrokerApi
         private readonly Dictionary<string, Handler> _routes = new Dictionary<string, Handler>();
         private readonly HashSet<string> _open = new HashSet<string>();
         private readonly Book _book;
+        private readonly OrderStream _stream;
 
         public Server(int port, decimal funds)
         {
             BaseUrl = "http://127.0.0.1:" + port;
             _listener.Prefixes.Add(BaseUrl + "/");
-            _book = new Book(funds, BaseUrl.Replace("http:", "ws:"));
+            _stream = new OrderStream(code => _book.StreamUser(code));
+            _book = new Book(funds, _stream.Url) { OrderChanged = _stream.Send };
 
             Open("GET /login/authorization/dialog", _book.Dialog);
             Open("POST /login/authorization/token", _book.Token);
@@ -146,6 +148,7 @@ namespace BrokerApi
         public void Dispose()
         {
             _listener.Close();
+            _stream.Dispose();
         }
 
         /// <summary>
