@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Core
@@ -15,8 +16,32 @@ namespace Core
         }
     }
 
+    /// <summary>
+    /// A panel of tool strips, laid out as Windows lays one out: its strips flow along its
+    /// orientation, and a hidden strip's row takes no room. Mono flows a strip by the Dock that
+    /// the panel and the strip had when last set (the designer sets the strip's Dock last), and
+    /// keeps a row for a hidden strip.
+    /// </summary>
     public class CToolStripPanel : ToolStripPanel
     {
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            bool across = Orientation == Orientation.Horizontal;
+            foreach (var strip in Controls.OfType<ToolStrip>())
+                strip.LayoutStyle = across ? ToolStripLayoutStyle.HorizontalStackWithOverflow : ToolStripLayoutStyle.VerticalStackWithOverflow;
+            base.OnLayout(e);
+            int at = across ? DisplayRectangle.Top + RowMargin.Top : DisplayRectangle.Left + RowMargin.Left;
+            foreach (ToolStripPanelRow row in Rows)
+            {
+                var shown = row.Controls.Where(c => c.Visible).ToList();
+                if (shown.Count == 0) continue;
+                int start = shown.Min(c => across ? c.Top - c.Margin.Top : c.Left - c.Margin.Left);
+                int end = shown.Max(c => across ? c.Bottom + c.Margin.Bottom : c.Right + c.Margin.Right);
+                foreach (var strip in shown)
+                    strip.Location = across ? new Point(strip.Left, strip.Top + at - start) : new Point(strip.Left + at - start, strip.Top);
+                at += end - start + (across ? RowMargin.Vertical : RowMargin.Horizontal);
+            }
+        }
     }
 
     public class CToolStripButton : ToolStripButton
