@@ -32,6 +32,16 @@ namespace ExData
         // Weekly S3..R3 then monthly S3..R3, RslData's order.
         static readonly Dictionary<int, float[]> WkMnLevels = new Dictionary<int, float[]>();
         static readonly Dictionary<string, MCXSpotUpdate> McxSpot = new Dictionary<string, MCXSpotUpdate>(StringComparer.OrdinalIgnoreCase);
+        // Each future's and option's open interest, the previous OI of the feed's change in OI.
+        static readonly Dictionary<int, uint> PrevOi = new Dictionary<int, uint>();
+
+        /// <summary>
+        /// Data.Symbol raises "OnUpdatePrevOI" when it clears its columns; LoadData raises it too.
+        /// </summary>
+        static EODDatas()
+        {
+            EventManager.Add("OnUpdatePrevOI", o => { foreach (var p in PrevOi) Data.Symbol.UpdatePrevOI(p.Key, p.Value); });
+        }
 
         /// <summary>
         /// The gross delivery line of the flash panel, one sentence a market.
@@ -41,7 +51,7 @@ namespace ExData
         public static void LoadData()
         {
             Eod.Clear(); EodByName.Clear(); EodOptions.Clear(); Rs.Clear(); PivotRs.Clear();
-            MktTokens.Clear(); Ltd.Clear(); WkMnLevels.Clear(); McxSpot.Clear();
+            MktTokens.Clear(); Ltd.Clear(); WkMnLevels.Clear(); McxSpot.Clear(); PrevOi.Clear();
             newflash = "";
             try
             {
@@ -66,6 +76,7 @@ namespace ExData
             {
                 AppLogs.Logs.Write(e, "EOD data");
             }
+            EventManager.Invoke("OnUpdatePrevOI");
         }
 
         static string Read(string file)
@@ -106,6 +117,8 @@ namespace ExData
                     var rs = new rsdata { high = (float)v[1], low = (float)v[2], close = (float)v[3], volume = (float)v[4], openInterest = (float)v[8] };
                     Rs[mid + "|" + (symbol + " " + series).Trim()] = rs;
                     PivotRs[mid + "|" + symbol + series] = rs;
+                    int contract = options || series == "XX" ? Symbols.Symbols.scriptoken(symbol) : 0;
+                    if (contract > 0) PrevOi[contract] = (uint)v[8];
                     if (options)
                     {
                         EodOptions[symbol] = new EODOptionsDataStructute(v[0], v[1], v[2], v[3], v[8], v[9]);

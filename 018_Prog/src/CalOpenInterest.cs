@@ -49,7 +49,7 @@ namespace Prog
         /// </summary>
         public float GetPdayOI(Int32 tok)
         {
-            // Reads previous-day OI from the volume field of the EOD record keyed by ticker and
+            // Reads previous-day OI from the open interest of the EOD record keyed by ticker and
             // series. Returns 0 when there is no record.
             ExData.rsdata r = new ExData.rsdata();
             float ret = 0;
@@ -57,7 +57,7 @@ namespace Prog
             string series = Symbols.Symbols.Series(tok);
             r = ExData.EODDatas.Get(Symbols.Symbols.MarketID(tok), (ticker + " " + series));
             if (null == r) return ret;
-            ret = r.volume;
+            ret = r.openInterest;
             return ret;
         }
 
