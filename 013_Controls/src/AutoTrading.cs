@@ -284,7 +284,7 @@ namespace Controls
             // c4
             if (!token[tok].cond4 && a4)
             {
-                double prevLow = EODDatas.GetPDayHigh(tok);
+                double prevLow = EODDatas.GetPDayLow(tok);
 
                 double ltp;
                 double.TryParse(Symbol.Value(tok, "SYMBOL_TPRICE"), out ltp);
