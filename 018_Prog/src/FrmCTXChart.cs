@@ -1075,6 +1075,8 @@ namespace Prog
                     _plotinter = (int)Charting.ChartData.ChartPlotInterval.Quarterly;
                     break;
             }
+            // An intraday interval's minutes become its position in the list, which leaves out Tick.
+            if (_period < 0) _plotinter = Array.IndexOf(Enum.GetValues(typeof(Charting.ChartData.ChartPlotIntervalIntraDay)), (Charting.ChartData.ChartPlotIntervalIntraDay)_plotinter) - 1;
             LoadChart();
         }
 
