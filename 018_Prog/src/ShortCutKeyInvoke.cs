@@ -33,10 +33,9 @@ namespace Prog
                 // A,Alt + A" read the same.
                 var shortcutkeys = Core.Store.Get("ShortcutKey");
                 var shortcutvalue = shortcutkeys.Split(new string[] { "," }, StringSplitOptions.None);
-                // When the setting is empty or does not have exactly 25 entries, it is overwritten
-                // with the defaults below and read back. The user's own mapping is then lost
-                // rather than partly applied.
-                if (string.IsNullOrEmpty(shortcutkeys) || shortcutvalue.Length != 25)
+                // When the setting is empty or has fewer than the 24 entries that the Short Key
+                // Manager saves, it is overwritten with the defaults below and read back.
+                if (string.IsNullOrEmpty(shortcutkeys) || shortcutvalue.Length < 24)
                 {
                     // The default list is positional. For example, entry 0 "Ctrl + C" maps to
                     // "MainChart" and entry 9 "Ctrl + H" maps to "FrmHeatMap". "Select" marks a
