@@ -549,13 +549,13 @@ namespace Controls
         }
 
         /// <summary>
-        /// Reads the per-market file "&lt;market id&gt;.TSH.txt". It is decompressed and split on
+        /// Reads the per-market file "&lt;market id&gt;.StkPerf.txt". It is decompressed and split on
         /// "||" into at least 21 sections; sections 2/4 hold week gainers/losers, 6/8 month, and
         /// 18/20 year.
         /// </summary>
         private void GetTopStockHistValue()
         {
-            string path = _path + _mid + ".TSH.txt";
+            string path = _path + _mid + ".StkPerf.txt";
             if (!File.Exists(path)) return;
             try
             {
