@@ -410,7 +410,8 @@ def gross_delivery(q):
 
 
 def market_turnover(q):
-    """market,date,cash turnover,F&O turnover (rupees: close times volume) of each day from sdt to edt."""
+    """market,date,cash turnover,F&O turnover (rupees: close times volume) of each day from sdt to edt,
+    newest first, as MktTurnOverHistoryUC paints them from the top."""
     mid = q.get("m", "1")
     _, rows = master(mid)
     sd, ed = re.sub(r"\D", "", q.get("sdt", "")) or "0", re.sub(r"\D", "", q.get("edt", "")) or "99999999"
@@ -419,7 +420,22 @@ def market_turnover(q):
         for b in bars(r[1]):
             if sd <= b[0] <= ed:
                 turn.setdefault(b[0], [0, 0])[r[6] != "C"] += b[4] * b[5]
-    return "\r\n".join("%s,%s,%.0f,%.0f" % (MARKETS.get(mid, ""), d, c, f) for d, (c, f) in sorted(turn.items()))
+    return "\r\n".join("%s,%s,%.0f,%.0f" % (MARKETS.get(mid, ""), d, c, f) for d, (c, f) in sorted(turn.items(), reverse=True))
+
+
+def potential_volume(mid):
+    """Each cash scrip's average volume traded by each hour of the session over the days before the
+    last (their trades in stubs/data/feed/days), in three sections split by "||" as
+    GetPotentialvolume reads them: the last trading day; lines ticker+series,hour|volume,...; the
+    hours, each the first whole hour after the trades it counts."""
+    ltd = trading_dates()[-1]
+    days = sorted(n[:8] for n in os.listdir(os.path.join(DATA, "feed", "days")) if n[:8] < ltd)
+    _, rows = master(mid)
+    trades = {r[3] + r[7]: [t for d in days for t in day_ticks(d, r[1])] for r in rows if r[6] == "C"}
+    hours = sorted({sec // 3600 + 1 for ts in trades.values() for sec, _, _, _ in ts})
+    lines = [",".join([name] + ["%d|%d" % (h, sum(q for sec, _, q, _ in ts if sec < h * 3600) / len(days)) for h in hours])
+             for name, ts in trades.items() if ts]
+    return "%s\r\n||%s\r\n||%s\r\n" % (ltd, "\r\n".join(lines), ",".join(str(h) for h in hours))
 
 
 def deals(q):
@@ -563,8 +579,8 @@ COMMANDS = {
     "Up": lambda q: dma_cross(q, True), "Dn": lambda q: dma_cross(q, False), "chmstcp": admin_message,
     "ipoc": lambda q: deflate(ipo_list(q.get("m", "1")).encode()), "tpfc": lambda q: deflate(news(q).encode()),
 }
-# market files worked out from the data ({m} is the market id; Xc files are deflated, the index token
-# list is in base64)
+# market files worked out from the data ({m} is the market id; Xc files are deflated, the average
+# potential volume gzipped, the index token list in base64)
 FILES = {
     "{m}/{m}.mnrslevelxc.txt": lambda m: deflate(monthly_levels(m).encode()),
     "{m}/livescanner/{m}.lsdataxc.txt": lambda m: deflate(live_scanner(m).encode()),
@@ -574,6 +590,7 @@ FILES = {
     "{m}/{m}.iw.txt": lambda m: weightage(m).encode(),
     "{m}/{m}.bbxc.txt": lambda m: deflate(deals_file(m).encode()),
     "{m}/{m}.ipoperfxc.txt": lambda m: deflate(ipo_performance(m).encode()),
+    "{m}/{m}.averagepotentialvolume.txt": lambda m: gzip.compress(potential_volume(m).encode()),
     "{m}/{m}.idxtknlst.txt": lambda m: base64.b64encode(text(find("%s/%s.IDXTKNLST.txt" % (m, m))).encode()),
 }
 
