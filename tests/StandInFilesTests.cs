@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using Core;
 using Prog;
@@ -45,6 +47,34 @@ namespace Tests
             });
             // the session's hours, and CHARLIE's average day (7450 traded over the five days before the last)
             Assert.Equal(new object[] { true, true, "10,11,12,13,14,15,16", 1490.0 }, found);
+        }
+
+        [Fact]
+        public void MoneyMomentumsBenchmarkAndMarketGalaxysUniverseAreIndicesOfTheMarket()
+        {
+            var found = (object[])RunSignedIn(() =>
+            {
+                Symbols.Symbols.DoInit(new string[4], 0);
+                string ds = "https://" + LoginManager.DataServerIP + "/1/1.";
+                Symbols.SIMap.IdxInit(1, new CWC().DownloadString(ds + "idx.txt"));
+                Symbols.SIMap.UpdateAssociation(1, new[] { new CWC().DownloadString(ds + "mgroup.txt"), "", "", "" });
+                Data.Index.Init();
+                var parse = typeof(Data.DataParse).GetMethod("ProcessData", BindingFlags.NonPublic | BindingFlags.Static);
+                using (var client = new TcpClient("localhost", 22110))
+                {
+                    // the auth frame, then the indices as DataSubscribe.IndexSubscribeTcp asks for them
+                    var stream = client.GetStream();
+                    foreach (var body in new[] { new byte[] { 0, 0, 1, 0, (byte)'k' }, new byte[] { 0, 1, 19, 0 }.Concat(System.Text.Encoding.ASCII.GetBytes("NIFTY 100|NIFTY 500")).ToArray() })
+                        stream.Write(BitConverter.GetBytes(body.Length).Concat(body).ToArray(), 0, body.Length + 4);
+                    Read(stream, 7);
+                    for (var end = DateTime.Now.AddSeconds(3); DateTime.Now < end;)
+                        parse.Invoke(null, new object[] { Read(stream, BitConverter.ToInt32(Read(stream, 4), 0)).Skip(1).ToArray() });
+                }
+                Func<string, double> value = name => double.Parse(Data.Index.Value(Data.Index.IndexPosition(name), "INDEX_LASTCLOSE"));
+                return new object[] { Symbols.SIMap.MappedTokensList(1, "NIFTY 100").Count, Symbols.SIMap.MappedTokensList(1, "NIFTY 500").Count, value("NIFTY 100"), value("NIFTY 500") };
+            });
+            // NIFTY 50's four and ECHO; last closes of the members' capitalisation, 10000 at the first day of the history
+            Assert.Equal(new object[] { 4, 5, 11140.15, 11129.0 }, found);
         }
 
         [Fact]
