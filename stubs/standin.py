@@ -1,5 +1,5 @@
 # What the stand-in servers in brokerhost/, dataserver/, analytics/ and feed/ share: their data folder,
-# file look-up, the 'Xc' packing, a day's trades, the feature master's values, and HTTPS serving on
+# file look-up, the 'Xc' packing, a day's trades, the spread rows of a master, the feature master's values, and HTTPS serving on
 # this machine only.
 import os
 import ssl
@@ -32,6 +32,12 @@ def rows(root, rel, sep="\t"):
     """A plain data file's lines split on sep, comment lines ('#') left out; none when it is missing."""
     path = find(root, rel)
     return [l.split(sep) for l in text(path).split("\r\n") if l and l[0] != "#"] if path else []
+
+
+def spread(row):
+    """True for a calendar spread's row of a symbol master: its token lies in the derivatives' spread
+    band (27xxxxx), which Symbols.Segment reads as segment 2."""
+    return 2700000 < int(row[1]) < 2800000
 
 
 def ticks(rel):

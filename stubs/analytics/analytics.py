@@ -12,7 +12,7 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, fm_value, rows, serve_https, ticks  # noqa: E402
+from standin import DATA, Handler, fm_value, rows, serve_https, spread, ticks  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 
@@ -73,7 +73,7 @@ class Market:
     def others(self, exch, name):
         """The scanner's other groups: all cash scrips, the underlyings of derivatives, all futures
         or those of each underlying's first, second or third expiry."""
-        futures = self.tokens(exch, lambda r: r[6] == "D" and r[10] == "XX")
+        futures = self.tokens(exch, lambda r: r[6] == "D" and r[10] == "XX" and not spread(r))
         if name == "ALL MARKETS":
             return self.tokens(exch, lambda r: r[6] == "C")
         if name == "UNDERLYING FNO SCRIPS":

@@ -16,7 +16,7 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, day_ticks, deflate, find as find_in, fm_value, rows as rows_in, serve_https, text  # noqa: E402
+from standin import DATA, Handler, day_ticks, deflate, find as find_in, fm_value, rows as rows_in, serve_https, spread, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 MARKETS = {"1": "NSE"}
@@ -342,7 +342,7 @@ def dma_cross(q, up):
 
 def underlying_contracts(mid, ticker, kinds):
     _, rows = master(mid)
-    return [r for r in rows if r[6] == "D" and r[3] == ticker and r[10] in kinds]
+    return [r for r in rows if r[6] == "D" and r[3] == ticker and r[10] in kinds and not spread(r)]
 
 
 def fno_history(q):
@@ -479,23 +479,24 @@ def ipo_performance(mid):
 
 
 def spread_master():
-    """One calendar spread a pair of futures of an underlying: a token in the derivatives' spread
-    band (27xxxxx, which Symbols.Segment reads as segment 2), near and far expiries, lot, tick and a
-    price range of a tenth of the near future's last close either way (paise)."""
+    """The master's calendar spreads, each of a near future (its underlying's future of the spread's
+    expiry) and the next one: token, near and far expiries, lot, tick and a price range of a tenth
+    of the near future's last close either way (paise)."""
     out = []
     for mid in MARKETS:
         _, rows = master(mid)
-        futs = sorted((r for r in rows if r[6] == "D" and r[10] == "XX"), key=lambda r: (r[3], r[11]))
-        for near, far in zip(futs, futs[1:]):
-            if near[3] != far[3]:
+        futs = sorted((r for r in rows if r[6] == "D" and r[10] == "XX" and not spread(r)), key=lambda r: r[11])
+        for s in (r for r in rows if len(r) >= 23 and spread(r)):
+            pair = [r for r in futs if r[3] == s[3] and r[11] >= s[11]][:2]
+            if len(pair) < 2:
                 continue
+            near, far = pair
             bs = bars(near[1])
             band = int(bs[-1][4] * 10) if bs else 0
             inst = "FUTIDX" if near[13] == "I" else "FUTSTK"
-            name = near[4][:-3] + far[4][len(near[3]) + 2:]
-            f = [str(int(near[1]) + 700000), MARKETS[mid], mid, inst, near[3], near[7], near[11], "0", "XX", near[1], far[1],
+            f = [s[1], MARKETS[mid], mid, inst, near[3], near[7], near[11], "0", "XX", near[1], far[1],
                  "0", "0", far[11], "1", "1", "1", "1", "1", "1", str(-band), str(band), near[9], "1", str(int(float(near[19]) * 100)),
-                 "1", "1", "1", "1", "1", name]
+                 "1", "1", "1", "1", "1", s[4]]
             out.append("|".join(f))
     return "\r\n".join(out)
 
