@@ -16,7 +16,7 @@ import time
 from datetime import datetime
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, fm_value, rows, spread, ticks, tls  # noqa: E402
+from standin import DATA, fm_value, rows, ticks, tls  # noqa: E402
 
 STEP = 0.25      # seconds between two replayed ticks
 TICK = 5         # paise between the levels of the book built around the last trade
@@ -47,7 +47,7 @@ def breadth_kinds():
         if name.lower().endswith(".mastermx.txt"):
             for r in rows(DATA, "dataserver/IM/" + name, "|"):
                 kind = {("NSE", "C"): b"C", ("NSE", "D"): b"F", ("BSE", "C"): b"B"}.get((r[5], r[6])) if len(r) > 6 else None
-                if kind and not spread(r):
+                if kind:
                     kinds.setdefault(kind, []).append(r[1])
     return kinds
 
