@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 using Core;
 using Prog;
 using Xunit;
@@ -71,7 +72,14 @@ namespace Tests
                         parse.Invoke(null, new object[] { Read(stream, BitConverter.ToInt32(Read(stream, 4), 0)).Skip(1).ToArray() });
                 }
                 Func<string, double> value = name => double.Parse(Data.Index.Value(Data.Index.IndexPosition(name), "INDEX_LASTCLOSE"));
-                return new object[] { Symbols.SIMap.MappedTokensList(1, "NIFTY 100").Count, Symbols.SIMap.MappedTokensList(1, "NIFTY 500").Count, value("NIFTY 100"), value("NIFTY 500") };
+                // Market Galaxy ranks NSE's scrips over NIFTY 500's, taken when its window opens on NSE
+                var galaxy = new Controls.MktGalaxy { Dock = DockStyle.Fill };
+                var host = new Form();
+                host.Controls.Add(galaxy);
+                host.Show();
+                var universe = (List<int>)typeof(Controls.MktGalaxy).GetField("_cashToken", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(galaxy);
+                host.Close();
+                return new object[] { Symbols.SIMap.MappedTokensList(1, "NIFTY 100").Count, universe.Count, value("NIFTY 100"), value("NIFTY 500") };
             });
             // NIFTY 50's four and ECHO; last closes of the members' capitalisation, 10000 at the first day of the history
             Assert.Equal(new object[] { 4, 5, 11140.15, 11129.0 }, found);

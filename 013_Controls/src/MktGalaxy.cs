@@ -215,9 +215,9 @@ namespace Controls
             // Only NSE loads a ranking universe (the NIFTY 500 tokens). Every other market passes
             // an empty list, so the volume and turnover rankings end up empty.
             List<int> cashToken = new List<int>();
-            switch (_mid)
+            switch (UC.GetMarketName(_mid))
             {
-                case (int)Exchange.NSE:
+                case nameof(Exchange.NSE):
                     _cashToken = SIMap.MappedTokensList(_mid, "NIFTY 500");
                     if (_cashToken == null)
                         return;
@@ -279,14 +279,14 @@ namespace Controls
                     cboIndex.Items.Add(sec);
             }
             if (cboIndex.Items.Count > 0)
-                switch (m)
+                switch (UC.GetMarketName(m))
                 {
-                    case (int)Exchange.NSE:
+                    case nameof(Exchange.NSE):
                         // IndexOf returns -1 when the entry is absent, and setting SelectedIndex
                         // to -1 leaves nothing selected.
                         cboIndex.SelectedIndex = cboIndex.Items.IndexOf("Underlying FnO Scrips");
                         break;
-                    case (int)Exchange.BSE:
+                    case nameof(Exchange.BSE):
                         cboIndex.SelectedIndex = cboIndex.Items.IndexOf("SENSEX");
                         if (cboIndex.SelectedIndex == -1)
                             cboIndex.SelectedIndex = cboIndex.Items.IndexOf("SENSEX");
