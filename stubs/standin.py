@@ -1,6 +1,6 @@
 # What the stand-in servers in brokerhost/, dataserver/, analytics/ and feed/ share: their data folder,
-# file look-up, the 'Xc' packing, a day's trades, the spread rows of a master, the feature master's values, and HTTPS serving on
-# this machine only.
+# file look-up, the 'Xc' packing, a day's trades, a master's spread rows, the feature master's values,
+# and HTTPS serving on this machine only.
 import os
 import ssl
 import zlib
