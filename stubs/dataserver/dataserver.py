@@ -16,7 +16,7 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, day_ticks, deflate, find as find_in, fm_value, rows as rows_in, serve_https, text  # noqa: E402
+from standin import DATA, Handler, day_ticks, deflate, find as find_in, fm_value, rows as rows_in, serve_https, spread, text  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 MARKETS = {"1": "NSE"}
@@ -346,7 +346,7 @@ def dma_cross(q, up):
 
 def underlying_contracts(mid, ticker, kinds):
     _, rows = master(mid)
-    return [r for r in rows if r[6] == "D" and r[3] == ticker and r[10] in kinds]
+    return [r for r in rows if r[6] == "D" and r[3] == ticker and r[10] in kinds and not spread(r)]
 
 
 def fno_history(q):
@@ -414,7 +414,8 @@ def gross_delivery(q):
 
 
 def market_turnover(q):
-    """market,date,cash turnover,F&O turnover (rupees: close times volume) of each day from sdt to edt."""
+    """market,date,cash turnover,F&O turnover (rupees: close times volume) of each day from sdt to edt,
+    newest first, as MktTurnOverHistoryUC paints them from the top."""
     mid = q.get("m", "1")
     _, rows = master(mid)
     sd, ed = re.sub(r"\D", "", q.get("sdt", "")) or "0", re.sub(r"\D", "", q.get("edt", "")) or "99999999"
@@ -423,7 +424,22 @@ def market_turnover(q):
         for b in bars(r[1]):
             if sd <= b[0] <= ed:
                 turn.setdefault(b[0], [0, 0])[r[6] != "C"] += b[4] * b[5]
-    return "\r\n".join("%s,%s,%.0f,%.0f" % (MARKETS.get(mid, ""), d, c, f) for d, (c, f) in sorted(turn.items()))
+    return "\r\n".join("%s,%s,%.0f,%.0f" % (MARKETS.get(mid, ""), d, c, f) for d, (c, f) in sorted(turn.items(), reverse=True))
+
+
+def potential_volume(mid):
+    """Each cash scrip's average volume traded by each hour of the session over the days before the
+    last (their trades in stubs/data/feed/days), in three sections split by "||" as
+    GetPotentialvolume reads them: the last trading day; lines ticker+series,hour|volume,...; the
+    hours, each the first whole hour after the trades it counts."""
+    ltd = trading_dates()[-1]
+    days = sorted(n[:8] for n in os.listdir(os.path.join(DATA, "feed", "days")) if n[:8] < ltd)
+    _, rows = master(mid)
+    trades = {r[3] + r[7]: [t for d in days for t in day_ticks(d, r[1])] for r in rows if r[6] == "C"}
+    hours = sorted({sec // 3600 + 1 for ts in trades.values() for sec, _, _, _ in ts})
+    lines = [",".join([name] + ["%d|%d" % (h, sum(q for sec, _, q, _ in ts if sec < h * 3600) / len(days)) for h in hours])
+             for name, ts in trades.items() if ts]
+    return "%s\r\n||%s\r\n||%s\r\n" % (ltd, "\r\n".join(lines), ",".join(str(h) for h in hours))
 
 
 def deals(q):
@@ -467,23 +483,24 @@ def ipo_performance(mid):
 
 
 def spread_master():
-    """One calendar spread a pair of futures of an underlying: a token in the derivatives' spread
-    band (27xxxxx, which Symbols.Segment reads as segment 2), near and far expiries, lot, tick and a
-    price range of a tenth of the near future's last close either way (paise)."""
+    """The master's calendar spreads, each of a near future (its underlying's future of the spread's
+    expiry) and the next one: token, near and far expiries, lot, tick and a price range of a tenth
+    of the near future's last close either way (paise)."""
     out = []
     for mid in MARKETS:
         _, rows = master(mid)
-        futs = sorted((r for r in rows if r[6] == "D" and r[10] == "XX"), key=lambda r: (r[3], r[11]))
-        for near, far in zip(futs, futs[1:]):
-            if near[3] != far[3]:
+        futs = sorted((r for r in rows if r[6] == "D" and r[10] == "XX" and not spread(r)), key=lambda r: r[11])
+        for s in (r for r in rows if len(r) >= 23 and spread(r)):
+            pair = [r for r in futs if r[3] == s[3] and r[11] >= s[11]][:2]
+            if len(pair) < 2:
                 continue
+            near, far = pair
             bs = bars(near[1])
             band = int(bs[-1][4] * 10) if bs else 0
             inst = "FUTIDX" if near[13] == "I" else "FUTSTK"
-            name = near[4][:-3] + far[4][len(near[3]) + 2:]
-            f = [str(int(near[1]) + 700000), MARKETS[mid], mid, inst, near[3], near[7], near[11], "0", "XX", near[1], far[1],
+            f = [s[1], MARKETS[mid], mid, inst, near[3], near[7], near[11], "0", "XX", near[1], far[1],
                  "0", "0", far[11], "1", "1", "1", "1", "1", "1", str(-band), str(band), near[9], "1", str(int(float(near[19]) * 100)),
-                 "1", "1", "1", "1", "1", name]
+                 "1", "1", "1", "1", "1", s[4]]
             out.append("|".join(f))
     return "\r\n".join(out)
 
@@ -567,8 +584,8 @@ COMMANDS = {
     "Up": lambda q: dma_cross(q, True), "Dn": lambda q: dma_cross(q, False), "chmstcp": admin_message,
     "ipoc": lambda q: deflate(ipo_list(q.get("m", "1")).encode()), "tpfc": lambda q: deflate(news(q).encode()),
 }
-# market files worked out from the data ({m} is the market id; Xc files are deflated, the index token
-# list is in base64)
+# market files worked out from the data ({m} is the market id; Xc files are deflated, the average
+# potential volume gzipped, the index token list in base64)
 FILES = {
     "{m}/{m}.mnrslevelxc.txt": lambda m: deflate(monthly_levels(m).encode()),
     "{m}/livescanner/{m}.lsdataxc.txt": lambda m: deflate(live_scanner(m).encode()),
@@ -578,6 +595,7 @@ FILES = {
     "{m}/{m}.iw.txt": lambda m: weightage(m).encode(),
     "{m}/{m}.bbxc.txt": lambda m: deflate(deals_file(m).encode()),
     "{m}/{m}.ipoperfxc.txt": lambda m: deflate(ipo_performance(m).encode()),
+    "{m}/{m}.averagepotentialvolume.txt": lambda m: gzip.compress(potential_volume(m).encode()),
     "{m}/{m}.idxtknlst.txt": lambda m: base64.b64encode(text(find("%s/%s.IDXTKNLST.txt" % (m, m))).encode()),
 }
 
