@@ -389,9 +389,9 @@ namespace Prog
                 /// Set Navigation
 
                 var navigation = new Navigation { Dock = DockStyle.Bottom };
-                // The favourite workspaces fill the navigation panel above it.
-                AppFrame.NavigationPanel.Controls.Add(new FavoriteWS { Dock = DockStyle.Fill });
-                AppFrame.NavigationPanel.Controls.Add(navigation);
+                // The favourite workspaces fill the navigation panel; the favourite scrips and tools
+                // stand below them, above the navigation bar.
+                AppFrame.NavigationPanel.Controls.AddRange(new Control[] { new FavoriteWS { Dock = DockStyle.Fill }, new FavScrips { Dock = DockStyle.Bottom, Height = 230 }, new FavTools { Dock = DockStyle.Bottom, Height = 150 }, navigation });
                 
                 if (!AppFrame.IsNavPnl)
                 {

@@ -38,7 +38,7 @@ namespace Core
             Size = new Size(1024, 720);
             SuspendLayout();
             _workPanel = new CPanel { Name = "WorkPanel", Dock = DockStyle.Fill };
-            _navigationPanel = new CPanel { Name = "NavigationPanel", Dock = DockStyle.Left, Width = 180 };
+            _navigationPanel = new CPanel { Name = "NavigationPanel", Dock = DockStyle.Left, Width = 230 };
             _toolStripPanelDockLeft = new CToolStripPanel { Name = "ToolStripPanelDockLeft", Dock = DockStyle.Left, Orientation = Orientation.Vertical };
             _tickerPanel = new CPanel { Name = "TickerPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             _controlPanel = new CPanel { Name = "ControlPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
