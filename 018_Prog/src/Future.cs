@@ -23,7 +23,6 @@ namespace Prog
         private FrmAllMarket _obj;
         private int _token;
         private int _temptok;
-        private Dictionary<string, int> _allSymList = new Dictionary<string, int>();
         private string _txtsym = "";
         private string _title;
 
@@ -95,13 +94,24 @@ namespace Prog
 
         private void btnSymSelection_Click(object sender, EventArgs e)
         {
-            var dlg = SymbolsSelectionDialog.Instance(true);
-            if (dlg.ShowDialog() != DialogResult.OK) return;
-            _temptok = dlg.Token;
-            string ser = Symbols.Symbols.Series(_temptok);
-            string mktname = Symbols.Symbols.MarketName(_temptok);
-            txtSymbol.Text = dlg.TickerName + "." + ser + "-" + mktname;
+            int tok = PickSymbol(txtSymbol);
+            if (tok == 0) return;
+            _temptok = tok;
             btnOK.Focus();
+        }
+
+        /// <summary>
+        /// The symbol picker, here and in the option chain: the token chosen, its text put in the
+        /// box; 0 when cancelled.
+        /// </summary>
+        internal static int PickSymbol(TextBox txt)
+        {
+            var dlg = SymbolsSelectionDialog.Instance(true);
+            if (dlg.ShowDialog() != DialogResult.OK) return 0;
+            string ser = Symbols.Symbols.Series(dlg.Token);
+            string mktname = Symbols.Symbols.MarketName(dlg.Token);
+            txt.Text = dlg.TickerName + "." + ser + "-" + mktname;
+            return dlg.Token;
         }
 
         private void txtSymbol_KeyUp(object sender, KeyEventArgs e)
@@ -125,28 +135,37 @@ namespace Prog
             _txtsym = txtSymbol.Text.Trim().ToUpper();
             if (String.IsNullOrEmpty(_txtsym))
                 return;
-            if (_allSymList != null && _allSymList.ContainsKey(_txtsym))
-            {
-                _temptok = _allSymList[_txtsym];
+            _temptok = TokenOf(_txtsym);
+            if (_temptok > 0)
                 btnOK.Focus();
-            }
-            else
-                _temptok = 0;
         }
 
-        private void AutoFillSymbols()
+        /// <summary>
+        /// The token of a symbol box's text (NAME.SERIES-EXCH, as ScripTokenList keys it); 0 when
+        /// it names no symbol.
+        /// </summary>
+        internal static int TokenOf(string text)
+        {
+            var all = Symbols.Symbols.ScripTokenList;
+            return all != null && all.TryGetValue(text.Trim().ToUpper(), out int tok) ? tok : 0;
+        }
+
+        /// <summary>
+        /// Completes a symbol box, here and in the option chain, with every symbol's text.
+        /// </summary>
+        internal static void AutoFillSymbols(TextBox txtSymbol)
         {
             try
             {
-                // The same dictionary backs the lookup in txtSymbol_LostFocus. Any failure here
-                // only loses autocomplete and is logged.
-                _allSymList = Symbols.Symbols.ScripTokenList;
-                if (_allSymList == null || _allSymList.Count == 0)
+                // The same dictionary backs the lookup in TokenOf. Any failure here only loses
+                // autocomplete and is logged.
+                var allSymList = Symbols.Symbols.ScripTokenList;
+                if (allSymList == null || allSymList.Count == 0)
                     return;
-                string[] arr = new string[_allSymList.Count];
+                string[] arr = new string[allSymList.Count];
 
                 int i = 0;
-                foreach (string sym in _allSymList.Keys)
+                foreach (string sym in allSymList.Keys)
                 {
                     arr[i] = sym;
                     i++;
@@ -271,7 +290,7 @@ namespace Prog
 
         private void InitialLoad()
         {
-            AutoFillSymbols();
+            AutoFillSymbols(txtSymbol);
             LoadSetTxtValue();
             LoadProcess();
 

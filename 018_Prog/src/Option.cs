@@ -94,7 +94,14 @@ namespace Prog
             btnAlerts.Click += (s, e) => ShowAlertManager();
             var btnComboAlert = new ToolStripButton(Strings.Strings.Get("OPTIONSADDCOMBOALERT") == "" ? "Combo Alert" : Strings.Strings.Get("OPTIONSADDCOMBOALERT"));
             btnComboAlert.Click += (s, e) => ShowComboAlert();
-            AddToolBarItems(new ToolStripItem[] { new ToolStripLabel("Expiry"), _cboExpiry, btnOi, btnOiChg, btnAlerts, btnComboAlert });
+            // The underlying is chosen as in the Futures window: its symbol box (Enter) and picker.
+            // Mono sizes a tool-strip text box to its text, so a minimum width keeps it usable.
+            var txtSymbol = new ToolStripTextBox { AutoCompleteMode = AutoCompleteMode.Suggest, AutoCompleteSource = AutoCompleteSource.CustomSource, CharacterCasing = CharacterCasing.Upper, TextBox = { MinimumSize = new System.Drawing.Size(170, 0) } };
+            Future.AutoFillSymbols(txtSymbol.TextBox);
+            txtSymbol.KeyUp += (s, e) => { if (e.KeyCode == Keys.Return) ChooseUnderlying(Future.TokenOf(txtSymbol.Text)); };
+            var btnSymSelection = new ToolStripButton("...");
+            btnSymSelection.Click += (s, e) => ChooseUnderlying(Future.PickSymbol(txtSymbol.TextBox));
+            AddToolBarItems(new ToolStripItem[] { txtSymbol, btnSymSelection, new ToolStripLabel("Expiry"), _cboExpiry, btnOi, btnOiChg, btnAlerts, btnComboAlert });
 
             _timer.Tick += (s, e) => _tbl.InvalidateTable();
             _timer.Start();
@@ -117,6 +124,7 @@ namespace Prog
             _utok = tok;
             if (_followSelection || string.IsNullOrEmpty(_name)) _name = Symbols.Symbols.Ticker(tok);
             CaptionText = "Options for " + _name;
+            if (Parent != null) Parent.Text = CaptionText;
             _options = Symbols.Symbols.UnderlyingOptions(tok) ?? new List<int>();
             _cboExpiry.Items.Clear();
             foreach (string exp in _options.Select(t => Symbols.Symbols.ExpDate(t)).Distinct().OrderBy(e => e))
@@ -125,6 +133,14 @@ namespace Prog
                 _cboExpiry.SelectedIndex = 0;
             else
                 LoadExpiry();
+        }
+
+        /// <summary>A symbol chosen in the box or the picker names the chain; 0 (none) changes nothing.</summary>
+        private void ChooseUnderlying(int token)
+        {
+            if (token <= 0) return;
+            _name = "";
+            SymbolChanged(token);
         }
 
         /// <summary>
