@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Core;
 
@@ -35,7 +36,13 @@ namespace Prog.WorkSpaces
                 if (token <= 0 && !string.IsNullOrEmpty(saved) && saved != "0")
                     _chart.SetMarketSymbol(true, "CM", saved.Trim(), 0);
                 else
+                {
+                    // With nothing saved the symbol selected last shows, else the first of the
+                    // default watch list.
+                    if (token <= 0)
+                        token = LoginManager.LastTokenSelected > 0 ? LoginManager.LastTokenSelected : WL.WList.GetWLItems("My Watch1")?.FirstOrDefault() ?? 0;
                     _chart.SetMarketSymbol(false, "WL", Symbols.Symbols.Ticker(token), token);
+                }
             }
             catch (Exception ex)
             {
