@@ -631,9 +631,13 @@ namespace AxSTOCKCHARTXLib
             MouseMoveEvent?.Invoke(this, new _DStockChartXEvents_MouseMoveEvent(record, e.Y));
         }
 
-        protected override void OnClick(EventArgs e)
+        /// <summary>
+        /// Raised as a button goes down, while the parts still read it in Control.MouseButtons
+        /// (the right one opens their context menu).
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnClick(e);
+            base.OnMouseDown(e);
             ClickEvent?.Invoke(this, e);
         }
 
