@@ -237,9 +237,12 @@ namespace AxSTOCKCHARTXLib
             return new DateTime(year, month, day, hour, minute, second).ToOADate() + OleDateJulianDay;
         }
 
+        /// <summary>The date of a Julian date; empty for one that names no date (a record with none, NullValue).</summary>
         public string FromJulianDate(double jdate)
         {
-            return DateTime.FromOADate(jdate - OleDateJulianDay).ToString("yyyy-MM-dd HH:mm:ss");
+            double oa = jdate - OleDateJulianDay;
+            if (oa <= -657435.0 || oa >= 2958466.0) return "";
+            return DateTime.FromOADate(oa).ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         #endregion
