@@ -466,9 +466,11 @@ namespace Prog
                        graphics.DrawLine(pen, x, m_rcChart.Top, x,
                               m_rcChart.Bottom);
                         // This assigns the control's own Font. The value labels below measure with
-                        // it, and so does ComputeChartRectangle on the next paint.
-                        Font = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point,
+                        // it, and so does ComputeChartRectangle on the next paint. An equal font is
+                        // not assigned again: Mono raises FontChanged, and a new paint, on each one.
+                        var labelFont = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point,
                                         (byte) 0);
+                        if (!Font.Equals(labelFont)) Font = labelFont;
                         graphics.MeasureString(aa, Font);
                         graphics.DrawString(aa, Font, brush4,x+25, y1 + 2);
                     }
@@ -491,8 +493,9 @@ namespace Prog
                             aa = LoginManager.GetTime(Debtdate[i]).ToString("dd-MM");
                             graphics.DrawLine(pen, x, m_rcChart.Top, x,
                                               m_rcChart.Bottom);
-                            Font = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point,
+                            var labelFont = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point,
                                             (byte)0);
+                            if (!Font.Equals(labelFont)) Font = labelFont;
                             graphics.MeasureString(aa, Font);
                             graphics.DrawString(aa, Font, brush4, x + 25, y1 + 2);
                         }
@@ -514,8 +517,9 @@ namespace Prog
                             string aa = LoginManager.GetTime(DIIdate[i]).ToString("dd-MM");
                             graphics.DrawLine(pen, x, m_rcChart.Top, x,
                                               m_rcChart.Bottom);
-                            Font = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point,
+                            var labelFont = new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point,
                                             (byte) 0);
+                            if (!Font.Equals(labelFont)) Font = labelFont;
                             graphics.MeasureString(aa, Font);
                             graphics.DrawString(aa, Font, brush4, x+25, y1 + 2);
                         }
