@@ -89,9 +89,9 @@ namespace Prog
             // Two path segments are removed from the executable path. For example, C:\A\B\app.exe
             // becomes C:\A\ .
             var userDocs = Application.ExecutablePath;
-            userDocs = userDocs.Substring(0, userDocs.LastIndexOf("\\"));
-            userDocs = userDocs.Substring(0, userDocs.LastIndexOf("\\"));
-            userDocs = userDocs + "\\";
+            userDocs = userDocs.Substring(0, userDocs.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+            userDocs = userDocs.Substring(0, userDocs.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+            userDocs = userDocs + System.IO.Path.DirectorySeparatorChar;
 
             downloadpdf = new SaveFileDialog();
             downloadpdf.DefaultExt = ".pdf";

@@ -94,9 +94,9 @@ namespace Prog
 
             string path = Application.ExecutablePath;
             // Each cut removes one trailing path segment, so C:\App\bin\Prog.exe becomes C:\App\.
-            path = path.Substring(0, path.LastIndexOf("\\"));
-            path = path.Substring(0, path.LastIndexOf("\\"));
-            path = path + "\\";
+            path = path.Substring(0, path.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+            path = path.Substring(0, path.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+            path = path + System.IO.Path.DirectorySeparatorChar;
 
             dwdupdatexl = new SaveFileDialog();
             dwdupdatexl.DefaultExt = ".xls";
