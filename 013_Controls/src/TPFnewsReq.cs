@@ -119,7 +119,8 @@ namespace Controls
                     }
                     Thread.Sleep(120000);
                 }
-                catch (Exception e)
+                // The abort that ends the thread at the program's exit is not waited out here.
+                catch (Exception e) when (!(e is ThreadAbortException))
                 {
                     Logs.Write(e, "TPF Request");
                     Thread.Sleep(120000);
