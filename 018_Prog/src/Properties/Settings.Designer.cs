@@ -756,7 +756,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("175, 169")]
+        [global::System.Configuration.DefaultSettingValueAttribute("345, 210")]
         public global::System.Drawing.Size DwdResearchRptWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["DwdResearchRptWinSize"]));
@@ -804,7 +804,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("175, 169")]
+        [global::System.Configuration.DefaultSettingValueAttribute("245, 210")]
         public global::System.Drawing.Size dwdupdatexlWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["dwdupdatexlWinSize"]));
@@ -1140,7 +1140,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("671, 315")]
         public global::System.Drawing.Size MAContratsWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MAContratsWinSize"]));
@@ -1620,7 +1620,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("676, 272")]
         public global::System.Drawing.Size OptionCalWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["OptionCalWinSize"]));
@@ -1764,7 +1764,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("413, 295")]
         public global::System.Drawing.Size OptPremiumWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["OptPremiumWinSize"]));
