@@ -19,13 +19,13 @@ namespace Prog
         #region Native Functions
 
         // The focused control as Windows Forms itself knows it (the open form that contains the
-        // focus, followed down to the control that has it) stands in for user32's GetFocus, which
-        // isn't there under Mono.
+        // focus, followed down to the innermost control that contains it, the one that gets the
+        // keys) stands in for user32's GetFocus, which isn't there under Mono.
         static IntPtr GetFocus()
         {
             Control c = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
-            while (c != null && !c.Focused)
-                c = c.Controls.Cast<Control>().FirstOrDefault(k => k.ContainsFocus);
+            for (Control k = c; k != null; k = k.Controls.Cast<Control>().FirstOrDefault(x => x.ContainsFocus))
+                c = k;
             return c == null ? IntPtr.Zero : c.Handle;
         }
 
