@@ -1,0 +1,167 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Core;
+using Prog;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Jobs that failed only because of how the code meets Mono: FII Activities' chart, the first
+    /// size of the Options Calculator and Active Contracts, the Excel models' save dialog and the
+    /// key filter's focused box.
+    /// </summary>
+    public class ProgMonoJobsTests : IClassFixture<Servers>
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void Pump(int ms)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        // The window opens at the size Settings gives it when nothing has been saved yet.
+        private static void DefaultSize(string setting)
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(FrmMAContrats).Assembly
+                .GetType("Prog.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings[setting] = new SizeConverter().ConvertFromInvariantString((string)settings.Properties[setting].DefaultValue);
+        }
+
+        // Whether a control lies inside its parent's client area, where it can be seen and clicked.
+        private static bool Inside(Control control)
+        {
+            return new Rectangle(Point.Empty, control.Parent.ClientSize).Contains(control.Bounds);
+        }
+
+        // The program after sign-in, as the windows need it: NSE, an empty master, the theme.
+        private static AppDomain SignedIn()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() => Core.Table.Themes.LoadTheme(1));
+            return domain;
+        }
+
+        [Fact]
+        public void FiiActivitiesChartStopsRepaintingOnceDrawn()
+        {
+            var domain = SignedIn();
+            domain.DoCallBack(() =>
+            {
+                // Five days of FII equity rows (date, category, purchase, sale, net, net US$ mn,
+                // rate), the fewest the chart draws.
+                ExDataTests.WriteData("FII.txt", X.Pack.Compression.Compress(string.Concat(Enumerable.Range(1, 5).Select(d =>
+                    "2024010" + d + "\tEquity\t9214.37\t8127.52\t" + (d % 2 == 0 ? "(528.55)" : "1086.85") + "\t130.62\tRs.83.21\r\n"))));
+                var form = new FrmFIIActivities();
+                var chart = form.Controls.Find("cSplitContainer1", true).OfType<SplitContainer>().Last();
+                int paints = 0;
+                // Hidden at the twentieth paint, so that a chart that never stops painting ends.
+                chart.Panel2.Paint += (s, e) => { if (++paints == 20) chart.Visible = false; };
+                form.Show();
+                Pump(1500);
+                form.Close();
+                AppDomain.CurrentDomain.SetData("found", paints);
+            });
+            // A paint or two draw the date labels; setting the same label font again raised a new
+            // paint each time under Mono, and the program froze.
+            Assert.InRange((int)domain.GetData("found"), 1, 5);
+        }
+
+        [Fact]
+        public void OptionsCalculatorShowsTheCallSideAtItsFirstSize()
+        {
+            var domain = SignedIn();
+            domain.DoCallBack(() =>
+            {
+                DefaultSize("OptionCalWinSize");
+                var form = new FrmOptionsCalculator();
+                form.Show();
+                Pump(500);
+                var calc = form.Controls.Find("tblPanel", true)[0].Controls.OfType<OptionsCalculator>().Single();
+                AppDomain.CurrentDomain.SetData("found", Inside(Field<TextBox>(calc, "txtCall")));
+                form.Close();
+            });
+            // At 300x300 the call column got no width: the box lay past its cell, and Mono left it
+            // unmapped even once the window was enlarged.
+            Assert.True((bool)domain.GetData("found"));
+        }
+
+        [Fact]
+        public void ActiveContractsShowsGoAtItsFirstSize()
+        {
+            var domain = SignedIn();
+            domain.DoCallBack(() =>
+            {
+                DefaultSize("MAContratsWinSize");
+                var form = new FrmMAContrats();
+                form.Show();
+                Pump(500);
+                AppDomain.CurrentDomain.SetData("found", Inside(form.Controls.Find("btnGo", true)[0]));
+                form.Close();
+            });
+            Assert.True((bool)domain.GetData("found"));
+        }
+
+        [Fact]
+        public void DownloadExcelModelsOpensTheSaveDialogInTheProgramsParentFolder()
+        {
+            LoginManager.HttpProtocal = "https://";
+            LoginManager.DADIPs = new[] { "localhost" };
+            var models = new Dwdupdatexl();
+            var list = Field<ListBox>(models, "CheckDwdxl");
+            list.SelectedItem = "Position Size.xls";
+            string shown = null;
+            // The dialog is closed as soon as it shows; nothing is downloaded.
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                shown = dialog.Text;
+                dialog.Close();
+            };
+            timer.Start();
+            typeof(Dwdupdatexl).GetMethod("btnDwdxl_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(models, new object[] { null, EventArgs.Empty });
+            timer.Dispose();
+            Assert.NotNull(shown);
+            string parent = Path.GetDirectoryName(Path.GetDirectoryName(Application.ExecutablePath)) + Path.DirectorySeparatorChar;
+            Assert.Equal(parent, Field<SaveFileDialog>(models, "dwdupdatexl").InitialDirectory);
+            Assert.Equal("Position Size.xls", Field<SaveFileDialog>(models, "dwdupdatexl").FileName);
+        }
+
+        [Fact]
+        public void KeyFilterFindsTheBoxThatGetsTheKeysInAnotherWindow()
+        {
+            var main = new Form();
+            var finder = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(400, 0) };
+            var panel = new UserControl { Dock = DockStyle.Fill };
+            var from = new FloatValues();
+            panel.Controls.Add(from);
+            finder.Controls.Add(panel);
+            main.Show();
+            finder.Show();
+            Pump(300);
+            from.Focus();
+            Pump(300);
+            // Mono tells the box it lost the focus when its window loses the X focus, yet still
+            // sends the keys it gets to that box.
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(from, new object[] { Message.Create(from.Handle, 0x0008, IntPtr.Zero, IntPtr.Zero) });
+            var filter = typeof(FrmMAContrats).Assembly.GetType("Prog.KeyMessageFilter");
+            var focused = Control.FromHandle((IntPtr)filter.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            finder.Close();
+            main.Close();
+            Assert.Same(from, focused);
+        }
+    }
+}
