@@ -209,9 +209,9 @@ namespace BrokerApi
         // ---- feeds ----
 
         /// <summary>
-        /// A stream address on this machine with a one-time code; the portfolio stream's code
-        /// names the user, whose order updates the stream (OrderStream) then sends. No market
-        /// data stream is served here.
+        /// A stream address on this machine with a new code; the portfolio stream's code names the
+        /// user, whose order updates the stream (OrderStream) then sends, and stays good for the
+        /// session, so the client can reconnect with it. No market data stream is served here.
         /// </summary>
         private string StreamUrl(string feed, string user = null)
         {

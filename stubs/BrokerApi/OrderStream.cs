@@ -13,7 +13,7 @@ namespace BrokerApi
     /// <summary>
     /// The portfolio stream: a WebSocket server on a free port of this machine, a plain TCP
     /// listener with the WebSocket handshake, since Mono's HttpListener takes no WebSocket. A
-    /// client opens the address the stream's authorization gave, whose one-time code names the
+    /// client opens the address the stream's authorization gave, whose code names the
     /// user (Book.StreamUser); each change of one of that user's orders is then sent to it as
     /// one text message, the order's JSON.
     /// </summary>
