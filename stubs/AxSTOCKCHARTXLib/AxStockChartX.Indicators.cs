@@ -1,6 +1,8 @@
-// Stand-in for the charting control (see AxStockChartX.cs): the indicators that the chart's signal
-// rules add, worked out from the series their data source names and the lengths they are given.
+// Stand-in for the charting control (see AxStockChartX.cs): the indicators that the chart offers and
+// its signal rules add, worked out from the series their data source names and the lengths they are
+// given.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using STOCKCHARTXLib;
 
@@ -9,21 +11,69 @@ namespace AxSTOCKCHARTXLib
     public partial class AxStockChartX
     {
         /// <summary>
+        /// The names the chart's code gives the indicators it offers: ChartCtrl.AddIndicator puts
+        /// a "... Moving Average" and the "Super Trend" on the price panel and numbers a second
+        /// "Relative Strength Index"; Chart.5 removes the "MACD" and the "Super Trend" by name. The
+        /// EMA rule's indSimpleMovingAverage is the same plain average as sccSMA, offered once.
+        /// </summary>
+        private static readonly Dictionary<Indicator, string> IndicatorNames = new Dictionary<Indicator, string>
+        {
+            { Indicator.sccSMA, "Simple Moving Average" },
+            { Indicator.sccMACD, "MACD" },
+            { Indicator.sccRSI, "Relative Strength Index" },
+            { Indicator.sccStochastic, "Stochastic Oscillator" },
+            { Indicator.sccST, "Super Trend" },
+        };
+
+        /// <summary>
         /// The line an indicator draws beside its key: the MACD's signal, the stochastic's %K and
-        /// the super-trend's part below the price.
+        /// the super-trend's part below the price, named as Chart.5 removes them ("MACD Signal",
+        /// "Super TrendLow"); the signal rules read them in capitals ("MACDSIG SIGNAL").
         /// </summary>
         private static string SecondLine(Indicator type, string key)
         {
             switch (type)
             {
                 case Indicator.sccMACD:
-                    return key + " SIGNAL";
+                    return key + " Signal";
                 case Indicator.sccStochastic:
                     return key + " %K";
                 case Indicator.sccST:
-                    return key + "LOW";
+                    return key + "Low";
                 default:
                     return null;
+            }
+        }
+
+        /// <summary>
+        /// What an indicator added with no settings (from the chart's Indicators menu) works out:
+        /// the chart symbol's close, or for the stochastic and the super-trend its high, low and
+        /// close, over the lengths the chart's signal rules start with (SMA.cs, RSI.cs, MACD.cs,
+        /// StochasticOscillator.cs, SuperTrend.cs). A caller's settings replace these.
+        /// </summary>
+        private void DefaultSettings(Indicator type, string key)
+        {
+            bool bars = type == Indicator.sccStochastic || type == Indicator.sccST;
+            set_IndPropStr(key, (short)IndPropertyID.indID_StrINDDATASRCDATAFIELD, bars ? Symbol : Symbol + ".close");
+            switch (type)
+            {
+                case Indicator.sccMACD:
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDLENGTH, 26);
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDLONGMALEN, 13);
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDSIGNALLEN, 9);
+                    break;
+                case Indicator.sccStochastic:
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDLENGTH, 9);
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDLENGTH2, 3);
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDLENGTH3, 9);
+                    break;
+                case Indicator.sccST:
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDPERIODS, 14);
+                    set_IndPropDbl(key, (short)IndPropertyID.indID_DINDMULTIFACTOR, 1.7);
+                    break;
+                default:
+                    set_IndPropInt(key, (short)IndPropertyID.indID_NINDLENGTH, 14);
+                    break;
             }
         }
 

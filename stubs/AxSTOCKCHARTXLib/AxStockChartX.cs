@@ -1,9 +1,10 @@
 // Stand-in for the ActiveX wrapper (AxSTOCKCHARTXLib.AxStockChartX) of the native charting
 // control, a renderer that can't be had here. A plain WinForms control with just the members that
 // Charting.Graph and Prog call: it keeps the series, values, objects and settings it is given, so
-// what the code reads back is what it put in, and draws a plain line of each close series. It
-// works out the indicators that the chart's signal rules add (AxStockChartX.Indicators.cs), and
-// shows no dialog, takes no drawing from the mouse and saves no file.
+// what the code reads back is what it put in, and draws a plain line of each close series and each
+// indicator in its panel. It offers and works out the indicators that the chart adds
+// (AxStockChartX.Indicators.cs), and shows no dialog, takes no drawing from the mouse and saves no
+// file.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -32,6 +33,8 @@ namespace AxSTOCKCHARTXLib
             public int Panel;
             public Indicator? Indicator;
             public bool Visible = true;
+            // An indicator's line or its second line, drawn like a close.
+            public bool IndicatorLine;
             public int Color;
             public int Weight = 1;
             public List<double> Values;
@@ -58,7 +61,8 @@ namespace AxSTOCKCHARTXLib
 
         // Record r (from 1) is the date _jdates[r - 1]; every series holds one value per record.
         private readonly List<double> _jdates = new List<double>();
-        private readonly Dictionary<string, Series> _series = new Dictionary<string, Series>();
+        // The chart's code names one line in two cases ("MACD Signal", "MACDSIG SIGNAL").
+        private readonly Dictionary<string, Series> _series = new Dictionary<string, Series>(StringComparer.OrdinalIgnoreCase);
         // Objects are kept by key alone: the callers name one line under several object types.
         private readonly Dictionary<string, Dictionary<string, object>> _objects = new Dictionary<string, Dictionary<string, object>>();
         private readonly Dictionary<string, object> _settings = new Dictionary<string, object>();
@@ -143,7 +147,7 @@ namespace AxSTOCKCHARTXLib
         public ObjectType SelectedType => default(ObjectType);
 
         /// <summary>
-        /// All panels share one drawing area here, that of panel 0.
+        /// The mouse is read on the price panel here, panel 0.
         /// </summary>
         public short CurrentPanel => 0;
 
@@ -273,9 +277,16 @@ namespace AxSTOCKCHARTXLib
         {
             AddSeries(key, STOCKCHARTXLib.SeriesType.stochcstTypeLine, panel);
             _series[key].Indicator = type;
+            _series[key].IndicatorLine = true;
+            _series[key].Color = ColorTranslator.ToOle(Color.DodgerBlue);
+            DefaultSettings(type, key);
             string second = SecondLine(type, key);
             if (second != null)
+            {
                 AddSeries(second, STOCKCHARTXLib.SeriesType.stochcstTypeLine, panel);
+                _series[second].IndicatorLine = true;
+                _series[second].Color = ColorTranslator.ToOle(Color.Orange);
+            }
             ParameterDialog();
         }
 
@@ -426,8 +437,8 @@ namespace AxSTOCKCHARTXLib
 
         public void EnumIndicators()
         {
-            foreach (Indicator i in Enum.GetValues(typeof(Indicator)))
-                EnumIndicator?.Invoke(this, new _DStockChartXEvents_EnumIndicatorEvent((int)i, i.ToString()));
+            foreach (KeyValuePair<Indicator, string> i in IndicatorNames)
+                EnumIndicator?.Invoke(this, new _DStockChartXEvents_EnumIndicatorEvent((int)i.Key, i.Value));
         }
 
         public void EnumPriceStyles()
@@ -577,25 +588,35 @@ namespace AxSTOCKCHARTXLib
         }
 
         /// <summary>
-        /// One line for each visible close series over the visible records, on one scale; then
-        /// PaintEvent for each panel.
+        /// One line for each visible close series and indicator line over the visible records, in
+        /// its panel on that panel's scale; then PaintEvent for each panel.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(ChartBackColor);
             int first = Math.Max(1, _first), last = Math.Min(_last, _jdates.Count);
-            if (last > first && VisibleRange(first, last, out double min, out double max))
+            if (last > first)
             {
-                foreach (Series s in CloseSeries().Where(s => s.Visible))
-                {
-                    var points = new List<PointF>();
-                    for (int r = first; r <= last; r++)
-                        if (s.Values[r - 1] != NullValue)
-                            points.Add(new PointF((r - first) * (ClientSize.Width - 1f) / (last - first), (float)((max - s.Values[r - 1]) * (ClientSize.Height - 1) / (max - min))));
-                    if (points.Count > 1)
+                foreach (PanelArea panel in Panels(first, last))
+                    foreach (Series s in panel.Lines)
                         using (var pen = new Pen(ColorTranslator.FromOle(s.Color), s.Weight))
-                            e.Graphics.DrawLines(pen, points.ToArray());
-                }
+                        {
+                            // A close's line passes over the records of other symbols; a record with
+                            // no value breaks an indicator's line (the super-trend's two parts).
+                            var points = new List<PointF>();
+                            for (int r = first; r <= last + 1; r++)
+                            {
+                                if (r <= last && s.Values[r - 1] != NullValue)
+                                {
+                                    points.Add(new PointF((r - first) * (ClientSize.Width - 1f) / (last - first), panel.Y(s.Values[r - 1])));
+                                    continue;
+                                }
+                                if (r <= last && !s.IndicatorLine) continue;
+                                if (points.Count > 1)
+                                    e.Graphics.DrawLines(pen, points.ToArray());
+                                points.Clear();
+                            }
+                        }
             }
             base.OnPaint(e);
             for (int panel = 0; panel < _panels; panel++)
@@ -603,27 +624,51 @@ namespace AxSTOCKCHARTXLib
         }
 
         /// <summary>
-        /// The value at a height of the drawing, on the scale the lines are drawn to.
+        /// The value at a height of the drawing, on the price panel's scale.
         /// </summary>
         public double GetYValueByPixel(int pixel)
         {
             int first = Math.Max(1, _first), last = Math.Min(_last, _jdates.Count);
-            if (!VisibleRange(first, last, out double min, out double max)) return NullValue;
-            return max - pixel * (max - min) / Math.Max(1, ClientSize.Height - 1);
+            PanelArea price = Panels(first, last).FirstOrDefault();
+            if (price == null || price.Min > price.Max) return NullValue;
+            return price.Max - (pixel - price.Top) * (price.Max - price.Min) / Math.Max(1, price.Height - 1);
         }
 
-        private IEnumerable<Series> CloseSeries()
+        private class PanelArea
         {
-            return _series.Where(kv => kv.Key.EndsWith(".close")).Select(kv => kv.Value);
+            public List<Series> Lines;
+            public int Top, Height;
+            public double Min, Max;
+
+            public float Y(double value)
+            {
+                return (float)(Top + (Max - value) * (Height - 1) / (Max - Min));
+            }
         }
 
-        private bool VisibleRange(int first, int last, out double min, out double max)
+        /// <summary>
+        /// The panels that hold a visible line, top down by number; the first, the price panel, is
+        /// twice as high as each other. A panel's scale spans its lines' values over the records
+        /// from first to last (Min over Max when it has none).
+        /// </summary>
+        private List<PanelArea> Panels(int first, int last)
         {
-            var values = CloseSeries().SelectMany(s => s.Values.Skip(first - 1).Take(last - first + 1)).Where(v => v != NullValue).ToList();
-            min = values.Count > 0 ? values.Min() : 0;
-            max = values.Count > 0 ? values.Max() : 0;
-            if (max == min) max = min + 1;
-            return values.Count > 0;
+            var panels = _series.Where(kv => kv.Value.Visible && (kv.Key.EndsWith(".close") || kv.Value.IndicatorLine))
+                .GroupBy(kv => kv.Value.Panel).OrderBy(g => g.Key)
+                .Select(g => new PanelArea { Lines = g.Select(kv => kv.Value).ToList() }).ToList();
+            int top = 0;
+            for (int i = 0; i < panels.Count; i++)
+            {
+                PanelArea panel = panels[i];
+                var values = panel.Lines.SelectMany(s => s.Values.Skip(first - 1).Take(last - first + 1)).Where(v => v != NullValue).ToList();
+                panel.Min = values.Count > 0 ? values.Min() : 1;
+                panel.Max = values.Count > 0 ? values.Max() : 0;
+                if (panel.Max == panel.Min) panel.Max = panel.Min + 1;
+                panel.Top = top;
+                panel.Height = ClientSize.Height * (i == 0 ? 2 : 1) / (panels.Count + 1);
+                top += panel.Height;
+            }
+            return panels;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
