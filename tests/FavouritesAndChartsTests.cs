@@ -20,7 +20,7 @@ namespace Tests
             "6|1035102|1002885|RELIANCE|RELIANCE INDUSTRIES LTD|NSE|D|XX|2500|250|PE|20991230|N|S|2|35102|EQT|3|1|0.05||OPTSTK|RELIANCE99DEC2500PE\r\n";
 
         // A fresh start in its own domain, signed in above the diamond level (7) in safe mode (no downloads) under
-        // a feature master that lists the favourites and the live scanner; the program's
+        // a feature master that lists the favourites, the live scanner and the technical indicators; the program's
         // MDIWorkSpace opens the windows (it records the live scanner's, which needs the feed),
         // and the main menu's commands are registered.
         static AppDomain Start()
@@ -40,7 +40,7 @@ namespace Tests
                 LoginManager.IsSafeMode = true;
                 LoginManager.LoadAppData();
                 Core.Table.Themes.LoadTheme(0);
-                string fm = "FE\r\n" + string.Concat("HomePage LIVESCANNER".Split(' ').Select(k => k + "\t3\t" + k + "\r\n"));
+                string fm = "FE\r\n" + string.Concat("HomePage LIVESCANNER TECHNICALINDICATORS".Split(' ').Select(k => k + "\t3\t" + k + "\r\n"));
                 FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes(fm)));
                 typeof(WorkSpace.Manager).GetField("_workSpace", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Opening());
                 global::Commands.Commands.Init();
@@ -125,6 +125,22 @@ namespace Tests
             AppDomain.Unload(domain);
         }
 
+        // The Charting workspace, with nothing saved, once its chart has loaded the symbol
+        // selected last.
+        static global::Charting.Graph.Chart ChartingWorkspace()
+        {
+            Store.Insert("Charting", "");
+            LoginManager.LastTokenSelected = TestMaster.Reliance;
+            WorkSpaceManager.LoadSystemWS("Charting");
+            var chart = Descendants(AppFrame.WorkPanel).OfType<global::Charting.Graph.Chart>().Single();
+            for (int i = 0; i < 200 && LoginManager.ChartLoading; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return chart;
+        }
+
         /// <summary>
         /// The Charting workspace, with nothing saved, charts the symbol selected last; a symbol
         /// picked from a watch list in its tree takes its place.
@@ -135,18 +151,9 @@ namespace Tests
             var domain = Start();
             domain.DoCallBack(() =>
             {
-                Store.Insert("Charting", "");
                 WL.WList.wlItems["Picks"] = new List<int> { Alpha };
-                LoginManager.LastTokenSelected = TestMaster.Reliance;
-                WorkSpaceManager.LoadSystemWS("Charting");
-                var chart = Descendants(AppFrame.WorkPanel).OfType<global::Charting.Graph.Chart>().Single();
+                var chart = ChartingWorkspace();
                 var found = new List<object> { chart.Token };
-                // A symbol is changed once the chart has loaded the first one.
-                for (int i = 0; i < 200 && LoginManager.ChartLoading; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
                 var tree = Descendants(chart).OfType<TreeView>().Single();
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => "W".Equals(n.Tag)).Nodes.Cast<TreeNode>().Single(n => n.Text == "Picks");
                 Descendants(chart).OfType<ListBox>().Single(l => l.Items.Contains("ALPHA")).SelectedItem = "ALPHA";
@@ -155,6 +162,31 @@ namespace Tests
             });
             // The domain stays: Mono's finalizers of an unloaded chart's tool strips wait on GDI+.
             Assert.Equal(new object[] { TestMaster.Reliance, Alpha }, (object[])domain.GetData("found"));
+        }
+
+        /// <summary>
+        /// The chart menu's Indicators lists the indicators by name; a simple moving average
+        /// added from it goes on the price panel, and a relative strength index on a panel of its
+        /// own.
+        /// </summary>
+        [Fact]
+        public void AnIndicatorFromTheChartMenuGoesOnThePanelItsNameCallsFor()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                var chart = ChartingWorkspace();
+                var menu = (ContextMenuStrip)typeof(global::Charting.Graph.Chart).GetField("_ctxMenuStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
+                var indicators = ((ToolStripMenuItem)menu.Items["er_indicators"]).DropDownItems.Cast<ToolStripItem>().ToList();
+                indicators.Single(i => i.Text == "Simple Moving Average").PerformClick();
+                indicators.Single(i => i.Text == "Relative Strength Index").PerformClick();
+                var plot = Descendants(chart).OfType<AxSTOCKCHARTXLib.AxStockChartX>().Single();
+                int price = plot.GetPanelBySeriesName(plot.Symbol + ".close");
+                AppDomain.CurrentDomain.SetData("found", new object[] { string.Join(", ", indicators.Select(i => i.Text)),
+                    plot.GetPanelBySeriesName("Simple Moving Average") - price, plot.GetPanelBySeriesName("Relative Strength Index") > price });
+            });
+            Assert.Equal(new object[] { "MACD, Relative Strength Index, Simple Moving Average, Stochastic Oscillator, Super Trend", 0, true },
+                (object[])domain.GetData("found"));
         }
 
         /// <summary>
