@@ -36,7 +36,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("461, 150")]
         public global::System.Drawing.Size AlertManagerWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["AlertManagerWinSize"]));
@@ -324,7 +324,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("730, 374")]
         public global::System.Drawing.Size CircuitbreakerWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CircuitbreakerWinSize"]));
@@ -468,7 +468,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("492, 168")]
         public global::System.Drawing.Size CTXOrderCalculatorWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CTXOrderCalculatorWinSize"]));
@@ -612,7 +612,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("314, 381")]
         public global::System.Drawing.Size CTXTSSummaryWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CTXTSSummaryWinSize"]));
@@ -660,7 +660,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("589, 286")]
         public global::System.Drawing.Size CurLiveScannerWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CurLiveScannerWinSize"]));
@@ -708,7 +708,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("589, 286")]
         public global::System.Drawing.Size DerLiveScannerWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["DerLiveScannerWinSize"]));
@@ -996,7 +996,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("587, 356")]
         public global::System.Drawing.Size GrossDeliverydataWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["GrossDeliverydataWinSize"]));
@@ -1236,7 +1236,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("284, 264")]
         public global::System.Drawing.Size MarketMeterWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MarketMeterWinSize"]));
@@ -1284,7 +1284,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("291, 162")]
         public global::System.Drawing.Size MarketTurnOverWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MarketTurnOverWinSize"]));
@@ -1380,7 +1380,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("707, 338")]
         public global::System.Drawing.Size MostBullBearWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MostBullBearWinSize"]));
@@ -1428,7 +1428,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("535, 418")]
         public global::System.Drawing.Size NewUpdatedScripsWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["NewUpdatedScripsWinSize"]));
@@ -1476,7 +1476,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("707, 337")]
         public global::System.Drawing.Size OpeninterestWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["OpeninterestWinSize"]));
@@ -1524,7 +1524,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("901, 506")]
         public global::System.Drawing.Size OppurtunityFinderWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["OppurtunityFinderWinSize"]));
@@ -1668,7 +1668,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("846, 526")]
         public global::System.Drawing.Size OptionPayOffCusWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["OptionPayOffCusWinSize"]));
@@ -1716,7 +1716,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1057, 631")]
         public global::System.Drawing.Size OptionWSWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["OptionWSWinSize"]));
@@ -1812,7 +1812,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("990, 551")]
         public global::System.Drawing.Size peervwWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["peervwWinSize"]));
@@ -1860,7 +1860,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("706, 339")]
         public global::System.Drawing.Size PutcallRatiosWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["PutcallRatiosWinSize"]));
@@ -1908,7 +1908,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("401, 191")]
         public global::System.Drawing.Size ResearchCallWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["ResearchCallWinSize"]));
@@ -2004,7 +2004,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("574, 318")]
         public global::System.Drawing.Size SCRSLevelsWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["SCRSLevelsWinSize"]));
@@ -2100,7 +2100,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("210, 173")]
         public global::System.Drawing.Size SRSLevelsWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["SRSLevelsWinSize"]));
@@ -2196,7 +2196,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("623, 242")]
         public global::System.Drawing.Size SymlMovementWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["SymlMovementWinSize"]));
@@ -2244,7 +2244,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("367, 278")]
         public global::System.Drawing.Size SymRSWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["SymRSWinSize"]));
@@ -2340,7 +2340,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("990, 551")]
         public global::System.Drawing.Size symviewWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["symviewWinSize"]));
@@ -2484,7 +2484,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("754, 402")]
         public global::System.Drawing.Size TrendScannerWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["TrendScannerWinSize"]));
@@ -2532,7 +2532,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("642, 408")]
         public global::System.Drawing.Size UnusualWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["UnusualWinSize"]));
@@ -2580,7 +2580,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("921, 326")]
         public global::System.Drawing.Size VolumeWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["VolumeWinSize"]));
@@ -2676,7 +2676,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("376, 274")]
         public global::System.Drawing.Size WorldMarketWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["WorldMarketWinSize"]));
