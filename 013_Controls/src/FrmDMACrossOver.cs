@@ -140,6 +140,8 @@ namespace Controls
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Name = "pnlTop";
             this.pnlTop.Size = new System.Drawing.Size(580, 30);
+            // Grows to a second line where its items wrap (wider fonts), so Go stays in sight.
+            this.pnlTop.AutoSize = true;
             this.cboP1.SelectedItem = "50";
             this.cboP2.SelectedItem = "200";
             this.cboXch.SelectedIndexChanged += new System.EventHandler(this.cboXch_SelectedIndexChanged);
