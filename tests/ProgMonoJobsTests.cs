@@ -13,8 +13,8 @@ namespace Tests
 {
     /// <summary>
     /// Jobs that failed only because of how the code meets Mono: FII Activities' chart, the first
-    /// size of the Options Calculator and Active Contracts, the Excel models' save dialog and the
-    /// key filter's focused box.
+    /// size of the Options Calculator, Active Contracts, Opportunity Finder and DMA Crossover, the
+    /// Excel models' save dialog and the key filter's focused box.
     /// </summary>
     public class ProgMonoJobsTests : IClassFixture<Servers>
     {
@@ -37,10 +37,13 @@ namespace Tests
             settings[setting] = new SizeConverter().ConvertFromInvariantString((string)settings.Properties[setting].DefaultValue);
         }
 
-        // Whether a control lies inside its parent's client area, where it can be seen and clicked.
+        // Whether a control lies inside its parent's client area, and each parent inside its own,
+        // up to the window: where it can be seen and clicked.
         private static bool Inside(Control control)
         {
-            return new Rectangle(Point.Empty, control.Parent.ClientSize).Contains(control.Bounds);
+            for (; control.Parent != null; control = control.Parent)
+                if (!new Rectangle(Point.Empty, control.Parent.ClientSize).Contains(control.Bounds)) return false;
+            return true;
         }
 
         // The program after sign-in, as the windows need it: NSE, an empty master, the theme.
@@ -96,19 +99,37 @@ namespace Tests
         }
 
         [Fact]
-        public void ActiveContractsShowsGoAtItsFirstSize()
+        public void ActiveContractsOpportunityFinderAndDmaCrossoverShowGoAndFindAtTheirFirstSize()
         {
             var domain = SignedIn();
             domain.DoCallBack(() =>
             {
                 DefaultSize("MAContratsWinSize");
-                var form = new FrmMAContrats();
-                form.Show();
-                Pump(500);
-                AppDomain.CurrentDomain.SetData("found", Inside(form.Controls.Find("btnGo", true)[0]));
-                form.Close();
+                DefaultSize("OppurtunityFinderWinSize");
+                bool Shows(Form form, Func<Control> button)
+                {
+                    form.Show();
+                    Pump(500);
+                    bool inside = Inside(button());
+                    form.Close();
+                    return inside;
+                }
+                var contracts = new FrmMAContrats();
+                // Opportunity Finder offers the exchanges to a user above Diamond.
+                LoginManager.Entitlement = 7;
+                var finder = new FrmOppurtunityFinder();
+                // DMA Crossover opens at the bounds the menu hands it.
+                var dma = new Controls.FrmDMACrossOver { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("FrmDMACrossOver") };
+                AppDomain.CurrentDomain.SetData("found", new[]
+                {
+                    Shows(contracts, () => contracts.Controls.Find("btnGo", true)[0]),
+                    Shows(finder, () => finder.Controls.Find("btnScan", true)[0]),
+                    Shows(dma, () => Field<Button>(dma, "btnGo"))
+                });
             });
-            Assert.True((bool)domain.GetData("found"));
+            // Opportunity Finder's Find lay past its 300x300 window; DMA Crossover's Go wrapped onto
+            // a second line of its top strip, out of sight, where Mono's font is wider.
+            Assert.Equal(new[] { true, true, true }, (bool[])domain.GetData("found"));
         }
 
         [Fact]
