@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -78,22 +79,29 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportedUserDataImportsBackOverTheUserFolder()
+        public void ExportedUserDataImportedBackIsNotWrittenOverAtExit()
         {
-            var domain = Start();
-            domain.DoCallBack(() =>
+            var session = Start();
+            session.DoCallBack(() =>
             {
+                LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1 };
+                UC.DoMarketCheck();
                 string usf = Path.GetTempFileName();
-                string file = Path.Combine(LoginManager.UserPath, "CommandsTests.dat");
-                File.WriteAllText(file, "exported");
+                WL.WList.AddWL("OMEGA");
                 ExportImportUserSettings.SaveUserSettings(usf);
-                File.WriteAllText(file, "changed");
 
                 ExportImportUserSettings.ReadUserSettings(usf);
                 File.Delete(usf);
-                AppDomain.CurrentDomain.SetData("found", File.ReadAllText(file));
+                // Without MONO_IOMAP the archive's entry and the lists file that the program names
+                // with a backslash are two files: the latter goes, so that a write at exit shows.
+                File.Delete(LoginManager.UserPath + "\\uslist.dat");
+                AppDomain.CurrentDomain.SetData("lists", LoginManager.UserPath + "\\uslist.dat");
             });
-            Assert.Equal("exported", domain.GetData("found"));
+            string lists = (string)session.GetData("lists");
+            // Exit: the session's finalizers run as it ends.
+            AppDomain.Unload(session);
+            Assert.False(File.Exists(lists));
         }
     }
 }

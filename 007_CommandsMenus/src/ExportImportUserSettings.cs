@@ -23,7 +23,8 @@ namespace Commands.Menus
 
         /// <summary>
         /// Writes each file of the archive over the user folder's own, one by one; the program
-        /// reads them at its next start.
+        /// reads them at its next start, and its own lists, alerts and settings are no longer
+        /// written over them at exit.
         /// </summary>
         public static void ReadUserSettings(string fileName)
         {
@@ -40,6 +41,7 @@ namespace Commands.Menus
                     entry.ExtractToFile(path, true);
                 }
             }
+            LoginManager.IsClearPersistance = true;
         }
     }
 }
