@@ -124,7 +124,15 @@ namespace AppMain
                                 LoginManager.DataServerIP = dataServer;
 
                                 LoginManager.LoadProxy();
+
+                                // LoadAppData names the user folder after the entitlement, which the
+                                // sign-in's reply and SDManager.Run set after the folder was named.
+                                // It reads the folder's own number here, so the session stays in the
+                                // folder the data was restored into, the one every start reads.
+                                int entitlement = LoginManager.Entitlement;
+                                LoginManager.Entitlement = int.Parse(LoginManager.UserPath.Substring(LoginManager.UserPathOnly.Length + 1));
                                 LoginManager.LoadAppData();
+                                LoginManager.Entitlement = entitlement;
                             }
 
                             // Any non-empty file is reset to '0', so the saved user data is loaded
