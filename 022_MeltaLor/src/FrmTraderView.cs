@@ -94,6 +94,7 @@ namespace MeltaLor
                     _tradeBookUc.CreateControl();
                     _tradeBookUc.SetProductSupported(_loginApiBridge.ProductSupported);
                     tabTradeBook.Controls.Add(_tradeBookUc);
+                    _tradeBookUc.GetTradeHistory();
                 }
             }
             catch (Exception ex)

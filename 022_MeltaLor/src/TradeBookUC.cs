@@ -719,7 +719,7 @@ namespace MeltaLor
             // would otherwise restore the older layout.
             SaveGridProperties();
             btnRefresh.Enabled = false;
-            ordersApiBridge.GetTradeHistory(Core.TradeFactory.apiVersion);
+            GetTradeHistory();
             btnRefresh.Enabled = true;
             SetFocus();
         }
@@ -728,9 +728,20 @@ namespace MeltaLor
         {
             btnRefresh.Enabled = false;
             SaveGridProperties();
-            ordersApiBridge.GetTradeHistory(Core.TradeFactory.apiVersion);
+            GetTradeHistory();
             btnRefresh.Enabled = true;
             SetFocus();
+        }
+
+        /// <summary>
+        /// The bridge has one trade book callback for every book, the Trade Book window's and
+        /// Trader View's tab alike, so it is pointed at this book before the call: the trades
+        /// come to the book that asked for them.
+        /// </summary>
+        internal void GetTradeHistory()
+        {
+            ordersApiBridge.TradeBookCallback = TradeUpdateCallback;
+            ordersApiBridge.GetTradeHistory(Core.TradeFactory.apiVersion);
         }
 
         #endregion
