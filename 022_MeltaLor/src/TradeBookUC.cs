@@ -1123,7 +1123,10 @@ namespace MeltaLor
             tableLayoutPanel1.Controls.Add(cboOptionType, 7, 0);
             tableLayoutPanel1.Controls.Add(cboExpiryDate, 7, 1);
             tableLayoutPanel1.Controls.Add(pnlImage, 10, 0);
-            tableLayoutPanel1.Dock = DockStyle.Top;
+            // Filled, not docked at the top: Mono scales the panel's height by AutoScaleDimensions
+            // but not the absolute rows of either panel, and the docked 38 px left only a strip of
+            // the second 26 px row. Windows scales both alike, so the panel fills its row there too.
+            tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Location = new Point(0, 0);
             tableLayoutPanel1.Margin = new Padding(0, 0, 3, 0);
             tableLayoutPanel1.Name = "tableLayoutPanel1";
