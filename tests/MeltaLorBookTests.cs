@@ -80,15 +80,7 @@ namespace Tests
         {
             SignIn();
             var scrip = MarketScrip();
-            var boxes = Answering(() =>
-            {
-                TradeFactory.BuyOrder(scrip.Key);
-                var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
-                ((ComboBox) Find(ticket, "cboOrderType")).SelectedItem = "MARKET";
-                Find(ticket, "txtQty").Text = "10";
-                ((Button) Find(ticket, "btnSubmit")).PerformClick();
-            });
-            Assert.StartsWith("Order placed successfully", boxes.Last());
+            Assert.StartsWith("Order placed successfully", MarketBuy(scrip.Key).Last());
             var filled = OrderBook()[1].Rows[0];
             Assert.Equal(scrip.Value, filled.Cells["tradingsymbol"].Value);
             Assert.True(double.Parse(filled.Cells["average_price"].Value + "") > 0);
@@ -98,6 +90,64 @@ namespace Tests
             holdings.Focus();
             Assert.Equal(scrip.Value, holdings.Rows[0].Cells["tradingsymbol"].Value);
             Assert.True(holdings.Rows[0].Selected);
+        }
+
+        /// <summary>
+        /// A market buy of 10 through the buy window (F1) the program opens for the scrip (the
+        /// broker fills it at once); the boxes it raised.
+        /// </summary>
+        static List<string> MarketBuy(int token)
+        {
+            return Answering(() =>
+            {
+                TradeFactory.BuyOrder(token);
+                var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
+                ((ComboBox) Find(ticket, "cboOrderType")).SelectedItem = "MARKET";
+                Find(ticket, "txtQty").Text = "10";
+                ((Button) Find(ticket, "btnSubmit")).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Trader View's Trade Book tab lists the trades the Trade Book window lists, and once the
+        /// tab has asked, the window's Refresh still fills the window, not the tab.
+        /// </summary>
+        [Fact]
+        public void TraderViewsTradeBookListsTheTradesOfTheTradeBookWindow()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            MarketBuy(scrip.Key);
+            TradeFactory.ShowTradeBook(scrip.Key);
+            var window = Application.OpenForms.OfType<MeltaLor.FrmTradeBook>().Single();
+            TradeFactory.ShowTraderViewWorkSpace();
+            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
+            ((TabControl) Find(view, "tabControlTop")).SelectedIndex = 1;
+            var tab = Find(view, "tabTradeBook");
+            Func<Control, string[]> trades = book => ((DataGridView) Find(book, "dataGridViewTradeBook")).Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells["tradingsymbol"].Value + " " + r.Cells["quantity"].Value + " " + r.Cells["trade_id"].Value).ToArray();
+            Assert.StartsWith(scrip.Value + " 10 ", Assert.Single(trades(window)));
+            Assert.Equal(trades(window), trades(tab));
+
+            MarketBuy(scrip.Key);
+            ((Button) Find(window, "btnRefresh")).PerformClick();
+            Assert.Equal(2, trades(window).Length);
+            ((Button) Find(tab, "btnRefresh")).PerformClick();
+            Assert.Equal(trades(window), trades(tab));
+        }
+
+        /// <summary>
+        /// The Trade Book's second filter row (client, instrument, symbol, expiry and Refresh)
+        /// lies inside its panel, under Mono too, so each box can be clicked.
+        /// </summary>
+        [Fact]
+        public void TheTradeBooksFilterRowLiesWithinItsPanel()
+        {
+            SignIn();
+            TradeFactory.ShowTradeBook(0);
+            var filters = Find(Application.OpenForms.OfType<MeltaLor.FrmTradeBook>().Single(), "tableLayoutPanel1");
+            Assert.All(new[] { "cboClientID", "cboInstrument", "txtSymbol", "cboExpiryDate", "btnRefresh" },
+                name => Assert.True(Find(filters, name).Bottom <= filters.ClientSize.Height, name));
         }
 
         /// <summary>
