@@ -108,7 +108,7 @@ def master_delta(q):
     if path is None:
         return "!"
     ltd = trading_dates()[-1]
-    kind = {"cm": lambda r: r[6] == "C", "fo": lambda r: r[6] == "D" and r[16] != "CUR",
+    kind = {"cm": lambda r: r[6] in ("C", "I"), "fo": lambda r: r[6] == "D" and r[16] != "CUR",
             "cur": lambda r: r[16] == "CUR", "ds": lambda r: r[6] == "D" and r[11] < ltd}.get(q.get("cmd", ""))
     picked = [r for r in rows if kind and len(r) >= 23 and kind(r)
               and version(find("history/%s.csv" % r[1]) or path) > v]
