@@ -20,17 +20,22 @@ ROOT = os.path.join(DATA, "dataserver")
 class Market:
     """The made-up market at the end of the replayed session, every token and index keyed as the
     feed keys them (token, or index name); master rows [1] token, [2] underlying, [3] ticker,
-    [4] name, [5] exchange, [6] C or D, [7] series, [8] strike, [10] option type, [11] expiry,
-    [13] S or I (stock or index underlying)."""
+    [4] name, [5] exchange, [6] C, D or I (cash, derivative or index), [7] series, [8] strike,
+    [10] option type, [11] expiry, [13] S or I (stock or index underlying); the index token lists
+    name the indices' tokens, moved by their market's offset as IndexTokenList moves them."""
 
     def __init__(self):
-        self.master, self.mids = {}, {}
+        self.master, self.mids, self.indices = {}, {}, {}
         for name in os.listdir(os.path.join(ROOT, "IM")):
             if name.lower().endswith(".mastermx.txt"):
                 for r in rows(ROOT, "IM/" + name, "|"):
                     if len(r) >= 23:
                         self.master[r[1]] = r
                         self.mids[r[5].upper()] = name.split(".")[0]
+        for mid in set(self.mids.values()):
+            for f in rows(ROOT, "%s/%s.IDXTKNLST.txt" % (mid, mid), "\t"):
+                if len(f) >= 2 and f[0].isdigit():
+                    self.indices[str(int(f[0]) + {"1": 1000000, "2": 4000000, "3": 5000000}.get(mid, 0))] = f[1]
         bars = {n[:-4]: rows(ROOT, "history/" + n, ",") for n in os.listdir(os.path.join(ROOT, "history"))}
         self.session = max(b[0] for bs in bars.values() for b in bs)
         self.prev = {k: float([b for b in bs if b[0] < self.session][-1][4]) for k, bs in bars.items()
@@ -87,11 +92,9 @@ class Market:
         return [ts[rank.index(name)] for ts in per.values() if name in rank and rank.index(name) < len(ts)]
 
     def spot(self, r):
-        """The last price of an option's underlying: its token, or the index its ticker names."""
-        if r[2] in self.master:
-            return self.day(r[2])["last"]
-        index = [k for k in self.prev if not k.isdigit() and k.upper().startswith(r[3].upper())]
-        return self.day(index[0])["last"] if index else 0.0
+        """The last price of an option's underlying, the token its master row names: that index's,
+        or that scrip's."""
+        return self.day(self.indices.get(r[2], r[2]))["last"]
 
 
 def heat_map(m, exch, indices):
