@@ -115,5 +115,42 @@ namespace Tests
             Assert.Equal(found[3], found[2]);
             Assert.Equal("Options for NIFTY 50", found[4]);
         }
+
+        /// <summary>
+        /// NIFTY's options name their underlying, the index NIFTY 50 (the master's row of their
+        /// underlying token, no cash scrip): the option chain shown from one of them is NIFTY's, the
+        /// options alerts' Set Alert offers NIFTY and its strikes, and Option Premium works their
+        /// premiums out against NIFTY 50.
+        /// </summary>
+        [Fact]
+        public void NiftysOptionsAreNamedAndPricedByTheirIndex()
+        {
+            var domain = DataLayerTests.Start(new WebClient().DownloadString("https://localhost/IM/NFM.txt"));
+            domain.DoCallBack(() =>
+            {
+                // read before a control sets the thread's synchronization context, which the wait would block
+                LoginManager.HttpProtocal = "https://";
+                var premium = Prog.EndPointService.GetApiDataAsync<Prog.Premium>(LoginManager.HttpProtocal + LoginManager.AnalyticsIP + "//api/optionpremium/NSE/Index?top=100&perunderperoptype=1").Result.data;
+                StartWithSymbolFiles();
+                int index = IndexTokenList.GetIdxToken("NIFTY 50");
+                var chain = new Prog.Option();
+                chain.SymbolChanged(Symbols.Symbols.UnderlyingOptions(index)[0]);
+                var host = new Form();
+                var alert = new Prog.Alertmanager.OptionComboAlert();
+                host.Controls.Add(alert);
+                host.Show();
+                ((ComboBox)alert.Controls.Find("cboSymbolName", true)[0]).SelectedItem = "NIFTY";
+                AppDomain.CurrentDomain.SetData("found", new object[]
+                {
+                    chain.CaptionText, Symbols.Symbols.CashTokens(1).Contains(index),
+                    string.Join(",", ((ComboBox)alert.Controls.Find("cboStrike", true)[0]).Items.Cast<float>()),
+                    string.Join(" ", premium.Select(p => p.optionType + " " + p.spotPrice + " " + p.OptionPremium))
+                });
+                host.Close();
+                DropSymbolFiles();
+            });
+            // the premiums of the 9900 put and call against NIFTY 50's last, 9973.85
+            Assert.Equal(new object[] { "Options for NIFTY", false, "9900,10000,10100", "PE 9973.85 1.64 CE 9973.85 1.28" }, (object[])domain.GetData("found"));
+        }
     }
 }
