@@ -251,6 +251,14 @@ namespace Core.Table
         /// </summary>
         private void grid_MouseDown(object sender, MouseEventArgs e)
         {
+            // A left click gives the grid the keys, as on Windows. Mono moves the focus on a click
+            // only while the clicked window already holds it, so once another window had the keys
+            // (the Short Key Manager, a popup) they stayed with it, or with none after it closed,
+            // and never reached this window's KeyPreview.
+            if (e.Button == MouseButtons.Left)
+            {
+                _grid.Focus();
+            }
             if (!_isDrag)
             {
                 return;
