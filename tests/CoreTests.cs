@@ -103,6 +103,39 @@ namespace Tests
             Assert.False(WorkSpace.IsWsforms("TestWindow"));
         }
 
+        /// <summary>
+        /// A left click on a table's row (the watch list's grid) gives the grid the keys while
+        /// another window holds them, as after the Short Key Manager closes, so the shortcut typed
+        /// next goes to the grid, whose key-up the main window sees with KeyPreview.
+        /// </summary>
+        [Fact]
+        public void AClickOnATableRowTakesTheKeysFromAnotherWindow()
+        {
+            Core.Table.Themes.LoadTheme(0);
+            var table = new Core.Table.Table(new Core.Table.TableManager(), new[] { new Core.Table.TableColumn("A", 100, 0), new Core.Table.TableColumn("B", 100, 1) });
+            using (var main = new Form { KeyPreview = true })
+            using (var other = new Form())
+            {
+                main.Controls.Add(table.Grid);
+                table.RowCount = 2;
+                main.Show();
+                var box = new TextBox();
+                other.Controls.Add(box);
+                other.Show();
+                box.Focus();
+                Application.DoEvents();
+                // the second row, not the current cell (a click there opens the cell's edit box,
+                // which takes the keys itself)
+                var cell = table.Grid.GetCellDisplayRectangle(1, 1, false);
+                var point = (IntPtr)(((cell.Top + 2) << 16) | (cell.Left + 2));
+                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                wndProc.Invoke(table.Grid, new object[] { Message.Create(table.Grid.Handle, 0x201, (IntPtr)1, point) });
+                wndProc.Invoke(table.Grid, new object[] { Message.Create(table.Grid.Handle, 0x202, IntPtr.Zero, point) });
+                Application.DoEvents();
+                Assert.Equal("True,False", table.Grid.Focused + "," + box.Focused);
+            }
+        }
+
         private class TestWindow : WSForm
         {
             public object Shown;
