@@ -147,7 +147,7 @@ namespace Tests
             TradeFactory.ShowTradeBook(0);
             var filters = Find(Application.OpenForms.OfType<MeltaLor.FrmTradeBook>().Single(), "tableLayoutPanel1");
             Assert.All(new[] { "cboClientID", "cboInstrument", "txtSymbol", "cboExpiryDate", "btnRefresh" },
-                name => Assert.True(Find(filters, name).Bottom <= filters.ClientSize.Height, name));
+                name => Assert.True(ProgMonoJobsTests.Inside(Find(filters, name)), name));
         }
 
         /// <summary>

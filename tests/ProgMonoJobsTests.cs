@@ -39,7 +39,7 @@ namespace Tests
 
         // Whether a control lies inside its parent's client area, and each parent inside its own,
         // up to the window: where it can be seen and clicked.
-        private static bool Inside(Control control)
+        internal static bool Inside(Control control)
         {
             for (; control.Parent != null; control = control.Parent)
                 if (!new Rectangle(Point.Empty, control.Parent.ClientSize).Contains(control.Bounds)) return false;
