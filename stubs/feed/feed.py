@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in for the market-data feed (CFSIPs[0]:TCPPORT, 22110 unless the feature master sets
 # TCPPORT): answers the auth frame, keeps each connection's subscriptions and streams d/T/B/V/P/i
-# frames for the subscribed tokens and indices only, replaying stubs/data/feed/ticks.csv as the
+# frames for the subscribed tokens and indices only (an index's master token gets the index's own
+# figures, with an empty book), replaying stubs/data/feed/ticks.csv as the
 # session of the last day in stubs/data/dataserver/history, and every second the market breadth
 # (X records) of the master's NSE cash, NSE F&O and BSE cash scrips; plain TCP, or TLS when the
 # feature master sets TCPSTREAMONSSL 1. Heartbeats are read and ignored.
@@ -36,7 +37,7 @@ def load():
     session_ticks = [(day + sec, key, price, qty, oi) for sec, key, price, qty, oi in ticks("ticks.csv")]
     prev = {k: paise([b for b in bs if b[0] < session][-1][4]) for k, bs in bars.items()
             if any(b[0] < session for b in bs)}
-    return sorted(session_ticks, key=lambda t: t[0]), prev, breadth_kinds()
+    return sorted(session_ticks, key=lambda t: t[0]), prev, breadth_kinds(), index_tokens()
 
 
 def breadth_kinds():
@@ -52,11 +53,18 @@ def breadth_kinds():
     return kinds
 
 
+def index_tokens():
+    """The index each master token of the index token lists (<market>/<market>.IDXTKNLST.txt:
+    exchange token, index name) stands for, moved by the market's offset as IndexTokenList moves it."""
+    return {str(int(r[0]) + offset): r[1] for mid, offset in (("1", 1000000), ("2", 4000000), ("3", 5000000))
+            for r in rows(DATA, "dataserver/%s/%s.IDXTKNLST.txt" % (mid, mid)) if len(r) > 1 and r[0].isdigit()}
+
+
 class Market:
     """The state of every token and index at the replayed moment."""
 
-    def __init__(self, ticks, prev, kinds):
-        self.ticks, self.prev, self.kinds, self.lock = ticks, prev, kinds, threading.Lock()
+    def __init__(self, ticks, prev, kinds, indices):
+        self.ticks, self.prev, self.kinds, self.indices, self.lock = ticks, prev, kinds, indices, threading.Lock()
         self.connections = set()
         self.reset()
 
@@ -77,14 +85,17 @@ class Market:
                              oi=oi or s["oi"], open=s["open"] or price, high=max(s["high"], price),
                              low=min(s["low"] or price, price))
                 for c in list(self.connections):
-                    c.events.put(key)
+                    for k in [key] + [tok for tok, name in self.indices.items() if name == key]:
+                        c.events.put(k)
             with self.lock:
                 self.reset()
 
     def messages(self, key):
-        """A token's T, B, V and P messages, or an index's i message."""
+        """A token's T, B, V and P messages, or an index's i message; an index's master token has the
+        index's figures and no book."""
         with self.lock:
-            s, t, close = self.state.get(key), self.time, self.prev.get(key, 0)
+            index = self.indices.get(key)
+            s, t, close = self.state.get(index or key), self.time, self.prev.get(index or key, 0)
             if s is None:
                 return []
             if not key.isdigit():
@@ -93,8 +104,9 @@ class Market:
             tok, last = int(key), s["last"]
             depth = [(last - TICK * (k + 1), max(s["qty"], 1) * (k + 1), k + 1) for k in range(5)]
             depth += [(last + TICK * (k + 1), max(s["qty"], 1) * (k + 1), k + 1) for k in range(5)]
+            depth = [(0, 0, 0)] * 10 if index else depth
             avg = s["value"] // s["vol"] if s["vol"] else 0
-            out = [b"T" + struct.pack("<5i", tok, t, last, s["qty"], s["vol"])] if s["vol"] else []
+            out = [b"T" + struct.pack("<5i", tok, t, last, s["qty"], s["vol"])] if s["vol"] or index else []
             out.append(b"B" + struct.pack("<5i", tok, depth[0][0], depth[0][1], depth[5][0], depth[5][1]))
             out.append(b"V" + struct.pack("<7i", tok, s["open"], s["high"], s["low"], close, avg, s["oi"]))
             out.append(b"P" + struct.pack("<2i", tok, t) + b"".join(struct.pack("<3i", *d) for d in depth)
