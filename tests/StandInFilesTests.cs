@@ -85,6 +85,43 @@ namespace Tests
             Assert.Equal(new object[] { 4, 5, 11140.15, 11129.0 }, found);
         }
 
+        /// <summary>
+        /// NIFTY 50 picked in Select Symbol: its quote asks the feed for the index's master token, as
+        /// DataParseSnap.AddOnDemandFnOTokens does, and reads the index's last, open, high, low and
+        /// previous close, the figures the index strip gets by the index's name.
+        /// </summary>
+        [Fact]
+        public void TheIndexsMasterTokenIsQuotedWithTheIndexsFigures()
+        {
+            var found = (string[][])RunSignedIn(() =>
+            {
+                Symbols.Symbols.DoInit(new string[4], 0);
+                Symbols.SIMap.IdxInit(1, new CWC().DownloadString("https://" + LoginManager.DataServerIP + "/1/1.idx.txt"));
+                Data.Index.Init();
+                int token = Symbols.Symbols.AllScripsTokenList["NIFTY 50.EQ-NSE"];
+                var parse = typeof(Data.DataParse).GetMethod("ProcessData", BindingFlags.NonPublic | BindingFlags.Static);
+                using (var client = new TcpClient("localhost", 22110))
+                {
+                    var stream = client.GetStream();
+                    stream.Write(new byte[] { 5, 0, 0, 0, 0, 0, 1, 0, (byte)'k' }, 0, 9);
+                    Read(stream, 7);
+                    Symbols.DataSubscribe.SetClientForSubscribe(client);
+                    Symbols.DataSubscribe.SubscribeTcp(new List<int> { token }, true, Symbols.PacketType.Detail, true).Wait();
+                    Symbols.DataSubscribe.IndexSubscribeTcp(new List<string> { "NIFTY 50" }, true, Symbols.PacketType.AddRT, true).Wait();
+                    for (var end = DateTime.Now.AddSeconds(4); DateTime.Now < end;)
+                        parse.Invoke(null, new object[] { Read(stream, BitConverter.ToInt32(Read(stream, 4), 0)).Skip(1).ToArray() });
+                }
+                int index = Data.Index.IndexPosition("NIFTY 50");
+                return new[]
+                {
+                    new[] { "SYMBOL_TPRICE", "SYMBOL_OPEN", "SYMBOL_HIGH", "SYMBOL_LOW", "SYMBOL_CLOSE" }.Select(id => Data.Symbol.Value(token, id)).ToArray(),
+                    new[] { "INDEX_CURRENTVALUE", "INDEX_INITIALVALUE", "INDEX_HIGH", "INDEX_LOW", "INDEX_LASTCLOSE" }.Select(id => Data.Index.Value(index, id)).ToArray()
+                };
+            });
+            Assert.NotEqual("0.00", found[1][4]);
+            Assert.Equal(found[1], found[0]);
+        }
+
         [Fact]
         public void NewsFlashTellsTheNewestDaysFiiFigures()
         {
