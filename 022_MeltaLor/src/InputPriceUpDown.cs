@@ -15,6 +15,8 @@ namespace MeltaLor
         public InputPriceUpDown()
         {
             TextAlign = HorizontalAlignment.Right;
+            // Under Mono the spin buttons would cover the text's right end, as in InputQtyUpDown
+            Controls[1].BringToFront();
         }
 
         public bool CanShowError { get; set; }

@@ -15,6 +15,10 @@ namespace MeltaLor
         public InputQtyUpDown()
         {
             TextAlign = HorizontalAlignment.Right;
+            // Mono's UpDownBase adds its text box (Dock Fill) after its spin buttons (Dock Right), so the
+            // box is docked first, takes the whole width and its right end lies under the buttons; in
+            // front, it is docked last and fills what they leave (Windows places the two side by side)
+            Controls[1].BringToFront();
         }
 
         public bool CanShowError { get; set; }
