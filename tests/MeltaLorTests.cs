@@ -101,6 +101,27 @@ namespace Tests
             Assert.Equal(new[] { "BUY 10 @ 2500.00 cancelled" }, Orders(book[1]));
         }
 
+        /// <summary>
+        /// The buy window (F1) shows a typed quantity and price whole: under Mono too, each box's
+        /// text ends where its spin buttons begin and has room for the figures.
+        /// </summary>
+        [Fact]
+        public void TheOrderWindowShowsTheTypedQuantityAndPriceWhole()
+        {
+            SignIn();
+            TradeFactory.BuyOrder(TestMaster.Reliance);
+            var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
+            Find(ticket, "txtQty").Text = "123456";
+            Find(ticket, "txtPrice").Text = "1001.50";
+            Assert.All(new[] { "txtQty", "txtPrice" }, name =>
+            {
+                var box = Find(ticket, name);
+                var text = box.Controls.OfType<TextBox>().Single();
+                Assert.True(text.Right <= box.Controls.Cast<Control>().Single(c => c != text).Left, name);
+                Assert.True(TextRenderer.MeasureText(text.Text, text.Font).Width <= text.Width, name);
+            });
+        }
+
         [Fact]
         public void TheModifyFormRefusesAnEmptyQuantity()
         {
