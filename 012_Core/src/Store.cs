@@ -46,6 +46,8 @@ namespace Core
 
         public static void Save()
         {
+            // An import or a clean-up of the user folder leaves its pwsl.dat for the next start.
+            if (LoginManager.IsClearPersistance) return;
             lock (Sync)
             {
                 Load();
