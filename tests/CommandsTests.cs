@@ -93,15 +93,18 @@ namespace Tests
 
                 ExportImportUserSettings.ReadUserSettings(usf);
                 File.Delete(usf);
-                // Without MONO_IOMAP the archive's entry and the lists file that the program names
-                // with a backslash are two files: the latter goes, so that a write at exit shows.
-                File.Delete(LoginManager.UserPath + "\\uslist.dat");
-                AppDomain.CurrentDomain.SetData("lists", LoginManager.UserPath + "\\uslist.dat");
+                // Without MONO_IOMAP the archive's entries and the files that the program names
+                // with a backslash are two files: the latter go, so that a write at exit shows.
+                var files = new[] { LoginManager.UserPath + "\\uslist.dat", LoginManager.UserPath + "\\pwsl.dat" };
+                Array.ForEach(files, File.Delete);
+                // The Smart workspace keeps its list in the store as it closes.
+                Store.Insert("Smart", "W0OMEGA4");
+                AppDomain.CurrentDomain.SetData("files", files);
             });
-            string lists = (string)session.GetData("lists");
+            var written = (string[])session.GetData("files");
             // Exit: the session's finalizers run as it ends.
             AppDomain.Unload(session);
-            Assert.False(File.Exists(lists));
+            Assert.Equal(new[] { false, false }, written.Select(File.Exists));
         }
     }
 }
