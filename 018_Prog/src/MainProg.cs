@@ -389,9 +389,10 @@ namespace Prog
                 /// Set Navigation
 
                 var navigation = new Navigation { Dock = DockStyle.Bottom };
-                // The favourite workspaces fill the navigation panel; the favourite scrips and tools
-                // stand below them, above the navigation bar.
-                AppFrame.NavigationPanel.Controls.AddRange(new Control[] { new FavoriteWS { Dock = DockStyle.Fill }, new FavScrips { Dock = DockStyle.Bottom, Height = 230 }, new FavTools { Dock = DockStyle.Bottom, Height = 150 }, navigation });
+                AppFrame.NavigationPanel.Controls.Add(navigation);
+                // The favourite workspaces fill the favourites panel; the favourite scrips and tools
+                // stand below them.
+                AppFrame.FavouritesPanel.Controls.AddRange(new Control[] { new FavoriteWS { Dock = DockStyle.Fill }, new FavScrips { Dock = DockStyle.Bottom, Height = 230 }, new FavTools { Dock = DockStyle.Bottom, Height = 150 } });
                 
                 if (!AppFrame.IsNavPnl)
                 {

@@ -5,9 +5,10 @@ namespace Core
 {
     /// <summary>
     /// The main window and its panels: the work panel in the middle (where a workspace is shown),
-    /// the control panel and the ticker above it, the navigation panel and the side tool bar on
-    /// the left, the status bar below. The parts put their controls into these panels; the Is...
-    /// flags say which of them the user shows, and PanelDisplay applies them.
+    /// the control panel and the ticker above it, the favourites panel and the side tool bar on
+    /// the left, the navigation panel (the navigation bar's strip) and the status bar below. The
+    /// parts put their controls into these panels; the Is... flags say which of them the user
+    /// shows, and PanelDisplay applies them.
     /// </summary>
     public sealed class AppFrame : Form
     {
@@ -27,6 +28,7 @@ namespace Core
         private readonly Panel _controlPanel;
         private readonly Panel _tickerPanel;
         private readonly Panel _navigationPanel;
+        private readonly Panel _favouritesPanel;
         private readonly ToolStripPanel _toolStripPanelDockLeft;
         private readonly StatusStrip _statusBar;
 
@@ -35,19 +37,24 @@ namespace Core
             Text = Res.Strings.Get("APPTITLE");
             IsMdiContainer = _isMdi;
             WindowState = FormWindowState.Maximized;
-            Size = new Size(1024, 720);
+            // Wide enough for the navigation bar's 1184-px strip where no window manager
+            // maximizes the window (Xvfb under Mono).
+            Size = new Size(1200, 720);
             SuspendLayout();
             _workPanel = new CPanel { Name = "WorkPanel", Dock = DockStyle.Fill };
-            _navigationPanel = new CPanel { Name = "NavigationPanel", Dock = DockStyle.Left, Width = 230 };
+            _navigationPanel = new CPanel { Name = "NavigationPanel", Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            _favouritesPanel = new CPanel { Name = "FavouritesPanel", Dock = DockStyle.Left, Width = 230 };
             _toolStripPanelDockLeft = new CToolStripPanel { Name = "ToolStripPanelDockLeft", Dock = DockStyle.Left, Orientation = Orientation.Vertical };
             _tickerPanel = new CPanel { Name = "TickerPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             _controlPanel = new CPanel { Name = "ControlPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             _statusBar = new StatusStrip { Name = "StatusBar", AutoSize = false, Height = 22 };
             // Docking goes from the last control added to the first: the status bar, the top
-            // panels and the left panels take their edges, and the work panel fills the rest.
+            // panels, the navigation panel across the window and the left panels take their edges,
+            // and the work panel fills the rest.
             Controls.Add(_workPanel);
-            Controls.Add(_navigationPanel);
+            Controls.Add(_favouritesPanel);
             Controls.Add(_toolStripPanelDockLeft);
+            Controls.Add(_navigationPanel);
             Controls.Add(_tickerPanel);
             Controls.Add(_controlPanel);
             Controls.Add(_statusBar);
@@ -79,6 +86,7 @@ namespace Core
         public static Panel ControlPanel { get { return Frame._controlPanel; } }
         public static Panel TickerPanel { get { return Frame._tickerPanel; } }
         public static Panel NavigationPanel { get { return Frame._navigationPanel; } }
+        public static Panel FavouritesPanel { get { return Frame._favouritesPanel; } }
         public static ToolStripPanel ToolStripPanelDockLeft { get { return Frame._toolStripPanelDockLeft; } }
         public static StatusStrip StatusBar { get { return Frame._statusBar; } }
 
