@@ -82,7 +82,7 @@ namespace Tests
             {
                 MainProg.Dproc();
                 AppFrame.AppForm.Show();
-                var scrips = AppFrame.NavigationPanel.Controls.OfType<FavScrips>().Single();
+                var scrips = AppFrame.FavouritesPanel.Controls.OfType<FavScrips>().Single();
                 Func<List<int>> shown = () => (List<int>)typeof(FavScrips).GetField("_scripList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scrips);
                 var found = new List<object>();
 
@@ -93,7 +93,7 @@ namespace Tests
                 Descendants(scrips).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == "REMOVESCRIP").PerformClick();
                 found.Add(shown().Contains(Alpha));
 
-                var tools = Descendants(AppFrame.NavigationPanel.Controls.OfType<FavTools>().Single()).OfType<DataGridView>().Single();
+                var tools = Descendants(AppFrame.FavouritesPanel.Controls.OfType<FavTools>().Single()).OfType<DataGridView>().Single();
                 Raise(tools, "OnCellClick", new DataGridViewCellEventArgs(1, 0));
                 found.Add(Opening.Asked.Last());
                 AppDomain.CurrentDomain.SetData("found", found.ToArray());

@@ -100,6 +100,39 @@ namespace Tests
         }
 
         /// <summary>
+        /// The navigation bar's buttons and turnover figures lie inside the main window beside the
+        /// favourite panels, and View > Navigation Bar hides the bar and shows it.
+        /// </summary>
+        [Fact]
+        public void TheNavigationBarShowsWholeBesideTheFavourites()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                // The turnover figures show under the feature master's MARKETTURNOVER.
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nMARKETTURNOVER\t3\tMarket Turnover\r\n")));
+                MainProg.Dproc();
+                var form = AppFrame.AppForm;
+                form.Show();
+                Application.DoEvents();
+                var seen = new[] { "btnDQ", "btnoptn", "btnAddtoWL", "lblEQ" }
+                    .Select(name => name + "," + ProgMonoJobsTests.Inside(form.Controls.Find(name, true)[0])).ToList();
+                seen.Add(ProgMonoJobsTests.Inside(AppFrame.FavouritesPanel.Controls.OfType<FavTools>().Single()).ToString());
+                var bar = form.Controls.Find("Navigation", true)[0];
+                EventManager.Invoke("NAVIGATION");
+                bool hidden = !bar.Visible;
+                EventManager.Invoke("NAVIGATION");
+                seen.Add(hidden + "," + bar.Visible);
+                AppDomain.CurrentDomain.SetData("found", seen.ToArray());
+            });
+            // The bar, laid out as a 1184-px strip, lay at the foot of the 230-px column of the
+            // favourites: only its Symbol box showed.
+            Assert.Equal(new[] { "btnDQ,True", "btnoptn,True", "btnAddtoWL,True", "lblEQ,True", "True", "True,True" },
+                (string[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// A key let go in the main window is raised as AppKeyUp, which MainProg hands on to the
         /// user's shortcut keys (AppKeyPress).
         /// </summary>
