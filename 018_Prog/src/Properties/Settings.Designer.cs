@@ -900,7 +900,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("982, 274")]
         public global::System.Drawing.Size FIIActivitiesWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["FIIActivitiesWinSize"]));
@@ -1092,7 +1092,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("248, 266")]
+        [global::System.Configuration.DefaultSettingValueAttribute("736, 297")]
         public global::System.Drawing.Size LiveScannerWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["LiveScannerWinSize"]));
@@ -1188,7 +1188,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("550, 300")]
         public global::System.Drawing.Size MarketDynamicsWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MarketDynamicsWinSize"]));
