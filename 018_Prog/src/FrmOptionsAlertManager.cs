@@ -265,6 +265,12 @@ namespace Prog
         public FrmOptionComboAlert FrmOptionComboAlert;
         private Option option;
 
+        /// <summary>
+        /// The alert window's 680x260, at the 6x13 font its control is laid out for. A wider font
+        /// (Mono's 7x14) scales the control's buttons out past 680, so the window grows as they do.
+        /// </summary>
+        private Size AlertWindowSize => Size.Round(new SizeF(680 * CurrentAutoScaleDimensions.Width / 6, 260 * CurrentAutoScaleDimensions.Height / 13));
+
         private void btnRemove_Click(object sender, EventArgs e)
         {
             if (_selectedRow < 0 || _alertsDictionary == null || _alertsDictionary.Count <= _selectedRow)
@@ -289,7 +295,7 @@ namespace Prog
             }
             // Each click opens another edit window. The field keeps only the latest one.
             string alert = _alertsDictionary.ElementAt(_selectedRow).Key;
-            _frmEditOptionComboAlert = new FrmOptionComboAlert(alert, _alertsDictionary[alert]) { Size = new Size(680, 260) };
+            _frmEditOptionComboAlert = new FrmOptionComboAlert(alert, _alertsDictionary[alert]) { Size = AlertWindowSize };
             _frmEditOptionComboAlert.Show();
         }
 
@@ -300,7 +306,7 @@ namespace Prog
             if (FrmOptionComboAlert == null)
             {
 
-                FrmOptionComboAlert = new FrmOptionComboAlert(this) { Size = new Size(680, 260) };
+                FrmOptionComboAlert = new FrmOptionComboAlert(this) { Size = AlertWindowSize };
                 FrmOptionComboAlert.Show();
             }
             else
