@@ -13,8 +13,9 @@ namespace Tests
 {
     /// <summary>
     /// Jobs that failed only because of how the code meets Mono: FII Activities' chart, the first
-    /// size of the Options Calculator, Active Contracts, Opportunity Finder and DMA Crossover, the
-    /// Excel models' save dialog and the key filter's focused box.
+    /// size of the Options Calculator, Active Contracts, Opportunity Finder, DMA Crossover, Live
+    /// Scanner, Market Dynamics and FII Activities, Set Alert's buttons, the Excel models' save
+    /// dialog and the key filter's focused box.
     /// </summary>
     public class ProgMonoJobsTests : IClassFixture<Servers>
     {
@@ -99,37 +100,84 @@ namespace Tests
         }
 
         [Fact]
-        public void ActiveContractsOpportunityFinderAndDmaCrossoverShowGoAndFindAtTheirFirstSize()
+        public void WindowsShowTheirControlsAtTheirFirstSize()
         {
             var domain = SignedIn();
             domain.DoCallBack(() =>
             {
                 DefaultSize("MAContratsWinSize");
                 DefaultSize("OppurtunityFinderWinSize");
-                bool Shows(Form form, Func<Control> button)
+                DefaultSize("LiveScannerWinSize");
+                DefaultSize("MarketDynamicsWinSize");
+                bool Shows(Form form, Func<bool> inside)
                 {
                     form.Show();
                     Pump(500);
-                    bool inside = Inside(button());
+                    bool shown = inside();
                     form.Close();
-                    return inside;
+                    return shown;
+                }
+                // A tab strip's last tab lies inside the strip and the strip's parent.
+                bool LastTabShows(TabControl tabs)
+                {
+                    var tab = tabs.GetTabRect(tabs.TabCount - 1);
+                    return tab.Right <= tabs.Width && tabs.Left + tab.Right <= tabs.Parent.ClientSize.Width && Inside(tabs.Parent);
                 }
                 var contracts = new FrmMAContrats();
-                // Opportunity Finder offers the exchanges to a user above Diamond.
+                // Opportunity Finder offers the exchanges, and Live Scanner the sectors, to a user
+                // above Diamond.
                 LoginManager.Entitlement = 7;
                 var finder = new FrmOppurtunityFinder();
                 // DMA Crossover opens at the bounds the menu hands it.
                 var dma = new Controls.FrmDMACrossOver { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("FrmDMACrossOver") };
+                var scanner = new FrmLiveScanner();
+                var dynamics = new FrmMarketDynamics();
+                var fii = new FrmFIIActivities();
                 AppDomain.CurrentDomain.SetData("found", new[]
                 {
-                    Shows(contracts, () => contracts.Controls.Find("btnGo", true)[0]),
-                    Shows(finder, () => finder.Controls.Find("btnScan", true)[0]),
-                    Shows(dma, () => Field<Button>(dma, "btnGo"))
+                    Shows(contracts, () => Inside(contracts.Controls.Find("btnGo", true)[0])),
+                    Shows(finder, () => Inside(finder.Controls.Find("btnScan", true)[0])),
+                    Shows(dma, () => Inside(Field<Button>(dma, "btnGo"))),
+                    Shows(scanner, () => Inside(scanner.Controls.Find("btnApply", true)[0]) && Inside(scanner.Controls.Find("btnSymList", true)[0])),
+                    // Each band's name fits its column.
+                    Shows(dynamics, () =>
+                    {
+                        var chart = dynamics.Controls.OfType<MarketDynamics>().Single();
+                        var bands = (string[])typeof(MarketDynamics).GetField("Bands", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                        return bands.All(band => TextRenderer.MeasureText(band, chart.Font).Width <= Field<Panel>(chart, "_chart").ClientSize.Width / bands.Length);
+                    }),
+                    Shows(fii, () => fii.Controls.Find("tabControl1", true).Cast<TabControl>().All(LastTabShows))
                 });
             });
             // Opportunity Finder's Find lay past its 300x300 window; DMA Crossover's Go wrapped onto
-            // a second line of its top strip, out of sight, where Mono's font is wider.
-            Assert.Equal(new[] { true, true, true }, (bool[])domain.GetData("found"));
+            // a second line of its top strip, out of sight, where Mono's font is wider. Live Scanner
+            // opened at its empty form's size, Market Dynamics below the width it asks for, and FII
+            // Activities with its FII/DII tabs a sliver and the chart's DII Equity tab outside.
+            Assert.Equal(new[] { true, true, true, true, true, true }, (bool[])domain.GetData("found"));
+        }
+
+        [Fact]
+        public void SetAlertShowsRemoveAndCancelInsideItsWindow()
+        {
+            var domain = SignedIn();
+            domain.DoCallBack(() =>
+            {
+                // The window lists the cash symbols traded in F&O: RELIANCE in the test master.
+                LoginManager.DataServerIP = "localhost:8443";
+                System.Net.WebRequest.RegisterPrefix("https://localhost:8443/IM/1.MasterMxCmp.txt", new DataLayerTests.MasterServer());
+                Symbols.Symbols.DoInit(new string[4], 0);
+                var manager = new FrmOptionsAlertManager();
+                manager.Show();
+                ((Button)manager.Controls.Find("btnSetAlert", true)[0]).PerformClick();
+                Pump(500);
+                var alert = manager.FrmOptionComboAlert;
+                AppDomain.CurrentDomain.SetData("found", Inside(alert.Controls.Find("btnRemove", true)[0]) && Inside(alert.Controls.Find("btnCancel", true)[0]));
+                alert.Close();
+                manager.Close();
+            });
+            // At 680 px Mono's wider font put both past the window's right edge, over the manager's
+            // own Remove.
+            Assert.True((bool)domain.GetData("found"));
         }
 
         [Fact]
