@@ -1,6 +1,6 @@
 # What the stand-in servers in brokerhost/, dataserver/, analytics/ and feed/ share: their data folder,
-# file look-up, the 'Xc' packing, a day's trades, a master's spread rows, the feature master's values,
-# and HTTPS serving on this machine only.
+# file look-up, the 'Xc' packing, a day's trades, a master's spread rows, the indices' master tokens,
+# the feature master's values, and HTTPS serving on this machine only.
 import os
 import ssl
 import zlib
@@ -38,6 +38,13 @@ def spread(row):
     """True for a calendar spread's row of a symbol master: its token lies in the derivatives' spread
     band (27xxxxx), which Symbols.Segment reads as segment 2."""
     return 2700000 < int(row[1]) < 2800000
+
+
+def index_tokens():
+    """The index each master token of the index token lists (<market>/<market>.IDXTKNLST.txt:
+    exchange token, index name) stands for, moved by the market's offset as IndexTokenList moves it."""
+    return {str(int(r[0]) + offset): r[1] for mid, offset in (("1", 1000000), ("2", 4000000), ("3", 5000000))
+            for r in rows(DATA, "dataserver/%s/%s.IDXTKNLST.txt" % (mid, mid)) if len(r) > 1 and r[0].isdigit()}
 
 
 def ticks(rel):

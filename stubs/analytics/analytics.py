@@ -12,7 +12,7 @@ from datetime import datetime, timedelta
 from urllib.parse import parse_qs, unquote, urlsplit
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, Handler, fm_value, rows, serve_https, spread, ticks  # noqa: E402
+from standin import DATA, Handler, fm_value, index_tokens, rows, serve_https, spread, ticks  # noqa: E402
 
 ROOT = os.path.join(DATA, "dataserver")
 
@@ -25,17 +25,13 @@ class Market:
     name the indices' tokens, moved by their market's offset as IndexTokenList moves them."""
 
     def __init__(self):
-        self.master, self.mids, self.indices = {}, {}, {}
+        self.master, self.mids, self.indices = {}, {}, index_tokens()
         for name in os.listdir(os.path.join(ROOT, "IM")):
             if name.lower().endswith(".mastermx.txt"):
                 for r in rows(ROOT, "IM/" + name, "|"):
                     if len(r) >= 23:
                         self.master[r[1]] = r
                         self.mids[r[5].upper()] = name.split(".")[0]
-        for mid in set(self.mids.values()):
-            for f in rows(ROOT, "%s/%s.IDXTKNLST.txt" % (mid, mid), "\t"):
-                if len(f) >= 2 and f[0].isdigit():
-                    self.indices[str(int(f[0]) + {"1": 1000000, "2": 4000000, "3": 5000000}.get(mid, 0))] = f[1]
         bars = {n[:-4]: rows(ROOT, "history/" + n, ",") for n in os.listdir(os.path.join(ROOT, "history"))}
         self.session = max(b[0] for bs in bars.values() for b in bs)
         self.prev = {k: float([b for b in bs if b[0] < self.session][-1][4]) for k, bs in bars.items()

@@ -17,7 +17,7 @@ import time
 from datetime import datetime
 
 sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
-from standin import DATA, fm_value, rows, ticks, tls  # noqa: E402
+from standin import DATA, fm_value, index_tokens, rows, ticks, tls  # noqa: E402
 
 STEP = 0.25      # seconds between two replayed ticks
 TICK = 5         # paise between the levels of the book built around the last trade
@@ -53,13 +53,6 @@ def breadth_kinds():
     return kinds
 
 
-def index_tokens():
-    """The index each master token of the index token lists (<market>/<market>.IDXTKNLST.txt:
-    exchange token, index name) stands for, moved by the market's offset as IndexTokenList moves it."""
-    return {str(int(r[0]) + offset): r[1] for mid, offset in (("1", 1000000), ("2", 4000000), ("3", 5000000))
-            for r in rows(DATA, "dataserver/%s/%s.IDXTKNLST.txt" % (mid, mid)) if len(r) > 1 and r[0].isdigit()}
-
-
 class Market:
     """The state of every token and index at the replayed moment."""
 
@@ -84,8 +77,9 @@ class Market:
                     s.update(last=price, qty=qty, vol=s["vol"] + qty, value=s["value"] + price * qty,
                              oi=oi or s["oi"], open=s["open"] or price, high=max(s["high"], price),
                              low=min(s["low"] or price, price))
+                keys = [key] + [tok for tok, name in self.indices.items() if name == key]
                 for c in list(self.connections):
-                    for k in [key] + [tok for tok, name in self.indices.items() if name == key]:
+                    for k in keys:
                         c.events.put(k)
             with self.lock:
                 self.reset()
