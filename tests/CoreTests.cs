@@ -136,6 +136,24 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A table's last column takes the grid's spare width, as the favourites' 50-px name
+        /// column does in the 230-px column beside the workspace.
+        /// </summary>
+        [Fact]
+        public void ATablesLastColumnFillsTheSpareWidth()
+        {
+            Core.Table.Themes.LoadTheme(0);
+            var table = new Core.Table.Table(new Core.Table.TableManager(), new[] { new Core.Table.TableColumn("FLAG", 30, 0), new Core.Table.TableColumn("Workspace", 50, 1) });
+            using (var form = new Form { ClientSize = new Size(230, 100) })
+            {
+                form.Controls.Add(table.Grid);
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(200, table.Grid.Columns[1].Width);
+            }
+        }
+
         private class TestWindow : WSForm
         {
             public object Shown;

@@ -668,10 +668,19 @@ namespace Core.Table
             {
                 // GetLastColumn with no state filter returns the last column by display order,
                 // hidden or not, and that column absorbs the spare width.
-                var lastColumn = _grid.Columns.GetLastColumn(DataGridViewElementStates.None, DataGridViewElementStates.None);
+                var lastColumn = LastColumn();
                 if (lastColumn != null) lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
             _grid.Invalidate();
+        }
+
+        /// <summary>
+        /// The last column by display order, hidden or not, as GetLastColumn with no state filter
+        /// gives it on Windows; Mono's GetLastColumn always returns null, so no column filled.
+        /// </summary>
+        private DataGridViewColumn LastColumn()
+        {
+            return _grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).LastOrDefault();
         }
 
         public bool FillLastColumn
@@ -686,7 +695,7 @@ namespace Core.Table
                 }
                 // Turning fill off returns the last column to its stored width instead of the
                 // stretched width.
-                var lastColumn = _grid.Columns.GetLastColumn(DataGridViewElementStates.None, DataGridViewElementStates.None);
+                var lastColumn = LastColumn();
                 if (lastColumn == null) return;
                 lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
                 lastColumn.Width = ColumnsList[lastColumn.Index].Width;
@@ -1234,7 +1243,7 @@ namespace Core.Table
             }
             if (FillLastColumn)
             {
-                var columns = _grid.Columns.GetLastColumn(DataGridViewElementStates.None, DataGridViewElementStates.None);
+                var columns = LastColumn();
                 if (columns != null) columns.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
             // Reassigning runs SetColumns, which reapplies visibility, widths and the corrected
