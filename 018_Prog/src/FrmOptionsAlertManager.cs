@@ -82,6 +82,10 @@ namespace Prog
 
         protected override void OnLoad(EventArgs e)
         {
+            // View > Options Alerts Manager opens the window at WindowsBound's size for the 6x13
+            // font; the Option window's opens at the designer's size, which the font has scaled.
+            if (Size == WindowsBound.Get(Name).Size)
+                Size = FontScaled(Size);
             base.OnLoad(e);
             RefreshTable();
         }
@@ -266,10 +270,12 @@ namespace Prog
         private Option option;
 
         /// <summary>
-        /// The alert window's 680x260, at the 6x13 font its control is laid out for. A wider font
-        /// (Mono's 7x14) scales the control's buttons out past 680, so the window grows as they do.
+        /// A size at the 6x13 font that this window and its alert window are laid out for. A wider
+        /// font (Mono's 7x14) scales their buttons out past it, so the window grows as they do.
         /// </summary>
-        private Size AlertWindowSize => Size.Round(new SizeF(680 * CurrentAutoScaleDimensions.Width / 6, 260 * CurrentAutoScaleDimensions.Height / 13));
+        private Size FontScaled(Size size) => Size.Round(new SizeF(size.Width * CurrentAutoScaleDimensions.Width / 6, size.Height * CurrentAutoScaleDimensions.Height / 13));
+
+        private Size AlertWindowSize => FontScaled(new Size(680, 260));
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
