@@ -14,8 +14,8 @@ namespace Tests
     /// <summary>
     /// Jobs that failed only because of how the code meets Mono: FII Activities' chart, the first
     /// size of the Options Calculator, Active Contracts, Opportunity Finder, DMA Crossover, Live
-    /// Scanner, Market Dynamics and FII Activities, Set Alert's buttons, the Excel models' save
-    /// dialog and the key filter's focused box.
+    /// Scanner, Market Dynamics and FII Activities, the options alerts manager's and Set Alert's
+    /// buttons, the Excel models' save dialog and the key filter's focused box.
     /// </summary>
     public class ProgMonoJobsTests : IClassFixture<Servers>
     {
@@ -157,7 +157,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SetAlertShowsRemoveAndCancelInsideItsWindow()
+        public void OptionsAlertsManagerAndItsSetAlertShowRemoveAndCancelInsideTheirWindows()
         {
             var domain = SignedIn();
             domain.DoCallBack(() =>
@@ -166,18 +166,20 @@ namespace Tests
                 LoginManager.DataServerIP = "localhost:8443";
                 System.Net.WebRequest.RegisterPrefix("https://localhost:8443/IM/1.MasterMxCmp.txt", new DataLayerTests.MasterServer());
                 Symbols.Symbols.DoInit(new string[4], 0);
-                var manager = new FrmOptionsAlertManager();
+                // The manager opens at the bounds the View menu hands it.
+                var manager = new FrmOptionsAlertManager { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("FrmOptionsAlertManager") };
                 manager.Show();
                 ((Button)manager.Controls.Find("btnSetAlert", true)[0]).PerformClick();
                 Pump(500);
                 var alert = manager.FrmOptionComboAlert;
-                AppDomain.CurrentDomain.SetData("found", Inside(alert.Controls.Find("btnRemove", true)[0]) && Inside(alert.Controls.Find("btnCancel", true)[0]));
+                AppDomain.CurrentDomain.SetData("found", new[] { Inside(manager.Controls.Find("btnRemove", true)[0]),
+                    Inside(alert.Controls.Find("btnRemove", true)[0]) && Inside(alert.Controls.Find("btnCancel", true)[0]) });
                 alert.Close();
                 manager.Close();
             });
-            // At 680 px Mono's wider font put both past the window's right edge, over the manager's
-            // own Remove.
-            Assert.True((bool)domain.GetData("found"));
+            // At 630 px Mono's wider font left the manager's Remove a sliver at its right edge; at
+            // 680 px it put the alert window's two past its edge, over the manager's own Remove.
+            Assert.Equal(new[] { true, true }, (bool[])domain.GetData("found"));
         }
 
         [Fact]
