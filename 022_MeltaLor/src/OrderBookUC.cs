@@ -111,7 +111,6 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
         datagridviewTraded.GotFocus += dataGridViewOrderBook_GotFocus;
         datagridviewTraded.ContextMenuStrip = _tradeCMenu.MkOrderBookMenu();
 
-        // Assigning replaces any callback the shared bridge instance already held.
         ordersApiBridge.OrderBookCallback = OrderUpdateCallback;
         // The combos are filled before SetControls so the restored items can be selected.
         LoadCombos();
@@ -272,12 +271,18 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
         // The layout is saved before fetching because the callback rebinds both grids and
         // reapplies the stored layout.
         SaveGridProperties();
-        ordersApiBridge.GetOrderBook(TradeFactory.apiVersion);
+        refreshOrderBook();
         btnRefresh.Enabled = true;
     }
 
+    /// <summary>
+    /// The bridge has one order book callback for every book, the Order Book window's and
+    /// Trader View's tab alike, so it is pointed at this book before the call: the orders come
+    /// to the book that asked for them.
+    /// </summary>
     public void refreshOrderBook()
     {
+        ordersApiBridge.OrderBookCallback = OrderUpdateCallback;
         ordersApiBridge.GetOrderBook(TradeFactory.apiVersion);
     }
     private void LoadOrderStatuscombo()
@@ -1247,7 +1252,7 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
         btnRefresh.Enabled = false;
         // The layout is saved first for the same reason as in UpdateOrderBook.
         SaveGridProperties();
-        ordersApiBridge.GetOrderBook(TradeFactory.apiVersion);
+        refreshOrderBook();
         btnRefresh.Enabled = true;
 		SetFocus();
     }
