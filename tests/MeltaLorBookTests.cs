@@ -137,6 +137,32 @@ namespace Tests
         }
 
         /// <summary>
+        /// Once Trader View has built its order book, and again once it is closed, the Order Book
+        /// window's Refresh fills the window, not the tab; the tab's Refresh fills the tab.
+        /// </summary>
+        [Fact]
+        public void TheOrderBookWindowsRefreshFillsTheWindowAfterTraderViewWasOpened()
+        {
+            SignIn();
+            TradeFactory.ShowOrderBook(0);
+            var window = Application.OpenForms.OfType<MeltaLor.FrmOrderBook>().Single();
+            TradeFactory.ShowTraderViewWorkSpace();
+            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
+            var tab = Find(view, "tabOrderBook");
+            Func<Control, string[]> orders = book => Orders((DataGridView) Find(book, "dataGridViewOrderBook"));
+            Buy();
+            ((Button) Find(window, "btnRefresh")).PerformClick();
+            Assert.Equal(new[] { "BUY 10 @ 2500.00 open" }, orders(window));
+            ((Button) Find(tab, "btnRefresh")).PerformClick();
+            Assert.Equal(orders(window), orders(tab));
+
+            view.Close();
+            Buy();
+            ((Button) Find(window, "btnRefresh")).PerformClick();
+            Assert.Equal(2, orders(window).Length);
+        }
+
+        /// <summary>
         /// The Trade Book's second filter row (client, instrument, symbol, expiry and Refresh)
         /// lies inside its panel, under Mono too, so each box can be clicked.
         /// </summary>
