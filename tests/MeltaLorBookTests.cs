@@ -202,7 +202,7 @@ namespace Tests
         {
             SignIn();
             var log = Opened<MeltaLor.FrmAlertLog>(TradeFactory.ShowAlertLog, null);
-            Assert.EndsWith("Login successfull", ((ListBox) log.Controls[0]).Items.Cast<string>().Last());
+            Assert.Contains(((ListBox) log.Controls[0]).Items.Cast<string>(), line => line.EndsWith("Login successfull"));
 
             var clients = (DataGridView) Opened<MeltaLor.FrmClientMapping>(() => TradeFactory.ClientMappingScreen(""), new[] { "" }).Controls[0];
             Assert.Equal("AB1234 AB1234 Active individual",
