@@ -2,13 +2,13 @@ namespace Data
 {
     /// <summary>
     /// The message numbers that Core.UpCalls.Post hands to its window; UTForm turns each into the
-    /// event of the same number (UpdateIndex, UpdateLow, UpdateHigh, UpdateLTDateTime).
+    /// event of the same number (UpdateIndex, UpdateIdxHigh, UpdateIdxLow, UpdateLTDateTime).
     /// </summary>
     public enum UpId
     {
         UpdateIndex = 2,
-        UpdateLow = 6,
-        UpdateHigh = 7,
+        UpdateHigh = 13,
+        UpdateLow = 14,
         UpdateLastTradedDate = 10
     }
 }
