@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Core;
 using Prog;
@@ -59,6 +62,61 @@ namespace Tests
                 Assert.Equal(-1, scan.TableOf(both));
                 Assert.Equal(-1, scan.TableOf(none));
             }
+        }
+
+        /// <summary>
+        /// Live Scanner: NIFTY 50's new day low, as the feed's index message sets it, is listed
+        /// under its name, and Exclude Index with Apply hides it.
+        /// </summary>
+        [Fact]
+        public void AnIndexsNewLowIsListedInLiveScannerUntilIndicesAreExcluded()
+        {
+            var domain = AppDomain.CreateDomain("LiveScanner", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = "LiveScannerTests";
+                LoginManager.Entitlement = 3;
+                LoginManager.LoadAppData();
+                TestMaster.Load();
+                UC.BrokerMarket = new List<int> { 1 };
+                Core.Table.Themes.LoadTheme(0);
+                FeatureMaster.Populate(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                Symbols.SIMap.IdxInit(1, "M\r\nNIFTY 50\r\n");
+                Data.Index.Init();
+                LoginManager.LastTradeDate = "20240314 10:30:00";
+                LoginManager.LTDateFromServer = new Dictionary<int, DateTime> { { 1, new DateTime(2024, 3, 14) } };
+                ExDataTests.WriteData("1.LSData.txt", X.Pack.Compression.Compress(
+                    "20240314\nNIFTY 50," + string.Join(",", Enumerable.Repeat("0", 30))));
+                ExData.LiveScannerData.LoadData();
+                WL.WList.AddWL("LiveScanner");
+                WL.WList.UpdateWLItems("LiveScanner", new List<int> { TestMaster.Reliance });
+                ScanItem.StartProcess();
+                // The first low is stored, the second seeds the day's low, the third is a new low.
+                // Each is handled, as the program's message loop does, before the feed's next.
+                foreach (int paise in new[] { 1002446, 1001872, 999062 })
+                {
+                    Data.Index.IndexLow("NIFTY 50", paise);
+                    Application.DoEvents();
+                }
+                var shown = new List<string>();
+                using (var window = new FrmLiveScanner())
+                {
+                    window.Show();
+                    var scanner = window.Controls.OfType<LiveScanner>().Single();
+                    ((ComboBox)scanner.Controls.Find("cbWL", true)[0]).SelectedItem = "LiveScanner";
+                    foreach (bool exclude in new[] { false, true })
+                    {
+                        ((CheckBox)scanner.Controls.Find("chkIncludeIndex", true)[0]).Checked = exclude;
+                        ((Button)scanner.Controls.Find("btnApply", true)[0]).PerformClick();
+                        var rows = (List<ScannedItems>)typeof(LiveScanner).GetField("_dData", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scanner);
+                        shown.Add(string.Join(";", rows.Select(r => r.Symbol + " " + r.Price + " " + r.Scancod)));
+                    }
+                }
+                AppDomain.CurrentDomain.SetData("shown", shown.ToArray());
+            });
+            // The index's lows went to the symbols' handlers with its position as a token.
+            Assert.Equal(new[] { "NIFTY 50 9990.62 1", "" }, (string[])domain.GetData("shown"));
+            AppDomain.Unload(domain);
         }
     }
 }
