@@ -53,6 +53,14 @@ namespace Prog
         public Navigation()
         {
             InitializeComponent();
+            // Under Mono a button draws the bar's background where Windows draws the visual
+            // style's face, black text on the dark theme's panel: the buttons take the face's
+            // colour, and on Windows still the visual style's face.
+            foreach (var button in tbllaypnlMain.Controls.Cast<Control>().SelectMany(panel => panel.Controls.OfType<Button>()))
+            {
+                button.BackColor = SystemColors.Control;
+                button.UseVisualStyleBackColor = true;
+            }
             SetControlText();
             SetToolTip();
             InitEvents();

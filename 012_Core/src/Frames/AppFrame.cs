@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Core.Table;
 
 namespace Core
 {
@@ -59,6 +60,17 @@ namespace Core
             Controls.Add(_controlPanel);
             Controls.Add(_statusBar);
             ResumeLayout(false);
+            ThemeChanged(null);
+            EventManager.Add("ThemeChanged", ThemeChanged);
+        }
+
+        /// <summary>
+        /// The navigation bar is transparent and colours its labels white in the dark theme: there
+        /// its panel takes the background the tables take; the light themes keep the window's.
+        /// </summary>
+        private void ThemeChanged(object obj)
+        {
+            _navigationPanel.BackColor = LoginManager.ThemeId == 0 ? Themes.Color1 : Color.Empty;
         }
 
         /// <summary>
