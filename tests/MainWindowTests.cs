@@ -12,8 +12,8 @@ namespace Tests
     public class MainWindowTests
     {
         // The program in its own application domain, signed in at level 3 in safe mode (no
-        // downloads) under a feature master that lists the ticker; the main menu's commands are
-        // registered, and the saved theme loaded, as the start does.
+        // downloads) under a feature master that lists the ticker and the themes; the main menu's
+        // commands are registered, and the saved theme loaded, as the start does.
         static AppDomain Start()
         {
             var domain = AppDomain.CreateDomain("MainWindowTests", null, AppDomain.CurrentDomain.SetupInformation);
@@ -26,7 +26,7 @@ namespace Tests
                 LoginManager.IsSafeMode = true;
                 LoginManager.LoadAppData();
                 Core.Table.Themes.LoadTheme(LoginManager.ThemeId);
-                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nTICKER\t3\tTicker\r\n")));
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nTICKER\t3\tTicker\r\nTHEMES\t3\tThemes\r\n")));
                 global::Commands.Commands.Init();
             });
             return domain;
@@ -128,6 +128,40 @@ namespace Tests
             // The bar, laid out as a 1184-px strip, lay at the foot of the 230-px column of the
             // favourites: only its Symbol box showed.
             Assert.Equal(new[] { "btnDQ,True", "btnoptn,True", "btnAddtoWL,True", "lblEQ,True", "True", "True,True" },
+                (string[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// View > Themes > Dark, then Light: the navigation bar's Symbol label and Quote button
+        /// each stand on a background (the first opaque one behind the transparent bar) of the
+        /// other shade than their text.
+        /// </summary>
+        [Fact]
+        public void TheNavigationBarsLabelsCanBeReadInEachTheme()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                MainProg.Dproc();
+                var form = AppFrame.AppForm;
+                var themes = (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems["THEMES"];
+                var seen = new[] { 0, 1 }.SelectMany(theme =>
+                {
+                    themes.DropDownItems[theme].PerformClick();
+                    return new[] { "lblSymbol", "btnDQ" }.Select(name =>
+                    {
+                        var text = form.Controls.Find(name, true)[0];
+                        var back = text;
+                        while (back.BackColor.A < 255) back = back.Parent;
+                        return name + "," + (back.BackColor.GetBrightness() < 0.5) + "," + (text.ForeColor.GetBrightness() < 0.5);
+                    }).ToArray();
+                }).ToArray();
+                AppDomain.CurrentDomain.SetData("found", seen);
+            });
+            // In Dark the bar kept the window's light grey behind the label's white text; on a
+            // dark bar the button showed the bar's background behind its black text.
+            Assert.Equal(new[] { "lblSymbol,True,False", "btnDQ,False,True", "lblSymbol,False,True", "btnDQ,False,True" },
                 (string[])domain.GetData("found"));
             AppDomain.Unload(domain);
         }
