@@ -84,7 +84,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("287, 264")]
+        [global::System.Configuration.DefaultSettingValueAttribute("490, 470")]
         public global::System.Drawing.Size AllTimeSaleFilterWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["AllTimeSaleFilterWinSize"]));
@@ -276,7 +276,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("453, 350")]
+        [global::System.Configuration.DefaultSettingValueAttribute("709, 310")]
         public global::System.Drawing.Size BulkBlockDealsWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["BulkBlockDealsWinSize"]));
@@ -372,7 +372,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("260, 153")]
+        [global::System.Configuration.DefaultSettingValueAttribute("265, 195")]
         public global::System.Drawing.Size ConfigureWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["ConfigureWinSize"]));
@@ -948,7 +948,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("288, 269")]
+        [global::System.Configuration.DefaultSettingValueAttribute("631, 316")]
         public global::System.Drawing.Size FutureWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["FutureWinSize"]));
@@ -1332,7 +1332,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 261")]
+        [global::System.Configuration.DefaultSettingValueAttribute("410, 230")]
         public global::System.Drawing.Size MktBreadthWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MktBreadthWinSize"]));
@@ -2052,7 +2052,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("300, 300")]
+        [global::System.Configuration.DefaultSettingValueAttribute("710, 326")]
         public global::System.Drawing.Size secWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["secWinSize"]));
@@ -2388,7 +2388,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("247, 257")]
+        [global::System.Configuration.DefaultSettingValueAttribute("620, 540")]
         public global::System.Drawing.Size TopHisWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["TopHisWinSize"]));
@@ -2436,7 +2436,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 262")]
+        [global::System.Configuration.DefaultSettingValueAttribute("820, 450")]
         public global::System.Drawing.Size TopStocksWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["TopStocksWinSize"]));
