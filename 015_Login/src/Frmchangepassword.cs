@@ -35,6 +35,14 @@ namespace Login
             this.Text = global::Strings.Strings.Get("CHANGEPASSWORD");
         }
 
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            // The control grows with a wider font than it is laid out in (Mono's 7x14), past the
+            // bounds the menu gives the window, which then grows to hold it.
+            MinimumSize = SizeFromClientSize(Controls[0].Size);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
