@@ -14,8 +14,8 @@ namespace Tests
     /// <summary>
     /// Jobs that failed only because of how the code meets Mono: FII Activities' chart, the first
     /// size of the Options Calculator, Active Contracts, Opportunity Finder, DMA Crossover, Live
-    /// Scanner, Market Dynamics and FII Activities, Set Alert's buttons, the Excel models' save
-    /// dialog and the key filter's focused box.
+    /// Scanner, Market Dynamics, FII Activities and the File, View and navigation bar windows, Set
+    /// Alert's buttons, the Excel models' save dialog and the key filter's focused box.
     /// </summary>
     public class ProgMonoJobsTests : IClassFixture<Servers>
     {
@@ -148,12 +148,40 @@ namespace Tests
                     }),
                     Shows(fii, () => fii.Controls.Find("tabControl1", true).Cast<TabControl>().All(LastTabShows))
                 });
+                // Windows of the File and View menus and the navigation bar: the setting of their
+                // first size (none where the menu hands the bounds) and what shows at that size.
+                Control Find(Form form, string name) => form.Controls.Find(name, true)[0];
+                // Within its parent's width, and each parent within its own up to the window (Mono
+                // makes some tool strips a few pixels lower than their controls).
+                bool Across(Control c) { for (; c.Parent != null; c = c.Parent) if (c.Left < 0 || c.Right > c.Parent.ClientSize.Width) return false; return true; }
+                // Each grid in the control shows the column whole, left of its vertical scroll bar.
+                bool Whole(Control c, string column) => c is DataGridView grid
+                    ? grid.GetColumnDisplayRectangle(grid.Columns[column].Index, false).Right <= grid.ClientSize.Width - grid.Controls.OfType<VScrollBar>().Where(bar => bar.Visible).Sum(bar => bar.Width)
+                    : c.Controls.Cast<Control>().All(k => Whole(k, column));
+                var firstSizes = new (string Setting, Form Window, Func<Form, bool> Shows)[]
+                {
+                    ("BulkBlockDealsWinSize", new FrmBulkBlockDeals(), f => Across(Find(f, "button1")) && Across(Find(f, "btnAToWatchList"))),
+                    ("AllTimeSaleFilterWinSize", new FrmAllTimeSaleFilter(), f => Inside(Find(f, "_cboindex")) && Inside(Find(f, "_chBeep")) && Find(f, "_btnApplyFilter").Width >= TextRenderer.MeasureText("Apply Filter", f.Font).Width),
+                    ("TopStocksWinSize", new FrmTopStocks(), f => Whole(f, "SYMBOL_TOTVAL")),
+                    ("TopHisWinSize", new FrmTopStockHistory(), f => Whole(f, "1 Year")),
+                    ("ConfigureWinSize", new FrmConfigure(), f => Inside(Find(f, "btnOK")) && Inside(Find(f, "btnCancel"))),
+                    ("secWinSize", new Frmsec(), f => Whole(f, "INDEX_LASTCLOSE")),
+                    ("MktBreadthWinSize", new FrmMktBreadth(), f => Whole(f, "ADVDECRATIO")),
+                    ("FutureWinSize", new FrmFuture(), f => Across(Find(f, "txtSymbol")) && Across(Find(f, "btnAddtoWL"))),
+                    (null, new Login.Frmchangepassword { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("Frmchangepassword") }, f => Inside(Find(f, "btnOKclick")))
+                };
+                AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
             // Opportunity Finder's Find lay past its 300x300 window; DMA Crossover's Go wrapped onto
             // a second line of its top strip, out of sight, where Mono's font is wider. Live Scanner
             // opened at its empty form's size, Market Dynamics below the width it asks for, and FII
             // Activities with its FII/DII tabs a sliver and the chart's DII Equity tab outside.
             Assert.Equal(new[] { true, true, true, true, true, true }, (bool[])domain.GetData("found"));
+            // Bulk/Block Deals had Get and Add to Watchlist past its edge, the Time and Sales
+            // Filter its index box and Beep, Futures its symbol box, Configure and Change Password
+            // their OK; Top Stocks, Top Stock History, Indices View and Market Breadth cut their
+            // figures' columns.
+            Assert.Empty((string[])domain.GetData("cut"));
         }
 
         [Fact]
