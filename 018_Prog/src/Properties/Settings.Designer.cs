@@ -372,7 +372,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("260, 153")]
+        [global::System.Configuration.DefaultSettingValueAttribute("265, 195")]
         public global::System.Drawing.Size ConfigureWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["ConfigureWinSize"]));
@@ -468,7 +468,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("492, 168")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500, 195")]
         public global::System.Drawing.Size CTXOrderCalculatorWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CTXOrderCalculatorWinSize"]));
@@ -564,7 +564,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 264")]
+        [global::System.Configuration.DefaultSettingValueAttribute("430, 426")]
         public global::System.Drawing.Size CTXTSFilterWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CTXTSFilterWinSize"]));
@@ -948,7 +948,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("288, 269")]
+        [global::System.Configuration.DefaultSettingValueAttribute("631, 316")]
         public global::System.Drawing.Size FutureWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["FutureWinSize"]));
@@ -1236,7 +1236,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 264")]
+        [global::System.Configuration.DefaultSettingValueAttribute("650, 465")]
         public global::System.Drawing.Size MarketMeterWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MarketMeterWinSize"]));
