@@ -77,6 +77,8 @@ namespace Core
 
 		private void FrmAlarm_Load(object sender, EventArgs e)
 		{
+			// Tools > Configure > Alarm opens it at WindowsBound's size, given for the 6x13 font.
+			Size = FontScaled(Size);
 			SetCheckBoxStatus();
 		}
 

@@ -47,6 +47,8 @@ namespace Controls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Tools > Configure opens it at WindowsBound's size, given for the 6x13 font.
+            Size = FontScaled(Size);
 
             // This subscription is paired with the removal in OnHandleDestroyed; keep both if
             // either moves.
@@ -291,6 +293,8 @@ namespace Controls
                 }
 
             }
+            // Tools > Configure opens it at WindowsBound's size, given for the 6x13 font.
+            Size = FontScaled(Size);
             base.OnLoad(e);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Core
@@ -35,6 +36,16 @@ namespace Core
 
         protected virtual void SetText()
         {
+        }
+
+        /// <summary>
+        /// A size given for the 6x13 font that the windows are laid out in, grown by this window's
+        /// font: a wider font (Mono's 7x14) scales the controls out past it, so the window grows as
+        /// they do. At the Windows font it stays as given.
+        /// </summary>
+        protected Size FontScaled(Size size)
+        {
+            return Size.Round(new SizeF(size.Width * CurrentAutoScaleDimensions.Width / 6, size.Height * CurrentAutoScaleDimensions.Height / 13));
         }
 
         protected override void OnLoad(EventArgs e)
