@@ -14,6 +14,8 @@ namespace MeltaLor
             Text = "Spread Order Report";
             var orderBook = new OrderBookUC { Dock = DockStyle.Fill };
             Controls.Add(orderBook);
+            // The Order Book window's size (OmsApi.ShowOrderBook), which hosts the same control.
+            Size = new System.Drawing.Size(1077, 325);
             orderBook.SetProductSupported(LoginAPiBridge.Instance.ProductSupported);
             orderBook.refreshOrderBook();
         }

@@ -244,7 +244,9 @@ namespace MeltaLor
             {
                 _frmNetPosition = new FrmNetPosition
                 {
-                    Size = new Size(1034, 310),
+                    // Its filter strip's thirteen fixed columns take 1015 px, which Mono does not
+                    // shrink to fit, and the customize-column button follows them.
+                    Size = new Size(1064, 310),
                     MinimumSize = new Size(950, 200)
                 };
                 _frmNetPosition.Visible = true;
@@ -275,7 +277,8 @@ namespace MeltaLor
             {
                 _holding = new FrmHolding
                 {
-                    Size = new Size(600, 290),
+                    // The holdings control's designed width, over which its buttons and totals lie.
+                    Size = new Size(1084, 290),
                     Visible = true
                 };
                 portfolioApiBridge.HoldingsCallback = _holding.HoldingsUpdateCallback;
