@@ -151,6 +151,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// The book windows of the Trade and Limits menus show their buttons at their first size,
+        /// under Mono too: Net Position its customize-column button, Holdings Refresh and Square
+        /// off all, the Spread Order Report Detail.
+        /// </summary>
+        [Fact]
+        public void TheBookWindowsShowTheirButtonsAtTheirFirstSize()
+        {
+            SignIn();
+            TradeFactory.ShowNetPosition(0);
+            TradeFactory.ShowViewHolding();
+            TradeFactory.ShowSpreadOrder(0);
+            Assert.All(new[] { "FrmNetPosition pnlCust", "FrmHolding btnRefresh", "FrmHolding btnSquareOffAll", "FrmSpreadOrderReport btnDetail" }, shown =>
+            {
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == shown.Split(' ')[0]);
+                Assert.True(ProgMonoJobsTests.Inside(Find(window, shown.Split(' ')[1])), shown);
+            });
+        }
+
+        /// <summary>
         /// The limits window and the order window (F1) open again once closed.
         /// </summary>
         [Fact]

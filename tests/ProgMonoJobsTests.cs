@@ -133,6 +133,21 @@ namespace Tests
                 var scanner = new FrmLiveScanner();
                 var dynamics = new FrmMarketDynamics();
                 var fii = new FrmFIIActivities();
+                // Windows of the Tools menu, its Configure dialogs and the symbol menu: the setting
+                // of their first size (none where the menu hands WindowsBound's bounds), the window
+                // and what shows at that size.
+                Control Named(Form form, string name) => form.Controls.Find(name, true)[0];
+                Form Bound(Form form) { form.StartPosition = FormStartPosition.Manual; form.Bounds = WindowsBound.Get(form.Name); return form; }
+                var toolWindows = new (string Setting, Form Window, Func<Form, bool> Shows)[]
+                {
+                    ("MarketMeterWinSize", new FrmMarketMeter(), f => ((ToolStrip)Named(f, "toolStrip1")).Items.Cast<ToolStripItem>().All(i => !i.IsOnOverflow)),
+                    ("CTXTSFilterWinSize", new FrmCTXTSFilter { Args = 1002885 }, f => Inside(Field<Button>(Field<FrmTSFilter>(f, "mainctrl"), "_btnApply"))),
+                    ("CTXOrderCalculatorWinSize", new FrmCTXOrderCalculator { Args = 1002885 }, f => Inside(Named(f, "lblInfo"))),
+                    (null, Bound(new FrmAlarm()), f => Inside(Named(f, "btnSoundAA"))),
+                    (null, Bound(new Controls.FrmFlashColors()), f => Inside(Named(f, "btnColUp")) && Inside(Named(f, "btnCancel"))),
+                    (null, Bound(new Controls.FrmSetDefaultExchange()), f => Inside(Named(f, "cboExchange")) && Inside(Named(f, "brnCancel")))
+                };
+                AppDomain.CurrentDomain.SetData("cutTools", toolWindows.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
                 AppDomain.CurrentDomain.SetData("found", new[]
                 {
                     Shows(contracts, () => Inside(contracts.Controls.Find("btnGo", true)[0])),
@@ -154,6 +169,11 @@ namespace Tests
             // opened at its empty form's size, Market Dynamics below the width it asks for, and FII
             // Activities with its FII/DII tabs a sliver and the chart's DII Equity tab outside.
             Assert.Equal(new[] { true, true, true, true, true, true }, (bool[])domain.GetData("found"));
+            // Market Meter hid its type box, Sort and Flow in the tool strip's overflow, the T & S
+            // Filter wrapped Apply out of sight and Order Calculator had its last row below the
+            // window; Mono's font grew the Alarm, Flash Colours and Default Exchange dialogs' sound,
+            // colour and Cancel buttons past WindowsBound's size.
+            Assert.Empty((string[])domain.GetData("cutTools"));
         }
 
         [Fact]
