@@ -149,9 +149,10 @@ namespace Tests
                     }),
                     Shows(fii, () => fii.Controls.Find("tabControl1", true).Cast<TabControl>().All(LastTabShows))
                 });
-                // Windows of the File and View menus and the navigation bar: the setting of their
-                // first size (none where the menu hands the bounds) and what shows at that size.
+                // Windows of the menus and the navigation bar: the setting of their first size (none
+                // where the menu hands the bounds) and what shows at that size.
                 Control Find(Form form, string name) => form.Controls.Find(name, true)[0];
+                Form Bound(Form form) { form.StartPosition = FormStartPosition.Manual; form.Bounds = WindowsBound.Get(form.Name); return form; }
                 // Within its parent's width, and each parent within its own up to the window (Mono
                 // makes some tool strips a few pixels lower than their controls).
                 bool Across(Control c) { for (; c.Parent != null; c = c.Parent) if (c.Left < 0 || c.Right > c.Parent.ClientSize.Width) return false; return true; }
@@ -169,7 +170,13 @@ namespace Tests
                     ("secWinSize", new Frmsec(), f => Whole(f, "INDEX_LASTCLOSE")),
                     ("MktBreadthWinSize", new FrmMktBreadth(), f => Whole(f, "ADVDECRATIO")),
                     ("FutureWinSize", new FrmFuture(), f => Across(Find(f, "txtSymbol")) && Across(Find(f, "btnAddtoWL"))),
-                    (null, new Login.Frmchangepassword { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("Frmchangepassword") }, f => Inside(Find(f, "btnOKclick")))
+                    (null, Bound(new Login.Frmchangepassword()), f => Inside(Find(f, "btnOKclick"))),
+                    ("MarketMeterWinSize", new FrmMarketMeter(), f => ((ToolStrip)Find(f, "toolStrip1")).Items.Cast<ToolStripItem>().All(i => !i.IsOnOverflow)),
+                    ("CTXTSFilterWinSize", new FrmCTXTSFilter { Args = 1002885 }, f => Inside(Field<Button>(Field<FrmTSFilter>(f, "mainctrl"), "_btnApply"))),
+                    ("CTXOrderCalculatorWinSize", new FrmCTXOrderCalculator { Args = 1002885 }, f => Inside(Find(f, "lblInfo"))),
+                    (null, Bound(new FrmAlarm()), f => Inside(Find(f, "btnSoundAA"))),
+                    (null, Bound(new Controls.FrmFlashColors()), f => Inside(Find(f, "btnColUp")) && Inside(Find(f, "btnCancel"))),
+                    (null, Bound(new Controls.FrmSetDefaultExchange()), f => Inside(Find(f, "cboExchange")) && Inside(Find(f, "brnCancel")))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -181,7 +188,10 @@ namespace Tests
             // Bulk/Block Deals had Get and Add to Watchlist past its edge, the Time and Sales
             // Filter its index box and Beep, Futures its symbol box, Configure and Change Password
             // their OK; Top Stocks, Top Stock History, Indices View and Market Breadth cut their
-            // figures' columns.
+            // figures' columns. Market Meter hid its type box, Sort and Flow in the tool strip's
+            // overflow, the T & S Filter wrapped Apply out of sight and Order Calculator had its
+            // last row below the window; Mono's font grew the Alarm, Flash Colours and Default
+            // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 

@@ -270,11 +270,9 @@ namespace Prog
         private Option option;
 
         /// <summary>
-        /// A size at the 6x13 font that this window and its alert window are laid out for. A wider
-        /// font (Mono's 7x14) scales their buttons out past it, so the window grows as they do.
+        /// The alert window's 680x260 at the 6x13 font its control is laid out for, grown as a wider
+        /// font (Mono's 7x14) scales the control's buttons out past it.
         /// </summary>
-        private Size FontScaled(Size size) => Size.Round(new SizeF(size.Width * CurrentAutoScaleDimensions.Width / 6, size.Height * CurrentAutoScaleDimensions.Height / 13));
-
         private Size AlertWindowSize => FontScaled(new Size(680, 260));
 
         private void btnRemove_Click(object sender, EventArgs e)

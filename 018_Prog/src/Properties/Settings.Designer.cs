@@ -468,7 +468,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("492, 168")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500, 195")]
         public global::System.Drawing.Size CTXOrderCalculatorWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CTXOrderCalculatorWinSize"]));
@@ -564,7 +564,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 264")]
+        [global::System.Configuration.DefaultSettingValueAttribute("430, 426")]
         public global::System.Drawing.Size CTXTSFilterWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["CTXTSFilterWinSize"]));
@@ -1236,7 +1236,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("284, 264")]
+        [global::System.Configuration.DefaultSettingValueAttribute("650, 465")]
         public global::System.Drawing.Size MarketMeterWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["MarketMeterWinSize"]));
