@@ -404,7 +404,7 @@ namespace Prog
 			this.lblcashtot.Name = "lblcashtot";
 			this.lblcashtot.Size = new System.Drawing.Size(0, 18);
 			this.lblcashtot.TabIndex = 2;
-			this.lblcashtot.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblcashtot.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// lblfo
 			// 
@@ -431,7 +431,7 @@ namespace Prog
 			this.lblfotot.Name = "lblfotot";
 			this.lblfotot.Size = new System.Drawing.Size(0, 18);
 			this.lblfotot.TabIndex = 0;
-			this.lblfotot.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblfotot.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// pnlgrid
 			// 
