@@ -160,6 +160,16 @@ namespace Tests
                 bool Whole(Control c, string column) => c is DataGridView grid
                     ? grid.GetColumnDisplayRectangle(grid.Columns[column].Index, false).Right <= grid.ClientSize.Width - grid.Controls.OfType<VScrollBar>().Where(bar => bar.Visible).Sum(bar => bar.Width)
                     : c.Controls.Cast<Control>().All(k => Whole(k, column));
+                // The label's text ends inside it: no pixel of its last column differs from its top's.
+                bool TextWhole(Control label)
+                {
+                    label.Text = "38 Cr";
+                    using (var bitmap = new Bitmap(label.Width, label.Height))
+                    {
+                        label.DrawToBitmap(bitmap, new Rectangle(Point.Empty, label.Size));
+                        return Enumerable.Range(0, label.Height).All(y => bitmap.GetPixel(label.Width - 1, y) == bitmap.GetPixel(label.Width - 1, 0));
+                    }
+                }
                 var firstSizes = new (string Setting, Form Window, Func<Form, bool> Shows)[]
                 {
                     ("BulkBlockDealsWinSize", new FrmBulkBlockDeals(), f => Across(Find(f, "button1")) && Across(Find(f, "btnAToWatchList"))),
@@ -176,7 +186,8 @@ namespace Tests
                     ("CTXOrderCalculatorWinSize", new FrmCTXOrderCalculator { Args = 1002885 }, f => Inside(Find(f, "lblInfo"))),
                     (null, Bound(new FrmAlarm()), f => Inside(Find(f, "btnSoundAA"))),
                     (null, Bound(new Controls.FrmFlashColors()), f => Inside(Find(f, "btnColUp")) && Inside(Find(f, "btnCancel"))),
-                    (null, Bound(new Controls.FrmSetDefaultExchange()), f => Inside(Find(f, "cboExchange")) && Inside(Find(f, "brnCancel")))
+                    (null, Bound(new Controls.FrmSetDefaultExchange()), f => Inside(Find(f, "cboExchange")) && Inside(Find(f, "brnCancel"))),
+                    ("MarketTurnOverWinSize", new FrmMarketTurnOver(), f => TextWhole(Find(f, "lblfotot")))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -191,7 +202,8 @@ namespace Tests
             // figures' columns. Market Meter hid its type box, Sort and Flow in the tool strip's
             // overflow, the T & S Filter wrapped Apply out of sight and Order Calculator had its
             // last row below the window; Mono's font grew the Alarm, Flash Colours and Default
-            // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size.
+            // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size, and
+            // Market Turnover drew its right-aligned figures past their labels' right edge.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 
