@@ -580,6 +580,9 @@ namespace Prog
 			this.tlTop.Dock = DockStyle.Bottom;
 			this.tlTop.Location = new Point(0, 342);
 			this.tlTop.Margin = new Padding(0);
+			// Mono scales the strip's height by AutoScaleDimensions (39 to 33 px) but not its absolute
+			// rows, which cut the second; Windows scales both alike, where 39 is the height it has.
+			this.tlTop.MinimumSize = new Size(0, 39);
 			this.tlTop.Name = "tlTop";
 			this.tlTop.RowCount = 3;
 			this.tlTop.RowStyles.Add(new RowStyle(SizeType.Absolute, 17F));
