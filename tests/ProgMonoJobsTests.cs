@@ -187,7 +187,8 @@ namespace Tests
                     (null, Bound(new FrmAlarm()), f => Inside(Find(f, "btnSoundAA"))),
                     (null, Bound(new Controls.FrmFlashColors()), f => Inside(Find(f, "btnColUp")) && Inside(Find(f, "btnCancel"))),
                     (null, Bound(new Controls.FrmSetDefaultExchange()), f => Inside(Find(f, "cboExchange")) && Inside(Find(f, "brnCancel"))),
-                    ("MarketTurnOverWinSize", new FrmMarketTurnOver(), f => TextWhole(Find(f, "lblfotot")))
+                    ("MarketTurnOverWinSize", new FrmMarketTurnOver(), f => TextWhole(Find(f, "lblfotot"))),
+                    ("CTXTSSummaryWinSize", new FrmCTXTSSummary { Args = 1002885 }, f => Inside(Find(f, "lblDLow")) && Inside(Find(f, "lblDVol")))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -202,8 +203,9 @@ namespace Tests
             // figures' columns. Market Meter hid its type box, Sort and Flow in the tool strip's
             // overflow, the T & S Filter wrapped Apply out of sight and Order Calculator had its
             // last row below the window; Mono's font grew the Alarm, Flash Colours and Default
-            // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size, and
-            // Market Turnover drew its right-aligned figures past their labels' right edge.
+            // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size,
+            // Market Turnover drew its right-aligned figures past their labels' right edge, and the
+            // T & S Summary's strip cut its Close, Low and T.Volume row.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 
