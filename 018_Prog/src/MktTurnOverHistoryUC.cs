@@ -688,6 +688,9 @@ namespace Prog
             this.tableLayoutPanel3.Controls.Add(this.lbl1Yearfo, 2, 4);
             this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 181);
+            // Mono scales the table's height by AutoScaleDimensions (100 to 86 px) but not its absolute
+            // rows, which left the 1 Week row 4 px; Windows scales both alike, where 100 is the height it has.
+            this.tableLayoutPanel3.MinimumSize = new System.Drawing.Size(0, 100);
             this.tableLayoutPanel3.Name = "tableLayoutPanel3";
             this.tableLayoutPanel3.RowCount = 5;
             this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
