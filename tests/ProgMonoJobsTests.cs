@@ -188,7 +188,10 @@ namespace Tests
                     (null, Bound(new Controls.FrmFlashColors()), f => Inside(Find(f, "btnColUp")) && Inside(Find(f, "btnCancel"))),
                     (null, Bound(new Controls.FrmSetDefaultExchange()), f => Inside(Find(f, "cboExchange")) && Inside(Find(f, "brnCancel"))),
                     ("MarketTurnOverWinSize", new FrmMarketTurnOver(), f => TextWhole(Find(f, "lblfotot"))),
-                    ("CTXTSSummaryWinSize", new FrmCTXTSSummary { Args = 1002885 }, f => Inside(Find(f, "lblDLow")) && Inside(Find(f, "lblDVol")))
+                    ("CTXTSSummaryWinSize", new FrmCTXTSSummary { Args = 1002885 }, f => Inside(Find(f, "lblDLow")) && Inside(Find(f, "lblDVol"))),
+                    // Each average's label and figures are inside the table and as tall as their text.
+                    (null, new FrmMktTurnoverHistory { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("FrmMktTurnoverHistory") },
+                        f => Find(f, "tableLayoutPanel3").Controls.Cast<Control>().All(l => Inside(l) && l.Height >= TextRenderer.MeasureText("1 Week avg", l.Font).Height))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -205,7 +208,8 @@ namespace Tests
             // last row below the window; Mono's font grew the Alarm, Flash Colours and Default
             // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size,
             // Market Turnover drew its right-aligned figures past their labels' right edge, and the
-            // T & S Summary's strip cut its Close, Low and T.Volume row.
+            // T & S Summary's strip cut its Close, Low and T.Volume row, and Market Turnover
+            // History its 1 Week averages' row to 4 px.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 
