@@ -19,6 +19,8 @@ namespace MeltaLor
             Controls.Add(_netPosition);
         }
 
+        internal int CaptionsWidth => _netPosition.CaptionsWidth;
+
         public void NetPositionCallback(OmsDataSet dataSet)
         {
             _netPosition.NetPositionCallback(dataSet);

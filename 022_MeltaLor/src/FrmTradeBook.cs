@@ -18,6 +18,8 @@ namespace MeltaLor
             Controls.Add(_tradeBook);
         }
 
+        internal int CaptionsWidth => _tradeBook.CaptionsWidth;
+
         public void TradeUpdateCallback(OmsDataSet dataSet)
         {
             _tradeBook.TradeUpdateCallback(dataSet);

@@ -81,6 +81,12 @@ namespace MeltaLor
         bool _isSquareoffAll;
         FrmPartialPosConv _frmPositionConversion;
         private IContainer components;
+
+        /// <summary>
+        /// The width the totals' captions added to their columns (CTableLayoutPanel.FitCaptions),
+        /// by which the window grows so that Total MTM keeps its room.
+        /// </summary>
+        internal int CaptionsWidth { get; }
         #endregion
 
         #endregion
@@ -94,6 +100,8 @@ namespace MeltaLor
         public NetPositionUC()
         {
             InitializeComponent();
+            CaptionsWidth = tableLayoutPanel4.FitCaptions(lblTotBuyQty, lblTotalBuyVal, lblTotSellQty, lblTotalSellVal, lblCfBuyQty, lblCfBuyValue, lblTotCfSellQty, lblTotCfSellValue);
+            tableLayoutPanel1.FitCaptions(chkEntireQty, chkMarketPrice);
             _isInitialLoad = true;
             LoginManager.IsTradingWindowOpen = true;
             LoadClientInfo();

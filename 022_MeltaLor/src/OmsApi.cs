@@ -218,6 +218,7 @@ namespace MeltaLor
                     MinimumSize = new Size(850, 200),
                     Visible = true
                 };
+                _frmTradeBook.Width += _frmTradeBook.CaptionsWidth;
                 ordersApiBridge.TradeBookCallback = _frmTradeBook.TradeUpdateCallback;
                 ordersApiBridge.GetTradeHistory(TradeFactory.apiVersion);
                 Logs.Instance.Trace("Trade Book -> api call started");
@@ -249,6 +250,7 @@ namespace MeltaLor
                     Size = new Size(1064, 310),
                     MinimumSize = new Size(950, 200)
                 };
+                _frmNetPosition.Width += _frmNetPosition.CaptionsWidth;
                 _frmNetPosition.Visible = true;
                 portfolioApiBridge.NetPositionCallback = _frmNetPosition.NetPositionCallback;
                 portfolioApiBridge.GetPositions(TradeFactory.apiVersion);

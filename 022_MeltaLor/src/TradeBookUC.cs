@@ -14,9 +14,16 @@ namespace MeltaLor
 {
     public class TradeBookUC : UserControl, ISetParamsDataSet
     {
+        /// <summary>
+        /// The width the filter captions added to their columns (CTableLayoutPanel.FitCaptions),
+        /// by which the window grows so that the customize-column button stays inside.
+        /// </summary>
+        internal int CaptionsWidth { get; }
+
         public TradeBookUC()
         {
             InitializeComponent();
+            CaptionsWidth = tableLayoutPanel1.FitCaptions(btnApply, btnRefresh, lblInstrment, lblClientcode, lblOptionType, lblExpiryDate);
             LoginManager.IsTradingWindowOpen = true;
             LoadClientInfo();
             Text = "Trade Book...";

@@ -92,6 +92,7 @@ namespace MeltaLor
             // letter case.
             String square = FeatureMaster.EnableorDisableHoldingSquareoffall;
             this.InitializeComponent();
+            this.cTableLayoutPanel2.FitCaptions(this.btnSquareOffAll, this.chkSqMktPrice);
 
             LoginManager.IsTradingWindowOpen = true;
             Helper.IsHoldingWindowOpen = true;

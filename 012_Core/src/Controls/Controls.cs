@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Core
@@ -49,6 +51,30 @@ namespace Core
         public CTableLayoutPanel(IContainer container) : this()
         {
             if (container != null) container.Add(this);
+        }
+
+        /// <summary>
+        /// Where a font stands in for the one a caption names (Mono draws Franklin Gothic Medium
+        /// Cond and Microsoft Sans Serif in the wider DejaVu Sans, and scales the controls by its
+        /// font but not the absolute columns), the control sizes itself to its caption, with no
+        /// margin above or below it, and its column grows to hold the caption on one line: in the
+        /// designed cell the caption wrapped and its second line was hidden, and a label 12 px
+        /// high between its margins showed no line at all. In the fonts named, nothing changes.
+        /// The width the columns grew by.
+        /// </summary>
+        public int FitCaptions(params Control[] controls)
+        {
+            float grown = 0;
+            foreach (var control in controls.Where(c => c.Font.OriginalFontName != null && c.Font.Name != c.Font.OriginalFontName))
+            {
+                control.AutoSize = true;
+                control.Margin = new Padding(control.Margin.Left, 0, control.Margin.Right, 0);
+                var column = ColumnStyles[GetColumn(control)];
+                float width = Math.Max(column.Width, control.PreferredSize.Width + control.Margin.Horizontal);
+                grown += width - column.Width;
+                column.Width = width;
+            }
+            return (int) grown;
         }
     }
 
