@@ -178,20 +178,47 @@ namespace Tests
 
         /// <summary>
         /// The book windows of the Trade and Limits menus show their buttons at their first size,
-        /// under Mono too: Net Position its customize-column button, Holdings Refresh and Square
-        /// off all, the Spread Order Report Detail.
+        /// under Mono too: Net Position and the Trade Book their customize-column button, Holdings
+        /// Refresh and Square off all, the Spread Order Report Detail.
         /// </summary>
         [Fact]
         public void TheBookWindowsShowTheirButtonsAtTheirFirstSize()
         {
             SignIn();
             TradeFactory.ShowNetPosition(0);
+            TradeFactory.ShowTradeBook(0);
             TradeFactory.ShowViewHolding();
             TradeFactory.ShowSpreadOrder(0);
-            Assert.All(new[] { "FrmNetPosition pnlCust", "FrmHolding btnRefresh", "FrmHolding btnSquareOffAll", "FrmSpreadOrderReport btnDetail" }, shown =>
+            Assert.All(new[] { "FrmNetPosition pnlCust", "FrmTradeBook pnlCustom", "FrmHolding btnRefresh", "FrmHolding btnSquareOffAll", "FrmSpreadOrderReport btnDetail" }, shown =>
             {
                 var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == shown.Split(' ')[0]);
                 Assert.True(ProgMonoJobsTests.Inside(Find(window, shown.Split(' ')[1])), shown);
+            });
+        }
+
+        /// <summary>
+        /// The captions that a wider font (Mono's) wrapped in their cells, the second line hidden,
+        /// read whole at the windows' first size: an auto-sized control is as wide as its caption
+        /// on one line, another as wide as the caption's measure, each is a line high and lies
+        /// inside its window. A row a window: how it opens, its type and the controls.
+        /// </summary>
+        [Fact]
+        public void CaptionsReadWholeAtTheirFirstSize()
+        {
+            SignIn();
+            Assert.All(new (Action open, string shown)[]
+            {
+                (TradeFactory.ShowViewHolding, "FrmHolding btnSquareOffAll chkSqMktPrice"),
+                (() => TradeFactory.ShowNetPosition(0), "FrmNetPosition lblTotBuyQty lblTotalBuyVal lblTotSellQty lblTotalSellVal lblCfBuyQty lblCfBuyValue lblTotCfSellQty lblTotCfSellValue chkEntireQty chkMarketPrice"),
+                (() => TradeFactory.ShowTradeBook(0), "FrmTradeBook btnRefresh lblInstrment lblClientcode lblOptionType lblExpiryDate")
+            }, row =>
+            {
+                row.open();
+                var names = row.shown.Split(' ');
+                var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == names[0]);
+                foreach (var control in names.Skip(1).Select(name => Find(window, name)))
+                    Assert.True(control.Width >= (control.AutoSize ? control.PreferredSize : TextRenderer.MeasureText(control.Text, control.Font)).Width
+                        && control.Height >= control.Font.Height && ProgMonoJobsTests.Inside(control), control.Name + " " + control.Bounds);
             });
         }
 
