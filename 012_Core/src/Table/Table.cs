@@ -25,6 +25,10 @@ namespace Core.Table
         private int _headerHeight = 22;
         private int _rowHeight = AllRowHeight;
         private const int AllRowHeight = 20;
+        /// <summary>
+        /// A grid column's own minimum width, which a column gets back once it no longer fills.
+        /// </summary>
+        private const int ColumnMinimumWidth = 5;
         private Font _headerFont;
         private Font _itemsFont;
         private Color _itemsColor;
@@ -369,7 +373,9 @@ namespace Core.Table
         private void grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
             // Persists the width by grid column index, which matches the ColumnsList position
-            // under the ordering rule in SetColumns.
+            // under the ordering rule in SetColumns. The filled column's stretched width is not
+            // its own, so its stored width stays the one it returns to.
+            if (e.Column.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill) return;
             _tableManager.ColumnsList[e.Column.Index].Width = e.Column.Width;
         }
 
@@ -667,9 +673,14 @@ namespace Core.Table
             if (_fillLastColumn)
             {
                 // GetLastColumn with no state filter returns the last column by display order,
-                // hidden or not, and that column absorbs the spare width.
+                // hidden or not, and that column absorbs the spare width. Where the other columns
+                // leave less than its own width, it keeps that width and the grid scrolls to it.
                 var lastColumn = LastColumn();
-                if (lastColumn != null) lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                if (lastColumn != null)
+                {
+                    lastColumn.MinimumWidth = _cols[lastColumn.Index].Width;
+                    lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                }
             }
             _grid.Invalidate();
         }
@@ -698,6 +709,7 @@ namespace Core.Table
                 var lastColumn = LastColumn();
                 if (lastColumn == null) return;
                 lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                lastColumn.MinimumWidth = ColumnMinimumWidth;
                 lastColumn.Width = ColumnsList[lastColumn.Index].Width;
             }
         }
@@ -1239,6 +1251,7 @@ namespace Core.Table
             if (e.Column.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill)
             {
                 e.Column.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                e.Column.MinimumWidth = ColumnMinimumWidth;
                 e.Column.Width = _cols[e.Column.Index].Width;
             }
             if (FillLastColumn)
