@@ -138,19 +138,34 @@ namespace Tests
 
         /// <summary>
         /// A table's last column takes the grid's spare width, as the favourites' 50-px name
-        /// column does in the 230-px column beside the workspace.
+        /// column does in the 230-px column beside the workspace. Reopened on the same manager in
+        /// a 60-px pane that its columns overflow, as Market Breadth's Dec Value is, it keeps its
+        /// own 50 px, not the stretched 200, and the grid scrolls to it; once it no longer fills,
+        /// the user can narrow it again, as the watch list's last column.
         /// </summary>
         [Fact]
-        public void ATablesLastColumnFillsTheSpareWidth()
+        public void ATablesLastColumnFillsTheSpareWidthAndKeepsItsOwnWhereThereIsNone()
         {
             Core.Table.Themes.LoadTheme(0);
-            var table = new Core.Table.Table(new Core.Table.TableManager(), new[] { new Core.Table.TableColumn("FLAG", 30, 0), new Core.Table.TableColumn("Workspace", 50, 1) });
+            var manager = new Core.Table.TableManager();
+            var table = new Core.Table.Table(manager, new[] { new Core.Table.TableColumn("FLAG", 30, 0), new Core.Table.TableColumn("Workspace", 50, 1) });
             using (var form = new Form { ClientSize = new Size(230, 100) })
             {
                 form.Controls.Add(table.Grid);
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal(200, table.Grid.Columns[1].Width);
+            }
+            var reopened = new Core.Table.Table(manager, null);
+            using (var form = new Form { ClientSize = new Size(230, 100) })
+            {
+                form.Controls.Add(new Panel { Width = 60, Controls = { reopened.Grid } });
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(50, reopened.Grid.Columns[1].Width);
+                reopened.FillLastColumn = false;
+                reopened.Grid.Columns[1].Width = 20;
+                Assert.Equal(20, reopened.Grid.Columns[1].Width);
             }
         }
 
