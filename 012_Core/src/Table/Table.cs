@@ -236,6 +236,7 @@ namespace Core.Table
             _grid.RowStateChanged += grid_RowStateChanged;
             _grid.PreviewKeyDown += grid_PreviewKeyDown;
             _grid.ColumnWidthChanged += grid_ColumnWidthChanged;
+            _grid.Resize += grid_Resize;
 
             _grid.MouseDown += grid_MouseDown;
             _grid.MouseMove += grid_MouseMove;
@@ -372,11 +373,35 @@ namespace Core.Table
 
         private void grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
+            grid_Resize(sender, e);
             // Persists the width by grid column index, which matches the ColumnsList position
             // under the ordering rule in SetColumns. The filled column's stretched width is not
             // its own, so its stored width stays the one it returns to.
             if (e.Column.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill) return;
             _tableManager.ColumnsList[e.Column.Index].Width = e.Column.Width;
+        }
+
+        /// <summary>
+        /// Under Mono the grid scrolls sideways by whole columns: it draws from the left edge of the
+        /// column that holds the scroll bar's value, and the value stops at the columns' width less
+        /// the bar's LargeChange, which Mono takes as the grid's width less the row headers' width
+        /// (hidden or not) and the vertical bar's. Where a wide column held that stop, the last
+        /// columns stayed cut at the right edge or under the vertical bar (Volume Scanner's Avg
+        /// Price, the R/S panel's values). The row headers are never shown, and their width changes
+        /// nothing on Windows while they are hidden, so it is set for the bar to stop at the first
+        /// column from which the rest fit beside the vertical bar. Mono sizes the bar after raising
+        /// Resize and ColumnWidthChanged.
+        /// </summary>
+        private void grid_Resize(object sender, EventArgs e)
+        {
+            int width = _grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
+            int rest = 0;
+            foreach (var column in _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderByDescending(c => c.DisplayIndex))
+            {
+                if (rest + column.Width > width) break;
+                rest += column.Width;
+            }
+            _grid.RowHeadersWidth = Math.Max(4, width - rest - 1);
         }
 
         private void grid_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
