@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Core;
@@ -166,6 +167,36 @@ namespace Tests
                 reopened.FillLastColumn = false;
                 reopened.Grid.Columns[1].Width = 20;
                 Assert.Equal(20, reopened.Grid.Columns[1].Width);
+            }
+        }
+
+        /// <summary>
+        /// The Standard with Charts workspace's R/S panel: its 170-px description and 100-px value
+        /// columns overflow the 218-px grid, and the scroll bar's right arrow, clicked to its end,
+        /// shows the value column whole beside the vertical bar (under Mono it stopped with the
+        /// description still at the left edge and the figures past the grid).
+        /// </summary>
+        [Fact]
+        public void AnOverflowingTablesScrollBarEndsWithItsLastColumnWhole()
+        {
+            Core.Table.Themes.LoadTheme(0);
+            var table = new Core.Table.Table(new Core.Table.TableManager(), new[] { new Core.Table.TableColumn("DESC", 170, 0, true, false), new Core.Table.TableColumn("VALUE", 100, 1, true, true) });
+            using (var form = new Form { ClientSize = new Size(218, 150) })
+            {
+                form.Controls.Add(table.Grid);
+                table.RowCount = 7;
+                form.Show();
+                Application.DoEvents();
+                var bar = table.Grid.Controls.OfType<HScrollBar>().First();
+                var arrow = (IntPtr)((8 << 16) | (bar.Width - 8));
+                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                for (int i = 0; i < 5; i++)
+                {
+                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x201, (IntPtr)1, arrow) });
+                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x202, IntPtr.Zero, arrow) });
+                    Application.DoEvents();
+                }
+                Assert.InRange(table.Grid.GetColumnDisplayRectangle(1, false).Right, 100, table.Grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
             }
         }
 
