@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Core;
@@ -138,19 +139,64 @@ namespace Tests
 
         /// <summary>
         /// A table's last column takes the grid's spare width, as the favourites' 50-px name
-        /// column does in the 230-px column beside the workspace.
+        /// column does in the 230-px column beside the workspace. Reopened on the same manager in
+        /// a 60-px pane that its columns overflow, as Market Breadth's Dec Value is, it keeps its
+        /// own 50 px, not the stretched 200, and the grid scrolls to it; once it no longer fills,
+        /// the user can narrow it again, as the watch list's last column.
         /// </summary>
         [Fact]
-        public void ATablesLastColumnFillsTheSpareWidth()
+        public void ATablesLastColumnFillsTheSpareWidthAndKeepsItsOwnWhereThereIsNone()
         {
             Core.Table.Themes.LoadTheme(0);
-            var table = new Core.Table.Table(new Core.Table.TableManager(), new[] { new Core.Table.TableColumn("FLAG", 30, 0), new Core.Table.TableColumn("Workspace", 50, 1) });
+            var manager = new Core.Table.TableManager();
+            var table = new Core.Table.Table(manager, new[] { new Core.Table.TableColumn("FLAG", 30, 0), new Core.Table.TableColumn("Workspace", 50, 1) });
             using (var form = new Form { ClientSize = new Size(230, 100) })
             {
                 form.Controls.Add(table.Grid);
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal(200, table.Grid.Columns[1].Width);
+            }
+            var reopened = new Core.Table.Table(manager, null);
+            using (var form = new Form { ClientSize = new Size(230, 100) })
+            {
+                form.Controls.Add(new Panel { Width = 60, Controls = { reopened.Grid } });
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(50, reopened.Grid.Columns[1].Width);
+                reopened.FillLastColumn = false;
+                reopened.Grid.Columns[1].Width = 20;
+                Assert.Equal(20, reopened.Grid.Columns[1].Width);
+            }
+        }
+
+        /// <summary>
+        /// The Standard with Charts workspace's R/S panel: its 170-px description and 100-px value
+        /// columns overflow the 218-px grid, and the scroll bar's right arrow, clicked to its end,
+        /// shows the value column whole beside the vertical bar (under Mono it stopped with the
+        /// description still at the left edge and the figures past the grid).
+        /// </summary>
+        [Fact]
+        public void AnOverflowingTablesScrollBarEndsWithItsLastColumnWhole()
+        {
+            Core.Table.Themes.LoadTheme(0);
+            var table = new Core.Table.Table(new Core.Table.TableManager(), new[] { new Core.Table.TableColumn("DESC", 170, 0, true, false), new Core.Table.TableColumn("VALUE", 100, 1, true, true) });
+            using (var form = new Form { ClientSize = new Size(218, 150) })
+            {
+                form.Controls.Add(table.Grid);
+                table.RowCount = 7;
+                form.Show();
+                Application.DoEvents();
+                var bar = table.Grid.Controls.OfType<HScrollBar>().First();
+                var arrow = (IntPtr)((8 << 16) | (bar.Width - 8));
+                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                for (int i = 0; i < 5; i++)
+                {
+                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x201, (IntPtr)1, arrow) });
+                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x202, IntPtr.Zero, arrow) });
+                    Application.DoEvents();
+                }
+                Assert.InRange(table.Grid.GetColumnDisplayRectangle(1, false).Right, 100, table.Grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
             }
         }
 

@@ -25,6 +25,10 @@ namespace Core.Table
         private int _headerHeight = 22;
         private int _rowHeight = AllRowHeight;
         private const int AllRowHeight = 20;
+        /// <summary>
+        /// A grid column's own minimum width, which a column gets back once it no longer fills.
+        /// </summary>
+        private const int ColumnMinimumWidth = 5;
         private Font _headerFont;
         private Font _itemsFont;
         private Color _itemsColor;
@@ -232,6 +236,7 @@ namespace Core.Table
             _grid.RowStateChanged += grid_RowStateChanged;
             _grid.PreviewKeyDown += grid_PreviewKeyDown;
             _grid.ColumnWidthChanged += grid_ColumnWidthChanged;
+            _grid.Resize += grid_Resize;
 
             _grid.MouseDown += grid_MouseDown;
             _grid.MouseMove += grid_MouseMove;
@@ -368,9 +373,35 @@ namespace Core.Table
 
         private void grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
+            grid_Resize(sender, e);
             // Persists the width by grid column index, which matches the ColumnsList position
-            // under the ordering rule in SetColumns.
+            // under the ordering rule in SetColumns. The filled column's stretched width is not
+            // its own, so its stored width stays the one it returns to.
+            if (e.Column.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill) return;
             _tableManager.ColumnsList[e.Column.Index].Width = e.Column.Width;
+        }
+
+        /// <summary>
+        /// Under Mono the grid scrolls sideways by whole columns: it draws from the left edge of the
+        /// column that holds the scroll bar's value, and the value stops at the columns' width less
+        /// the bar's LargeChange, which Mono takes as the grid's width less the row headers' width
+        /// (hidden or not) and the vertical bar's. Where a wide column held that stop, the last
+        /// columns stayed cut at the right edge or under the vertical bar (Volume Scanner's Avg
+        /// Price, the R/S panel's values). The row headers are never shown, and their width changes
+        /// nothing on Windows while they are hidden, so it is set for the bar to stop at the first
+        /// column from which the rest fit beside the vertical bar. Mono sizes the bar after raising
+        /// Resize and ColumnWidthChanged.
+        /// </summary>
+        private void grid_Resize(object sender, EventArgs e)
+        {
+            int width = _grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
+            int rest = 0;
+            foreach (var column in _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderByDescending(c => c.DisplayIndex))
+            {
+                if (rest + column.Width > width) break;
+                rest += column.Width;
+            }
+            _grid.RowHeadersWidth = Math.Max(4, width - rest - 1);
         }
 
         private void grid_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
@@ -667,9 +698,14 @@ namespace Core.Table
             if (_fillLastColumn)
             {
                 // GetLastColumn with no state filter returns the last column by display order,
-                // hidden or not, and that column absorbs the spare width.
+                // hidden or not, and that column absorbs the spare width. Where the other columns
+                // leave less than its own width, it keeps that width and the grid scrolls to it.
                 var lastColumn = LastColumn();
-                if (lastColumn != null) lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                if (lastColumn != null)
+                {
+                    lastColumn.MinimumWidth = _cols[lastColumn.Index].Width;
+                    lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                }
             }
             _grid.Invalidate();
         }
@@ -698,6 +734,7 @@ namespace Core.Table
                 var lastColumn = LastColumn();
                 if (lastColumn == null) return;
                 lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                lastColumn.MinimumWidth = ColumnMinimumWidth;
                 lastColumn.Width = ColumnsList[lastColumn.Index].Width;
             }
         }
@@ -1239,6 +1276,7 @@ namespace Core.Table
             if (e.Column.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill)
             {
                 e.Column.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                e.Column.MinimumWidth = ColumnMinimumWidth;
                 e.Column.Width = _cols[e.Column.Index].Width;
             }
             if (FillLastColumn)
