@@ -424,6 +424,8 @@ namespace Prog
 
 		private void ThemeChanged(object obj)
 		{
+			// A futures or options list ("FO"/"OP") has no favourites label and button to recolour.
+			if (_favWatchlistLabel == null) return;
 			string img = Themes.CurrentThemeId() == ThemeId.Light ? "ARROWUP" : "ARROWUPDARK";
 			_favWatchlistIconButton.Image = Images.Images.Get(img);
 			_favWatchlistLabel.ForeColor = Themes.CurrentThemeId() == ThemeId.Light ? Color.Black : Color.White;
