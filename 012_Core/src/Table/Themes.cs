@@ -60,6 +60,8 @@ namespace Core.Table
 
         private static void menu_DropDownOpening(object sender, EventArgs e)
         {
+            // View and Tools > Configure each hold a themes menu: the one opening is rebuilt.
+            _menu = (CMenu)sender;
             _menu.DropDownItems.Clear();
             // Items are built from enum values 0..n-1 in order, so each Tag and its index match
             // the theme id.
