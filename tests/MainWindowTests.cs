@@ -12,7 +12,8 @@ namespace Tests
     public class MainWindowTests
     {
         // The program in its own application domain, signed in at level 3 in safe mode (no
-        // downloads) under a feature master that lists the ticker and the themes; the main menu's
+        // downloads) under a feature master that lists the ticker, the themes and the two buttons
+        // that a futures list's tool bar hides (unusual volume, snap quote); the main menu's
         // commands are registered, and the saved theme loaded, as the start does.
         static AppDomain Start()
         {
@@ -26,7 +27,7 @@ namespace Tests
                 LoginManager.IsSafeMode = true;
                 LoginManager.LoadAppData();
                 Core.Table.Themes.LoadTheme(LoginManager.ThemeId);
-                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nTICKER\t3\tTicker\r\nTHEMES\t3\tThemes\r\n")));
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("FE\r\nTICKER\t3\tTicker\r\nTHEMES\t3\tThemes\r\nUNUSUALVOL\t3\tUnusual Volume\r\nSHOWHIDESNAPQUOTE\t3\tSnap Quote\r\n")));
                 global::Commands.Commands.Init();
             });
             return domain;
@@ -163,6 +164,43 @@ namespace Tests
             // dark bar the button showed the bar's background behind its black text.
             Assert.Equal(new[] { "lblSymbol,True,False", "btnDQ,False,True", "lblSymbol,False,True", "btnDQ,False,True" },
                 (string[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// With F&O > Underlying Futures open (its list, made as "FO", has no favourites label or
+        /// button) and then the option chain, View > Themes > Dark, then Light: the option chain's
+        /// table takes each theme's background and the reopened menu ticks that theme alone.
+        /// </summary>
+        [Fact]
+        public void AThemeChangeWithAFuturesListOpenReachesTheWindowsAfterIt()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                MainProg.Dproc();
+                // Windows open through the program's MDIWorkSpace, not the tests' stand-in.
+                typeof(WorkSpace.Manager).GetField("_workSpace", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new MDIWorkSpace());
+                EventManager.Invoke("UNDERLYINGFUT");
+                EventManager.Invoke("OPCT");
+                var chain = WorkSpace.wsforms.Take(WorkSpace.nforms).OfType<FrmOption>().Single();
+                var grid = ServerTests.Descendants(chain).OfType<DataGridView>().First();
+                var themes = (ToolStripMenuItem)((ToolStripMenuItem)AppFrame.AppForm.MainMenuStrip.Items[1]).DropDownItems["THEMES"];
+                var seen = new[] { 0, 1 }.Select(theme =>
+                {
+                    themes.DropDownItems[theme].PerformClick();
+                    themes.ShowDropDown();
+                    string ticked = string.Join(",", themes.DropDownItems.Cast<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Tag));
+                    themes.HideDropDown();
+                    return (grid.BackgroundColor == Core.Table.Themes.Color1) + "," + ticked;
+                }).ToArray();
+                AppDomain.CurrentDomain.SetData("found", seen);
+                foreach (var f in WorkSpace.wsforms.Take(WorkSpace.nforms).ToList()) f.Close();
+            });
+            // The futures list's handler threw out of the menu's click, so the option chain stayed
+            // in the old theme; the opening rebuilt Tools > Configure's themes menu, not View's,
+            // whose items kept their ticks: Dark and Light after Dark, Dark alone after Light.
+            Assert.Equal(new[] { "True,0", "True,1" }, (string[])domain.GetData("found"));
             AppDomain.Unload(domain);
         }
 

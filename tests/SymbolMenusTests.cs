@@ -43,7 +43,7 @@ namespace Tests
                 System.IO.File.Delete(LoginManager.AllUsersPath + "\\Data\\" + file);
         }
 
-        private static IEnumerable<Control> Descendants(Control control)
+        internal static IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
