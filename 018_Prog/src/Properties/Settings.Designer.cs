@@ -996,7 +996,7 @@ namespace Prog.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("587, 356")]
+        [global::System.Configuration.DefaultSettingValueAttribute("830, 475")]
         public global::System.Drawing.Size GrossDeliverydataWinSize {
             get {
                 return ((global::System.Drawing.Size)(this["GrossDeliverydataWinSize"]));
