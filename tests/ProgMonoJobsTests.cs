@@ -191,7 +191,10 @@ namespace Tests
                     ("CTXTSSummaryWinSize", new FrmCTXTSSummary { Args = 1002885 }, f => Inside(Find(f, "lblDLow")) && Inside(Find(f, "lblDVol"))),
                     // Each average's label and figures are inside the table and as tall as their text.
                     (null, new FrmMktTurnoverHistory { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("FrmMktTurnoverHistory") },
-                        f => Find(f, "tableLayoutPanel3").Controls.Cast<Control>().All(l => Inside(l) && l.Height >= TextRenderer.MeasureText("1 Week avg", l.Font).Height))
+                        f => Find(f, "tableLayoutPanel3").Controls.Cast<Control>().All(l => Inside(l) && l.Height >= TextRenderer.MeasureText("1 Week avg", l.Font).Height)),
+                    // The date past GO and the foot's three totals, given a day's figures, each inside and as wide as its text.
+                    ("GrossDeliverydataWinSize", new FrmGrossDeliverydata(), f => new[] { ("lbldate", "Date : 05/01/2024"), ("lbltraded", "Tot Traded: 0.14 Lakhs"), ("lblgross", "Tot Gross Dly: 0.06 Lakhs"), ("lblgrossper", "% Gross Dly: 42.03") }
+                        .Select(l => { var label = Find(f, l.Item1); label.Text = l.Item2; return label; }).ToList().All(l => Inside(l) && l.Width >= l.PreferredSize.Width))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -208,8 +211,9 @@ namespace Tests
             // last row below the window; Mono's font grew the Alarm, Flash Colours and Default
             // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size,
             // Market Turnover drew its right-aligned figures past their labels' right edge, and the
-            // T & S Summary's strip cut its Close, Low and T.Volume row, and Market Turnover
-            // History its 1 Week averages' row to 4 px.
+            // T & S Summary's strip cut its Close, Low and T.Volume row, Market Turnover History
+            // its 1 Week averages' row to 4 px, and Gross Delivery Data its date to "D" and
+            // wrapped "% Gross Dly" to a third line below the window.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 
