@@ -2281,9 +2281,9 @@ namespace MeltaLor
                     cfBuyQty += value;
                     double.TryParse(_dtNetPositionTable.Rows[i]["overnight_sell_quantity"] + "", out value);
                     cfSellQty += value;
-                    double.TryParse(_dtNetPositionTable.Rows[i]["day_buy_price"] + "", out value);
+                    double.TryParse(_dtNetPositionTable.Rows[i]["day_buy_value"] + "", out value);
                     buyval += value;
-                    double.TryParse(_dtNetPositionTable.Rows[i]["day_sell_price"] + "", out value);
+                    double.TryParse(_dtNetPositionTable.Rows[i]["day_sell_value"] + "", out value);
                     sellVal += value;
                     double.TryParse(_dtNetPositionTable.Rows[i]["overnight_buy_amount"] + "", out value);
                     cfBuyVal += value;
