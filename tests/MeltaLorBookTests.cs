@@ -80,7 +80,7 @@ namespace Tests
         {
             SignIn();
             var scrip = MarketScrip();
-            Assert.StartsWith("Order placed successfully", MarketBuy(scrip.Key).Last());
+            Assert.StartsWith("Order placed successfully", MarketOrder(TradeFactory.BuyOrder, scrip.Key).Last());
             var filled = OrderBook()[1].Rows[0];
             Assert.Equal(scrip.Value, filled.Cells["tradingsymbol"].Value);
             Assert.True(double.Parse(filled.Cells["average_price"].Value + "") > 0);
@@ -93,14 +93,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// A market buy of 10 through the buy window (F1) the program opens for the scrip (the
-        /// broker fills it at once); the boxes it raised.
+        /// A market order of 10 through the order window the program opens for the scrip (the buy
+        /// window, F1, or the sell window, F2; the broker fills it at once); the boxes it raised.
         /// </summary>
-        static List<string> MarketBuy(int token)
+        static List<string> MarketOrder(Action<int> open, int token)
         {
             return Answering(() =>
             {
-                TradeFactory.BuyOrder(token);
+                open(token);
                 var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
                 ((ComboBox) Find(ticket, "cboOrderType")).SelectedItem = "MARKET";
                 Find(ticket, "txtQty").Text = "10";
@@ -117,7 +117,7 @@ namespace Tests
         {
             SignIn();
             var scrip = MarketScrip();
-            MarketBuy(scrip.Key);
+            MarketOrder(TradeFactory.BuyOrder, scrip.Key);
             TradeFactory.ShowTradeBook(scrip.Key);
             var window = Application.OpenForms.OfType<MeltaLor.FrmTradeBook>().Single();
             TradeFactory.ShowTraderViewWorkSpace();
@@ -129,11 +129,38 @@ namespace Tests
             Assert.StartsWith(scrip.Value + " 10 ", Assert.Single(trades(window)));
             Assert.Equal(trades(window), trades(tab));
 
-            MarketBuy(scrip.Key);
+            MarketOrder(TradeFactory.BuyOrder, scrip.Key);
             ((Button) Find(window, "btnRefresh")).PerformClick();
             Assert.Equal(2, trades(window).Length);
             ((Button) Find(tab, "btnRefresh")).PerformClick();
             Assert.Equal(trades(window), trades(tab));
+        }
+
+        /// <summary>
+        /// After a buy and a sell, Net Position's total buy and sell values, in the window and in
+        /// Trader View's Positions tab after its Refresh, are the sums of its rows' buy and sell
+        /// values.
+        /// </summary>
+        [Fact]
+        public void NetPositionsValueTotalsAreTheSumsOfItsRowsValues()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            MarketOrder(TradeFactory.BuyOrder, scrip.Key);
+            MarketOrder(TradeFactory.SellOrder, scrip.Key);
+            TradeFactory.ShowNetPosition(0);
+            TradeFactory.ShowTraderViewWorkSpace();
+            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
+            ((TabControl) Find(view, "tabCtrlBottom")).SelectedIndex = 1;
+            var tab = Find(view, "tabPositions");
+            ((Button) Find(tab, "btnRefresh")).PerformClick();
+            Assert.All(new[] { Application.OpenForms.OfType<MeltaLor.FrmNetPosition>().Single(), tab }, positions =>
+            {
+                var rows = ((DataGridView) Find(positions, "dataGridViewNetPosition")).Rows.Cast<DataGridViewRow>();
+                Assert.NotEmpty(rows);
+                Assert.Equal(rows.Sum(r => double.Parse(r.Cells["day_buy_value"].Value + "")).ToString("N2"), Find(positions, "lblTotBuyPriceValue").Text);
+                Assert.Equal(rows.Sum(r => double.Parse(r.Cells["day_sell_value"].Value + "")).ToString("N2"), Find(positions, "lblTotalSellPriceValue").Text);
+            });
         }
 
         /// <summary>
