@@ -102,6 +102,7 @@ namespace MeltaLor
             InitializeComponent();
             CaptionsWidth = tableLayoutPanel4.FitCaptions(lblTotBuyQty, lblTotalBuyVal, lblTotSellQty, lblTotalSellVal, lblCfBuyQty, lblCfBuyValue, lblTotCfSellQty, lblTotCfSellValue);
             tableLayoutPanel1.FitCaptions(chkEntireQty, chkMarketPrice);
+            tableLayoutPanel2.FitCaptions(lblOptionType, lblExpiryDate);
             _isInitialLoad = true;
             LoginManager.IsTradingWindowOpen = true;
             LoadClientInfo();
