@@ -1161,9 +1161,17 @@ namespace MeltaLor
             // 
             // pnlCustom
             // 
+            // Auto-sized, held at its designed size by its minimum and maximum (as pnlImage): Mono
+            // scales the panels by AutoScaleDimensions (9x18 to its font's 7x13, so to 23x16) but
+            // not the table's absolute cells, and places a panel of a fixed size by the size scaled,
+            // so the tool strip's button went into the strip's overflow. Windows scales the minimum
+            // and maximum with the size: nothing changes there.
             pnlCustom.Anchor = AnchorStyles.Right;
+            pnlCustom.AutoSize = true;
             pnlCustom.Location = new Point(861, 28);
             pnlCustom.Margin = new Padding(0);
+            pnlCustom.MaximumSize = new Size(30, 22);
+            pnlCustom.MinimumSize = new Size(30, 22);
             pnlCustom.Name = "pnlCustom";
             pnlCustom.Size = new Size(30, 22);
             pnlCustom.TabIndex = 19;
@@ -1403,8 +1411,11 @@ namespace MeltaLor
             // pnlImage
             // 
             pnlImage.Anchor = AnchorStyles.Right;
+            pnlImage.AutoSize = true;
             pnlImage.Location = new Point(861, 2);
             pnlImage.Margin = new Padding(0);
+            pnlImage.MaximumSize = new Size(30, 22);
+            pnlImage.MinimumSize = new Size(30, 22);
             pnlImage.Name = "pnlImage";
             pnlImage.Size = new Size(30, 22);
             pnlImage.TabIndex = 11;
