@@ -178,8 +178,9 @@ namespace Tests
 
         /// <summary>
         /// The book windows of the Trade and Limits menus show their buttons at their first size,
-        /// under Mono too: Net Position and the Trade Book their customize-column button, Holdings
-        /// Refresh and Square off all, the Spread Order Report Detail.
+        /// under Mono too: Net Position and the Trade Book their customize-column button (the Trade
+        /// Book its Export To Excel too, each on its tool strip, not in the strip's overflow),
+        /// Holdings Refresh and Square off all, the Spread Order Report Detail.
         /// </summary>
         [Fact]
         public void TheBookWindowsShowTheirButtonsAtTheirFirstSize()
@@ -189,10 +190,11 @@ namespace Tests
             TradeFactory.ShowTradeBook(0);
             TradeFactory.ShowViewHolding();
             TradeFactory.ShowSpreadOrder(0);
-            Assert.All(new[] { "FrmNetPosition pnlCust", "FrmTradeBook pnlCustom", "FrmHolding btnRefresh", "FrmHolding btnSquareOffAll", "FrmSpreadOrderReport btnDetail" }, shown =>
+            Assert.All(new[] { "FrmNetPosition pnlCust", "FrmTradeBook pnlCustom", "FrmTradeBook pnlImage", "FrmHolding btnRefresh", "FrmHolding btnSquareOffAll", "FrmSpreadOrderReport btnDetail" }, shown =>
             {
                 var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == shown.Split(' ')[0]);
-                Assert.True(ProgMonoJobsTests.Inside(Find(window, shown.Split(' ')[1])), shown);
+                var button = Find(window, shown.Split(' ')[1]);
+                Assert.True(ProgMonoJobsTests.Inside(button) && button.Controls.OfType<ToolStrip>().All(s => !s.Items[0].IsOnOverflow), shown + " " + button.Bounds);
             });
         }
 
@@ -209,7 +211,7 @@ namespace Tests
             Assert.All(new (Action open, string shown)[]
             {
                 (TradeFactory.ShowViewHolding, "FrmHolding btnSquareOffAll chkSqMktPrice"),
-                (() => TradeFactory.ShowNetPosition(0), "FrmNetPosition lblTotBuyQty lblTotalBuyVal lblTotSellQty lblTotalSellVal lblCfBuyQty lblCfBuyValue lblTotCfSellQty lblTotCfSellValue chkEntireQty chkMarketPrice"),
+                (() => TradeFactory.ShowNetPosition(0), "FrmNetPosition lblTotBuyQty lblTotalBuyVal lblTotSellQty lblTotalSellVal lblCfBuyQty lblCfBuyValue lblTotCfSellQty lblTotCfSellValue chkEntireQty chkMarketPrice lblOptionType lblExpiryDate"),
                 (() => TradeFactory.ShowTradeBook(0), "FrmTradeBook btnRefresh lblInstrment lblClientcode lblOptionType lblExpiryDate")
             }, row =>
             {
