@@ -390,7 +390,10 @@ namespace Core.Table
         /// Price, the R/S panel's values). The row headers are never shown, and their width changes
         /// nothing on Windows while they are hidden, so it is set for the bar to stop at the first
         /// column from which the rest fit beside the vertical bar. Mono sizes the bar after raising
-        /// Resize and ColumnWidthChanged.
+        /// Resize and ColumnWidthChanged, and after Resize draws from the column that holds the
+        /// bar's value, which it keeps when the bar goes: where every column fits beside the
+        /// vertical bar at its own width (the filled one at its minimum), the value goes back to
+        /// the start, as Windows drops its offset with the bar.
         /// </summary>
         private void grid_Resize(object sender, EventArgs e)
         {
@@ -402,6 +405,8 @@ namespace Core.Table
                 rest += column.Width;
             }
             _grid.RowHeadersWidth = Math.Max(4, width - rest - 1);
+            if (_grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill ? c.MinimumWidth : c.Width) <= width)
+                _grid.Controls.OfType<HScrollBar>().First().Value = 0;
         }
 
         private void grid_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
