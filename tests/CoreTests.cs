@@ -200,6 +200,30 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Tools > R/S Levels scrolled to its last column and then enlarged until every column
+        /// fits: the first column shows again at the left edge and the last fills the rest (under
+        /// Mono the grid kept its offset, the first columns off to the left with no bar to bring
+        /// them back).
+        /// </summary>
+        [Fact]
+        public void AScrolledTableEnlargedUntilEveryColumnFitsShowsItsFirstColumn()
+        {
+            Core.Table.Themes.LoadTheme(0);
+            var columns = new[] { "TICKER", "LAST", "LOW" }.Select((name, i) => new Core.Table.TableColumn(name, 100, i, true, true)).ToArray();
+            var table = new Core.Table.Table(new Core.Table.TableManager(), columns) { RowCount = 4 };
+            using (var form = new Form { ClientSize = new Size(150, 120), Controls = { table.Grid } })
+            {
+                form.Show();
+                Application.DoEvents();
+                table.Grid.CurrentCell = table.Grid[2, 3];
+                form.ClientSize = new Size(400, 120);
+                Application.DoEvents();
+                Assert.Equal(new[] { 0, 400 },
+                    new[] { table.Grid.GetColumnDisplayRectangle(0, false).Left, table.Grid.GetColumnDisplayRectangle(2, false).Right });
+            }
+        }
+
         private class TestWindow : WSForm
         {
             public object Shown;
