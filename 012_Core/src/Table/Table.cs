@@ -237,6 +237,7 @@ namespace Core.Table
             _grid.PreviewKeyDown += grid_PreviewKeyDown;
             _grid.ColumnWidthChanged += grid_ColumnWidthChanged;
             _grid.Resize += grid_Resize;
+            _grid.VisibleChanged += grid_VisibleChanged;
 
             _grid.MouseDown += grid_MouseDown;
             _grid.MouseMove += grid_MouseMove;
@@ -407,6 +408,17 @@ namespace Core.Table
             _grid.RowHeadersWidth = Math.Max(4, width - rest - 1);
             if (_grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill ? c.MinimumWidth : c.Width) <= width)
                 _grid.Controls.OfType<HScrollBar>().First().Value = 0;
+        }
+
+        /// <summary>
+        /// Mono places the grid's scroll bars only while they can be seen, so a bar that came
+        /// while the grid was hidden, on a tab page not yet chosen (World Markets' Commodity and
+        /// ADR), stayed at the top-left over the first heads until the next resize. The grid is
+        /// laid out again when it shows, as Windows does on its own.
+        /// </summary>
+        private void grid_VisibleChanged(object sender, EventArgs e)
+        {
+            _grid.PerformLayout();
         }
 
         private void grid_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
