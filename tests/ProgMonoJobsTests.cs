@@ -191,7 +191,16 @@ namespace Tests
                     ("CTXTSSummaryWinSize", new FrmCTXTSSummary { Args = 1002885 }, f => Inside(Find(f, "lblDLow")) && Inside(Find(f, "lblDVol"))),
                     // Each average's label and figures are inside the table and as tall as their text.
                     (null, new FrmMktTurnoverHistory { StartPosition = FormStartPosition.Manual, Bounds = WindowsBound.Get("FrmMktTurnoverHistory") },
-                        f => Find(f, "tableLayoutPanel3").Controls.Cast<Control>().All(l => Inside(l) && l.Height >= TextRenderer.MeasureText("1 Week avg", l.Font).Height))
+                        f => Find(f, "tableLayoutPanel3").Controls.Cast<Control>().All(l => Inside(l) && l.Height >= TextRenderer.MeasureText("1 Week avg", l.Font).Height)),
+                    // The Commodity and ADR tables, whose columns overflow, have their scroll bar
+                    // along their foot once their tab is chosen.
+                    ("WorldMarketWinSize", new FrmWorldMarket(), f => new[] { "tabPagecommodity", "tabAdr" }.All(page =>
+                    {
+                        ((TabControl)Find(f, "tabControl1")).SelectedTab = (TabPage)Find(f, page);
+                        Pump(200);
+                        var grid = Find(f, page).Controls.OfType<DataGridView>().Single();
+                        return grid.Controls.OfType<HScrollBar>().Any(bar => bar.Visible && bar.Bottom == grid.ClientSize.Height);
+                    }))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -209,7 +218,8 @@ namespace Tests
             // Exchange dialogs' sound, colour and Cancel buttons past WindowsBound's size,
             // Market Turnover drew its right-aligned figures past their labels' right edge, and the
             // T & S Summary's strip cut its Close, Low and T.Volume row, and Market Turnover
-            // History its 1 Week averages' row to 4 px.
+            // History its 1 Week averages' row to 4 px. World Markets drew the Commodity and ADR
+            // tables' scroll bar at their top-left, over the first heads.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 
