@@ -194,7 +194,16 @@ namespace Tests
                         f => Find(f, "tableLayoutPanel3").Controls.Cast<Control>().All(l => Inside(l) && l.Height >= TextRenderer.MeasureText("1 Week avg", l.Font).Height)),
                     // The date past GO and the foot's three totals, given a day's figures, each inside and as wide as its text.
                     ("GrossDeliverydataWinSize", new FrmGrossDeliverydata(), f => new[] { ("lbldate", "Date : 05/01/2024"), ("lbltraded", "Tot Traded: 0.14 Lakhs"), ("lblgross", "Tot Gross Dly: 0.06 Lakhs"), ("lblgrossper", "% Gross Dly: 42.03") }
-                        .Select(l => { var label = Find(f, l.Item1); label.Text = l.Item2; return label; }).ToList().All(l => Inside(l) && l.Width >= l.PreferredSize.Width))
+                        .Select(l => { var label = Find(f, l.Item1); label.Text = l.Item2; return label; }).ToList().All(l => Inside(l) && l.Width >= l.PreferredSize.Width)),
+                    // The Commodity and ADR tables, whose columns overflow, have their scroll bar
+                    // along their foot once their tab is chosen.
+                    ("WorldMarketWinSize", new FrmWorldMarket(), f => new[] { "tabPagecommodity", "tabAdr" }.All(page =>
+                    {
+                        ((TabControl)Find(f, "tabControl1")).SelectedTab = (TabPage)Find(f, page);
+                        Pump(200);
+                        var grid = Find(f, page).Controls.OfType<DataGridView>().Single();
+                        return grid.Controls.OfType<HScrollBar>().Any(bar => bar.Visible && bar.Bottom == grid.ClientSize.Height);
+                    }))
                 };
                 AppDomain.CurrentDomain.SetData("cut", firstSizes.Where(w => { if (w.Setting != null) DefaultSize(w.Setting); return !Shows(w.Window, () => w.Shows(w.Window)); }).Select(w => w.Window.GetType().Name).ToArray());
             });
@@ -213,7 +222,8 @@ namespace Tests
             // Market Turnover drew its right-aligned figures past their labels' right edge, and the
             // T & S Summary's strip cut its Close, Low and T.Volume row, Market Turnover History
             // its 1 Week averages' row to 4 px, and Gross Delivery Data its date to "D" and
-            // wrapped "% Gross Dly" to a third line below the window.
+            // wrapped "% Gross Dly" to a third line below the window. World Markets drew the
+            // Commodity and ADR tables' scroll bar at their top-left, over the first heads.
             Assert.Empty((string[])domain.GetData("cut"));
         }
 
