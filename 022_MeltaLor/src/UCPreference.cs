@@ -52,6 +52,7 @@ namespace MeltaLor
         public UCPreference()
         {
             InitializeComponent();
+            tlpMain.FitCaptions(chkneworderscreen);
             // Replaces the shared list, so a second panel drops whatever the first one had built.
             _preferencevalue = new List<string>();
             loginAPiBridge = LoginAPiBridge.Instance;
@@ -1072,7 +1073,8 @@ namespace MeltaLor
             // 
             // cLabel1
             // 
-            this.cLabel1.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            // Anchored to the top too: Mono lifts a group box's controls anchored to neither its top nor its bottom by about its title's height; the box keeps its size, so on Windows nothing moves
+            this.cLabel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.cLabel1.AutoSize = true;
             this.cLabel1.ForeColor = System.Drawing.Color.Black;
             this.cLabel1.Location = new System.Drawing.Point(16, 40);
@@ -1282,7 +1284,8 @@ namespace MeltaLor
             // 
             // cboFnOProduct
             // 
-            this.cboFnOProduct.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            // Anchored to the top too: Mono lifts a group box's controls anchored to neither its top nor its bottom by about its title's height; the box keeps its size, so on Windows nothing moves
+            this.cboFnOProduct.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
             this.cboFnOProduct.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
             this.cboFnOProduct.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
             this.cboFnOProduct.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1529,7 +1532,8 @@ namespace MeltaLor
             // 
             // chkDefaultCursor
             // 
-            this.chkDefaultCursor.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            // Anchored to the top too: Mono lifts a group box's controls anchored to neither its top nor its bottom by about its title's height; the box keeps its size, so on Windows nothing moves
+            this.chkDefaultCursor.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
             this.chkDefaultCursor.AutoSize = true;
             this.chkDefaultCursor.Checked = true;
             this.chkDefaultCursor.CheckState = System.Windows.Forms.CheckState.Checked;

@@ -70,7 +70,8 @@ namespace Core
                 control.AutoSize = true;
                 control.Margin = new Padding(control.Margin.Left, 0, control.Margin.Right, 0);
                 var column = ColumnStyles[GetColumn(control)];
-                float width = Math.Max(column.Width, control.PreferredSize.Width + control.Margin.Horizontal);
+                float spanned = Enumerable.Range(GetColumn(control) + 1, GetColumnSpan(control) - 1).Sum(c => ColumnStyles[c].Width);
+                float width = Math.Max(column.Width, control.PreferredSize.Width + control.Margin.Horizontal - spanned);
                 grown += width - column.Width;
                 column.Width = width;
             }
