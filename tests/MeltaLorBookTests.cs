@@ -228,8 +228,11 @@ namespace Tests
         /// <summary>
         /// The captions that a wider font (Mono's) wrapped in their cells, the second line hidden,
         /// read whole at the windows' first size: an auto-sized control is as wide as its caption
-        /// on one line, another as wide as the caption's measure, each is a line high and lies
-        /// inside its window. A row a window: how it opens, its type and the controls.
+        /// on one line, another as wide as the caption's measure, each is a line high, lies
+        /// inside its window and is covered by no other control (a group box's title, a line of
+        /// its font as wide as its text, by none of the box's controls). A row a window: how it
+        /// opens, its type and the controls. Preferences opens as Reports > Preferences makes it,
+        /// shown without waiting for its close.
         /// </summary>
         [Fact]
         public void CaptionsReadWholeAtTheirFirstSize()
@@ -239,7 +242,8 @@ namespace Tests
             {
                 (TradeFactory.ShowViewHolding, "FrmHolding btnSquareOffAll chkSqMktPrice"),
                 (() => TradeFactory.ShowNetPosition(0), "FrmNetPosition lblTotBuyQty lblTotalBuyVal lblTotSellQty lblTotalSellVal lblCfBuyQty lblCfBuyValue lblTotCfSellQty lblTotCfSellValue chkEntireQty chkMarketPrice lblOptionType lblExpiryDate"),
-                (() => TradeFactory.ShowTradeBook(0), "FrmTradeBook btnRefresh lblInstrment lblClientcode lblOptionType lblExpiryDate")
+                (() => TradeFactory.ShowTradeBook(0), "FrmTradeBook btnRefresh lblInstrment lblClientcode lblOptionType lblExpiryDate"),
+                (() => new MeltaLor.FrmPreference { Height = 550, Width = 488 }.Show(), "FrmPreference chkneworderscreen groupBox3 cGroupBox1 lblconfirm")
             }, row =>
             {
                 row.open();
@@ -247,8 +251,14 @@ namespace Tests
                 var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == names[0]);
                 foreach (var control in names.Skip(1).Select(name => Find(window, name)))
                     Assert.True(control.Width >= (control.AutoSize ? control.PreferredSize : TextRenderer.MeasureText(control.Text, control.Font)).Width
-                        && control.Height >= control.Font.Height && ProgMonoJobsTests.Inside(control), control.Name + " " + control.Bounds);
+                        && control.Height >= control.Font.Height && ProgMonoJobsTests.Inside(control) && Uncovered(control), control.Name + " " + control.Bounds);
             });
+        }
+
+        static bool Uncovered(Control control)
+        {
+            var caption = control is GroupBox ? new System.Drawing.Rectangle(0, 0, 8 + TextRenderer.MeasureText(control.Text, control.Font).Width, control.Font.Height) : control.Bounds;
+            return (control is GroupBox ? control : control.Parent).Controls.Cast<Control>().All(c => c == control || !c.Visible || !c.Bounds.IntersectsWith(caption));
         }
 
         /// <summary>
