@@ -1340,6 +1340,9 @@ namespace MeltaLor
             btnRefresh.Enabled = false;
             // The layout is saved before fetching so the reloaded grid keeps the current columns.
             SaveGridProperties();
+            // The bridge has one positions callback for the window and Trader View's tab alike, so
+            // it is pointed at this panel before the call: the rows come to the panel that asked.
+            portfolioApiBridge.NetPositionCallback = NetPositionCallback;
             portfolioApiBridge.GetPositions(TradeFactory.apiVersion);
             SetFocus();
             // Refresh stays disabled for 15 seconds to throttle position requests. The re-enable
@@ -1362,6 +1365,7 @@ namespace MeltaLor
         {
             if (obj == null) return;
             SaveGridProperties();
+            portfolioApiBridge.NetPositionCallback = NetPositionCallback;
             portfolioApiBridge.GetPositions(TradeFactory.apiVersion);
         }
 
