@@ -164,6 +164,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// Once Trader View has built its Positions tab, a buy shows in the Net Position window on
+        /// the window's Refresh, not in the tab; the tab's Refresh fills the tab.
+        /// </summary>
+        [Fact]
+        public void TheNetPositionWindowsRefreshFillsTheWindowAfterTraderViewsPositionsTabWasBuilt()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            TradeFactory.ShowNetPosition(0);
+            var window = Application.OpenForms.OfType<MeltaLor.FrmNetPosition>().Single();
+            TradeFactory.ShowTraderViewWorkSpace();
+            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
+            ((TabControl) Find(view, "tabCtrlBottom")).SelectedIndex = 1;
+            var tab = Find(view, "tabPositions");
+            Func<Control, string[]> rows = positions => ((DataGridView) Find(positions, "dataGridViewNetPosition")).Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells["tradingsymbol"].Value + " " + r.Cells["day_buy_value"].Value).ToArray();
+            MarketOrder(TradeFactory.BuyOrder, scrip.Key);
+            ((Button) Find(window, "btnRefresh")).PerformClick();
+            Assert.StartsWith(scrip.Value + " ", Assert.Single(rows(window)));
+            ((Button) Find(tab, "btnRefresh")).PerformClick();
+            Assert.Equal(rows(window), rows(tab));
+        }
+
+        /// <summary>
         /// Once Trader View has built its order book, and again once it is closed, the Order Book
         /// window's Refresh fills the window, not the tab; the tab's Refresh fills the tab.
         /// </summary>
