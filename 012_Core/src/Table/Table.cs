@@ -29,6 +29,10 @@ namespace Core.Table
         /// A grid column's own minimum width, which a column gets back once it no longer fills.
         /// </summary>
         private const int ColumnMinimumWidth = 5;
+        /// <summary>
+        /// Mono's first drawn column, a place in display order; Windows has no such field.
+        /// </summary>
+        private static readonly System.Reflection.FieldInfo MonoFirstColumn = typeof(DataGridView).GetField("first_col_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         private Font _headerFont;
         private Font _itemsFont;
         private Color _itemsColor;
@@ -238,6 +242,11 @@ namespace Core.Table
             _grid.ColumnWidthChanged += grid_ColumnWidthChanged;
             _grid.Resize += grid_Resize;
             _grid.VisibleChanged += grid_VisibleChanged;
+            if (MonoFirstColumn != null)
+            {
+                _grid.Scroll += grid_Scroll;
+                _grid.Controls.OfType<HScrollBar>().First().Scroll += grid_Scroll;
+            }
 
             _grid.MouseDown += grid_MouseDown;
             _grid.MouseMove += grid_MouseMove;
@@ -419,6 +428,26 @@ namespace Core.Table
         private void grid_VisibleChanged(object sender, EventArgs e)
         {
             _grid.PerformLayout();
+        }
+
+        /// <summary>
+        /// Under Mono the grid draws from the column at MonoFirstColumn, which Mono finds from the
+        /// horizontal bar's value by adding every column's width in index order, hidden ones too,
+        /// while the bar spans the shown columns only: where hidden columns come before shown ones
+        /// (a watch list's Token, Name, Series and time, and the twelve after Exp. Date) the bar's
+        /// end drew from a column well short of the one grid_Resize stops it at, and Prev Open,
+        /// OI-Combined Fut, 5 Days Avg Vol and Prev OI stayed out of reach. The column is found
+        /// again from the shown columns after Mono's: after the bar's Scroll, which Mono handles
+        /// first, and after the grid's, which follows Mono's when a resize or a key moves it.
+        /// </summary>
+        private void grid_Scroll(object sender, ScrollEventArgs e)
+        {
+            int left = sender is HScrollBar ? e.NewValue : _grid.Controls.OfType<HScrollBar>().First().Value;
+            var columns = _grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+            int first = columns.FindIndex(c => c.Visible && (left -= c.Width) < 0);
+            if (first < 0) return;
+            MonoFirstColumn.SetValue(_grid, first);
+            _grid.Invalidate();
         }
 
         private void grid_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
