@@ -224,6 +224,34 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A watch list hides Token, Name, Series and the time ahead of its price columns: its
+        /// scroll bar at the end shows the last column whole (under Mono it stopped short by the
+        /// hidden columns' width, Prev OI and the three before it out of reach).
+        /// </summary>
+        [Fact]
+        public void ATableWithHiddenColumnsAheadEndsItsScrollBarWithItsLastColumnWhole()
+        {
+            Core.Table.Themes.LoadTheme(0);
+            var columns = new[] { "TICKER", "TOKEN", "LAST", "LOW", "HIGH" }.Select((name, i) => new Core.Table.TableColumn(name, i == 1 ? 50 : 100, i, i != 1, true)).ToArray();
+            var table = new Core.Table.Table(new Core.Table.TableManager(), columns) { RowCount = 7 };
+            using (var form = new Form { ClientSize = new Size(218, 150), Controls = { table.Grid } })
+            {
+                form.Show();
+                Application.DoEvents();
+                var bar = table.Grid.Controls.OfType<HScrollBar>().First();
+                var arrow = (IntPtr)((8 << 16) | (bar.Width - 8));
+                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                for (int i = 0; i < 5; i++)
+                {
+                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x201, (IntPtr)1, arrow) });
+                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x202, IntPtr.Zero, arrow) });
+                    Application.DoEvents();
+                }
+                Assert.InRange(table.Grid.GetColumnDisplayRectangle(4, false).Right, 100, table.Grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
+            }
+        }
+
         private class TestWindow : WSForm
         {
             public object Shown;
