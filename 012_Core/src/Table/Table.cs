@@ -403,7 +403,11 @@ namespace Core.Table
         /// Resize and ColumnWidthChanged, and after Resize draws from the column that holds the
         /// bar's value, which it keeps when the bar goes: where every column fits beside the
         /// vertical bar at its own width (the filled one at its minimum), the value goes back to
-        /// the start, as Windows drops its offset with the bar.
+        /// the start, as Windows drops its offset with the bar. Elsewhere Mono trims the value to
+        /// the bar's new stop only while painting, after Resize has chosen the column at the old
+        /// value, so a grid enlarged at the bar's end kept its first column and a blank band on
+        /// the right (Underlying Futures, R/S Levels): under Mono the value is trimmed here, as
+        /// Windows shrinks its offset to keep the last column at the right edge.
         /// </summary>
         private void grid_Resize(object sender, EventArgs e)
         {
@@ -415,8 +419,11 @@ namespace Core.Table
                 rest += column.Width;
             }
             _grid.RowHeadersWidth = Math.Max(4, width - rest - 1);
+            var bar = _grid.Controls.OfType<HScrollBar>().First();
             if (_grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill ? c.MinimumWidth : c.Width) <= width)
-                _grid.Controls.OfType<HScrollBar>().First().Value = 0;
+                bar.Value = 0;
+            else if (MonoFirstColumn != null)
+                bar.Value = Math.Min(bar.Value, _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - rest);
         }
 
         /// <summary>
