@@ -201,10 +201,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Tools > R/S Levels scrolled to its last column and then enlarged until every column
-        /// fits: the first column shows again at the left edge and the last fills the rest (under
-        /// Mono the grid kept its offset, the first columns off to the left with no bar to bring
-        /// them back).
+        /// Tools > R/S Levels scrolled to its last column and then enlarged: while not every column
+        /// fits, the last still ends at the right edge (under Mono it kept its first column and a
+        /// blank band on the right); once every column fits, the first column shows again at the
+        /// left edge and the last fills the rest (under Mono the grid kept its offset, the first
+        /// columns off to the left with no bar to bring them back).
         /// </summary>
         [Fact]
         public void AScrolledTableEnlargedUntilEveryColumnFitsShowsItsFirstColumn()
@@ -217,6 +218,9 @@ namespace Tests
                 form.Show();
                 Application.DoEvents();
                 table.Grid.CurrentCell = table.Grid[2, 3];
+                form.ClientSize = new Size(216, 120);
+                Application.DoEvents();
+                Assert.Equal(200, table.Grid.GetColumnDisplayRectangle(2, false).Right);
                 form.ClientSize = new Size(400, 120);
                 Application.DoEvents();
                 Assert.Equal(new[] { 0, 400 },
