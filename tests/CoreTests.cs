@@ -187,16 +187,22 @@ namespace Tests
                 table.RowCount = 7;
                 form.Show();
                 Application.DoEvents();
-                var bar = table.Grid.Controls.OfType<HScrollBar>().First();
-                var arrow = (IntPtr)((8 << 16) | (bar.Width - 8));
-                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                for (int i = 0; i < 5; i++)
-                {
-                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x201, (IntPtr)1, arrow) });
-                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x202, IntPtr.Zero, arrow) });
-                    Application.DoEvents();
-                }
+                ClickTheBarsRightArrow(table, 5);
                 Assert.InRange(table.Grid.GetColumnDisplayRectangle(1, false).Right, 100, table.Grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
+            }
+        }
+
+        /// <summary>Clicks the table's horizontal scroll bar's right arrow, as the mouse does.</summary>
+        static void ClickTheBarsRightArrow(Core.Table.Table table, int times)
+        {
+            var bar = table.Grid.Controls.OfType<HScrollBar>().First();
+            var arrow = (IntPtr)((8 << 16) | (bar.Width - 8));
+            var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            for (int i = 0; i < times; i++)
+            {
+                wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x201, (IntPtr)1, arrow) });
+                wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x202, IntPtr.Zero, arrow) });
+                Application.DoEvents();
             }
         }
 
@@ -243,15 +249,7 @@ namespace Tests
             {
                 form.Show();
                 Application.DoEvents();
-                var bar = table.Grid.Controls.OfType<HScrollBar>().First();
-                var arrow = (IntPtr)((8 << 16) | (bar.Width - 8));
-                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                for (int i = 0; i < 5; i++)
-                {
-                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x201, (IntPtr)1, arrow) });
-                    wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x202, IntPtr.Zero, arrow) });
-                    Application.DoEvents();
-                }
+                ClickTheBarsRightArrow(table, 5);
                 Assert.InRange(table.Grid.GetColumnDisplayRectangle(4, false).Right, 100, table.Grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
             }
         }
