@@ -413,17 +413,18 @@ namespace Core.Table
         {
             int width = _grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
             int rest = 0;
-            foreach (var column in _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderByDescending(c => c.DisplayIndex))
+            var shown = _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+            foreach (var column in shown.OrderByDescending(c => c.DisplayIndex))
             {
                 if (rest + column.Width > width) break;
                 rest += column.Width;
             }
             _grid.RowHeadersWidth = Math.Max(4, width - rest - 1);
             var bar = _grid.Controls.OfType<HScrollBar>().First();
-            if (_grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill ? c.MinimumWidth : c.Width) <= width)
+            if (shown.Sum(c => c.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill ? c.MinimumWidth : c.Width) <= width)
                 bar.Value = 0;
             else if (MonoFirstColumn != null)
-                bar.Value = Math.Min(bar.Value, _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - rest);
+                bar.Value = Math.Min(bar.Value, shown.Sum(c => c.Width) - rest);
         }
 
         /// <summary>
