@@ -108,6 +108,15 @@ namespace Tests
             });
         }
 
+        /// <summary>Opens Trader View and chooses the second page of its tab control of that name, which builds the page.</summary>
+        static Control TraderViewTab(string tabControl, string page)
+        {
+            TradeFactory.ShowTraderViewWorkSpace();
+            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
+            ((TabControl) Find(view, tabControl)).SelectedIndex = 1;
+            return Find(view, page);
+        }
+
         /// <summary>
         /// Trader View's Trade Book tab lists the trades the Trade Book window lists, and once the
         /// tab has asked, the window's Refresh still fills the window, not the tab.
@@ -120,10 +129,7 @@ namespace Tests
             MarketOrder(TradeFactory.BuyOrder, scrip.Key);
             TradeFactory.ShowTradeBook(scrip.Key);
             var window = Application.OpenForms.OfType<MeltaLor.FrmTradeBook>().Single();
-            TradeFactory.ShowTraderViewWorkSpace();
-            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
-            ((TabControl) Find(view, "tabControlTop")).SelectedIndex = 1;
-            var tab = Find(view, "tabTradeBook");
+            var tab = TraderViewTab("tabControlTop", "tabTradeBook");
             Func<Control, string[]> trades = book => ((DataGridView) Find(book, "dataGridViewTradeBook")).Rows.Cast<DataGridViewRow>()
                 .Select(r => r.Cells["tradingsymbol"].Value + " " + r.Cells["quantity"].Value + " " + r.Cells["trade_id"].Value).ToArray();
             Assert.StartsWith(scrip.Value + " 10 ", Assert.Single(trades(window)));
@@ -149,10 +155,7 @@ namespace Tests
             MarketOrder(TradeFactory.BuyOrder, scrip.Key);
             MarketOrder(TradeFactory.SellOrder, scrip.Key);
             TradeFactory.ShowNetPosition(0);
-            TradeFactory.ShowTraderViewWorkSpace();
-            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
-            ((TabControl) Find(view, "tabCtrlBottom")).SelectedIndex = 1;
-            var tab = Find(view, "tabPositions");
+            var tab = TraderViewTab("tabCtrlBottom", "tabPositions");
             ((Button) Find(tab, "btnRefresh")).PerformClick();
             Assert.All(new[] { Application.OpenForms.OfType<MeltaLor.FrmNetPosition>().Single(), tab }, positions =>
             {
@@ -174,10 +177,7 @@ namespace Tests
             var scrip = MarketScrip();
             TradeFactory.ShowNetPosition(0);
             var window = Application.OpenForms.OfType<MeltaLor.FrmNetPosition>().Single();
-            TradeFactory.ShowTraderViewWorkSpace();
-            var view = Application.OpenForms.OfType<MeltaLor.FrmTraderView>().Single();
-            ((TabControl) Find(view, "tabCtrlBottom")).SelectedIndex = 1;
-            var tab = Find(view, "tabPositions");
+            var tab = TraderViewTab("tabCtrlBottom", "tabPositions");
             Func<Control, string[]> rows = positions => ((DataGridView) Find(positions, "dataGridViewNetPosition")).Rows.Cast<DataGridViewRow>()
                 .Select(r => r.Cells["tradingsymbol"].Value + " " + r.Cells["day_buy_value"].Value).ToArray();
             MarketOrder(TradeFactory.BuyOrder, scrip.Key);
