@@ -122,8 +122,8 @@ namespace Charting.ChartData
             };
 
             // Today's live quote is appended once, only when its date differs from the last bar
-            // and it has a real close. data.Last() throws if the loaded list is empty.
-            if (data.Last().Date != newData.Date && close > 0)
+            // and it has a real close. An empty loaded list also takes the quote.
+            if ((data.Count == 0 || data.Last().Date != newData.Date) && close > 0)
             {
                 data.Add(newData);                
             }
