@@ -102,7 +102,7 @@ namespace Charting.ChartData
                         continue;
                     }
                     SymbolData bhd = new SymbolData();
-                    var obj = sdata.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    var obj = sdata.Split(new[] { "," }, StringSplitOptions.None);
                     bhd.Date = obj[0];
                     int date;
                     if (!int.TryParse(obj[0], out date))
