@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Core;
 
@@ -32,11 +33,11 @@ namespace Charting.ChartData
                     SymbolData sd = new SymbolData();
                     string[] data = st.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     sd.Date = data[2];
-                    double.TryParse(data[3], out sd.Open);
-                    double.TryParse(data[4], out sd.High);
-                    double.TryParse(data[5], out sd.Low);
-                    double.TryParse(data[6], out sd.Close);
-                    double.TryParse(data[7], out sd.Vol);
+                    double.TryParse(data[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out sd.Open);
+                    double.TryParse(data[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out sd.High);
+                    double.TryParse(data[5], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out sd.Low);
+                    double.TryParse(data[6], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out sd.Close);
+                    double.TryParse(data[7], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out sd.Vol);
                     if (lst.FindIndex(cd => sd.Date == cd.Date) < 0)
                         lst.Add(sd);
                 }
