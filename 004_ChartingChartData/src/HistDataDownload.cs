@@ -131,6 +131,7 @@ namespace Charting.ChartData
 
                 try
                 {
+                    _hdata.Clear();
                     SetPath(_mid);
                     HistDataDownloadPath();
                     if (DownloadHistory())
@@ -218,7 +219,7 @@ namespace Charting.ChartData
 
                             byte[] dsize = cw.DownloadData(new Uri(iurl));
                             if (dsize.Length == 0)
-                                return;
+                                continue;
 
                             byte[] data = LZ4Compression.Decompress(dsize);
 
@@ -465,7 +466,7 @@ namespace Charting.ChartData
                         break;
                 }
 
-                if (string.IsNullOrEmpty(path)) return;
+                if (string.IsNullOrEmpty(path)) continue;
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
 
