@@ -139,6 +139,7 @@ namespace Charting.ChartData
                 count = global::Data.Index.ICount(_indName);
 
                 if (count == 0) return null;
+                if (count < _rc) return null;
 
                 cd = new SymbolData[count - _rc];
 
@@ -247,11 +248,13 @@ namespace Charting.ChartData
                     {
                         byte[] mdata = File.ReadAllBytes(fileName);
                         if (mdata.Length == 0)
-                            continue;
+                        {
+                            mdata = DownIntraHistory(ltDate, sym);
+                            if (mdata == null)
+                                continue;
 
-                        mdata = DownIntraHistory(ltDate, sym);
-
-                        File.WriteAllBytes(_path + ltDate + sym + ".dat", mdata);
+                            File.WriteAllBytes(_path + ltDate + sym + ".dat", mdata);
+                        }
                         int t;
                         int.TryParse(sym, out t);
 
@@ -325,7 +328,7 @@ namespace Charting.ChartData
                 qty += data[i++] << 8;
                 qty += data[i++] << 0;
 
-                if (qty > 0 && Symbols.Symbols.Segment(tok) == 3)
+                if (Symbols.Symbols.Segment(tok) == 3)
                     sd.Close = ((float)tp) / 10000;
                 else
                     sd.Close = ((float)tp) / 100;
