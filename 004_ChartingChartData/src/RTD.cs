@@ -191,22 +191,22 @@ namespace Charting.ChartData
 
 
 
-            // Set before any early return, so if a branch below returns early it stays true and
-            // later live ticks are not aggregated.
+            // Set before loading; the zero-days branch clears it on return, while other early
+            // returns below leave it true and later live ticks are not aggregated.
             _isIntraHisUpdate = true;
             _intraHistoryDays = ndays;
             _currDate = LoginManager.JDTime / 86400;
             // Zero days shows only today's ticks, loading them from Trades when none are held yet.
             if (ndays == 0)
             {
-                if (_currDate == 0) return;
+                if (_currDate == 0) { SubscribeEvent(); _isIntraHisUpdate = false; return; }
                 lock (Locker)
                 {
                     _aggregateData.Clear();
                     if (_ticksData.Count == 0)
                     {
                         List<TickData> ttd = Trades.GetTickData(_symbol, 0);
-                        if (ttd == null || ttd.Count <= 0) return;
+                        if (ttd == null || ttd.Count <= 0) { SubscribeEvent(); _isIntraHisUpdate = false; return; }
                         ttd.ForEach(t =>
                         {
                             t.tdate = _currDate;
@@ -217,6 +217,8 @@ namespace Charting.ChartData
                     UpdateAggregateData();
                 }
 
+                SubscribeEvent();
+                _isIntraHisUpdate = false;
                 return;
             }
             // Without a token market 1 is used.
