@@ -542,14 +542,14 @@ namespace Charting.Graph
                 _tokVal.Clear();
                 ArrayList arrItems = new ArrayList();
                 // Series "XX" shows the name rather than the ticker. _tokVal maps display text
-                // back to the token, so a display string that appears twice makes Add throw, and
-                // the rest of the list is abandoned to the catch.
+                // back to the token, so a display string that appears again is skipped and only
+                // its first token is kept.
                 for (int i = 0; i < _idxToken.Count; i++)
                 {
                     var ti = Symbols.Symbols.Series(_idxToken[i]) == "XX"
                         ? Symbols.Symbols.Name(_idxToken[i])
                         : Symbols.Symbols.Ticker(_idxToken[i]);
-                    if (ti == "") continue;
+                    if (ti == "" || _tokVal.ContainsKey(ti)) continue;
                     _tokVal.Add(ti, _idxToken[i]);
                     arrItems.Add(ti);
                 }
@@ -592,11 +592,8 @@ namespace Charting.Graph
         {
             EventManager.Remove("HistoryUpdated", OnHistoryUpdated);
             EventManager.Remove("TickQuery", OnTickQuery);
-            if (LoginManager.Entitlement <= FeatureMaster.UserGold)
-            {
-                EventManager.Remove("UpdateSTS", OnUpdateSts);
-                EventManager.Remove("UpdateIndex", OnUpdateIndex);
-            }
+            EventManager.Remove("UpdateSTS", OnUpdateSts);
+            EventManager.Remove("UpdateIndex", OnUpdateIndex);
             EventManager.Remove("ThemeChanged", ThemeChanged);
             EventManager.Remove("ResetCharts", MarketOpen);
             for (int i = 0; i < _chart.CompareCount; i++)
@@ -619,11 +616,12 @@ namespace Charting.Graph
         /// CSet.dat holds one setting per line in a fixed order: toolbar, hide, left panel,
         /// previous close, level, volume panel, vertical grid, horizontal grid, style, auto
         /// template save. Flags are written as "1" or "0", so any reader depends on this order. The
-        /// directory is created only for the second file, so the StreamWriter can throw if _path
-        /// does not exist yet.
+        /// directory is created before the first file is written.
         /// </summary>
         public void SaveSet()
         {
+            if (!Directory.Exists(_path))
+                Directory.CreateDirectory(_path);
             using (StreamWriter wr = new StreamWriter(_path + @"CSet.dat"))
             {
                 var d = tsmiToolbar.Checked ? "1" : "0";
