@@ -408,9 +408,9 @@ namespace Charting.Graph
 
             if (!IsSector)
             {
-                // The UI is locked before the background download starts. It is only unlocked in
-                // the continuation, which runs only when the task ends normally. A faulted task
-                // leaves the toolbar disabled.
+                // The UI is locked before the background download starts. It is unlocked in the
+                // continuation, which runs whether the task ends normally or faults. A fault is
+                // logged there.
                 AnimationLoading(true);
                 ActivateToolbarMenu(false);
                 try
@@ -422,15 +422,16 @@ namespace Charting.Graph
                         IntrdayCAApply.Instance.IntradayDownload(Token);
                     }).ContinueWith(task =>
                     {
+                        if (task.IsFaulted) AppLogs.Logs.Instance.Error(task.Exception);
                         // change ui
                         this.BeginInvoke((MethodInvoker)delegate
                         {
                             AnimationLoading(false);
                             ActivateToolbarMenu(true);
                             // Reloads the 5-minute intraday view so the adjusted data is shown.
-                            ChartTypeChange("5");
+                            if (!task.IsFaulted) ChartTypeChange("5");
                         });
-                    }, System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion);
+                    });
                 }
                 catch (AggregateException aggEx)
                 {
@@ -519,8 +520,8 @@ namespace Charting.Graph
                 // written.
                 if (IsSector || currPrice <= 0) return;
                 var symName = symOpType == "XX" ? Symbols.Symbols.Name(Token) : Symbols.Symbols.Ticker(Token);
-                // Offline order line: time, side, exchange, name, price, quantity 1. No newline is
-                // written, so lines appended on the same day run together in the file.
+                // Offline order line: time, side, exchange, name, price, quantity 1. Each line
+                // ends with a newline, so lines appended on the same day stay separate.
                 string strBuyOrder = DateTime.Now.ToString("yyyyMMdd hh:mm:ss tt") + ",Buy," + symExCahnge + "," + symName + "," + finalPrice + ",1";
 
                 // Cancelling the confirm leaves the file untouched. The write happens only after
@@ -529,7 +530,7 @@ namespace Charting.Graph
                         "You have placed an order to buy 1 share of " + symName + " @ " + finalPrice,
                         ConfirmBox.Buttons.OKCancel, ConfirmBox.Icons.Info) != DialogResult.OK) return;
                 using (var writer = new StreamWriter(filename, true))
-                    writer.Write(strBuyOrder);
+                    writer.WriteLine(strBuyOrder);
             }
             else
             {
@@ -542,9 +543,10 @@ namespace Charting.Graph
 
         private static double RoundToTickSizeUp(double price, double tickSize)
         {
-            // Rounds up to the next tick multiple. A price already on a tick still moves up a full
-            // tick: 100.00 with tick 0.05 gives 100.05, and 100.02 gives 100.05. A zero tick size
-            // makes the remainder NaN, so the result is NaN.
+            // Rounds up to the next tick multiple. A price already on a tick is kept: 100.00 with
+            // tick 0.05 gives 100.00, and 100.02 gives 100.05. A zero tick size makes the
+            // remainder NaN, so the result is NaN.
+            if (tickSize != 0 && (decimal)price % (decimal)tickSize == 0m) return price;
             return price + (tickSize - price % tickSize);
         }
 
@@ -577,7 +579,7 @@ namespace Charting.Graph
                     ConfirmBox.Show("You have placed an order to sell 1 share of " + symName + " @ " + finalPrice,
                         ConfirmBox.Buttons.OKCancel, ConfirmBox.Icons.Info) != DialogResult.OK) return;
                 using (var writer = new StreamWriter(filename, true))
-                    writer.Write(strSellOrder);
+                    writer.WriteLine(strSellOrder);
             }
             else
             {
