@@ -94,6 +94,10 @@ namespace Charting.Graph
             {
                 _cchart.RemoveObject(STOCKCHARTXLib.ObjectType.ObjectTypeHorizontalLine, objectName);
             }
+            else
+            {
+                _cchart.RemoveObject(objectType, objectName);
+            }
         }
 
         private void cchart_ClickEvent(object sender, EventArgs e)
@@ -696,7 +700,10 @@ namespace Charting.Graph
             foreach (KeyValuePair<string, ISignal> item in SignalDict)
             {
                 if (item.Value.IsSelect)
+                {
                     item.Value.EndRecordCount = 0;
+                    item.Value.LastResultCount = 0;
+                }
             }
         }
         public void RemoveSignals(string key)
