@@ -99,9 +99,10 @@ namespace Charting.Graph
                     Encoding.Unicode))
                     fw.Write(write);
             }
-            catch
+            catch (Exception ex)
             {
-                // Any write failure is dropped without telling the user.
+                // Any write failure is shown to the user.
+                MessageBox.Show(ex.Message);
                 return;
             }
         }
