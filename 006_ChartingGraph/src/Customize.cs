@@ -188,10 +188,9 @@ namespace Charting.Graph
             chart.HorizontalSeparatorColor = cust.lblColorPanelSeparator.BackColor = Color.Black;
             chart.Gridcolor = cust.lblColorGrid.BackColor = Color.FromArgb(225, 225, 225);
             chart.ValuePanelColor = cust.lblColorTooltip.BackColor = Color.FromArgb(225, 225, 225);
-            // These series colors are also taken from the snapshot, not from the defaults set on
-            // CustomizeInfoInstance above.
-            chart.set_SeriesColor(chart.Symbol + ".volume", ColorTranslator.ToOle(pc.VolumeColor));
-            chart.set_SeriesColor(chart.Symbol + ".close", ColorTranslator.ToOle(pc.PriceColor));
+            // These series colors are taken from the defaults set on CustomizeInfoInstance above.
+            chart.set_SeriesColor(chart.Symbol + ".volume", ColorTranslator.ToOle(CustomizeInfoInstance.VolumeColor));
+            chart.set_SeriesColor(chart.Symbol + ".close", ColorTranslator.ToOle(CustomizeInfoInstance.PriceColor));
             // The swatches are refreshed from the chart so PutChanges below saves what the series
             // now use.
             cust.lblColorVolume.BackColor = ColorTranslator.FromOle(chart.get_SeriesColor(chart.Symbol + ".volume"));
