@@ -123,6 +123,14 @@ namespace Charting.Graph
                     // message.
                     Logs.Write(exw);
                 }
+                catch (IOException exio)
+                {
+                    ConfirmBox.Show(fname + "  : could not be saved. " + exio.Message);
+                }
+                catch (UnauthorizedAccessException exua)
+                {
+                    ConfirmBox.Show(fname + "  : could not be saved. " + exua.Message);
+                }
             }
         }
 
