@@ -41,7 +41,7 @@ namespace Tests
         public void TheIndicatorRulesSignalAtTheRecordsWorkedByHand()
         {
             // Averages of 2 and 3 closes: 2 over 3 from record 3, under at 6 (11.5 < 12), over
-            // again at 9 (11.5 > 11). The EMA rule crosses the same plain averages.
+            // again at 9 (11.5 > 11). The EMA rule's exponential averages cross there too.
             double[] closes = { 10, 11, 12, 13, 12, 11, 10, 11, 12, 13 };
             Assert.Equal("Sell@6 Buy@9", Signals(new SMA(Bars(closes)), 2, 3));
             Assert.Equal("Sell@6 Buy@9", Signals(new EMA(Bars(closes)), 2, 3));

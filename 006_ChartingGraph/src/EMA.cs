@@ -70,7 +70,7 @@ namespace Charting.Graph
                 int indPanel = _chart.AddChartPanel();
 
                 //EMA 1
-                _chart.AddIndicatorSeries(Indicator.indSimpleMovingAverage, "EMA1SIG", indPanel, false);
+                _chart.AddIndicatorSeries(Indicator.indExponentialMovingAverage, "EMA1SIG", indPanel, false);
                 _chart.set_IndPropStr("EMA1SIG", 1, _chart.Symbol + ".close");
                 // The argument is unboxed as int, so it must be a boxed int. Any other type
                 // throws, and the exception is logged.
@@ -79,7 +79,7 @@ namespace Charting.Graph
                 UpdateChart();
                 
                 //EMA 2
-                _chart.AddIndicatorSeries(Indicator.indSimpleMovingAverage, "EMA2SIG", indPanel, false);
+                _chart.AddIndicatorSeries(Indicator.indExponentialMovingAverage, "EMA2SIG", indPanel, false);
                 _chart.set_IndPropStr("EMA2SIG", 1, _chart.Symbol + ".close");
                 _chart.set_IndPropInt("EMA2SIG", 2, (short)(int)_argsVal[1]);
                 _chart.set_SeriesVisible("EMA2SIG", false);

@@ -58,6 +58,7 @@ namespace STOCKCHARTXLib
 	public enum Indicator
 	{
 		indSimpleMovingAverage,
+		indExponentialMovingAverage,
 		sccSMA,
 		sccMACD,
 		sccRSI,

@@ -13,8 +13,7 @@ namespace AxSTOCKCHARTXLib
         /// <summary>
         /// The names the chart's code gives the indicators it offers: ChartCtrl.AddIndicator puts
         /// a "... Moving Average" and the "Super Trend" on the price panel and numbers a second
-        /// "Relative Strength Index"; Chart.5 removes the "MACD" and the "Super Trend" by name. The
-        /// EMA rule's indSimpleMovingAverage is the same plain average as sccSMA, offered once.
+        /// "Relative Strength Index"; Chart.5 removes the "MACD" and the "Super Trend" by name.
         /// </summary>
         private static readonly Dictionary<Indicator, string> IndicatorNames = new Dictionary<Indicator, string>
         {
@@ -95,6 +94,9 @@ namespace AxSTOCKCHARTXLib
                     case Indicator.indSimpleMovingAverage:
                     case Indicator.sccSMA:
                         line = Average(Values(source), length);
+                        break;
+                    case Indicator.indExponentialMovingAverage:
+                        line = Ema(Values(source), length);
                         break;
                     case Indicator.sccRSI:
                         line = Rsi(Values(source), length);
