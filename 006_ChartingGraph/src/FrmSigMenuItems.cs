@@ -97,10 +97,10 @@ namespace Charting.Graph
         /// <param name="cont1">Control which owns the new form.</param>
         public void ShowMenuForm(ChartCtrl cont, Control cont1)
         {
-            // Chart is assigned on this instance. The new form is built from this instance's
+            // Chart is assigned on the new form. The new form is built from this instance's
             // _chart.
-            Chart = cont;
             FrmSigMenuItems menuForm = new FrmSigMenuItems(_chart);
+            menuForm.Chart = cont;
             // This centres the form using only cont1's size, not its position. For example, a
             // 800x600 cont1 and a 340x220 form give (400-170, 300-110) = (230, 190). Integer
             // division drops odd halves.
