@@ -123,6 +123,7 @@ namespace Charting.Graph
                                 var siginfo = new SignalResult(i, TargetSignal.Buy, "STOCHASTIC (BUY)");
                                 _result.Add(siginfo);
                                 _ml = false;
+                                _mh = true;
                                 _isAvailable = true;
                             }
                         }
