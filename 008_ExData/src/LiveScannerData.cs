@@ -241,9 +241,9 @@ namespace ExData
                                     }
                                 }
 
-                                // The EPS list must exist whenever the scanner file was accepted;
-                                // ReadAllBytes throws on a missing file and the catch aborts the
-                                // remaining markets. An empty list moves on to the next market.
+                                // A missing or empty EPS list moves on to the next market.
+                                if (!File.Exists(Path + mid + ".EPSList.txt"))
+                                    continue;
                                 var epsData = Valrivia.Pack.Compression.DecompressEx(File.ReadAllBytes(Path + mid + ".EPSList.txt"));
                                 if (epsData.Trim() == "")
                                     continue;
