@@ -62,11 +62,12 @@ namespace ExData
                                 // Lines starting with "#" are comments.
                                 if (!(lineDetails.ToString().StartsWith("#")))
                                 {
-                                    // Empty fields are dropped by the split, so an empty column
-                                    // shifts every later column left. A line with fewer than six
-                                    // parts, or a non-numeric first part, throws, and the catch
-                                    // then stops loading all remaining lines and markets.
-                                    string[] lineParts = lineDetails.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                                    // Empty fields are kept by the split, so every column stays in
+                                    // place. A line with fewer than six parts, or a non-numeric
+                                    // first part, is logged and skipped, and loading continues.
+                                    try
+                                    {
+                                    string[] lineParts = lineDetails.Split(new string[] { "," }, StringSplitOptions.None);
                                     int tok = int.Parse(lineParts[0].ToString());
 
                                     string symbol = lineParts[1].ToString();
@@ -77,6 +78,11 @@ namespace ExData
                                     if (!ASMGSMData.ContainsKey(tok))
                                     {
                                         ASMGSMData.Add(tok, new LoadASMGSMDataStructute(symbol, ISINnum, smStage, smTYpe, stageSM));
+                                    }
+                                    }
+                                    catch (Exception lineEx)
+                                    {
+                                        Logs.Write("Exception in ASMGSM File processing:\t" + lineEx.ToString());
                                     }
 
                                 }
