@@ -46,8 +46,8 @@ namespace ExData
 
         static int GetSymbolNumber(int token)
         {
-            // Zero marks an unassigned token. Getters also call this, so asking about an unknown
-            // token assigns it a new empty slot returning 0 and uses up capacity.
+            // Zero marks an unassigned token. Getters read the table directly, so an unknown
+            // token maps to unused slot 0 and returns 0.
             if (lut[token] == 0)    // first entry
             {
                 nsyms++;
@@ -180,32 +180,32 @@ namespace ExData
 
         public static float Getwkclose(int t)
         {
-            var pos = GetSymbolNumber(t);
+            var pos = lut[t];
             return Onwk[pos];
         }
         public static float Getmonclose(int t)
         {
-            var pos = GetSymbolNumber(t);
+            var pos = lut[t];
             return Onemon[pos];
         }
         public static float Get3monclose(int t)
         {
-            var pos = GetSymbolNumber(t);
+            var pos = lut[t];
             return Thremon[pos];
         }
         public static float Get6monclose(int t)
         {
-            var pos = GetSymbolNumber(t);
+            var pos = lut[t];
             return Sixmon[pos];
         }
         public static float Get1yrclose(int t)
         {
-            var pos = GetSymbolNumber(t);
+            var pos = lut[t];
             return Oneyr[pos];
         }
         public static float Getclose(int t)
         {
-            var pos = GetSymbolNumber(t);
+            var pos = lut[t];
             return Ltc[pos];
         }
         /// <summary>
