@@ -193,9 +193,10 @@ namespace Data
                 }
                 catch (Exception e)
                 {
-                    // On a failure the loop goes on from wherever p stopped, which may be inside a
+                    // On a failure the rest of the buffer is dropped, since p may be inside a
                     // message.
                     Logs.Write(e, "DataParser Byte Process");
+                    break;
                 }
             }
             try
