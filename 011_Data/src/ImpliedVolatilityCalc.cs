@@ -111,7 +111,7 @@ namespace Data
             var b = irate - div;
             // Divides by guess and sqrt(exdays), so a zero volatility or zero time gives infinity
             // or NaN.
-            var z = (Math.Log((xprice * Math.Exp(-div * exdays)) / sprice) + (b + 0.5 * Math.Pow(guess, 2)) * exdays) / (guess * Math.Sqrt(exdays));
+            var z = (Math.Log(xprice / sprice) + (b + 0.5 * Math.Pow(guess, 2)) * exdays) / (guess * Math.Sqrt(exdays));
             var zFirst = z - guess * Math.Sqrt(exdays);
             var cFirst = Myerf(z);
             var pFirst = Myerf(zFirst);
