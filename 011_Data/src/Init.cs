@@ -20,6 +20,7 @@ namespace Data
             var host = "localhost";
             var port = 9000;
             udp = new UdpClient();
+            udp.Client.ReceiveTimeout = 1000;
             ep = new IPEndPoint(IPAddress.Any, 0);
             udp.Connect(host, port);
             var th = new Thread(process) { Name = "MDS Thread", IsBackground = true };
@@ -39,7 +40,7 @@ namespace Data
                 udp.Send(d, 4);
                 try
                 {
-                    // Receive blocks with no timeout, so a silent peer stalls the loop.
+                    // Receive times out after the send period, so a silent peer only skips one round.
                     var seq1 = GetSeq(udp.Receive(ref ep));
                     if (seq != seq1)
                     {
