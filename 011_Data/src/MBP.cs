@@ -205,12 +205,14 @@ namespace Data
             }
 
             // This method is async void, so callers cannot await it or observe its exceptions.
-            // Clear runs only after both awaits, which means depth decoded in between can be
-            // wiped.
+            // Clear runs before both awaits, so depth decoded in between is kept.
+            lock (Locker)
+            {
+                Clear(last);
+            }
             List<int> mbpList = new List<int> { token };
              await DataParseSnap.AddMbpTokens(mbpList);
              await  DataParseSnap.BestAddTokens(mbpList);
-            Clear(last);
         }
 
         /// <summary>
@@ -338,9 +340,13 @@ namespace Data
                     // Level 0 also feeds the symbol's best bid and ask, which keeps the quote
                     // screens in step with the depth.
                     Symbol.SymbolBestLEC(_t, Bprice[n], Bvol[n], Aprice[n], Avol[n]);
-                    // Skips 16 trailing bytes after the ten levels. This skip happens only on the
-                    // processed path.
+                    // Skips 16 trailing bytes after the ten levels.
                     p += 2 * 8;
+                }
+                else
+                {
+                    // Skips the ten levels and the 16 trailing bytes.
+                    p += 10 * 12 + 2 * 8;
                 }
             }
 
@@ -374,10 +380,10 @@ namespace Data
 
             int i = Find(_t);
 
-            // For an unknown token the level data is not consumed, so p points at the start of the
+            // For an unknown token the level data is decoded and discarded, so p points past the
             // levels when it is returned.
             if (i < 0)
-                return p;
+                return SkipMBPN(d, p);
 
             Uptime[i] = ut;
 
@@ -423,8 +429,32 @@ namespace Data
                         }
                     }
                 }
+                else
+                {
+                    // The slot was released or reused after Find: the levels are skipped too.
+                    p = SkipMBPN(d, p);
+                }
             }
             _doUpdate = true;
+            return p;
+        }
+
+        /// <summary>
+        /// Decodes and discards the five levels of an MBPN message, returning the index past them.
+        /// </summary>
+        private static int SkipMBPN(byte[] d, int p)
+        {
+            int dummy = 0;
+            for (int j = 0; j < 5; j++)
+            {
+                p++;
+                p = Utils.DecPrice(d, p, ref dummy);
+                p = Utils.DecQty(d, p, ref dummy);
+                p = Utils.DecQty(d, p, ref dummy);
+                p = Utils.DecPrice(d, p, ref dummy);
+                p = Utils.DecQty(d, p, ref dummy);
+                p = Utils.DecQty(d, p, ref dummy);
+            }
             return p;
         }
 
