@@ -24,11 +24,12 @@ namespace Data
         {
             Logs.Trace(string.Format("Exchange status: {0},{1}", (MarketId)segId, (MarketStatusCode)statusCode));
             var t1 = new Tuple<int, int>(segId, statusCode);
-            // Written outside the lock; only the snapshot rebuild is locked.
-            _statusTuples[segId] = t1;
-
+            // Written and snapshotted under the lock.
             lock (_locker)
+            {
+                _statusTuples[segId] = t1;
                 _keys = _statusTuples.Values.ToList();
+            }
         }
 
 
