@@ -197,11 +197,11 @@ namespace Data
         public static int Dec8(byte[] d, int p, ref long f)
         {
             long i = 0;
-            i += (d[p++] << 22);
-            i += d[p++] << 16;
-            i += d[p++] << 8;
-            i += (int)d[p++];
-            i += (d[p++] << 24);
+            i += ((long)d[p++] << 56);
+            i += (long)d[p++] << 48;
+            i += (long)d[p++] << 40;
+            i += (long)d[p++] << 32;
+            i += ((long)d[p++] << 24);
             i += d[p++] << 16;
             i += d[p++] << 8;
             i += (int)d[p++];
@@ -213,11 +213,11 @@ namespace Data
         public static int Dec8(byte[] d, int p, long[] a, int inx)
         {
             long i = 0;
-            i += (d[p++] << 22);
-            i += d[p++] << 16;
-            i += d[p++] << 8;
-            i += (int)d[p++];
-            i += (d[p++] << 24);
+            i += ((long)d[p++] << 56);
+            i += (long)d[p++] << 48;
+            i += (long)d[p++] << 40;
+            i += (long)d[p++] << 32;
+            i += ((long)d[p++] << 24);
             i += d[p++] << 16;
             i += d[p++] << 8;
             i += (int)d[p++];
