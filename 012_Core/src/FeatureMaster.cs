@@ -560,26 +560,27 @@ namespace Core
 
                         string fld;
 
+                        try
+                        {
                         switch (key)
                         {
                             #region "Allowed Features"
                             case "FE":
                                 OrderMenuItems(flds);
                                 fld = flds[0].Trim();
-                                if (fld.StartsWith("STRATEGYCODE"))
+                                if (fld.StartsWith("STRATEGYCODE") && flds.Length >= 2)
                                 {
                                     Strategycode = flds[1];
                                 }
 
-                                if (fld.StartsWith("HLDNGSQROFFALL"))
+                                if (fld.StartsWith("HLDNGSQROFFALL") && flds.Length >= 2)
                                 {
                                     EnableorDisableHoldingSquareoffall = flds[1];
                                 }
 
-                                if (fld.ToUpper() == "MINTRAILINGTICKS")
+                                if (fld.ToUpper() == "MINTRAILINGTICKS" && flds.Length >= 2 && int.TryParse(flds[1], out int minticks))
                                 {
-                                    var minticks = flds[1];
-                                    LoginManager.MinimumTralingTicks = int.Parse(minticks);
+                                    LoginManager.MinimumTralingTicks = minticks;
                                 }
                                 if (fld.ToUpper() == "BOORDERTYPE")
                                 {
@@ -1018,6 +1019,8 @@ namespace Core
                                 }
                             #endregion
                         }
+                        }
+                        catch (Exception) { }
                     }
                 }
 
@@ -1355,7 +1358,9 @@ namespace Core
                 var exflds = LoginManager.Exchanges[i].Split(',');
                 if (exflds.Length < 7)
                     continue;
-                var vals = ExchSegments[exflds[1].ToUpper()].Split(',');
+                if (!ExchSegments.TryGetValue(exflds[1].ToUpper(), out var segVal))
+                    continue;
+                var vals = segVal.Split(',');
                 if (vals.Length < 3)
                     continue;
                 if (vals[0] == "0")
