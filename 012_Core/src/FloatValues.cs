@@ -41,7 +41,7 @@ namespace Core
 
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			nonNumber = false;
+			nonNumber = e.Shift && e.KeyCode != Keys.Back;
 			if (e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9)
 			{
 				if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
