@@ -360,7 +360,7 @@ namespace Core.Table
                         // The row is removed from its old position first because a row already in
                         // the collection cannot be inserted again. The insert then puts it at the
                         // target index of the shortened list.
-                        if (rowToMove == null) return;
+                        if (rowToMove == null || rowToMove.DataGridView != _grid) return;
                         _grid.Rows.RemoveAt(DragDropSourceIndex);
                         _grid.Rows.Insert(DragDropTargetIndex, rowToMove);
                         _grid.Rows[DragDropTargetIndex].Selected = true;
@@ -719,10 +719,7 @@ namespace Core.Table
                     {
                         _grid.Columns[index].ToolTipText = t.TootipHeaderText;
                     }
-                    // The _cols[index] lookup assumes grid column indexes match positions in
-                    // _cols. This holds only when columns are added in array order to an empty
-                    // grid.
-                    if (_cols[index].IsAlignRight)
+                    if (t.IsAlignRight)
                     {
                         _grid.Columns[index].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     }
@@ -736,7 +733,7 @@ namespace Core.Table
             // Display indexes are applied in ascending order so each assignment lands in its final
             // slot. Setting a DisplayIndex shifts the other columns, so the value is checked and
             // set a second time if the first set did not stick.
-            foreach (TableColumn t in _cols.OrderBy(x => x.DisplayOrder).ToArray())
+            foreach (TableColumn t in _cols.Where(x => x != null).OrderBy(x => x.DisplayOrder).ToArray())
             {
                 if (t == null) continue;
                 string colName = t.ID;
@@ -1475,6 +1472,14 @@ namespace Core.Table
             {
                 var p = new Pen(Color.Red, 1);
                 e.Graphics.DrawLine(p, e.CellBounds.Left, e.CellBounds.Top - 1, e.CellBounds.Right, e.CellBounds.Top - 1);
+                p.Dispose();
+            }
+            nowBrush.Dispose();
+            txtBrush.Dispose();
+            sf.Dispose();
+            if (font != _itemsFont && font != e.CellStyle.Font)
+            {
+                font.Dispose();
             }
         }
 
