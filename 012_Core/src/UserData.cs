@@ -115,7 +115,15 @@ namespace Core
 
  private static void bw_DoWork(object sender, DoWorkEventArgs e)
   {
-    post();
+    try
+    {
+        post();
+    }
+    finally
+    {
+        _filepath = LoginManager.UserPath;
+        _upfilename = LoginManager.UserName;
+    }
   }
 
  private static void post()
@@ -132,6 +140,7 @@ namespace Core
  string filename = files[i].Name;
      //File or folders that should no be backup.
  if (filename == "Portfolio_Details.dat" || filename == "NoTransP_details.dat") continue;
+ if (filename.Length > 20 || files[i].Length > 0xffff) continue;
  var filestream = File.ReadAllBytes(_filepath + @"\" + filename);
  if (filenamedata.ContainsKey(filename) == false)
         {
@@ -204,6 +213,8 @@ namespace Core
         _filepath += "\\Portfolio";
         _downloadfn = LoginManager.UserName + "PF";
         Get();
+        _filepath = LoginManager.UserPath;
+        _downloadfn = LoginManager.UserName;
     }
  }
 }
