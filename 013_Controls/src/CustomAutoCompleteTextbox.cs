@@ -94,6 +94,7 @@ namespace Controls
             this.ParentChanged += new EventHandler(CustomAutoCompleteTextbox_ParentChanged);
             this.LostFocus += CustomAutoCompleteTextbox_LostFocus;
             myLbox.KeyUp += myLbox_KeyUp;
+            HideTimer.Tick += new EventHandler(DoHide);
         }
 
         private void CustomAutoCompleteTextbox_LostFocus(object sender, EventArgs e)
@@ -485,8 +486,11 @@ namespace Controls
                     myLbox.HeaderStyle = ColumnHeaderStyle.None;
                     // The first column holds the symbol text, and the narrow right-aligned column
                     // holds the exchange.
-                    myLbox.Columns.Add("", 235, HorizontalAlignment.Left);
-                    myLbox.Columns.Add("", 40, HorizontalAlignment.Right);
+                    if (myLbox.Columns.Count == 0)
+                    {
+                        myLbox.Columns.Add("", 235, HorizontalAlignment.Left);
+                        myLbox.Columns.Add("", 40, HorizontalAlignment.Right);
+                    }
                     myLbox.MultiSelect = false;
                     myForm.Visible = false;
                     myForm.ControlBox = false;
@@ -615,9 +619,9 @@ namespace Controls
         private void DoSelectItem(SelectOptions Method)
         {
 
-            // The index must be inside the current rows. Otherwise nothing is written and the
-            // drop-down stays as it is.
-            if ((myLbox.Items.Count > CustomSelectedIndex && CustomSelectedIndex > -1))
+            // The drop-down must be visible and the index inside the current rows. Otherwise
+            // nothing is written and the drop-down stays as it is.
+            if ((myForm.Visible && myLbox.Items.Count > CustomSelectedIndex && CustomSelectedIndex > -1))
             {
                 string T = myLbox.Items[CustomSelectedIndex].Text;
                 string S = this.Text;
