@@ -50,8 +50,12 @@ namespace Controls
 			DMACrossList.Clear();
 			string[] lines = sdata.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 			// Line 0 is skipped; line 1 holds the latest and previous report dates, so a reply
-			// under two lines throws here.
+			// under two lines, or without both dates, is ignored.
+			if (lines.Length < 2)
+				return;
 			string[] getlastdate = lines[1].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+			if (getlastdate.Length < 2)
+				return;
 			DMAReq.getdate = getlastdate[0].ToString();
 		    DMAReq.getpdate =getlastdate[1].ToString();
 			// Signal rows start at line 2; rows with fewer than six cells are dropped, and cell 1
