@@ -36,8 +36,8 @@ namespace Controls
             string s = "";
             StringBuilder clipText = new StringBuilder();
             string format;
-            // Tick and flag columns are display-only, so they never get a header caption.
-            foreach (int i in colIndexes.Where((t)=>tbl.ColumnsList[t].ID != "SYMBOL_TICK" && tbl.ColumnsList[t].ID != "FLAG"))
+            // Tick, flag and alert columns are display-only, so they never get a header caption.
+            foreach (int i in colIndexes.Where((t)=>tbl.ColumnsList[t].ID != "SYMBOL_TICK" && tbl.ColumnsList[t].ID != "FLAG" && tbl.ColumnsList[t].ID != "SYMBOL_ALERT"))
             {
                 // In sector mode the Exchange column gets no header caption, and further down it
                 // gets no link cell either.
@@ -61,10 +61,9 @@ namespace Controls
             format = format.Replace("IsSec", isSector ? "1" : "0");
             for (int j = 0; j < tokens.Length; j++)
             {
-                // Stock rows are keyed by token number and sector rows by index name at the same
-                // position. So in sector mode tokens[j] and Index.Name(j) must refer to the same
-                // row.
-                string extoken = !isSector ? format.Replace("ROW", tokens[j] + "") : format.Replace("ROW", Data.Index.Name(j) ?? "");
+                // Stock rows are keyed by token number and sector rows by index name. In sector
+                // mode tokens[j] holds the index position of the chosen row.
+                string extoken = !isSector ? format.Replace("ROW", tokens[j] + "") : format.Replace("ROW", Data.Index.IndexName(tokens[j]) ?? "");
                 string sym;
                 // Exchange type "C" looks up end-of-day data by ticker plus series; other types
                 // use name plus series. The same key is built in CopyToExcel.
@@ -99,8 +98,8 @@ namespace Controls
                         case "Token":
                         case "Series":
                             // Text identity columns are copied as values. In sector mode they are
-                            // read from the index table by the row's index name.
-                            string tmp = isSector ? Data.Index.Value(Data.Index.IndexPosition(Data.Index.Name(j)), col) : Data.Symbol.Value(tokens[j], col);
+                            // read from the index table at the chosen row's index position.
+                            string tmp = isSector ? Data.Index.Value(tokens[j], col) : Data.Symbol.Value(tokens[j], col);
                             clipText.Append(tmp);
                             clipText.Append("\t");
                             continue;
@@ -170,8 +169,10 @@ namespace Controls
                                     strVal = ExData.LiveScannerData.GetAvgDailyVol5(tokens[j]).ToString("N0");
                                     break;
                                 case "PerAvgVol":
-                                    // Without the PERAVGVOL feature the cell is left empty, but
-                                    // the tab is still written so the columns stay aligned.
+                                    // Without the PERAVGVOL feature no cell is written, which
+                                    // matches the header, so the columns stay aligned.
+                                    if (!FeatureMaster.AcceptedSilent("PERAVGVOL"))
+                                        continue;
                                     if (FeatureMaster.AcceptedSilent("PERAVGVOL"))
                                     {
                                         int five_day_avg = ExData.LiveScannerData.GetAvgDailyVol5(tokens[j]);
@@ -208,6 +209,9 @@ namespace Controls
                             clipText.Append("\t");
                             continue;
                     }
+                    // Gated combined-OI columns get no link cell without their feature, which matches the header.
+                    if ((col == "CombinedFutOIChg" && !FeatureMaster.AcceptedSilent("COMBINEDFUTCHGOI")) || ((col == "CombinedFutOIChgPer" || col == "COMBINEDFUTOICHGPER") && !FeatureMaster.AcceptedSilent("COMBINEDFUTCHGOIPER")))
+                        continue;
                     // In sector mode, Exchange gets no link cell, which matches the header.
                     if (!isSector || (isSector && col != "Exchange"))
                     {
@@ -298,7 +302,7 @@ namespace Controls
             {
                 // The header caption rules match LinkToExcel, except that Exchange keeps its
                 // caption in sector mode here, because sector rows do get an exchange value.
-                if (tbl.ColumnsList[colIndexes[i]].ID == "SYMBOL_TICK" || tbl.ColumnsList[colIndexes[i]].ID == "FLAG") continue;
+                if (tbl.ColumnsList[colIndexes[i]].ID == "SYMBOL_TICK" || tbl.ColumnsList[colIndexes[i]].ID == "FLAG" || tbl.ColumnsList[colIndexes[i]].ID == "SYMBOL_ALERT") continue;
                 if ((tbl.ColumnsList[colIndexes[i]].ID == "CombinedFutOIChg" || tbl.ColumnsList[colIndexes[i]].ID == "CombinedFutOIChgPer" || tbl.ColumnsList[colIndexes[i]].ID == "COMBINEDFUTOICHGPER" || tbl.ColumnsList[colIndexes[i]].ID == "PerAvgVol"))
                 {
 
@@ -343,7 +347,7 @@ namespace Controls
                             // getmarketname maps any unknown ID to NSE.
                             if (isSector)
                             {
-                                newVal = getmarketname(SIMap.IndexMarketID(Data.Index.Name(i).ToUpper().Trim()));
+                                newVal = getmarketname(SIMap.IndexMarketID(Data.Index.IndexName(tokens[i]).ToUpper().Trim()));
                             }
                             else
                             {
@@ -419,7 +423,7 @@ namespace Controls
                         case "CombinedFutOI":
                             int tok = tokens[i];
                             if (isSector) {
-                                tok = ExData.IndexTokenList.GetIdxToken(Data.Index.Name(i).ToUpper().Trim());
+                                tok = ExData.IndexTokenList.GetIdxToken(Data.Index.IndexName(tokens[i]).ToUpper().Trim());
                             }
                             if (Symbols.Symbols.IsUnderlyingFutures(tok))
                             {
@@ -432,30 +436,34 @@ namespace Controls
                             
                             break;
                         case "CombinedFutOIChg":
-                            // Without the feature, the case breaks and newVal is not recomputed.
+                            // Without the feature no cell is written, which matches the header.
                             if (!FeatureMaster.AcceptedSilent("COMBINEDFUTCHGOI"))
                             {
-                                break;
+                                continue;
                             }
                             int token = tokens[i];
                             if (isSector)
                             {
-                                token = ExData.IndexTokenList.GetIdxToken(Data.Index.Name(i).ToUpper().Trim());
+                                token = ExData.IndexTokenList.GetIdxToken(Data.Index.IndexName(tokens[i]).ToUpper().Trim());
                             }
                             var val3 = GetCombinedOiChg(token);
                             newVal = val3.ToString("N2");
                             break;
                         case "CombinedFutOIChgPer":
                         case "COMBINEDFUTOICHGPER":
+                            if (!FeatureMaster.AcceptedSilent("COMBINEDFUTCHGOIPER"))
+                                continue;
                             int oityoken = tokens[i];
                             if (isSector)
                             {
-                                oityoken = ExData.IndexTokenList.GetIdxToken(Data.Index.Name(i).ToUpper().Trim());
+                                oityoken = ExData.IndexTokenList.GetIdxToken(Data.Index.IndexName(tokens[i]).ToUpper().Trim());
                             }
                             var val2 = GetCombinedOiChgPer(oityoken);
                             newVal = val2.ToString("N2");
                             break;
                         case "PerAvgVol":
+                            if (!FeatureMaster.AcceptedSilent("PERAVGVOL"))
+                                continue;
                             if (FeatureMaster.AcceptedSilent("PERAVGVOL"))
                             {
 
