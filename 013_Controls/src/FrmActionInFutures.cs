@@ -81,6 +81,8 @@ namespace Controls
                         // Reset restores every setting in Default to its default value, not only
                         // the window ones.
                         Properties.Settings.Default.Reset();
+                        this.Location = Properties.Settings.Default.ActionInFutWinLocation;
+                        this.Size = Properties.Settings.Default.ActionInFutWinSize;
                         break;
                     }
                 }
