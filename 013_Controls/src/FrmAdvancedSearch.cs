@@ -20,6 +20,7 @@ namespace Controls
         private bool _isInitialLoad = true;
         private readonly object _lk = new object();
         private readonly object _processingLock = new object();
+        private int _enterRowIndex = -1;
         #endregion
 
         /// <summary>
@@ -38,6 +39,14 @@ namespace Controls
             _bw = new BackgroundWorker();
             _bw.DoWork += bw_DoWork;
             _bw.RunWorkerCompleted += bw_RunWorkerCompleted;
+            // Records the row the user is on before the grid handles Enter and moves the current row.
+            cDataGridView1.PreviewKeyDown += (s, args) =>
+            {
+                if (args.KeyCode == Keys.Enter)
+                    _enterRowIndex = cDataGridView1.CurrentRow != null ? cDataGridView1.CurrentRow.Index : -1;
+            };
+            // The window handle is created here so the worker can marshal grid work to this thread.
+            IntPtr handle = Handle;
             // The worker starts during construction, so the instrument table loads while the form
             // is still being shown.
             if (!_bw.IsBusy)
@@ -234,7 +243,8 @@ namespace Controls
                     // Each remaining word narrows the result further, so all words must match.
                     foreach (var value in strArr)
                     {
-                        filteredList = filteredList.AsEnumerable().Where(x => x.Field<string>("Ticker").ToUpper().Contains(value) || x.Field<string>("Name").ToUpper().Contains(value)).CopyToDataTable();
+                        var matches = filteredList.AsEnumerable().Where(x => x.Field<string>("Ticker").ToUpper().Contains(value) || x.Field<string>("Name").ToUpper().Contains(value));
+                        filteredList = matches.Any() ? matches.CopyToDataTable() : filteredList.Clone();
                     }
                 }
 
@@ -353,9 +363,9 @@ namespace Controls
         {
             if (e.KeyChar == (char)Keys.Enter)
             {
-                // DataGridView moves the current row down on Enter before KeyPress is raised, so
-                // the row the user was on is one above.
-                int rowIndex = cDataGridView1.CurrentRow.Index - 1;
+                // DataGridView may move the current row down on Enter before KeyPress is raised, so
+                // the row recorded before the key was handled is used.
+                int rowIndex = _enterRowIndex;
                 if (rowIndex >= 0)
                 {
                     string token = cDataGridView1.Rows[rowIndex].Cells["Token"].Value.ToString();                 
