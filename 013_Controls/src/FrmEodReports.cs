@@ -64,12 +64,12 @@ namespace Controls
                 {
                     break;
                 }
-                else if (screen == screens[screens.Length - 1])//All monitors checked, but not contained in saved location so reset to default values
+                else if (screen == screens[screens.Length - 1])//All monitors checked, but not contained in saved location so move onto the primary screen
                 {
                     // Reached only after the last screen is checked and no screen holds the saved
-                    // top-left corner. Reset reverts every setting in Settings.Default to its
-                    // default, not only the EOD window ones.
-                    Settings.Default.Reset();
+                    // top-left corner. Only the EOD window location is changed; other settings are kept.
+                    this.Location = Screen.PrimaryScreen.WorkingArea.Location;
+                    Settings.Default.EodReportsWinLocation = this.Location;
                     break;
                 }
             }
