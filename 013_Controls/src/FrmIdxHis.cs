@@ -48,10 +48,6 @@ namespace Controls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            // Settings are reset to their defaults before they are read. The state and bounds
-            // applied below therefore come from the defaults, not from what FormClosing saved.
-            // Reset covers every setting in this class.
-            global::Controls.Properties.Settings.Default.Reset();
             if (Properties.Settings.Default.IdxHisMaximised)
             {
                 WindowState = FormWindowState.Maximized;
@@ -70,7 +66,7 @@ namespace Controls
                 this.Size = Properties.Settings.Default.IdxHisWinSize;
             }
             // If no screen contains the saved location, the settings are reset on reaching the
-            // last screen. The bounds already applied still hold for this opening.
+            // last screen, and the window takes the default bounds.
             foreach (Screen screen in Screen.AllScreens)
             {
                 if (screen.Bounds.Contains(Properties.Settings.Default.IdxHisWinLocation))
@@ -78,7 +74,11 @@ namespace Controls
                 else if (screen != Screen.AllScreens[Screen.AllScreens.Length - 1])
                     continue;
                 else
+                {
                     global::Controls.Properties.Settings.Default.Reset();
+                    this.Location = Properties.Settings.Default.IdxHisWinLocation;
+                    this.Size = Properties.Settings.Default.IdxHisWinSize;
+                }
 
             }
 
