@@ -101,13 +101,15 @@ namespace Controls
             var allScreens = Screen.AllScreens;
             for (int i = 0; i < allScreens.Length; i++)
             {
-                if (allScreens[i].Bounds.Contains(Properties.Settings.Default.IntradayHLWinLocation) || i != (allScreens.Length - 1))
+                if (allScreens[i].Bounds.Contains(Properties.Settings.Default.IntradayHLWinLocation))
                     break;
-                else
+                else if (i == (allScreens.Length - 1))
                 {
                     // Reset returns every setting in Properties.Settings.Default to its default,
-                    // not just this window's; the bounds applied above stay for this session.
+                    // not just this window's, and the window takes the default bounds.
                     Properties.Settings.Default.Reset();
+                    this.Location = Properties.Settings.Default.IntradayHLWinLocation;
+                    this.Size = Properties.Settings.Default.IntradayHLWinSize;
                     return;
                 }
             }
