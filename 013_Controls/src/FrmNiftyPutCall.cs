@@ -70,7 +70,7 @@ namespace Controls
             }
             // Checks the saved location against each screen in turn. The first screen that
             // contains it ends the loop, and settings are reset only when the last screen also
-            // misses. The bounds already applied above stay in effect for this session.
+            // misses. After a reset the window takes the restored default bounds.
             foreach (Screen var in Screen.AllScreens)
             {
                 if (var.Bounds.Contains(Properties.Settings.Default.NiftyPutCallWinLocation))
@@ -88,6 +88,8 @@ namespace Controls
                         // Reset restores every property of Properties.Settings.Default, not just
                         // this window's entries.
                         Properties.Settings.Default.Reset();
+                        this.Location = Properties.Settings.Default.NiftyPutCallWinLocation;
+                        this.Size = Properties.Settings.Default.NiftyPutCallWinSize;
                         return;
                     }
 
