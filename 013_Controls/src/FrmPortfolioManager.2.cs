@@ -251,10 +251,8 @@ namespace Controls
                 double gainLossPerc = 0;
                 if (curr_cmp_price1 == "0.00")
                 {
-                    // A transaction with no live price resets the running total to zero rather
-                    // than just being skipped, so only transactions after the last such one
-                    // contribute.
-                    totarr = 0;
+                    // A transaction with no live price is skipped and adds nothing to the
+                    // running total.
                     continue;
                 }
                 else
@@ -262,7 +260,6 @@ namespace Controls
                     gainLossPerc = tTH[i].GainLossPC;
                     if (gainLossPerc.ToString() == "Infinity")
                     {
-                        totarr = 0;
                         continue;
                     }
                     DateTime date1 = LoginManager.CurrentDate;
@@ -274,10 +271,9 @@ namespace Controls
 
                     Double.TryParse(diff5.Days.ToString(), out days);
                     // Zero days, meaning bought on the current date, would divide by zero, so it
-                    // resets the total the same way.
+                    // is skipped the same way.
                     if (days <= 0)
                     {
-                        totarr = 0;
                         continue;
                     }
                     else
@@ -664,8 +660,17 @@ namespace Controls
 
         private void deleteTransToolStripButton_Click(object sender, EventArgs e)
         {
-            // The selected table row index is used directly as the list position.
-            PortfolioManagement.Transactions.RemoveAt(tblTrans.SelectedRowIndex);
+            // The selected table row is mapped to its transaction the same way the table paints it.
+            if (tT == null || tblTrans.Grid.SelectedRows.Count == 0) return;
+            if (tblTrans.SelectedRowIndex < 0 || tblTrans.SelectedRowIndex >= tT.Count) return;
+            int transIndex = -1;
+            for (int i = 0; i <= tblTrans.SelectedRowIndex; i++)
+            {
+                transIndex++;
+                while (!(tT[rtT.Index(transIndex)].IsVisible) && transIndex < tT.Count - 1)
+                    transIndex++;
+            }
+            PortfolioManagement.Transactions.Remove(tT[rtT.Index(transIndex)]);
             tblTrans.RowCount = 0;
 
             // Consolidated holdings and P&L are derived from the transactions, so both are cleared
@@ -681,6 +686,18 @@ namespace Controls
             foreach (Transaction tFrm in PortfolioManagement.Transactions)
                 if (tFrm.TransType == TransactionType.BUY)
                     tFrm.HoldingQty = tFrm.Quantity;
+
+            foreach (Transaction tFrm in PortfolioManagement.Transactions)
+            {
+                if (tFrm.TransType == TransactionType.SELL)
+                    PortfolioManagement.updatePandLs(tFrm);
+                PortfolioManagement.updateConsHoldings(tFrm);
+            }
+            UpdateProfitAndLossTotal();
+            UpdateProfitAndLoss();
+            UpdateTotal();
+            updateTblTransHoldingsRows();
+            PortfolioManagement.SavePortfolios();
         }
 
         /// <summary>
