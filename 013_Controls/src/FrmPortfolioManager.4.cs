@@ -788,12 +788,14 @@ namespace Controls
         {
             // Removing filters shows every transaction again, except ones with no portfolio, which
             // stay as they were.
-            tblTrans.RowCount = tT.Count;
+            tblTrans.RowCount = 0;
             filterButton.Text = Strings.Strings.Get("APPLYFILTER");
             foreach (Transaction item in tT)
             {
                 if(item.Portfolio != null)
                 item.IsVisible = true;
+                if (item.IsVisible)
+                    tblTrans.RowCount++;
             }
         }
         void ApplyFilters()
