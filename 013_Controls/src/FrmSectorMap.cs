@@ -45,15 +45,18 @@ namespace Controls
 				Location = Properties.Settings.Default.SectorMapWinLocation;
 				Size = Properties.Settings.Default.SectorMapWinSize;
 			}
-			// The loop body runs at most once. With more than one screen it breaks straight away,
-			// so settings are reset only when the single screen does not contain the saved
-			// location. The reset affects later loads, not the placement already applied.
+			// Every screen is tested, and settings are reset only when no screen contains the saved
+			// location. After a reset the window takes the default bounds.
 			var screens = Screen.AllScreens;
 			for (int i = 0; i < screens.Length; i++)
 			{
-				if (screens[i].Bounds.Contains(Properties.Settings.Default.SectorMapWinLocation)||i!=screens.Length-1)
+				if (screens[i].Bounds.Contains(Properties.Settings.Default.SectorMapWinLocation))
 					break;
+				if (i != screens.Length-1)
+					continue;
 				Properties.Settings.Default.Reset();
+				Location = Properties.Settings.Default.SectorMapWinLocation;
+				Size = Properties.Settings.Default.SectorMapWinSize;
 				break;
 			}
 		}
