@@ -52,9 +52,8 @@ namespace Controls
                 Size = Properties.Settings.Default.SectorViewWinSize;
             }
 
-            // Only the saved top-left corner is tested. If no screen contains it, every setting is
-            // reset, not just the sector-view ones. The bounds applied above stay in effect for
-            // this window.
+            // Only the saved top-left corner is tested. If no screen contains it, the window is
+            // moved to the top-left corner of the primary screen's working area.
             var arrScreens = Screen.AllScreens;
             for (int i = 0; i < arrScreens.Length; i++)
             {
@@ -62,7 +61,7 @@ namespace Controls
                     break;
                 else if (i == arrScreens.Length - 1)
                 {
-                    Properties.Settings.Default.Reset();
+                    Location = Screen.PrimaryScreen.WorkingArea.Location;
                     return;
                 }
             }
