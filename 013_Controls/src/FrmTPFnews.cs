@@ -61,17 +61,18 @@ namespace Controls
             Screen[] sc = Screen.AllScreens;
             for (int i = 0; i < sc.Length; i++)
             {
-                // With more than one screen this is true on the first pass, so the loop stops
-                // without checking; reset happens only when a single screen does not contain the
-                // stored location.
-                if (sc[i].Bounds.Contains(Properties.Settings.Default.TPFnewsWinLocation) || i != sc.Length - 1)
+                // The loop stops at the first screen containing the stored location; reset happens
+                // only when no screen contains it.
+                if (sc[i].Bounds.Contains(Properties.Settings.Default.TPFnewsWinLocation))
                 {
                     break;
                 }
-                else
+                else if (i == sc.Length - 1)
                 {
                     //--- reset to default
                     Properties.Settings.Default.Reset();
+                    this.Location = Properties.Settings.Default.TPFnewsWinLocation;
+                    this.Size = Properties.Settings.Default.TPFnewsWinSize;
                     break;
                 }
             }
