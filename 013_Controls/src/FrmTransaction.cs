@@ -181,7 +181,7 @@ namespace Controls
         
         private void AutoFillSymbols()
         {
-            _allsymlist = Symbols.Symbols.ScripTokenList;
+            _allsymlist = Symbols.Symbols.ScripTokenList ?? new Dictionary<string, int>();
             if (_allsymlist == null) return;
             txtsymbol.AutoCompleteCustomSource.Clear();
             
