@@ -66,18 +66,19 @@ namespace Controls
             sc = Screen.AllScreens;
             for (int i = 0; i < sc.Length; i++)
             {
-                // With more than one screen this is true for i = 0, so the loop stops at once; a
-                // reset happens only when exactly one screen exists and the saved location lies
-                // outside it.
-                if (sc[i].Bounds.Contains(global::Controls.Properties.Settings.Default.WeightageandbetaWinLocation) || i != sc.Length - 1)
+                // The loop stops at the first screen that contains the saved location; a reset
+                // happens only when no screen contains it.
+                if (sc[i].Bounds.Contains(global::Controls.Properties.Settings.Default.WeightageandbetaWinLocation))
                 {
                     break;
                 }
-                else
+                else if (i == sc.Length - 1)
                 {
                     // Reset restores every setting in this settings class to its default, not just
-                    // the window ones. The bounds applied above stay in effect for this session.
+                    // the window ones. The window then takes the default bounds.
                     global::Controls.Properties.Settings.Default.Reset();
+                    Location = global::Controls.Properties.Settings.Default.WeightageandbetaWinLocation;
+                    Size = global::Controls.Properties.Settings.Default.WeightageandbetaWinSize;
                     return;
                 }
             }
