@@ -284,7 +284,7 @@ namespace Controls
             }
             // If the saved location lies on no current screen, every setting in Settings.Default
             // is reset, not just the heat-map ones. The window keeps the position it was just
-            // given for this showing. With no screens the loop body never runs.
+            // given for this showing, then moves to the reset location. With no screens the loop body never runs.
             var screens = Screen.AllScreens;
             for (int i = 0; i < screens.Length; i++)
             {
@@ -295,6 +295,7 @@ namespace Controls
                 else if (i == screens.Length - 1)
                 {
                     Settings.Default.Reset();
+                    Location = Settings.Default.HeatMapWinLocation;
                     break;
                 }
             }
