@@ -508,6 +508,8 @@ namespace Controls
         private void cboXch_SelectedIndexChanged(object sender, EventArgs e)
         {
             _mid = UC.GetBrokerMktID(cboXch.SelectedIndex);
+            for (int i = 0; i < UC.GetBrokerMktCount(); i++)
+                if (cboXch.SelectedItem != null && UC.GetMarketName(UC.GetBrokerMktID(i)) == cboXch.SelectedItem.ToString()) { _mid = UC.GetBrokerMktID(i); break; }
             string exch = UC.GetMarketName(_mid);
             
             if (HMList != null)
@@ -604,7 +606,7 @@ namespace Controls
                     if (LoginManager.IsOnDemandSubscribe)
                     {
                         DataParseSnap.AddOnDemandFnOTokens(allToken);
-                        if (_oldTokens.Count > 0) BList.RemoveTradeFnOToken(_oldTokens);
+                        if (_oldTokens.Count > 0) BList.RemoveTradeFnOToken(allToken == null ? _oldTokens : _oldTokens.Except(allToken).ToList());
                         _oldTokens = allToken;
                     }
                 }
