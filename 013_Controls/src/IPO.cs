@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using AppLogs;
@@ -28,7 +29,7 @@ namespace Controls
         /// are listed.
         /// </summary>
         private List<int> Token;
-        private static Dictionary<int, IPOData> IPOdata;
+        private Dictionary<int, IPOData> IPOdata;
         private int mid = 0;
         string sc = "";
         private int so;
@@ -306,13 +307,13 @@ namespace Controls
             }
             else if (this.sc == "VARPEROFFER")
             {
-                p = float.Parse(IPOdata[x].varperofferprice);
-                q = float.Parse(IPOdata[y].varperofferprice);
+                float.TryParse(IPOdata[x].varperofferprice, out p);
+                float.TryParse(IPOdata[y].varperofferprice, out q);
             }
             else if (sc == "VARPERLIST")
             {
-                p = float.Parse(IPOdata[x].varperlistprice);
-                q = float.Parse(IPOdata[y].varperlistprice);
+                float.TryParse(IPOdata[x].varperlistprice, out p);
+                float.TryParse(IPOdata[y].varperlistprice, out q);
 
             }
             else if (this.sc == "COMPANYNAME")
@@ -518,11 +519,8 @@ namespace Controls
             DateTime date = new DateTime();
             if (!p.Equals(""))
             {
-                int.TryParse(p.Substring(0, 4), out int year);
-                int.TryParse(p.Substring(4, 2), out int month);
-                int.TryParse(p.Substring(6, 2), out int day);
-                date = new DateTime(year, month, day);
-                return date.ToString("dd-MM-yyyy");
+                if (p.Length >= 8 && DateTime.TryParseExact(p.Substring(0, 8), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                    return date.ToString("dd-MM-yyyy");
             }
             return "";
         }
