@@ -263,8 +263,10 @@ namespace Controls
                     stream.Write(output);
                 }
             }
-            catch
+            catch (Exception x)
             {
+                Logs.Write(x);
+                ConfirmBox.Show(x.Message);
             }
         }
 
@@ -523,6 +525,7 @@ namespace Controls
 
         private void cbocri_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_idxname == null) return;
             RefreshTable();
         }
     }
