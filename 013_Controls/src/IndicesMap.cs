@@ -219,7 +219,6 @@ namespace Controls
                                       _indicesmap[i].Adv + "\t" +
                                       _indicesmap[i].Dec + "\t" +
                                       _indicesmap[i].Unchg + "\t" +
-                                      _indicesmap[i].To.ToString("N2") + "\t" +
                                       _indicesmap[i].Achgpc.ToString("N2")+"\t"+
                                       _indicesmap[i].Advdecratio.ToString("N2"));
                     }
@@ -639,11 +638,10 @@ namespace Controls
             _toks.Clear();
             TableInvalidate();
 
-            GetIndicesDatafromServer();
             _FirstSortChgPer = true;
             _sc = "Avg Chg";
             _so = 1;
-            tbl_SortColumn();
+            GetIndicesDatafromServer();
         }
 
         private void Process()
@@ -667,7 +665,6 @@ namespace Controls
 
             }
             _FirstSortChgPer = true;
-            tbl_SortColumn();
 
 
         }
@@ -697,6 +694,11 @@ namespace Controls
 
         private void CalculateIndicesMap(List<HeatMapData> Indicesdata)
         {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)(() => CalculateIndicesMap(Indicesdata)));
+                return;
+            }
 
             // If the exchange has no mapped indices, the server data is ignored and the table is
             // left empty.
@@ -771,8 +773,10 @@ namespace Controls
                     Logs.Write("Indices map loading issue:\t" + ex.InnerException);
                 }
             }
-            // This can run off the UI thread when the refresh comes from the background thread, so
-            // the row count update is marshalled.
+            _FirstSortChgPer = true;
+            tbl_SortColumn();
+            // The method moves itself to the UI thread at its start, so this check normally takes
+            // the direct path.
             if (InvokeRequired)
             {
                 Invoke((MethodInvoker)(TableInvalidate));
