@@ -46,6 +46,8 @@ namespace Controls
 
        static void menu_DropDownOpening(object sender, EventArgs e)
        {
+           menu = (CMenu)sender;
+           mid = UC.GetMarketID(menu.Name);
            menu.DropDownItems.Clear();
            // ChgWL has three names, so the counts minus 3, 2 and 1 give 0, 1 and 2. Those parse
            // back to INDICES, SECTORSS and OGROUPS, which become the submenu captions. Reordering
