@@ -321,6 +321,7 @@ namespace Controls
             if (selecteditem.StartsWith("____"))
             {
                 cboIndex.SelectedIndex = cboIndex.SelectedIndex - 1;
+                return;
             }
             List<int> tokens = new List<int>();
             if (_xi >= 0 && _xi < UC.GetBrokerMktCount())
@@ -357,7 +358,18 @@ namespace Controls
             try
             {
                 _galaxyData.Clear();
+                var oldLabels = flowLayoutPanel2.Controls.OfType<Label>().ToList();
                 flowLayoutPanel2.Controls.Clear();
+                foreach (Label old in oldLabels)
+                {
+                    Font oldFont = old.Font;
+                    ContextMenuStrip oldMenu = old.ContextMenuStrip;
+                    _tt.SetToolTip(old, null);
+                    old.ContextMenuStrip = null;
+                    old.Dispose();
+                    if (oldMenu != null) oldMenu.Dispose();
+                    if (oldFont != null) oldFont.Dispose();
+                }
                 foreach (int tok in _token)
                 {
                     _score = 0;
