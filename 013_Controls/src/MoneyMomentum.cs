@@ -453,7 +453,7 @@ namespace Controls
         private void tblEntry_SortColumn()
         {
             Sorter sort = new Sorter();
-            this.sc = this.tblEntry.SortColumnId;
+            this.sc = this.tabControl1.SelectedIndex == 1 ? this.tblExit.SortColumnId : this.tblEntry.SortColumnId;
             if (this.sc == null)
                 return;
             if (this.sc == "Sector" || this.sc == "Scrip Name" || this.sc == "Added Date" || this.sc == "Wt.(%)" || this.sc == "Gain/Loss(%)" || this.sc == "Wt. Adj. Ret.(%)")
@@ -1268,9 +1268,9 @@ namespace Controls
             DateTime firstmonth = LoginManager.ServerDateTime[1].AddMonths(-1);
             foreach (KeyValuePair<DateTime, MoneyMomentumData> val in datetimedic)
             {
-                // Only the month number is compared, not the year. The first matching entry in
+                // Both the month and the year are compared. The first matching entry in
                 // enumeration order is used. If none matches, the labels keep their previous text.
-                if (val.Key.Month == firstmonth.Month)
+                if (val.Key.Month == firstmonth.Month && val.Key.Year == firstmonth.Year)
                 {
                     float cb;
                     float.TryParse(datetimedic[val.Key].msgDat, out cb);
