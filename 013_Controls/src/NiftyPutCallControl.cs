@@ -253,8 +253,8 @@ namespace Controls
             }
             TableRefresh();
             DisplayPutCallRatio();
-            // The timer only repaints and recomputes the ratio. The strike selection and tokens
-            // are rebuilt only on load and on a tab change.
+            // The timer repaints and recomputes the ratio, and rebuilds the strike selection while
+            // it is still empty. Otherwise it is rebuilt only on load and on a tab change.
             timer1.Enabled = true;
             timer1.Interval = 15000;
             Logs.WriteFeatureCount("NIFTYPCANLY");
@@ -335,6 +335,7 @@ namespace Controls
                 }
             }
 
+            _stkPriAll.Clear();
             foreach (var ac in _activeTokens)
             {
                 int j;
@@ -453,6 +454,10 @@ namespace Controls
 
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (_stkPrice.Count == 0 && tabControl1 != null && tabControl1.SelectedIndex >= 0)
+            {
+                GetValues(tabControl1.SelectedIndex + 1);
+            }
             TableRefresh();
             DisplayPutCallRatio();
         }
