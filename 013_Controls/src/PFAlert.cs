@@ -200,6 +200,8 @@ namespace Controls
             catch (Exception exception)
             {
                 Logs.Write(exception);
+                ConfirmBox.Show(exception.Message, ConfirmBox.Buttons.OK, ConfirmBox.Icons.ERROR);
+                return;
             }
             ((Form) this.Parent).Close();
         }
@@ -719,11 +721,15 @@ namespace Controls
 
         private void txtSymbol_Leave(object sender, EventArgs e)
         {
-            // A typed symbol sets the token only on an exact match after trimming. Any other text
-            // leaves the previous token in place.
+            // A typed symbol sets the token only on an exact match after trimming. Other text that
+            // differs from the chosen symbol is cleared, so Save asks for a symbol.
             if ((this.txtSymbol.Text.Trim() != "") && this._allsymlist.ContainsKey(this.txtSymbol.Text.Trim()))
             {
                 this.token = this._allsymlist[this.txtSymbol.Text.Trim()];
+            }
+            else if ((this.txtSymbol.Text.Trim() != "") && (this.txtSymbol.Text.Trim() != PortfolioManagement.FrameScripToken(this.token).Trim()))
+            {
+                this.txtSymbol.Text = "";
             }
         }
     }
