@@ -116,18 +116,26 @@ namespace Controls
         {
             try
             {
-                if (Alerts == null)
-                    return;
+                List<Alert> copy;
+                lock (locker)
+                {
+                    if (Alerts == null)
+                        return;
+                    copy = new List<Alert>(Alerts);
+                }
 
-                // An empty list is never written, so removing the last alert leaves the old file
-                // on disk and it reloads next start.
-                if (Alerts.Count == 0)
+                // An empty list is not written; the old file is removed so no alert reloads next
+                // start.
+                if (copy.Count == 0)
+                {
+                    File.Delete(path + "\\PFAlerts.dat");
                     return;
+                }
 
                 // FileMode.Create truncates the existing file before the new list is written.
                 FileStream stream = new FileStream(path + "\\PFAlerts.dat", FileMode.Create);
                 XmlSerializer ser = new XmlSerializer(typeof(List<Alert>));
-                ser.Serialize(stream, Alerts);
+                ser.Serialize(stream, copy);
                 stream.Close();
             }
             catch (Exception ex)
@@ -141,11 +149,17 @@ namespace Controls
             try
            {
 
-            for (int i = 0; i < Alerts.Count; i++)
+            List<Alert> list;
+            lock (locker)
             {
-                if (!Alerts[i].HasDisplayed)
+                list = new List<Alert>(Alerts);
+            }
+
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (!list[i].HasDisplayed)
                 {
-                    if (Alerts[i].CheckOccurance(Alerts[i].PortfolioName, Alerts[i].Token))
+                    if (list[i].CheckOccurance(list[i].PortfolioName, list[i].Token))
                     {
                         if (OnAlertsRaised != null)
                         {
@@ -155,13 +169,13 @@ namespace Controls
 
                         // Checked again because OnAlertsRaised handlers run first and may have
                         // marked this alert.
-                        if (!Alerts[i].HasDisplayed)
+                        if (!list[i].HasDisplayed)
                         {
                             // Marked before sound, event and save so each alert fires only once,
                             // and the flag persists across restarts.
-                            Alerts[i].HasDisplayed = true;
+                            list[i].HasDisplayed = true;
                             Sound.Play("AL");
-                            EventManager.Invoke("Alert", alerts[i]);
+                            EventManager.Invoke("Alert", list[i]);
                             SaveAlerts();
                         }
                     }
@@ -211,7 +225,10 @@ namespace Controls
         {
             try
             {
-                Alerts.Add(newAlert);
+                lock (locker)
+                {
+                    Alerts.Add(newAlert);
+                }
                 if (AlertModified != null)
                 {
                     AlertModified();
@@ -226,7 +243,10 @@ namespace Controls
         {
             try
             {
-            Alerts.Remove(alert);
+            lock (locker)
+            {
+                Alerts.Remove(alert);
+            }
                 if (AlertModified != null)
                 {
                     AlertModified();
