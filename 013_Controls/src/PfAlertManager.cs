@@ -386,6 +386,11 @@ namespace Controls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                PFAlertManagement.OnAlertsRaised -= new PFAlertManagement.AlertRaisedHandler(PFAlertManagement_OnAlertsRaised);
+                PFAlertManagement.AlertModified -= new PFAlertManagement.AlertRaisedHandler(PFAlertManagement_OnAlertsRaised);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
