@@ -117,8 +117,8 @@ namespace Controls
             Screen[] screens = Screen.AllScreens;
 
             // Runs after the saved bounds are applied; if the saved location lies on no attached
-            // screen, the stored window settings are reset so the next session starts from
-            // defaults. The window already moved this time still keeps the off-screen position.
+            // screen, the stored window settings are reset and the default bounds are applied to
+            // this window as well.
             for (int i = 0; i < screens.Length; i++)
             {
                 if (screens[i].Bounds.Contains(global::Controls.Properties.Settings.Default.OhlcWinLocation))
@@ -133,6 +133,8 @@ namespace Controls
                 }
                 // Reset clears every setting in this settings class, not only the window entries.
                 global::Controls.Properties.Settings.Default.Reset();
+                this.Location = global::Controls.Properties.Settings.Default.OhlcWinLocation;
+                this.Size = global::Controls.Properties.Settings.Default.OhlcWinSize;
                 break;
             }
         }
