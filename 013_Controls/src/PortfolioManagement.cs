@@ -344,7 +344,7 @@ namespace Controls
             // recorded.
             while (sellQty > 0)
             {
-                for (; i < Transactions.Count && !(Transactions[i].Portfolio.Name == sellTrans.Portfolio.Name && Transactions[i].Token == sellTrans.Token && Transactions[i].HoldingQty > 0); i++) ;
+                for (; i < Transactions.Count && !(Transactions[i].Portfolio != null && Transactions[i].Portfolio.Name == sellTrans.Portfolio.Name && Transactions[i].Token == sellTrans.Token && Transactions[i].HoldingQty > 0); i++) ;
                 if (i >= Transactions.Count)
                     break;
                 if (Transactions[i].HoldingQty >= sellQty)
@@ -364,8 +364,8 @@ namespace Controls
 
         /// <summary>
         /// Keeps one row per portfolio and token. A buy re-weights the average price; a sale
-        /// recomputes the price from the lots still held. A sale with no existing row would add a
-        /// new row holding the sale's quantity.
+        /// recomputes the price from the lots still held. A sale with no existing row adds no
+        /// row.
         /// </summary>
         public static void updateConsHoldings(Transaction newT)
         {
@@ -386,9 +386,9 @@ namespace Controls
                     else
                     {
                         ConsolidatedHoldings ch = ConsHoldings[i];
-                        // remQty is the quantity left after the sale. It is uint, so selling more
-                        // than is held wraps it to a very large number.
-                        uint remQty = ch.Qty - newT.Quantity;
+                        // remQty is the quantity left after the sale. Selling more than is held
+                        // leaves it at zero.
+                        uint remQty = ch.Qty > newT.Quantity ? ch.Qty - newT.Quantity : 0;
                         double tmpSell = 0;
                         int j = 0;
                         // Values the remaining quantity at the prices of the earliest lots with
@@ -396,7 +396,7 @@ namespace Controls
                         // for this sale.
                         while (remQty > 0)
                         {
-                            if (ch.Portfolio.Name == Transactions[j].Portfolio.Name && Transactions[j].Token == newT.Token
+                            if (Transactions[j].Portfolio != null && ch.Portfolio.Name == Transactions[j].Portfolio.Name && Transactions[j].Token == newT.Token
                                 && (Transactions[j].HoldingQty) != 0)
                             {
                                 if (remQty >= (Transactions[j].HoldingQty))
@@ -414,7 +414,7 @@ namespace Controls
                                 break;
                             j++;
                         }
-                        ch.Qty -= newT.Quantity;
+                        ch.Qty = ch.Qty > newT.Quantity ? ch.Qty - newT.Quantity : 0;
                         // When the whole holding is sold, Qty is 0 and this is 0/0, giving NaN,
                         // but the row is then removed so the NaN is never stored.
                         ch.Price = tmpSell / ch.Qty;
@@ -430,6 +430,8 @@ namespace Controls
                     return;
                 }
             }
+            if (newT.TransType == TransactionType.SELL)
+                return;
             ConsolidatedHoldings nch = new ConsolidatedHoldings();
             nch.Token = newT.Token;
             nch.Qty = newT.Quantity;
