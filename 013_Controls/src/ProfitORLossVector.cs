@@ -41,7 +41,7 @@ namespace Controls
 				switch (fieldId)
 				{
 					case "SELLDATE":
-						sbr = pl[c].SellTrans.TransDate.ToString("dd/MM/yy");
+						sbr = pl[c].SellTrans.TransDate.ToString("yyyyMMdd");
 						break;
 					case "PORTFOLIO":
 						sbr = pl[c].SellTrans.Portfolio.Name;
@@ -56,7 +56,7 @@ namespace Controls
 						sbr = Symbols.Symbols.MarketName(pl[c].SellTrans.Token);
 						break;
 					case "BUYDATE":
-						sbr = pl[c].BuyTrans.TransDate.ToString("dd/MM/yy");
+						sbr = pl[c].BuyTrans.TransDate.ToString("yyyyMMdd");
 						break;
 					case "BUYPRICE":
 						sbr = pl[c].BuyTrans.CommAdjPrice.ToString("N2");
@@ -112,8 +112,8 @@ namespace Controls
 			}
 			else
 			{
-				// Text sorts use the culture-aware string compare, so "dd/MM/yy" dates order by
-				// day first, not by date.
+				// Text sorts use the culture-aware string compare; dates are keyed year first,
+				// so they order by date.
 				if (SortOrder < 0)
 					return x.Val.CompareTo(y.Val);
 				else
