@@ -97,13 +97,14 @@ namespace Controls
 			}
 			else
 			{
-				_sc = _tbl.SortColumnId;
+				string sc = _tbl.SortColumnId;
                 // With no sort column chosen, the previous _sc and _so stay in force and nothing
                 // is re-sorted.
-                if (_sc == null)
+                if (sc == null)
                 {
                     return;
                 }
+				_sc = sc;
 				_so = _tbl.SortOrderColumn;
 				sortr.InsertionSort(SList.ScripList, Compare);
 			}
@@ -127,44 +128,51 @@ namespace Controls
 						return string.Compare(tickerC2, tickerC1, StringComparison.Ordinal);
 					return string.Compare(tickerC1, tickerC2, StringComparison.Ordinal);
 				case "SYMBOL_TPRICE":
-					// Each value must be numeric text in the current culture, or float.Parse
-					// throws.
-					first = float.Parse(Symbol.Value(x, "SYMBOL_TPRICE"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_TPRICE"));
+					// Each value is read as numeric text in the current culture; text that does
+					// not parse counts as 0.
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_TPRICE"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_TPRICE"));
 					break;
 				case "SYMBOL_CHANGEPC":
-					first = float.Parse(Symbol.Value(x, "SYMBOL_CHANGEPC"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_CHANGEPC"));
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_CHANGEPC"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_CHANGEPC"));
 					break;
 				case "HIGH":
-					first = float.Parse(Symbol.Value(x, "SYMBOL_HIGH"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_HIGH"));
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_HIGH"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_HIGH"));
 					break;
 				case "LOW":
-					first = float.Parse(Symbol.Value(x, "SYMBOL_LOW"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_LOW"));
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_LOW"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_LOW"));
 					break;
 				case "OPEN":
-					first = float.Parse(Symbol.Value(x, "SYMBOL_OPEN"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_OPEN"));
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_OPEN"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_OPEN"));
 					break;
 				case "SYMBOL_TOTVAL":
-					first = float.Parse(Symbol.Value(x, "SYMBOL_TOTVAL"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_TOTVAL"));
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_TOTVAL"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_TOTVAL"));
 					break;
 				case "SYMBOL_CLOSE":
-					first = float.Parse(Symbol.Value(x, "SYMBOL_CLOSE"));
-					second = float.Parse(Symbol.Value(y, "SYMBOL_CLOSE"));
+					first = ParseSortValue(Symbol.Value(x, "SYMBOL_CLOSE"));
+					second = ParseSortValue(Symbol.Value(y, "SYMBOL_CLOSE"));
 					break;
                 case "SYMBOL_AVG":
-                    first = float.Parse(Symbol.Value(x, "SYMBOL_AVG"));
-                    second = float.Parse(Symbol.Value(y, "SYMBOL_AVG"));
+                    first = ParseSortValue(Symbol.Value(x, "SYMBOL_AVG"));
+                    second = ParseSortValue(Symbol.Value(y, "SYMBOL_AVG"));
                     break;
 			}
 			if (_so > 0)
 				return (second.CompareTo(first));
 		   
 			return (first.CompareTo(second));
+		}
+
+		private static double ParseSortValue(string s)
+		{
+			float v;
+			float.TryParse(s, out v);
+			return v;
 		}
 
 		private void tbl_RowSelectionChanged(int rowIndex)
@@ -222,7 +230,7 @@ namespace Controls
 			// The " - Dec" type re-sorts ascending after the refresh.
 			if(_type==" - Dec")
 			{
-				sortforDec(_type);
+				this.Invoke(new MethodInvoker(() => { sortforDec(_type); }));
 			}
 	    }
 
