@@ -784,14 +784,15 @@ namespace Controls
 			Instrument instrument = (Instrument)Enum.Parse(typeof(Instrument), instName);
 			return instrument == Instrument.FUTSTK || instrument == Instrument.FUTIDX ||
 				instrument == Instrument.FUTCUR || instrument == Instrument.FUTIRD ||
-				instrument == Instrument.FUTIRT;
+				instrument == Instrument.FUTIRT || instrument == Instrument.FUTCOM;
 		}
 
 		private bool IsOptions(string instName)
 		{
 			Instrument instrument = (Instrument)Enum.Parse(typeof(Instrument), instName);
 			return instrument == Instrument.OPTSTK || instrument == Instrument.OPTIDX ||
-				instrument == Instrument.OPTCUR || instrument == Instrument.OPTIRC;
+				instrument == Instrument.OPTCUR || instrument == Instrument.OPTIRC ||
+				instrument == Instrument.OPTCOM;
 		}
 
 		private void LoadOptionTypeCombo()
@@ -999,6 +1000,7 @@ namespace Controls
 			string strExpression = string.Format("Exchange='{0}' AND Ticker='{1}' AND InstType={2} AND OPType='{3}' AND ExpDate={4}",
 				EscapeFilterValue(exchange), EscapeFilterValue(ticker), iSym, EscapeFilterValue(optype), expiry);
 
+			if (_dataTableScrip == null) return null;
 			var allDatas = _dataTableScrip.Select(strExpression);
 			strikeprices = new List<string>(allDatas.Length);
 			foreach (DataRow row in allDatas)
@@ -1036,6 +1038,7 @@ namespace Controls
 			string strExpression = string.Format("Exchange='{0}' AND Ticker='{1}' AND InstType={2}",
 				EscapeFilterValue(exchange), EscapeFilterValue(ticker), iSym);
 
+			if (_dataTableScrip == null) return null;
 			var allDatas = _dataTableScrip.Select(strExpression);
 			expirydates = new List<string>(allDatas.Length);
 			foreach (DataRow row in allDatas)
@@ -1273,9 +1276,11 @@ namespace Controls
 
 				Instrument iSym = (Instrument)Enum.Parse(typeof(Instrument), cboInstrument.SelectedItem.ToString());
 				string key = string.Format("{0}_{1}_{2}", rxch, (int)iSym, ser);
-				// The indexer needs the key to have been filled by PopulateSymbols. The key is
+				// The codes are read only when PopulateSymbols has filled the key. The key is
 				// built from the combo texts.
-				cboBseCode.DataSource = _scripCodeDictionary[key];
+				List<int> codes;
+				if (_scripCodeDictionary.TryGetValue(key, out codes))
+					cboBseCode.DataSource = codes;
 			}
 		}
 
@@ -1316,7 +1321,8 @@ namespace Controls
 				cboBseCode.DataSource = null;
 				Instrument iSym = (Instrument)Enum.Parse(typeof(Instrument), cboInstrument.SelectedItem.ToString());
 				string key = string.Format("{0}_{1}_{2}", cboExchange.SelectedItem, ((int)iSym), cboSeries.SelectedItem);
-				var bseData = _scripCodeDictionary[key];
+				List<int> bseData;
+				_scripCodeDictionary.TryGetValue(key, out bseData);
 				cboBseCode.DataSource = bseData;
 			}
 			cboSymbol.DataSource = null;
@@ -1397,7 +1403,8 @@ namespace Controls
 		{
 			if (e.KeyCode != Keys.Return || _token <= 0) return;
 			// The typed code must be one of the codes collected with the current symbol list.
-			if (!(_bseCode.Contains(Int32.Parse(cboBseCode.Text.Trim().ToUpper()))))
+			int typedCode;
+			if (!Int32.TryParse(cboBseCode.Text.Trim(), out typedCode) || !_bseCode.Contains(typedCode))
 			{
 				cboBseCode.Focus();
 				ConfirmBox.Show("Invalid symbol...", ConfirmBox.Buttons.OK, ConfirmBox.Icons.Error);
