@@ -830,8 +830,8 @@ namespace Controls
             // TempList.
             tbl.RowCount = DataList.Count;
             tbl.InvalidateTable();
-            // Only one chart is redrawn: the bar panel when tabsel is 2, otherwise the pie.
-            if (tabsel == 2)
+            // Only one chart is redrawn: the bar panel when tabsel is 1, otherwise the pie.
+            if (tabsel == 1)
             {
                 pnlAlphaChart.Invalidate();
             }
