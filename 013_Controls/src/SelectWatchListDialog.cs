@@ -69,7 +69,7 @@ namespace Controls
             // 
             // _btnOpen
             // 
-            this._btnOpen.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this._btnOpen.DialogResult = System.Windows.Forms.DialogResult.None;
             this._btnOpen.Location = new System.Drawing.Point(217, 3);
             this._btnOpen.Name = "_btnOpen";
             this._btnOpen.Size = new System.Drawing.Size(63, 23);
