@@ -281,8 +281,8 @@ namespace Controls
                 return;
             }
             Core.ShortCutKeys.ShortcutkeyDict.Clear();
-            // The shared table now refers to this instance's dictionary, not a copy of it.
-            Core.ShortCutKeys.ShortcutkeyDict = this._keylistdict;
+            // The shared table now holds a copy of this instance's dictionary.
+            Core.ShortCutKeys.ShortcutkeyDict = new System.Collections.Generic.Dictionary<int, string>(this._keylistdict);
             // Saved only after every row has passed the duplicate check.
             SaveItems();
             // ParentForm is null when the control is not hosted on a form; the save above still
