@@ -125,7 +125,7 @@ namespace Controls
         {
             _isSearchPanel = false;
             // The static _prevToken is shared by every instance. Setting it here makes the
-            // ChangeSymbol call in InitMethod skip the subscription step for this token.
+            // SymbolChanged call in InitMethod skip the subscription step for this token.
             _token = _prevToken = t;
             InitMethod(t);
         }
@@ -152,16 +152,17 @@ namespace Controls
 
         private void InitMethod(int t)
         {
-            _token = _prevToken = t;
+            _token = t;
+            if (!_isSearchPanel) _prevToken = t;
             // Position fetch only when OMS is valid, the vendor is GalvetroOms, and the net
             // position window is not open.
             if (LoginManager.IsOMSValid && TradeFactory.OmsVendorInitialized == OmsVendor.GalvetroOms && !LoginManager.IsNetPosOpen)
             {
                 TradeFactory.GetScripwisePositions(_token);
             }
-            // Init must run before ChangeSymbol, because SymbolChanged writes to _tbl.
+            // Init must run before SymbolChanged, because it writes to _tbl.
             Init();
-            ChangeSymbol(_token);
+            SymbolChanged(new[] { _token, _isSearchPanel ? 1 : 0 });
             _tbl.Grid.MouseClick += Grid_MouseClick;
             _tbl.ContextMenuStripRow = _cMenuSym.MkMenu(true);
             _tbl.selectedToken = _token;
@@ -221,7 +222,9 @@ namespace Controls
             {
                 // These vendor conditions match the DPR paint branch that shows "Show", so a click
                 // fetches data only where the link is drawn.
-                if ((LoginManager.IsOMSValid && TradeFactory.OmsVendorInitialized == OmsVendor.GalvetroOms) || (TradeFactory.OmsVendorInitialized == OmsVendor.GalvetroNeo || TradeFactory.OmsVendorInitialized == OmsVendor.IntegratedTrading))
+                if (TradeFactory.OmsVendorInitialized == OmsVendor.IntegratedTrading ||
+                    TradeFactory.OmsVendorInitialized == OmsVendor.GalvetroOms ||
+                    (TradeFactory.OmsVendorInitialized == OmsVendor.GalvetroNeo && LoginManager.IsOMSValid))
                 {
                     GetStaticValues(_token);
                 }
