@@ -558,7 +558,7 @@ namespace Controls
                             {
                                 // Open records need at least 8 fields: 0 time, 1 scrip, 2 to 4
                                 // passed on as text, 5 entry, 6 stop loss, 7 target. Any longer
-                                // record is read as having 8 partial exit and 9 its time.
+                                // record is read as having 8 partial exit and, if present, 9 its time.
                                 if (Call_data.Length < 8) { continue; }
                                 dt = LoginManager.GetTime(Call_data[0].Trim()).ToString("dd/MMM/yyyy");
                                 float.TryParse(Call_data[5].Trim(), out EntryCost);
@@ -567,7 +567,8 @@ namespace Controls
                                 if (Call_data.Length > 8)
                                 {
                                     float.TryParse(Call_data[8].Trim(), out PartExt);
-                                    dt1 = LoginManager.GetTime(Call_data[9].Trim()).ToString("dd/MMM/yyyy");
+                                    if (Call_data.Length > 9)
+                                        dt1 = LoginManager.GetTime(Call_data[9].Trim()).ToString("dd/MMM/yyyy");
                                 }
                                 OpData.Add(new TechClData(t, dt, Call_data[1].Trim(), Call_data[2].Trim(), Call_data[3].Trim(), Call_data[4].Trim(), EntryCost, TargetCost, StopCost, PartExt, dt1, AvgExt, ExitDate));
                             }
