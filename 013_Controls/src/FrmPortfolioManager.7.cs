@@ -31,8 +31,8 @@ namespace Controls {
             var h = tblTrans.SortColumnId;
             if(h == null || tT == null || tT.Count == 0) return;
             int s = tblTrans.SortOrderColumn;
-            // Date columns go through the text sort, so their order follows the stored text rather
-            // than calendar order; any column id not listed here, including a renamed one, falls
+            // Date columns go through the text sort, keyed year first so the order is the
+            // calendar order; any column id not listed here, including a renamed one, falls
             // through to the numeric sort.
             if(h == "PORTFOLIO" || h == "TRANSDATE" || h == "SYMBOL_LDESC" || h == "Series" ||
                     h == "Exchange" || h == "TRANSTYPE" || h == "NOTES")

@@ -37,11 +37,11 @@ namespace Controls
 				switch(fieldId){
 					
 					case "TRANSDATE":
-						sbr = tT[c].TransDate.ToString("dd/MM/yy");
+						sbr = tT[c].TransDate.ToString("yyyyMMdd");
 						break;
 					
 					case "INVDATE":
-						sbr = tT[c].TransDate.ToString("dd/MM/yy");
+						sbr = tT[c].TransDate.ToString("yyyyMMdd");
 						break;
 						
 					case "SYMBOL_LDESC":
