@@ -156,8 +156,11 @@ namespace Controls
             {
                 if (_isUpdate)
                 {
-                    Cleardata();
-                    Processdata();
+                    Invoke((MethodInvoker)(() =>
+                    {
+                        Cleardata();
+                        Processdata();
+                    }));
                     if (_isDataAvailable)
                     {
                         Thread.Sleep(15000);
@@ -506,7 +509,14 @@ namespace Controls
             try
             {
                 base.OnLoad(e);
-                Setcontrols();
+                try
+                {
+                    Setcontrols();
+                }
+                catch (Exception ex)
+                {
+                    Logs.Write(ex.ToString());
+                }
                 _actionInFutThread.Start();
                 Logs.WriteFeatureCount("ACTION IN FUTURES");
             }
@@ -907,8 +917,8 @@ namespace Controls
             // Sorting must finish before the tables repaint, because each row paints the token at
             // that position in the list.
             SortOIwithPer();
-            // This runs on the worker thread from Start and on the UI thread from the combo and
-            // tab handlers, so the repaint is marshalled only when needed.
+            // Start marshals its passes to the UI thread, and the combo and tab handlers run there
+            // too, so the repaint is marshalled only when needed.
             if (InvokeRequired)
                 Invoke((MethodInvoker)(TableInvalidate));
             else
@@ -1027,6 +1037,7 @@ namespace Controls
                 // For a named list, the available index tokens go in first, then the selected
                 // index's own token, then the list's members. The ContainsKey checks keep
                 // Dictionary.Add from throwing on a token added by an earlier step.
+                if (_alltoks != null)
                 _alltoks.ForEach(t =>
                 {
                     if (IndexTokenList.IsIndexAvailable(t))
