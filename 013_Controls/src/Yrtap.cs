@@ -306,6 +306,7 @@ namespace Controls
             // runs 110, 120, up to 200.
             float incr = (yrhigh - yrlow) / 10;
             tsi = sender as CToolStrip;
+            tsi.MouseMove -= new MouseEventHandler(tsi_MouseMove);
             tsi.MouseMove += new MouseEventHandler(tsi_MouseMove);
 
             Rectangle r = tsi.ClientRectangle;
@@ -416,7 +417,7 @@ namespace Controls
                 {
                     screenpt.Y += 25;
                 }
-                pnlSnap.Location = screenpt;
+                pnlSnap.Location = AppFrame.AppForm.PointToClient(screenpt);
                 pnlSnap.Visible = true;
                 pnlSnap.BringToFront();
             }
