@@ -192,10 +192,11 @@ namespace Controls
 
             string function = Functions[e.Row];
 
-            // These parse on every computed row, not only RANGE. float.Parse throws if either
-            // stored value is not numeric.
-            float indH = float.Parse(Data.Index.Value(position, "INDEX_HIGH"));
-            float indL = float.Parse(Data.Index.Value(position, "INDEX_LOW"));
+            // These parse on every computed row, not only RANGE. A stored value that is not
+            // numeric is taken as 0.
+            float indH, indL;
+            float.TryParse(Data.Index.Value(position, "INDEX_HIGH"), out indH);
+            float.TryParse(Data.Index.Value(position, "INDEX_LOW"), out indL);
 
 			if (function.Equals("INDEX_HIGH / INDEX_LOW"))
 			{
