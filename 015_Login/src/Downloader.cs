@@ -62,9 +62,14 @@ namespace Login
                 t++;
                 if (t < lFiles.Count)
                 {
-                    if(!IsOrder)
-                    GetFilesFromServer(t, IsOrder);
-                    else GetFilesFromServer(t, IsOrder);
+                    if (!GetFilesFromServer(t, IsOrder))
+                    {
+                        lock (locker)
+                        {
+                            IsDownloadComplete = false;
+                            proceed = true;
+                        }
+                    }
                 }
                 else
                     proceed = true;
@@ -126,7 +131,12 @@ namespace Login
                 if (!IsorderUpdate)
                 {
                     if (path.ToLower().Equals("login.dll"))
+                    {
+                        if (c + 1 < lFiles.Count)
+                            return GetFilesFromServer(c + 1, IsorderUpdate);
+                        proceed = true;
                         return true;
+                    }
                     wc.DownloadFileAsync(new Uri(filesPathServer + "//" + path),
                 filesPathClient + "\\" + lFiles[c], new string[] { lFiles[c], c.ToString(), lFiles.Count.ToString() });
                 }
