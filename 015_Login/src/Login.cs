@@ -128,6 +128,7 @@ namespace Login
 
         private void WebView_FormClosed(object sender, FormClosedEventArgs e)
         {
+            btnLogin.Enabled = true;
         }
 
         private void WebView_OnLoginError(string error)
