@@ -505,6 +505,7 @@ internal partial class Module1
 	{
 		sLoginTwoFactorResponse sLoginTwoFactorResponse = new sLoginTwoFactorResponse();
 		sLoginTwoFactorResponse.siLoginStatus = siLoginStatus;
+		sLoginTwoFactorResponse.Str_Text = new string(pText);
 		string str_QuestionOne = new string(pQuestionOne);
 		sLoginTwoFactorResponse.Str_QuestionOne = str_QuestionOne;
 		// When the second pointer is null, the field stays at its default value and is not built
@@ -520,7 +521,7 @@ internal partial class Module1
 			sLoginTwoFactorResponse.Str_IndexTwo = new string(pIndexTwo);
 		}
 		CNestResp clientObject = CNest.GetClientObject();
-		// The text argument is taken from the response struct's Str_Text field, not from pText.
+		// The text argument is taken from the response struct's Str_Text field, converted from pText.
 		clientObject.LoginTwoFactorResponse(sLoginTwoFactorResponse.Str_Text, siLoginStatus, str_QuestionOne, sLoginTwoFactorResponse.Str_QuestionTwo, str_IndexOne, sLoginTwoFactorResponse.Str_IndexTwo);
 		return 1;
 	}
@@ -533,6 +534,7 @@ internal partial class Module1
 	{
 		sLoginTwentyQuestionResponse sLoginTwentyQuestionResponse = new sLoginTwentyQuestionResponse();
 		sLoginTwentyQuestionResponse.siLoginStatus = siLoginStatus;
+		sLoginTwentyQuestionResponse.Str_Text = new string(pText);
 		string str_Question = new string(pQuestion1);
 		sLoginTwentyQuestionResponse.Str_Question1 = str_Question;
 		// Each later question and index is converted only when its pointer is non-null. Otherwise
