@@ -462,13 +462,12 @@ internal partial class Module1
     internal static unsafe int RetrieveImageCallBack(Nest.CNestCallBacks* t, sbyte* pImageFile, int iLen)
     {
                 
-        // The array is two bytes longer than the image. Marshal.Copy fills only the first iLen
-        // bytes, so the last two bytes stay zero, and RetrieveImage receives an array of length
-        // iLen + 2, not iLen.
-        byte[] cArrImage = new byte[iLen + 2];
+        // The array is exactly as long as the image. Marshal.Copy fills all iLen bytes, so
+        // RetrieveImage receives an array of length iLen.
+        byte[] cArrImage = new byte[iLen];
         // Copy the bytes into managed memory before returning, because the native buffer behind
-        // pImageFile is only read during this call. A negative iLen makes Marshal.Copy throw
-        // before RetrieveImage is reached.
+        // pImageFile is only read during this call. A negative iLen throws before RetrieveImage
+        // is reached.
         System.Runtime.InteropServices.Marshal.Copy((IntPtr)pImageFile, cArrImage, 0, iLen);
 
         Nest.CNest.GetClientObject().RetrieveImage(cArrImage);
