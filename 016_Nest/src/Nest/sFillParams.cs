@@ -85,109 +85,109 @@ namespace Nest
 
 		/// <summary>
 		/// Reads string pointers at 4-byte steps between offsets 16 and 92 and returns 0 at the
-		/// first failure.
+		/// first failure. Each read fills the field that Module1.OnFillReport fills from the same
+		/// offset; 112 and 116, which that callback does not read, keep the fields named below.
 		/// </summary>
 		public unsafe int CopyData(sFillReport* pFillReport)
 		{
-			if (new string(*(sbyte**)((byte*)pFillReport + 20)) == null)
+			if ((this.Str_FillId = new string(*(sbyte**)((byte*)pFillReport + 20))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 80)) == null)
+			if ((this.Str_ReportType = new string(*(sbyte**)((byte*)pFillReport + 80))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 36)) == null)
+			if ((this.Str_GuiOrdId = new string(*(sbyte**)((byte*)pFillReport + 36))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 56)) == null)
+			if ((this.Str_GuiOrgOrdId = new string(*(sbyte**)((byte*)pFillReport + 56))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 60)) == null)
+			if ((this.Str_FillDate = new string(*(sbyte**)((byte*)pFillReport + 60))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 64)) == null)
+			if ((this.Str_FillTime = new string(*(sbyte**)((byte*)pFillReport + 64))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 68)) == null)
+			if ((this.Str_NestOrdNum = new string(*(sbyte**)((byte*)pFillReport + 68))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 72)) == null)
+			if ((this.Str_ExchOrdId = new string(*(sbyte**)((byte*)pFillReport + 72))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 76)) == null)
+			if ((this.Str_TransType = new string(*(sbyte**)((byte*)pFillReport + 76))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 32)) == null)
+			if ((this.Str_ExchSeg = new string(*(sbyte**)((byte*)pFillReport + 32))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 52)) == null)
+			if ((this.Str_TrdSymbol = new string(*(sbyte**)((byte*)pFillReport + 52))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 84)) == null)
+			if ((this.Str_StrategyCode = new string(*(sbyte**)((byte*)pFillReport + 84))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 24)) == null)
+			if ((this.Str_Symbol = new string(*(sbyte**)((byte*)pFillReport + 24))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 16)) == null)
+			if ((this.Str_Status = new string(*(sbyte**)((byte*)pFillReport + 16))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 48)) == null)
+			if ((this.Str_Product = new string(*(sbyte**)((byte*)pFillReport + 48))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 40)) == null)
+			if ((this.Str_AccountId = new string(*(sbyte**)((byte*)pFillReport + 40))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 44)) == null)
+			if ((this.Str_CustomerFirm = new string(*(sbyte**)((byte*)pFillReport + 44))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 28)) == null)
+			if ((this.Str_ExchTime = new string(*(sbyte**)((byte*)pFillReport + 28))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pFillReport + 92)) == null)
+			if ((this.Str_FillStatus = new string(*(sbyte**)((byte*)pFillReport + 92))) == null)
 			{
 				return 0;
 			}
-			// These steps go through AnsiToString, which always returns 1, so they never end the
-			// method early.
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pFillReport + 96), this.Str_FromAccId) == 0)
+			// These steps convert the remaining string pointers and store them in their fields.
+			if ((this.Str_FromAccId = new string(*(sbyte**)((byte*)pFillReport + 96))) == null)
 			{
 				return 0;
 			}
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pFillReport + 112), this.Str_PriceType) == 0)
+			if ((this.Str_PriceType = new string(*(sbyte**)((byte*)pFillReport + 112))) == null)
 			{
 				return 0;
 			}
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pFillReport + 116), this.Str_User) == 0)
+			if ((this.Str_User = new string(*(sbyte**)((byte*)pFillReport + 116))) == null)
 			{
 				return 0;
 			}
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pFillReport + 124), this.Str_SyomOrderId) == 0)
+			if ((this.Str_SyomOrderId = new string(*(sbyte**)((byte*)pFillReport + 124))) == null)
 			{
 				return 0;
 			}
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pFillReport + 128), this.Str_LoginSrc) == 0)
+			if ((this.Str_LoginSrc = new string(*(sbyte**)((byte*)pFillReport + 128))) == null)
 			{
 				return 0;
 			}
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pFillReport + 132), this.Str_GTDValidity) == 0)
+			if ((this.Str_GTDValidity = new string(*(sbyte**)((byte*)pFillReport + 132))) == null)
 			{
 				return 0;
 			}
