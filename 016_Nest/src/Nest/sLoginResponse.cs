@@ -25,19 +25,19 @@ namespace Nest
 		/// </summary>
 		public unsafe int CopyData(sbyte* pText, sbyte* pPasswordReset, sbyte* pDaysLeft, sbyte* pLoginTime)
 		{
-			if (new string(pText) == null)
+			if ((Str_Text = new string(pText)) == null)
 			{
 				return 0;
 			}
-			if (new string(pPasswordReset) == null)
+			if ((Str_PasswordReset = new string(pPasswordReset)) == null)
 			{
 				return 0;
 			}
-			if (new string(pDaysLeft) == null)
+			if ((Str_DaysLeft = new string(pDaysLeft)) == null)
 			{
 				return 0;
 			}
-			if (new string(pLoginTime) == null)
+			if ((Str_LoginTime = new string(pLoginTime)) == null)
 			{
 				return 0;
 			}
