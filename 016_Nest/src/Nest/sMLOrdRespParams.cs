@@ -56,19 +56,19 @@ namespace Nest
 		/// </summary>
 		public unsafe int CopyData(sMultiLegParams* pMultiLegParams, short siLeg)
 		{
-			if (new string(*(sbyte**)((byte*)pMultiLegParams + 8)) == null)
+			if ((Str_TransType_Leg2 = new string(*(sbyte**)((byte*)pMultiLegParams + 8))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)pMultiLegParams) == null)
+			if ((Str_TrdSymbol_Leg2 = new string(*(sbyte**)pMultiLegParams)) == null)
 			{
 				return 0;
 			}
-			if (siLeg == 3 && new string(*(sbyte**)((byte*)pMultiLegParams + 12)) == null)
+			if (siLeg == 3 && (Str_TransType_Leg3 = new string(*(sbyte**)((byte*)pMultiLegParams + 12))) == null)
 			{
 				return 0;
 			}
-			if (siLeg == 3 && new string(*(sbyte**)((byte*)pMultiLegParams + 4)) == null)
+			if (siLeg == 3 && (Str_TrdSymbol_Leg3 = new string(*(sbyte**)((byte*)pMultiLegParams + 4))) == null)
 			{
 				return 0;
 			}
