@@ -34,15 +34,18 @@ namespace Nest
 		/// </summary>
 		public unsafe int CopyData(sNexusEodVwap* pNexusEodVwap)
 		{
-			if (new string(*(sbyte**)pNexusEodVwap) == null)
+			Str_Exchange = new string(*(sbyte**)pNexusEodVwap);
+			if (Str_Exchange == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pNexusEodVwap + 4)) == null)
+			Str_TrdSymbol = new string(*(sbyte**)((byte*)pNexusEodVwap + 4));
+			if (Str_TrdSymbol == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pNexusEodVwap + 8)) == null)
+			Str_EndTime = new string(*(sbyte**)((byte*)pNexusEodVwap + 8));
+			if (Str_EndTime == null)
 			{
 				return 0;
 			}
