@@ -34,15 +34,15 @@ namespace Nest
 		/// </summary>
 		public unsafe int CopyData(sOrderHistory* pOrderHistory)
 		{
-			if (new string(*(sbyte**)((byte*)pOrderHistory + 376)) == null)
+			if ((Str_FillId = new string(*(sbyte**)((byte*)pOrderHistory + 376))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pOrderHistory + 380)) == null)
+			if ((Str_Symbol = new string(*(sbyte**)((byte*)pOrderHistory + 380))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pOrderHistory + 384)) == null)
+			if ((Str_FillTime = new string(*(sbyte**)((byte*)pOrderHistory + 384))) == null)
 			{
 				return 0;
 			}
