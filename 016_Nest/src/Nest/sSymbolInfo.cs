@@ -53,35 +53,36 @@ namespace Nest
 
 		/// <summary>
 		/// Reads seven string pointers at 4-byte steps from offset 0 to 24, which assumes 32-bit
-		/// pointers. Returns 1 when every string builds.
+		/// pointers, into the fields that Module1.OnGetAllSymbols fills from the same offsets.
+		/// Returns 1 when every string builds.
 		/// </summary>
 		public unsafe int CopyData(sSymbolData* pSymbolData)
 		{
-			if (new string(*(sbyte**)pSymbolData) == null)
+			if ((Str_Symbol = new string(*(sbyte**)pSymbolData)) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pSymbolData + 16)) == null)
+			if ((Str_SymbolName = new string(*(sbyte**)((byte*)pSymbolData + 16))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pSymbolData + 4)) == null)
+			if ((Str_Series = new string(*(sbyte**)((byte*)pSymbolData + 4))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pSymbolData + 24)) == null)
+			if ((Str_OptionType = new string(*(sbyte**)((byte*)pSymbolData + 24))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pSymbolData + 12)) == null)
+			if ((Str_InstType = new string(*(sbyte**)((byte*)pSymbolData + 12))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pSymbolData + 20)) == null)
+			if ((Str_TrdSymbol = new string(*(sbyte**)((byte*)pSymbolData + 20))) == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pSymbolData + 8)) == null)
+			if ((Str_Exchange = new string(*(sbyte**)((byte*)pSymbolData + 8))) == null)
 			{
 				return 0;
 			}
