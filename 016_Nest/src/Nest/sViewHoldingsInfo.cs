@@ -59,43 +59,53 @@ namespace Nest
 		/// </summary>
 		public unsafe int CopyData(sViewHoldings* pViewHoldings)
 		{
-			if (new string(*(sbyte**)pViewHoldings) == null)
+			Str_Exchange1 = new string(*(sbyte**)pViewHoldings);
+			if (Str_Exchange1 == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 4)) == null)
+			Str_Exchange2 = new string(*(sbyte**)((byte*)pViewHoldings + 4));
+			if (Str_Exchange2 == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 8)) == null)
+			Str_Exchange3 = new string(*(sbyte**)((byte*)pViewHoldings + 8));
+			if (Str_Exchange3 == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 12)) == null)
+			Str_Token1 = new string(*(sbyte**)((byte*)pViewHoldings + 12));
+			if (Str_Token1 == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 16)) == null)
+			Str_Token2 = new string(*(sbyte**)((byte*)pViewHoldings + 16));
+			if (Str_Token2 == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 20)) == null)
+			Str_Token3 = new string(*(sbyte**)((byte*)pViewHoldings + 20));
+			if (Str_Token3 == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 24)) == null)
+			Str_AccountId = new string(*(sbyte**)((byte*)pViewHoldings + 24));
+			if (Str_AccountId == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 28)) == null)
+			Str_Product = new string(*(sbyte**)((byte*)pViewHoldings + 28));
+			if (Str_Product == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 32)) == null)
+			Str_ColType = new string(*(sbyte**)((byte*)pViewHoldings + 32));
+			if (Str_ColType == null)
 			{
 				return 0;
 			}
-			if (new string(*(sbyte**)((byte*)pViewHoldings + 80)) == null)
+			Str_TargetProduct = new string(*(sbyte**)((byte*)pViewHoldings + 80));
+			if (Str_TargetProduct == null)
 			{
 				return 0;
 			}
