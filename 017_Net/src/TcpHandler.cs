@@ -75,12 +75,11 @@ namespace Net
             try
             {
                 LoginManager.IsTcpClientConnect = false;
-                // Until a subscription has created the token source, Close only clears the
-                // connected flag.
-                if (_cancelTokenSource == null) return;
+                // Until a subscription has created the token source, there is nothing to
+                // cancel, but the socket is still closed.
                 // Cancelling before closing the socket stops the heartbeat, subscribe and parse
                 // work that share this token.
-                if (!_cancelTokenSource.IsCancellationRequested)
+                if (_cancelTokenSource != null && !_cancelTokenSource.IsCancellationRequested)
                     _cancelTokenSource.Cancel(false);
                 if (_tcpClient != null)
                 {
