@@ -197,12 +197,13 @@ namespace Prog.Alertmanager
                     }
                     else
                     {
-                        // An alert that has fired before stays silent after reload until the
-                        // day-change reset clears HasDisplayedToday.
+                        // An alert that fired today stays silent after reload; one that fired on
+                        // an earlier day keeps the day-change reset above.
                         if (x.LastTriggeredValue > 0)
                         {
                             x.HasDisplayed = true;
-                            x.HasDisplayedToday = true;
+                            if (x.LastTriggeredDate.Date == DateTime.Today)
+                                x.HasDisplayedToday = true;
                         }
 
                         // Each token is subscribed once, however many alerts share it. Expired
