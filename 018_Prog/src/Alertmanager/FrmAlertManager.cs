@@ -83,7 +83,7 @@ namespace Prog.Alertmanager
             _tbl.ClearSelection(_tbl);
             if(_tbl.Grid.Rows.Count>0)
             {
-                if (RowIndex >= 0)
+                if (RowIndex >= 0 && RowIndex < _tbl.Grid.Rows.Count)
                     _tbl.Grid.Rows[RowIndex].Selected = true;
                 else
                     _tbl.Grid.Rows[0].Selected = true;
@@ -294,8 +294,8 @@ namespace Prog.Alertmanager
             _tbl.RowCount = AlertManager.Alerts.Count;
             _tbl.InvalidateTable();
             RowIndex = rowIndex;
-            editAlertToolStripMenuItem.Enabled = toolStripEdit.Enabled = AlertManager.Alerts[_tbl.SelectedRowIndex].Status;
             if (rowIndex < 0) return;
+            editAlertToolStripMenuItem.Enabled = toolStripEdit.Enabled = AlertManager.Alerts[rowIndex].Status;
             var token = AlertManager.Alerts[rowIndex].Token;
             _cMenuSym.selectedToken = token;
             _tbl.selectedToken = token;
@@ -338,11 +338,13 @@ namespace Prog.Alertmanager
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            // The table registration and the UpdateSymbol handler are removed when the handle goes
-            // away, so later broadcasts stop reaching this control.
+            // The table registration, the UpdateSymbol handler and the alert handlers are removed
+            // when the handle goes away, so later broadcasts stop reaching this control.
             if (_tbl != null) _tbl.RemoveTableList(_tbl);
             base.OnHandleDestroyed(e);
             EventManager.Remove("UpdateSymbol", UpdateSymbol);
+            AlertManager.OnAlertsRaised -= AlertManager_OnAlertsRaised;
+            AlertManager.AlertModified -= AlertManager_OnAlertsRaised;
         }
 
         private void tbl_PaintCell(PaintCellArgs e)
@@ -706,12 +708,12 @@ namespace Prog.Alertmanager
                     numB = b.Value;
                     break;
                 case "SETDATE":
-                    strA = a.SetDate.ToString("MMM dd, HH:mm:ss");
-                    strB = b.SetDate.ToString("MMM dd, HH:mm:ss");
+                    strA = a.SetDate.ToString("yyyyMMddHHmmss");
+                    strB = b.SetDate.ToString("yyyyMMddHHmmss");
                     break;
                 case "TRIGDATE":
-                    strA = a.LastTriggeredDate.ToString("MMM dd, HH:mm:ss");
-                    strB = b.LastTriggeredDate.ToString("MMM dd, HH:mm:ss");
+                    strA = a.LastTriggeredDate.ToString("yyyyMMddHHmmss");
+                    strB = b.LastTriggeredDate.ToString("yyyyMMddHHmmss");
                     break;
                 case "TRIGVAL":
                     numA = a.LastTriggeredValue;
@@ -722,8 +724,8 @@ namespace Prog.Alertmanager
                     strB = b.HasDisplayed.ToString();
                     break;
                 case "EXPIRY":
-                    strA = a.Expiry.ToString("MMM dd");
-                    strB = b.Expiry.ToString("MMM dd");
+                    strA = a.Expiry.ToString("yyyyMMdd");
+                    strB = b.Expiry.ToString("yyyyMMdd");
                     break;
                 case "PERSONALMSG":
                     strA = a.PersonalizeMsg;
