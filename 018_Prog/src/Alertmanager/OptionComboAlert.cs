@@ -69,8 +69,7 @@ namespace Prog.Alertmanager
             _dataTableScrip = Symbols.Symbols.ScripTable;
             ExchangeComboLoad();
             InitTable();
-            cboSymbolName.DisplayMember=Name;
-            cboSymbolName.SelectedItem = cboSymbolName.DisplayMember;
+            cboSymbolName.SelectedItem = Name;
             var result=cboExpiry.FindString(Expdate);
             cboExpiry.SelectedIndex = result;
             // This is called directly so the strikes are loaded even when FindString returned the
@@ -112,6 +111,7 @@ namespace Prog.Alertmanager
             // BeginInvoke.
             alertTimer.Elapsed += alertTimer_Elapsed;
             alertTimer.Enabled = true;
+            Disposed += (s, a) => alertTimer.Dispose();
         }
 
         private void alertTimer_Elapsed(object sender, ElapsedEventArgs e)
@@ -466,7 +466,7 @@ namespace Prog.Alertmanager
         private void btnSetAlert_Click(object sender, EventArgs e)
         {
             // Whitespace-only text passes these checks. The name is trimmed when saved, a value
-            // that does not parse is saved as 0, and an empty contract list is not rejected.
+            // that does not parse is rejected, and an empty contract list is not rejected.
             if (string.IsNullOrEmpty(txtAlertName.Text) && string.IsNullOrEmpty(txtValue.Text))
             {
                 ConfirmBox.Show("Alert Name and Value should not be empty....");
@@ -483,7 +483,11 @@ namespace Prog.Alertmanager
                 return;
             }
             double val;
-            double.TryParse(txtValue.Text, out val);
+            if (!double.TryParse(txtValue.Text, out val))
+            {
+                ConfirmBox.Show("Value should be numeric....");
+                return;
+            }
             AlertManager.AddOptionsAlerts(txtAlertName.Text.Trim(), val, _addedTokenList);
         }
 
