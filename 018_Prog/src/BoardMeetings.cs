@@ -42,6 +42,7 @@ namespace Prog
         private TableManager _tm;
 
         private CWC _wc;
+        private CWC _activeWc;
         int marketcount;
         int selectedtoken;
         private TabPage tbFC;
@@ -98,6 +99,10 @@ namespace Prog
 
         private void wc_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
         {
+            if (!ReferenceEquals(sender, _activeWc))
+            {
+                return;
+            }
             // On error e.Result must not be read. The failure is only logged, and nothing is
             // cleared here.
             if (e.Error == null)
@@ -116,6 +121,7 @@ namespace Prog
         private void DownloadProcess()
         {
             _mid = UC.GetBrokerMktID(cmbExchange.SelectedIndex);
+            _activeWc = _wc;
 
             // For market ID 1 this requests Url + "/1/1.BMXc.txt".
             var url = Url + "/" + _mid + "/" + _mid + ".BMXc.txt";
@@ -238,6 +244,12 @@ namespace Prog
             {
                 retVal = false;
                 Logs.Write(ex);
+                _tbl1.RowCount = _bmtodaydata.Count;
+                _tbl2.RowCount = _bmtomorrowdata.Count;
+                _tbl3.RowCount = _bmForthComingdata.Count;
+                _tbl1.InvalidateTable();
+                _tbl2.InvalidateTable();
+                _tbl3.InvalidateTable();
             }
 
             return retVal;
@@ -375,15 +387,15 @@ namespace Prog
                 {
                     if (_bmtodaytoks.Contains(selectedtoken))
                     {
-                        _tbl1.Grid.Rows[Todayrowindex].Selected = true;
+                        SelectRow(_tbl1, Todayrowindex);
                     }
                     else if (_bmtomorrowtoks.Contains(selectedtoken))
                     {
-                        _tbl2.Grid.Rows[Tomorrowrowindex].Selected = true;
+                        SelectRow(_tbl2, Tomorrowrowindex);
                     }
                     else if (_bmForthCometoks.Contains(selectedtoken))
                     {
-                        _tbl3.Grid.Rows[Forthrowindex].Selected = true;
+                        SelectRow(_tbl3, Forthrowindex);
                     }
                 }
             }
@@ -416,6 +428,13 @@ namespace Prog
                 {
                     _tbl3.Grid.Rows[Forthrowindex].Selected = true;
                 }
+            }
+        }
+        private static void SelectRow(Table tbl, int row)
+        {
+            if (row >= 0 && row < tbl.Grid.Rows.Count)
+            {
+                tbl.Grid.Rows[row].Selected = true;
             }
         }
         void tbl1_MouseEntered(int rowIndex, int colIndex)
@@ -844,8 +863,10 @@ namespace Prog
 
         private void cmbExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Only the row lists are cleared here; the token lists stay as they are until
-            // ProcessData runs for the new exchange.
+            // The row and token lists are cleared here, before any download for the new exchange.
+            _bmtodaytoks.Clear();
+            _bmtomorrowtoks.Clear();
+            _bmForthCometoks.Clear();
             _bmtodaydata.Clear();
             _bmtomorrowdata.Clear();
             _bmForthComingdata.Clear();
