@@ -78,6 +78,7 @@ namespace Prog
         private Table _tbl;
         private TableManager _tm;
         private int _token;
+        private bool _rerun;
         private int blockrowindex = -1;
 
         private System.ComponentModel.IContainer components;
@@ -145,18 +146,27 @@ namespace Prog
             EventManager.Add("DetWspaceSymbolViewChanged", SymbolViewChanged);
             _bw = new BackgroundWorker();
             _bw.DoWork += bw_DoWork;
+            _bw.RunWorkerCompleted += bw_RunWorkerCompleted;
         }
 
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             LoadSymInfo();
         }
+
+        private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (!_rerun) return;
+            _rerun = false;
+            _bw.RunWorkerAsync();
+        }
         private void SymbolViewChanged(object obj)
         {
-            // A value that does not parse leaves _token at 0. No second load starts while one is
-            // still running.
+            // A value that does not parse leaves _token at 0. A change that arrives while a load
+            // is still running is loaded once that load completes.
             int.TryParse(obj.ToString(), out _token);
             if (!_bw.IsBusy) _bw.RunWorkerAsync();
+            else _rerun = true;
         }
 
         private void TableCreation()
@@ -182,7 +192,7 @@ namespace Prog
            _tbl.ClearSelection(_tbl);
            if (_tbl.Grid.Rows.Count > 0)
            {
-               if (blockrowindex >= 0)
+               if (blockrowindex >= 0 && blockrowindex < _tbl.Grid.Rows.Count)
                {
                    _tbl.Grid.Rows[blockrowindex].Selected = true;
                }
@@ -211,12 +221,13 @@ namespace Prog
         void tbl_RowSelectionChanged(int rowIndex)
         {
             int tok = 0;
-            if (rowIndex < 0 || _detail.Count <= rowIndex) return;
-            // The grid row is turned into a dictionary key through the bulk key list.
-            int index = _bul[rowIndex];
+            bool isblock = cbDeals.SelectedIndex == 1;
+            if (rowIndex < 0 || (isblock ? _detail1 : _detail).Count <= rowIndex) return;
+            // The grid row is turned into a dictionary key through the key list of the deals shown.
+            int index = isblock ? _blo[rowIndex] : _bul[rowIndex];
             blockrowindex = rowIndex;
             string mktname = UC.GetMarketName(_mid);
-            List<string> series = Symbols.Symbols.AllSeries(_detail[index].MID);
+            List<string> series = Symbols.Symbols.AllSeries((isblock ? _block : _bulk)[index].MID);
             if (_ishistory)
             {
                 if (cbDeals.SelectedIndex == 0)
@@ -229,12 +240,12 @@ namespace Prog
                     {
                         if (mktname == "NSE")
                         {
-                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + s + _detail[index].MID));
+                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + s + _bulk[index].MID));
                         }
                         else if (mktname == "BSE")
                         {
                             string eq = "EQ";
-                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + eq + _detail[index].MID));
+                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + eq + _bulk[index].MID));
                         }
                         // In the history bulk branch there is no return, so every series that
                         // resolves raises SymbolChanged.
@@ -255,12 +266,12 @@ namespace Prog
                     {
                         if (mktname == "NSE")
                         {
-                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + s + _detail[index].MID));
+                            tok = Symbols.Symbols.Token((_block[index].Ticker + s + _block[index].MID));
                         }
                         else if (mktname == "BSE")
                         {
                             string eq = "EQ";
-                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + eq + _detail[index].MID));
+                            tok = Symbols.Symbols.Token((_block[index].Ticker + eq + _block[index].MID));
                         }
                         if (tok > 0)
                         {
@@ -312,12 +323,12 @@ namespace Prog
                     {
                         if (mktname == "NSE")
                         {
-                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + s + _detail[index].MID));
+                            tok = Symbols.Symbols.Token((_block[index].Ticker + s + _block[index].MID));
                         }
                         else if (mktname == "BSE")
                         {
                             string eq = "EQ";
-                            tok = Symbols.Symbols.Token((_bulk[index].Ticker + eq + _detail[index].MID));
+                            tok = Symbols.Symbols.Token((_block[index].Ticker + eq + _block[index].MID));
                         }
                         if (tok > 0)
                         {
@@ -343,14 +354,14 @@ namespace Prog
                 if (cbDeals.SelectedIndex == 0)
                 {
                     if (rowIndex < 0 || _detail.Count <= rowIndex) return;
-                    // The grid row index is used directly as the key. _detail and _detail1 are
-                    // keyed from 0 in load order, while _bulk and _block use line indexes.
-                    tok = Symbols.Symbols.Token(_mid, _detail[rowIndex].Ticker, "EQ");
+                    // The grid row is mapped through the sorted key list to the line-index key of
+                    // _bulk and _block; _detail and _detail1 are keyed from 0 in load order.
+                    tok = Symbols.Symbols.Token(_mid, _bulk[_bul[rowIndex]].Ticker, "EQ");
                 }
                 if (cbDeals.SelectedIndex == 1)
                 {
                     if (rowIndex < 0 || _detail1.Count <= rowIndex) return;
-                    tok = Symbols.Symbols.Token(_mid, _detail1[rowIndex].Ticker, "EQ");
+                    tok = Symbols.Symbols.Token(_mid, _block[_blo[rowIndex]].Ticker, "EQ");
                 }
 		    }
 		    else
@@ -358,12 +369,12 @@ namespace Prog
                 if (cbDeals.SelectedIndex == 0)
                 {
                     if (rowIndex < 0 || _bulk.Count <= rowIndex) return;
-                    tok = Symbols.Symbols.Token(_mid, _bulk[rowIndex].Ticker, "EQ");
+                    tok = Symbols.Symbols.Token(_mid, _bulk[_bul[rowIndex]].Ticker, "EQ");
                 }
 		        if (cbDeals.SelectedIndex == 1)
                 {
                     if (rowIndex < 0 ||_block.Count <= rowIndex) return;
-                    tok = Symbols.Symbols.Token(_mid, _block[rowIndex].Ticker, "EQ");
+                    tok = Symbols.Symbols.Token(_mid, _block[_blo[rowIndex]].Ticker, "EQ");
                 }
 		    }
 			// A token of 0 is passed on when no branch matched.
@@ -737,6 +748,8 @@ namespace Prog
             {
                 text = "";
             }
+            MethodInvoker fill = delegate
+            {
             // All collections are emptied before the download result is checked, so a failed or
             // empty download never leaves rows from the previous load behind.
             _bulk.Clear();
@@ -810,7 +823,7 @@ namespace Prog
                     }
                 }
             }
-			// This runs on the BackgroundWorker thread, so the grid update is marshalled to the UI
+			// When called off the UI thread, the grid update is marshalled to the UI
 			// thread.
 			if (InvokeRequired) {
 				Invoke(new MethodInvoker(Refreshtable));
@@ -818,6 +831,10 @@ namespace Prog
 			else {
 				Refreshtable();
 			}
+            };
+            // This runs on the BackgroundWorker thread, so filling the lists and the grid update
+            // are marshalled to the UI thread, where painting and selection read them.
+            if (InvokeRequired) Invoke(fill); else fill();
         }
 
         void LoadFile()
@@ -925,6 +942,10 @@ namespace Prog
             _blo.Clear();
             _block.Clear();
             _bulk.Clear();
+            _detail.Clear();
+            _detail1.Clear();
+            _bulktoks.Clear();
+            _blocktoks.Clear();
             Refreshtable();
             // For a market without a subscription the table is left empty and a message is shown.
             if (!UC.IsActiveMarket(_mid))
