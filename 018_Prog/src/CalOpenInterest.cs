@@ -94,6 +94,9 @@ namespace Prog
             // Only contracts whose OPType is "XX" are counted. They fill current, next and far
             // month by FOMonth, and any other month is ignored.
             FOtokens = Symbols.Symbols.UnderlyingFutures(tok);
+            oi1 = 0;
+            oi2 = 0;
+            oi3 = 0;
             if (null == FOtokens || FOtokens.Count <= 0) return 0;
             foreach (Int32 temptk in FOtokens)
             {
@@ -117,7 +120,8 @@ namespace Prog
             }
             // Rollover is the share of the total held in next and far months. Example: oi1 600,
             // oi2 300, oi3 100 gives 40.
-            rolloverper = ((oi2 + oi3) / (oi1 + oi2 + oi3)) * 100;
+            double total = oi1 + oi2 + oi3;
+            rolloverper = total == 0 ? 0 : ((oi2 + oi3) / total) * 100;
             return rolloverper;
         }
 
