@@ -300,6 +300,7 @@ namespace Prog
                 if (!UC.IsActiveMarket(_mid))
                 {
                     ConfirmBox.Show(Strings.Strings.Get("XCHNOSUBSC") + " " + _selXchName + " " + Strings.Strings.Get("XCH"));
+                    _ctok.Clear();
                     _uppercktbreak.ClearTokens();
                     _lowercktbreak.ClearTokens();
                     RefreshTable();
@@ -341,8 +342,9 @@ namespace Prog
             if(_mid == 3)
             {
                 var tokens = Symbols.Symbols.FODerivative(_mid);
+                cboindices.Items.Remove("All Markets");
                 if(tokens != null && tokens.Count <= FeatureMaster.TotalSymbol)
-                    cboindices.Items.Add("All Markets");
+                    cboindices.Items.Insert(0, "All Markets");
                 else
                     cboindices.Items.Remove("All Markets");
             }
