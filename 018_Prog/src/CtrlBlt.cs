@@ -172,34 +172,52 @@ namespace Prog
                 q += data[i++] << 16;
                 q += data[i++] << 8;
                 q += data[i++];
-                _fData.Add(new BltData(t, p, q));
+                lock (_fData)
+                    _fData.Add(new BltData(t, p, q));
             }
             UpdateBLT();
         }
 
         private void UpdateBLT()
         {
+            if (!_proceed)
+                return;
             if (InvokeRequired)
             {
                 // Invoke blocks until the UI thread has updated the grid, because RowCount must be
                 // set there.
-                this.Invoke(new MethodInvoker(() =>
+                try
                 {
-                    _tbl.RowCount = _fData.Count;
-                    _tbl.InvalidateTable();
-                }));
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        lock (_fData)
+                            _tbl.RowCount = _fData.Count;
+                        _tbl.InvalidateTable();
+                    }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
 
-            _tbl.RowCount = _fData.Count;
+            lock (_fData)
+                _tbl.RowCount = _fData.Count;
             _tbl.InvalidateTable();
         }
 
         private void tbl_PaintCell(PaintCellArgs e)
         {
-            if (_fData.Count <= 0) return;
-            // Row 0 maps to the last record, so the newest trade shows first.
-            var d = _fData[_fData.Count - 1 - e.Row];
+            BltData d;
+            lock (_fData)
+            {
+                if (_fData.Count <= 0) return;
+                // Row 0 maps to the last record, so the newest trade shows first.
+                d = _fData[_fData.Count - 1 - e.Row];
+            }
 
             var val = "";
             switch (e.ID)
