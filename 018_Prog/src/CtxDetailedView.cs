@@ -247,7 +247,7 @@ namespace Prog
             {
                  tempcount = col2.Length;
                 _tm.ColumnsList = col2;
-                _tbl.ColumnCount = tempcount - 1;
+                _tbl.ColumnCount = tempcount;
             }
             // The chosen columns are copied into a fresh array that both the manager and the table
             // use.
