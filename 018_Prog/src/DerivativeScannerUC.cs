@@ -150,9 +150,10 @@ namespace Prog
 	    private void tbl_gridfocus(object sender, EventArgs e)
 	    {
             Tbl.AllowRowSelect = true;
-            if (_rowselection > 0)
+            var gridRow = _fData.Count - 1 - _rowselection;
+            if (_rowselection > 0 && gridRow >= 0 && gridRow < Tbl.Grid.Rows.Count)
             {
-                Tbl.Grid.Rows[_rowselection].Selected=true;
+                Tbl.Grid.Rows[gridRow].Selected=true;
             }
             else
             {
@@ -555,6 +556,8 @@ namespace Prog
 	        ScanItem.DL = chkLow.Checked;
 	        ScanItem.DHS = chkHighStart.Checked;
 	        ScanItem.DLS = chkLowStart.Checked;
+            // The option subscription follows the current Options box and period.
+            cboPeriod_SelectedIndexChanged(null, null);
 
             // Results and single-event state are reset so the whole feed is scanned again under
             // the new filters.
@@ -898,8 +901,10 @@ namespace Prog
             {
                 var wl = WList.GetWL();
                 if (wl.Length > 0)
+                {
                     cboindices.Items.AddRange(wl);
-                cboindices.SelectedIndex = 0;
+                    cboindices.SelectedIndex = 0;
+                }
 
                 if (cboPeriod.Items.Count > 0)
                 {
