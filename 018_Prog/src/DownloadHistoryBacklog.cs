@@ -133,7 +133,7 @@ namespace Prog
                             Directory.CreateDirectory(_localPath);
                         }
                         // The list is saved compressed. The else branch below reads the file back
-                        // as plain text. UpdateHistoryBacklog decompresses it.
+                        // and decompresses it, as UpdateHistoryBacklog does.
                         Compression.Compress(hbfnands, _filelistpath);
                         FilesDownload(hbfnands);
                     }
@@ -145,10 +145,7 @@ namespace Prog
                 }
                 else
                 {
-                    using (var sr = new StreamReader(_filelistpath))
-                    {
-                        hbfnands = sr.ReadToEnd();
-                    }
+                    hbfnands = Compression.Decompress(File.ReadAllBytes(_filelistpath));
                     if (hbfnands != "")
                     {
                         FilesDownload(hbfnands);
