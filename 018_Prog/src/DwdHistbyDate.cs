@@ -30,8 +30,7 @@ namespace Prog
             try
             {
                 // Guards against a second download while one is in progress. The flag is cleared
-                // only on a failed request or after a non-empty result is written, so an empty
-                // response leaves it set.
+                // when the download thread finishes, whatever the outcome.
                 if (_isdwd)
                     return;
                 _isdwd = true;
@@ -90,6 +89,7 @@ namespace Prog
             finally
             {
                 EventManager.Invoke("HideStatus", null);
+                _isdwd = false;
             }
 
             try
