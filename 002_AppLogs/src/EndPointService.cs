@@ -78,7 +78,7 @@ namespace Prog
                         client.DefaultRequestHeaders.Add("Authorization", "Bearer " + LoginManager.DartsToken);
                     }
 
-                    HttpResponseMessage response = await client.GetAsync(url);
+                    HttpResponseMessage response = await client.PostAsync(url, new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
                     if (response.IsSuccessStatusCode)
                     {
                         string stringData = await response.Content.ReadAsStringAsync();
