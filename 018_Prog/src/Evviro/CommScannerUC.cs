@@ -526,8 +526,8 @@ namespace Evviro
                 if (names.Length != 0)
                 {
                     cboindices.Items.AddRange(names);
+                    cboindices.SelectedIndex = 0;
                 }
-                cboindices.SelectedIndex = 0;
                 if (cboPeriod.Items.Count > 0) { cboPeriod.SelectedIndex = 0; }
                 cboPeriod.Enabled = false;
             }
@@ -782,8 +782,9 @@ namespace Evviro
                     ScannedItems data = ScanItem.CommodityUpdatedData(t);
                     if (data != null)
                     {
-                    	// Key used for the once-only check. It is the contract's own token when a
-                    	// watch list lists it directly, and the underlying token otherwise.
+                    	// Key used for the once-only check. It is the contract's own token, except
+                    	// with a watch list that lists only its underlying, where it is the
+                    	// underlying token.
                     	int ohlctoken = data.Token;
                         if (data.IsSymbol)
                         {
@@ -800,8 +801,9 @@ namespace Evviro
                             }                            
                             else
                             {
-                                int.TryParse(Symbols.Symbols.UnderLyingToken(data.Token), out ohlctoken);
-                                if (!_wlTokens.Contains(ohlctoken)) { continue; }
+                                int utoken;
+                                int.TryParse(Symbols.Symbols.UnderLyingToken(data.Token), out utoken);
+                                if (!_wlTokens.Contains(utoken)) { continue; }
                             }
                         }
                         else
