@@ -72,7 +72,7 @@ namespace Prog
 				this.Size = Properties.Settings.Default.TrendScannerWinSize;
 			}
 
-			// Only the saved top-left corner is checked. Settings are reset only after the last
+			// Only the saved top-left corner is checked. The saved location is replaced only after the last
 			// screen also fails to contain it.
 			foreach (Screen item in Screen.AllScreens)
 			{
@@ -86,9 +86,9 @@ namespace Prog
 					continue;
 				}
 
-				// Reset returns every application setting to its default, which includes the
-				// symbol view's saved window.
-				Properties.Settings.Default.Reset();
+				// Only this form's window is moved onto the primary screen; other settings are kept.
+				this.Location = Screen.PrimaryScreen.WorkingArea.Location;
+				Properties.Settings.Default.TrendScannerWinLocation = this.Location;
 				return;
 			}
 		}
@@ -107,7 +107,7 @@ namespace Prog
 				return;
 			}
 
-			if (args.ToString().Length < 1)
+			if (args.Length < 1)
 				return;
 
 			// Only the first element is used, converted to its string form.
