@@ -90,6 +90,8 @@ namespace Prog
 
 				// Reset returns every application setting to its default, not only this window's.
 				Properties.Settings.Default.Reset();
+				this.Location = Properties.Settings.Default.symviewWinLocation;
+				this.Size = Properties.Settings.Default.symviewWinSize;
 				break;
 			}
 
