@@ -443,6 +443,7 @@ namespace Evviro
         var ticker = si.TickerName;
         if (symbol.StartsWith(_searchKey) || ticker.StartsWith(_searchKey))
         {
+          _tbl.SetScrollIndex(i);
           var cell = _tbl.Grid.Rows[i].Cells["Name"];
           // Name is shown and Ticker hidden by default, so Name is tried first. DataGridView
           // throws when CurrentCell is set to a cell that is not displayed, which is why the check
@@ -450,7 +451,6 @@ namespace Evviro
           cell = cell.Displayed ? cell : _tbl.Grid.Rows[i].Cells["Ticker"];
           if (cell.Displayed)
             _tbl.CurrentCell = cell;
-          _tbl.SetScrollIndex(i);
 
           return;
         }
@@ -767,13 +767,13 @@ namespace Evviro
         var token = _rowVector.Token(rowIndex);
 
         var s = Symbols.Symbols.SpreadSymbolData(token);
-        // Builds the first view subscription once, on a pool task, on the first cell paint.
+        // Builds the first view subscription once, on the UI thread, after the first cell paint.
         if (_isfirstload)
         {
-          Task.Factory.StartNew(() =>
+          BeginInvoke((MethodInvoker) (() =>
           {
             GetVisibleCells(_tbl.Grid);
-          });
+          }));
           _isfirstload = false;
         }
 
@@ -1220,6 +1220,13 @@ namespace Evviro
       if (disposing && (components != null))
       {
         components.Dispose();
+      }
+
+      if (disposing)
+      {
+        _autoScrollTimer.Dispose();
+        _flashTimer.Dispose();
+        _watch.Dispose();
       }
 
       base.Dispose(disposing);
