@@ -212,6 +212,10 @@ namespace Evviro
             float chng;
             // An unparsable value leaves chng at 0, so that token goes into neither list.
             float.TryParse(Symbol.Value(t, "SYMBOL_CHANGE"), out chng);
+            if (chng <= 0)
+                _tsGChgper.Remove(t);
+            if (chng >= 0)
+                _tsLChgper.Remove(t);
             if (chng > 0)
             {
                 UpdateChangeList(_tsGChgper, t, false);
@@ -348,13 +352,15 @@ namespace Evviro
                 _eqtok.Sort(_cmp);
                 // This caps the two loops below at the number of matching tokens. With 3 tokens it
                 // becomes 3, so neither loop indexes past the end of _eqtok.
-                MAX_ITEM = _eqtok.Count <= MAX_ITEM ? _eqtok.Count : 5;
+                MAX_ITEM = _eqtok.Count <= 5 ? _eqtok.Count : 5;
                 for (int i = 0; i < MAX_ITEM; i++)
                 {
                     if (Symbol.Value(_eqtok[i], "SYMBOL_CHANGEPC").StartsWith("-"))
                         continue;
                     // Gainers with zero total value are skipped.
-                    if (double.Parse(Symbol.Value(_eqtok[i], "SYMBOL_TOTVAL")) == 0)
+                    double totval;
+                    double.TryParse(Symbol.Value(_eqtok[i], "SYMBOL_TOTVAL"), out totval);
+                    if (totval == 0)
                         continue;
                     _tsGChgper.Add(_eqtok[i]);
                 }
