@@ -257,9 +257,11 @@ public partial class FII : Core.WndFrame
                 if (e.Row == 10)
                     break;
                 CellText = fiidata[e.Row].Investment;
+                if (CellText == "")
+                    break;
                 // Investment text may be wrapped in parentheses. They are stripped for parsing and
-                // put back, so "(123.456)" shows as "(123.46)". A value that does not parse throws
-                // here, out of the paint handler.
+                // put back, so "(123.456)" shows as "(123.46)". A non-empty value that does not
+                // parse throws here, out of the paint handler.
                 float inv = float.Parse(CellText.TrimStart('(').TrimEnd(')'));
                 if (CellText.StartsWith("("))
                     CellText = "(" + inv.ToString("F2") + ")";
@@ -271,6 +273,8 @@ public partial class FII : Core.WndFrame
                 if (e.Row == 10)
                     break;
                 CellText = fiidata[e.Row].InvestmentUs;
+                if (CellText == "")
+                    break;
                 float inv1 = float.Parse(CellText.TrimStart('(').TrimEnd(')'));
                 if (CellText.StartsWith("("))
                     CellText = "(" + inv1.ToString("F2") + ")";
@@ -356,6 +360,8 @@ public partial class FII : Core.WndFrame
                 if (e.Row == 5)
                     break;
                 CellText = diidata[e.Row].Investment;
+                if (CellText == "")
+                    break;
                 float inv = float.Parse(CellText.TrimStart('(').TrimEnd(')'));
                 if (CellText.StartsWith("("))
                     CellText = "(" + inv.ToString("F2") + ")";
