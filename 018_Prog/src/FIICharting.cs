@@ -162,9 +162,9 @@ namespace Prog
 
                         if (!DIIdata.ContainsKey(words[0]))
                         {
-                            // DIIdate records every date seen, whatever the category, while
-                            // DIIdata keeps Equity rows only.
-                            if (!DIIdate.Contains(words[0]))
+                            // DIIdate and DIIdata both keep Equity rows only, added together so
+                            // that their orders match.
+                            if (!DIIdate.Contains(words[0]) && words[1] == "Equity")
                                 DIIdate.Add(words[0]);
 
                             
@@ -538,7 +538,7 @@ namespace Prog
                         if (i > 4)
                             str = Math.Round(-maxeqdebt + ((i*maxeqdebt)/5)).ToString();
                         else
-                            str = Math.Round(-maxnegeq + ((i * maxnegeq) / 5)).ToString();
+                            str = Math.Round(maxnegeq - ((i * maxnegeq) / 5)).ToString();
 
                         SizeF strsize = graphics.MeasureString(str, Font);
                         graphics.DrawString(str, Font, brush4, x - strsize.Width, y - strsize.Height / 2);
@@ -557,7 +557,7 @@ namespace Prog
                         if (i > 4)
                             str = Math.Round(-maxeqdebtDii + ((i*maxeqdebtDii)/5)).ToString();
                         else
-                            str = Math.Round(-maxnegeqDii + ((i * maxnegeqDii) / 5)).ToString();
+                            str = Math.Round(maxnegeqDii - ((i * maxnegeqDii) / 5)).ToString();
 
                         SizeF strsize = graphics.MeasureString(str, Font);
                         graphics.DrawString(str, Font, brush4, x - strsize.Width, y - strsize.Height / 2);
