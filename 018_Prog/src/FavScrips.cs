@@ -61,7 +61,6 @@ namespace Prog {
 		/// A finalizer runs on the GC's thread at no fixed time, after the control is unreachable.
 		/// </summary>
 		~FavScrips() {
-			AddWlItems();
 		}
 
 		private void AddWlItems() {
@@ -266,6 +265,8 @@ namespace Prog {
 		}
 
 		protected override void Dispose(bool disposing) {
+			if (disposing)
+				AddWlItems();
 			if (disposing && (components != null))
 				components.Dispose();
 			base.Dispose(disposing);
