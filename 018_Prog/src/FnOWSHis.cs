@@ -211,7 +211,7 @@ namespace Prog
                             float.TryParse(p[6].Trim(), out nroi);
                             float.TryParse(p[7].Trim(), out cOI);
                             float.TryParse(p[8].Trim(), out nrpoi);
-                            float.TryParse(p[9].Trim(), out comboncls);
+                            float.TryParse(p.Length > 9 ? p[9].Trim() : "", out comboncls);
 
                             // A change is computed only when its base is positive, which avoids
                             // division by zero; otherwise it stays 0. E.g. close 105 against
