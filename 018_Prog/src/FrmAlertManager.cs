@@ -53,8 +53,7 @@ namespace Prog
             Screen[] sc;
             sc = Screen.AllScreens;
             // Checks whether the saved location lies on any current screen. If no screen contains
-            // it, all settings are reset after the last screen is checked. The bounds already
-            // applied above are not changed by that reset.
+            // it, the window is moved to the primary screen after the last screen is checked.
             for (int k = 0; k < sc.Length; k++)
             {
                 if (sc[k].Bounds.Contains(Prog.Properties.Settings.Default.AlertManagerWinLocation))
@@ -63,7 +62,7 @@ namespace Prog
                 }
                 if (k == sc.Length - 1)
                 {
-                    Prog.Properties.Settings.Default.Reset();
+                    Location = Screen.PrimaryScreen.WorkingArea.Location;
                 }
             }
         }
