@@ -246,7 +246,8 @@ namespace Prog
             _chkTotVal.Checked = TrendProcess.tsfval;
             ApplyFilter();
 
-            _cboExchange.SelectedIndex = 0;
+            if (_cboExchange.Items.Count > 0)
+                _cboExchange.SelectedIndex = 0;
             EventManager.Add("UpdateTS", UpdateTs);
             LoadStoredData();
             AppLogs.Logs.WriteFeatureCount("ALLTIMESALES");
@@ -265,8 +266,14 @@ namespace Prog
 
         private void tbl_PaintCell(Core.Table.PaintCellArgs e)
         {
-            if (_rows.Count == 0) return;
-            var row = _rows[_rows.Count - e.Row - 1];
+            int row;
+            lock (_rows)
+            {
+                if (_rows.Count == 0) return;
+                var idx = _rows.Count - e.Row - 1;
+                if (idx < 0 || idx >= _rows.Count) return;
+                row = _rows[idx];
+            }
             e.Selected = _rowselection == row;
             int t;
             int.TryParse(Data.Trades.Value(row, "SYMBOL_TK"), out t);
@@ -336,15 +343,15 @@ namespace Prog
                         if (t > 0)
                         {
                             c = i;
-                            if (_cboInsIndex == Symbols.Symbols.InstrumentType(t) && _cboExchange.SelectedItem.ToString().ToUpper() != "WATCH LIST")
+                            if (_cboInsIndex == Symbols.Symbols.InstrumentType(t) && _selXchname.ToUpper() != "WATCH LIST")
                             {
                                 var tok = t;
                                 if ((_toks != null) && _toks.Contains(tok))
-                                    FilterQtyandVolume(i, t);
+                                    lock (_rows) FilterQtyandVolume(i, t);
                             }
                             else if ((_toks != null) && _toks.Contains(t))
                             {
-                                FilterQtyandVolume(i, t);
+                                lock (_rows) FilterQtyandVolume(i, t);
                             }
                         }
                     }
@@ -497,7 +504,7 @@ namespace Prog
 
         private void btnApplyFilter_Click(object sender, EventArgs e)
         {
-            _rows.Clear();
+            lock (_rows) _rows.Clear();
             _rcount = 0;
             _tbl.RowCount = 0;
             InvalidateTable();
@@ -511,7 +518,7 @@ namespace Prog
 
         private void ApplyFilter()
         {
-            _rows.Clear();
+            lock (_rows) _rows.Clear();
             _rcount = 0;
 
             if (_chkQty.Checked)
