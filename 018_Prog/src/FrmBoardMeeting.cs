@@ -55,12 +55,17 @@ namespace Prog
 			Screen[] sc = Screen.AllScreens;
 			for(int i=0; i<sc.Length; i++)
 			{
-				if(sc[i].Bounds.Contains(Properties.Settings.Default.BoardMeetingWinLocation) 
-					|| i != sc.Length -1)
+				if(sc[i].Bounds.Contains(Properties.Settings.Default.BoardMeetingWinLocation))
 				{
 					break;
 				}
+				if(i != sc.Length -1)
+				{
+					continue;
+				}
 				Properties.Settings.Default.Reset();
+				this.Location = Properties.Settings.Default.BoardMeetingWinLocation;
+				this.Size = Properties.Settings.Default.BoardMeetingWinSize;
 				break;
 			}
 		}
