@@ -398,9 +398,9 @@ namespace Prog
         private void SymbolChgLoad(object obj)
         {
             var idxName = obj as string;
-            // Index 2 is the backfill button when the symbol picker is present. Without the
-            // picker, index 2 is the interval dropdown.
-            _items[2].Enabled = true;
+            // The backfill button is index 2 when the symbol picker is present, and index 1
+            // without it.
+            _items[_disableItems ? 1 : 2].Enabled = true;
             if (idxName != null)
             {
                 _indexName = idxName;
@@ -422,6 +422,7 @@ namespace Prog
                 // token per panel receives ticks.
                 TQData.Trades.RemoveToken(_oldToken);
                 _oldToken = Token;
+                _isSectorChart = false;
 
                 TQData.Trades.InitToken(Token);
                 TQData.Trades.AddTqToken(Token.ToString());
@@ -501,7 +502,7 @@ namespace Prog
         private void DownloadAllData(object sender, EventArgs e)
         {
             _dwldAlldata = true;
-            _items[2].Enabled = false;
+            _items[_disableItems ? 1 : 2].Enabled = false;
             LChart.ClearAllSeries();
             TQData.Trades.InitTokenForChart(Token);
             TQData.Trades.AddTqToken(Token.ToString());
@@ -624,8 +625,12 @@ namespace Prog
                 LChart.AddIndicatorSeries((STOCKCHARTXLib.Indicator)indIndex, strIndicator, _mainPanel, false);
                 LChart.Update();
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                _isIndApplyClick = false;
+                AppLogs.Logs.Write(ex, "AddIndicator Method");
+                Core.ConfirmBox.Show("Unable to apply the indicator...", Core.ConfirmBox.Buttons.OK, Core.ConfirmBox.Icons.Information);
+            }
         }
 
         private void ChartType(Charting.Graph.ChartingStyle style)
@@ -920,7 +925,7 @@ namespace Prog
         }
 
         /// <summary>
-        /// Toolbar order matters because code refers to _items[2]. The picker comes first unless
+        /// Toolbar order matters because code refers to the backfill button by position. The picker comes first unless
         /// _disableItems is set, followed by advanced chart, backfill, interval, period and style.
         /// </summary>
         private ToolStripItem[] MkToolBar()
@@ -1035,7 +1040,7 @@ namespace Prog
         /// </summary>
         private void tc_SelectedIndexChanged(object sender, ToolStripItemClickedEventArgs e)
         {
-            _dwldAlldata = !_items[2].Enabled;
+            _dwldAlldata = !_items[_disableItems ? 1 : 2].Enabled;
             var item = e.ClickedItem.Text;
             SelectChart(item);
         }
