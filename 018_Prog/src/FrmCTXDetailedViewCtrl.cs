@@ -69,6 +69,7 @@ public class FrmCTXDetailedViewCtrl : WndFrame
     private Core.Table.Table tbl;
     private Core.Table.TableManager tm;
     public int token;
+    private bool refAdded;
 
     public FrmCTXDetailedViewCtrl()
     {
@@ -125,6 +126,8 @@ public class FrmCTXDetailedViewCtrl : WndFrame
         // Balances the AddRef in OnLoad.
         MBP.ReleaseRef(token);
         EventManager.Remove("UpdateSym", UpdateSym);
+        if (ISSYMBOLVIEW)
+            EventManager.Remove("SymbolViewChanged", SymbolViewChanged);
         base.OnHandleDestroyed(e);
     }
 
@@ -151,6 +154,11 @@ public class FrmCTXDetailedViewCtrl : WndFrame
         if (tok < 1 || tok == token)
             return;
 
+        if (refAdded)
+        {
+            MBP.ReleaseRef(token);
+            MBP.AddRef(tok);
+        }
         token = tok;
         if (!ISSYMBOLVIEW)
             CaptionText = "Detailed Quote - " + Symbols.Symbols.MarketName(token) + "." + Symbols.Symbols.Name(token);
@@ -173,6 +181,7 @@ public class FrmCTXDetailedViewCtrl : WndFrame
     {
         base.OnLoad(e);
         MBP.AddRef(token);
+        refAdded = true;
     }
 
     private void UpdateSym(object obj)
@@ -361,7 +370,8 @@ public class FrmCTXDetailedViewCtrl : WndFrame
                 else
                 {
                     var strltp = Symbol.Value(token, "SYMBOL_TPRICE");
-                    var marketCap = (totShare * float.Parse(strltp));
+                    float.TryParse(strltp, out var ltp);
+                    var marketCap = (totShare * ltp);
                     // Shown in crores: 1e7 shares at 250 gives 2.5e9, i.e. 250.00.
                     e.CellValue = (marketCap / 10000000).ToString("F2");
                 }
