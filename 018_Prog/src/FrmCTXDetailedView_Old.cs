@@ -195,7 +195,7 @@ namespace Prog
 
                     // A change of -100 or a zero last price is shown as 0 rather than a misleading
                     // full loss.
-                    if (tempValue == -100.00 || ltp <= 0.0)//To suppress P.Change when ltp is Zero
+                    if ((ind == "SYMBOL_CHANGE" || ind == "SYMBOL_CHANGEPC") && (tempValue == -100.00 || ltp <= 0.0))//To suppress P.Change when ltp is Zero
                         e.CellValue = "0";
                     else
                         e.CellValue = value;
@@ -320,7 +320,9 @@ namespace Prog
                         else
                         {
                             string ltps = Symbol.Value(token, "SYMBOL_TPRICE");
-                            float price = shares * float.Parse(ltps);
+                            float ltpValue;
+                            float.TryParse(ltps, out ltpValue);
+                            float price = shares * ltpValue;
                             // Result is in crores, e.g. 5,00,00,000 shares at 200 gives 1000.00.
                             e.CellValue = (price/10000000).ToString("F2");//10000000 is value for cr.
                         }
