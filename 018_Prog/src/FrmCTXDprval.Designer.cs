@@ -18,6 +18,7 @@ namespace Prog
             { "NSE-D", "nse_fo" }, 
             { "NSE-C", "cde_fo" }, 
             { "BSE-E", "bse_cm" },
+            { "BSE-D", "bse_fo" },
             {"MCX-M","mcx_fo" }
 
         };
@@ -155,7 +156,8 @@ namespace Prog
 
         private void GetStaticValues()
         {
-            _token = LoginManager.LastTokenSelected;
+            if (!(Args is int[]))
+                _token = LoginManager.LastTokenSelected;
             ticker = Symbol.Value(_token, "Ticker");
             Exchange = Symbols.Symbols.MarketName(_token);
             var segid = Symbols.Symbols.GetSegmentName(_token);
