@@ -46,7 +46,7 @@ namespace Prog
         }
 
         /// <summary>
-        /// The saved location is checked against the first screen before the calculator control is
+        /// The saved location is checked against every screen before the calculator control is
         /// built and docked.
         /// </summary>
         protected override void OnLoad(EventArgs e)
@@ -72,7 +72,7 @@ namespace Prog
             // check if window is visible on any screen else reset the Location.
             Screen[] sc;
             sc = System.Windows.Forms.Screen.AllScreens;
-            // A location off the first screen resets all saved settings.
+            // A location off every screen moves the window to the primary screen.
             for (int iCounter = 0; iCounter < sc.Length; iCounter++)
             {
                 if (sc[iCounter].Bounds.Contains(Prog.Properties.Settings.Default.CTXOrderCalculatorWinLocation))
@@ -80,8 +80,10 @@ namespace Prog
                 else
                 {
                     if (iCounter == sc.Length - 1)
-                        Prog.Properties.Settings.Default.Reset();
-                    break;
+                    {
+                        Location = Screen.PrimaryScreen.WorkingArea.Location;
+                        Prog.Properties.Settings.Default.CTXOrderCalculatorWinLocation = Location;
+                    }
                 }
             }
             Text = Strings.Strings.Get("ORDERCAL") + " - " + Symbols.Symbols.MarketName(token) + "." + Symbols.Symbols.Name(token);
