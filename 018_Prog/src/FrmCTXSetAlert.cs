@@ -76,15 +76,21 @@ namespace Prog
             // check if window is visible on any screen else reset the Location.
             Screen[] sc;
             sc = Screen.AllScreens;
-            // The test breaks on the first pass unless there is a single screen, so only
-            // one-screen setups can reset; Reset then clears all saved settings.
+            // The loop stops at the first screen that contains the location; when none does,
+            // Reset clears all saved settings and the window takes the default bounds.
             for (int iCounter = 0; iCounter < sc.Length; iCounter++)
             {
-                if (sc[iCounter].Bounds.Contains(Settings.Default.CTXSetAlertWinLocation) || iCounter != sc.Length - 1)
+                if (sc[iCounter].Bounds.Contains(Settings.Default.CTXSetAlertWinLocation))
                 {
                     break;
                 }
+                if (iCounter != sc.Length - 1)
+                {
+                    continue;
+                }
                 Settings.Default.Reset();
+                Location = Settings.Default.CTXSetAlertWinLocation;
+                Size = Settings.Default.CTXSetAlertWinSize;
                 return;
             }
         }
