@@ -119,17 +119,16 @@ namespace Prog
             // check if window is visible on any screen else reset the Location.
             Screen[] sc;
             sc = System.Windows.Forms.Screen.AllScreens;
-            // Only the first screen is checked: a location off the first screen resets all saved
-            // settings, not just this window's.
+            // Every screen is checked: a location on no screen resets all saved settings, not just
+            // this window's.
             for (int iCounter = 0; iCounter < sc.Length; iCounter++)
             {
                 if (sc[iCounter].Bounds.Contains(Properties.Settings.Default.CTXTSFilterWinLocation))
                     break;
-                else
+                else if (iCounter == sc.Length - 1)
                 {
-                    if (iCounter == sc.Length - 1)
-                        Properties.Settings.Default.Reset();
-                    break;
+                    Properties.Settings.Default.Reset();
+                    Location = Properties.Settings.Default.CTXTSFilterWinLocation;
                 }
             }
 
@@ -228,6 +227,29 @@ namespace Prog
             var sdlg = SymbolsSelectionDialog.Instance(true);
             if (sdlg.ShowDialog() == DialogResult.OK)
             {
+                int newToken = sdlg.Token;
+                if (FeatureMaster.TsScripsData != null)
+                {
+                    if (FeatureMaster.TsScripsData.ContainsKey(token))
+                    {
+                        FeatureMaster.TsScripsData[token].count--;
+                        FeatureMaster.TsScripsData[token].tsfilter = false;
+                        if (FeatureMaster.TsScripsData[token].count <= 0)
+                        {
+                            FeatureMaster.TsScripsData.Remove(token);
+                        }
+                    }
+                    if (FeatureMaster.TsScripsData.ContainsKey(newToken))
+                    {
+                        FeatureMaster.TsScripsData[newToken].count++;
+                        FeatureMaster.TsScripsData[newToken].tsfilter = true;
+                    }
+                    else
+                    {
+                        FeatureMaster.TsScripsData.Add(newToken, new TBStruct { tsfilter = true, count = 1 });
+                    }
+                }
+                token = newToken;
                 mainctrl.SymbolChanged(sdlg.Token);
                 Text = Strings.Strings.Get("TSFILTER") + " - " + Symbols.Symbols.Name(sdlg.Token);
             }
