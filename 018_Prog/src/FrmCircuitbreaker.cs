@@ -49,9 +49,13 @@ namespace Prog
             var scrns = Screen.AllScreens;
             // This check runs only with a single screen. If the saved location lies off that
             // screen, every setting in the class is reset, not just the circuit-breaker ones. The
-            // reset affects only later reads, since Location and Size were already applied above.
+            // reset Location and Size are then applied to the window.
             if (scrns.Length == 1 && !scrns[0].Bounds.Contains(Properties.Settings.Default.CircuitbreakerWinLocation))
+            {
                 Properties.Settings.Default.Reset();
+                Location = Properties.Settings.Default.CircuitbreakerWinLocation;
+                Size = Properties.Settings.Default.CircuitbreakerWinSize;
+            }
         }
 
         private void FrmCircuitbreaker_FormClosing(object sender, FormClosingEventArgs e)
