@@ -84,12 +84,15 @@ namespace Prog
 			Screen[] sc = Screen.AllScreens;
 			for(int i=0; i<sc.Length; i++)
 			{
-				if(sc[i].Bounds.Contains(Properties.Settings.Default.ConfigureWinLocation) 
-					|| i != sc.Length -1)
+				if(sc[i].Bounds.Contains(Properties.Settings.Default.ConfigureWinLocation))
 				{
 					break;
 				}
+				if(i != sc.Length -1)
+					continue;
 				Properties.Settings.Default.Reset();
+				this.Location = Properties.Settings.Default.ConfigureWinLocation;
+				this.Size = Properties.Settings.Default.ConfigureWinSize;
 				break;
 			}
 			// These stored values overwrite the designer defaults of 10, 9, -10 and -9.
