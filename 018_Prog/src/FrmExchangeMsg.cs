@@ -169,6 +169,7 @@ namespace Prog
                   && i == screens.Length - 1)
                 {
                     Properties.Settings.Default.Reset();
+                    base.Location = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Location;
                     return;
                 }
 
