@@ -33,7 +33,6 @@ namespace Prog
             splicon.Panel1.Controls.Add(CBD);
             Text = Strings.Strings.Get("FIIACTIVITIES");
 
-            CBDCharting= new FIICharting();
             CBDCharting.Dock = DockStyle.Fill;
             splicon.Panel2.Controls.Add(CBDCharting); 
 
@@ -47,7 +46,6 @@ namespace Prog
         {
             base.OnLoad(e);
 
-            Settings.Default.Reset();
             //check if the window was maximised or not
 
             if (Settings.Default.FIIActivitiesMaximised)
