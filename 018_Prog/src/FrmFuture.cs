@@ -61,10 +61,13 @@ namespace Prog
             int i = 0;
             foreach (Screen screen in Screen.AllScreens)
             {
-                if (screen.Bounds.Contains(Settings.Default.FutureWinLocation) ||
-                    i != Screen.AllScreens.Length - 1)
+                if (screen.Bounds.Contains(Settings.Default.FutureWinLocation))
                     break;
+                if (i++ != Screen.AllScreens.Length - 1)
+                    continue;
                 Settings.Default.Reset();
+                Location = Settings.Default.FutureWinLocation;
+                Size = Settings.Default.FutureWinSize;
                 break;
             }
             
