@@ -56,7 +56,7 @@ namespace Prog
 
             // If the saved location lies on no screen, all application settings, not only this
             // window's, go back to their defaults. This runs after the form is placed, so the
-            // reset values are read on the next load.
+            // reset location and size are applied to the form again, and closing saves them.
             var scrn = Screen.AllScreens;
             for (var i = 0; i < scrn.Length; i++)
             {
@@ -66,7 +66,11 @@ namespace Prog
                 // Reached only when no screen contains the location, since a match breaks out
                 // earlier.
                 if (i == scrn.Length - 1)
+                {
                     Properties.Settings.Default.Reset();
+                    this.Location = Properties.Settings.Default.GrossDeliverydataWinLocation;
+                    this.Size = Properties.Settings.Default.GrossDeliverydataWinSize;
+                }
             }
         }
 
