@@ -324,6 +324,13 @@ namespace Prog
             base.OnHandleCreated(e);
             
         }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            if (!RecreatingHandle)
+                EventManager.Remove("UpdateSTS", UpdateSTS);
+            base.OnHandleDestroyed(e);
+        }
         private void LoadWatchList()
         {
             try
