@@ -92,7 +92,7 @@ namespace Prog {
             if(FeatureMaster.TsScripsData == null || string.IsNullOrEmpty(symbol))
                 return true;
 
-            int token = ExData.IndexTokenList.GetIdxToken(_indexName);
+            int token = ExData.IndexTokenList.GetIdxToken(symbol);
             if(FeatureMaster.TsScripsData.ContainsKey(token)) {
                 if(_indexName == symbol)
                     return true;
