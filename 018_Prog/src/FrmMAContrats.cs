@@ -70,8 +70,8 @@ namespace Prog
             Screen[] sc;
             sc = Screen.AllScreens;
             // Only the saved top-left corner is tested, and only against the saved value, not the
-            // window. Reset clears every value in Settings.Default, not just this window's, while
-            // the bounds applied above stay for this session.
+            // window. Reset clears every value in Settings.Default, not just this window's, and the
+            // default bounds are then applied to the window.
             for (int i = 0; i < sc.Length; i++)
             {
                 if (sc[i].Bounds.Contains(global::Prog.Properties.Settings.Default.MAContratsWinLocation))
@@ -83,6 +83,8 @@ namespace Prog
                     if (i == sc.Length - 1)
                     {
                         Prog.Properties.Settings.Default.Reset();
+                        Location = global::Prog.Properties.Settings.Default.MAContratsWinLocation;
+                        Size = global::Prog.Properties.Settings.Default.MAContratsWinSize;
                     }
                 }
             }
