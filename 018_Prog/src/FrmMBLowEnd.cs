@@ -197,7 +197,7 @@ namespace Prog
                     // also maps to 0 is ignored.
                     if (!mb.ContainsKey(mktID))
                     {
-                        mb.Add(mktID, new MB(advance, decline));
+                        mb.Add(mktID, new MB(advance, decline) { unchanged = unchanged });
                     }
                 }
             }
