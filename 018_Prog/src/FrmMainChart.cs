@@ -67,7 +67,7 @@ public class FrmMainChart : WSForm
             if (WindowState == FormWindowState.Maximized || WindowState == FormWindowState.Normal)
                 WindowState = FormWindowState.Minimized;
         }
-        else if (ModifierKeys == Keys.Control && m.WParam.ToInt32() == (int)Keys.Z)
+        else if (m.Msg == WM_KEYDOWN && ModifierKeys == Keys.Control && m.WParam.ToInt32() == (int)Keys.Z)
         {
             if (WindowState == FormWindowState.Maximized)
                 WindowState = FormWindowState.Normal;
