@@ -70,8 +70,8 @@ namespace Prog
 
             // If the saved location lies on no current screen, for example after a monitor was
             // removed, all settings are reset so the next session opens at the defaults. The reset
-            // clears every stored setting, not only this window's, and it runs after the bounds
-            // have already been applied, so only later sessions see it.
+            // clears every stored setting, not only this window's, and the reset bounds are then
+            // applied to this window so it opens on screen and saves them on close.
             Screen[] screens = Screen.AllScreens;
             foreach (var screen in screens)
             {
@@ -86,6 +86,8 @@ namespace Prog
                     if (screen == screens[screens.Length - 1])
                     {
                         Prog.Properties.Settings.Default.Reset();
+                        this.Location = Prog.Properties.Settings.Default.MarketDynamicsWinLocation;
+                        this.Size = Prog.Properties.Settings.Default.MarketDynamicsWinSize;
                     }
                 }
             }
