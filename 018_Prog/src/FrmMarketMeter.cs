@@ -43,8 +43,8 @@ namespace Prog
         private readonly List<int> idxTokens = new List<int>();
         private char listType = 'i';
         private int mid;
-        private int oldselInd;
-        private int oldselXch;
+        private int oldselInd = -1;
+        private int oldselXch = -1;
         private int selInd = 0;
         private string selIndName = "";
         private int selTypeIndex;
@@ -203,7 +203,8 @@ namespace Prog
                 listType = 'w';
                 cbIndex.Items.Clear();
                 cbIndex.Items.AddRange(WList.GetWL());
-                cbIndex.SelectedIndex = 0;
+                if (cbIndex.Items.Count > 0)
+                    cbIndex.SelectedIndex = 0;
             }
 
             if (cbType != null && cbType.Items.Count > 0)
@@ -290,8 +291,8 @@ namespace Prog
             selIndName = cbIndex.SelectedItem.ToString();
 
             // The on-demand tokens of the previous selection are released only when the index
-            // position has actually changed and something was subscribed.
-            if (LoginManager.IsOnDemandSubscribe && oldselInd != selInd && _oldTokens.Count > 0)
+            // position or the exchange has actually changed and something was subscribed.
+            if (LoginManager.IsOnDemandSubscribe && (oldselInd != selInd || oldselXch != selXch) && _oldTokens.Count > 0)
                 BList.RemoveTradeFnOToken(_oldTokens);
 
             if (ProcessData())
@@ -720,7 +721,8 @@ namespace Prog
 
         /// <summary>
         /// This is called every 10 seconds by timer1. It refreshes the values of elements that
-        /// already exist and builds nothing new. Elements are matched by ticker name.
+        /// already exist and builds nothing new. Elements are matched by the name they were added
+        /// under: the full name for series XX, else the ticker.
         /// </summary>
         private void UpdateSymbol(object obj)
         {
@@ -754,7 +756,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_TPRICE"), out float ltp);
 
                             marketMeterCtrl.UpdateElement(symName, ltp, noDecimal);
@@ -765,7 +767,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_CHANGEPC"), out float changePrice);
                             marketMeterCtrl.UpdateElement(symName, changePrice, noDecimal);
                         });
@@ -777,7 +779,7 @@ namespace Prog
                         {
                             // When this is true, the volume values are shown without decimals.
                             noDecimal = true;
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_TOTVOL"), out float changePrice);
                             marketMeterCtrl.UpdateElement(symName, changePrice, noDecimal);
                         });
@@ -788,7 +790,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_HIGH"), out float h);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_LOW"), out float l);
                             range = h - l;
@@ -800,7 +802,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_HIGH"), out float h);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_LOW"), out float l);
                             range = h - l;
@@ -817,7 +819,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_ASK"), out float ask);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_BID"), out float bid);
                             float spread = ask - bid;
@@ -829,7 +831,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_ASK"), out float ask);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_BID"), out float bid);
                             float s = ask - bid;
@@ -846,7 +848,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(LiveScannerData.GetPERatio(token), out float changePrice);
                             marketMeterCtrl.UpdateElement(symName, changePrice, noDecimal);
                         });
@@ -860,7 +862,7 @@ namespace Prog
                             {
                                 double mktCap = 0;
                                 float mktCapCr = 0;
-                                string symName = Symbols.Symbols.Ticker(token);
+                                string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                                 float.TryParse(Data.Symbol.Value(token, "SYMBOL_TPRICE"), out float pri);
                                 // mid here is whatever value was left last, either by the exchange
                                 // choice or by the build loop above. It is not looked up per
@@ -881,7 +883,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(LiveScannerData.GetOYReturn(token), out float ret);
                             if(ret != 0)
                                 marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -892,7 +894,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(LiveScannerData.GetYTDReturn(token), out float ret);
                             if (ret != 0)
                                 marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -903,7 +905,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTVAL"), out float totVal);
 
                             float total = ((float)totVal / 10000000);
@@ -915,7 +917,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Ticker(token);
+                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTBID"), out float totalBid);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTASK"), out float totalAsk);
                             var total = 0f;
