@@ -30,10 +30,6 @@ namespace Prog
         {
             base.OnLoad(e);
 
-            // Reset returns the settings to their defaults, so the values read below are the
-            // defaults rather than what FormClosing saved.
-            Properties.Settings.Default.Reset(); 
-
             if (Properties.Settings.Default.MarketTurnOverMaximised)
             {
                 WindowState = FormWindowState.Maximized;
