@@ -96,10 +96,8 @@ namespace Prog
                 Location = Prog.Properties.Settings.Default.MktBreadthWinLocation;
                 Size = Prog.Properties.Settings.Default.MktBreadthWinSize;
             }
-            // Runs after the saved bounds are applied, so a reset only affects what later reads
-            // the settings. Reset restores every property in Settings.Default to its default, not
-            // just the window ones, and happens only when no screen contains the saved top-left
-            // point.
+            // Runs after the saved bounds are applied and moves the window onto the primary
+            // working area only when no screen contains the saved top-left point.
             foreach (Screen scr in System.Windows.Forms.Screen.AllScreens)
             {
                 if (scr.Bounds.Contains(Prog.Properties.Settings.Default.MktBreadthWinLocation))
@@ -107,12 +105,12 @@ namespace Prog
                     break;
                 }
                 // Reaching this check means the current screen missed, so only a miss on the last
-                // screen falls through to the reset.
+                // screen falls through to the move.
                 if (scr != System.Windows.Forms.Screen.AllScreens[System.Windows.Forms.Screen.AllScreens.Length - 1])
                 {
                     continue;
                 }
-                Prog.Properties.Settings.Default.Reset();
+                Location = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Location;
                 break;
             }
         }
