@@ -84,11 +84,10 @@ namespace Prog
                 }
                 else if (i == screens.Length - 1)
                 {
-                    // Reset restores every property of the settings class to its default, not only
-                    // the MostBullBear ones. It runs only when the loop reaches the last screen
-                    // without finding the saved top-left point, and the window keeps the location
-                    // already applied above.
-                    global::Prog.Properties.Settings.Default.Reset();
+                    // The window is moved onto the primary screen and no other setting is touched.
+                    // It runs only when the loop reaches the last screen without finding the saved
+                    // top-left point, and replaces the location already applied above.
+                    Location = Screen.PrimaryScreen.WorkingArea.Location;
                     return;
                 }
             }
