@@ -487,9 +487,9 @@ namespace Prog
 
             //To handle if newinstrument lie on disconnected screen.
             var allscreens = Screen.AllScreens;
-            // Looks for a screen that contains the saved top-left corner. Reset runs only after
-            // the last screen fails the check, and it returns every setting in Properties.Settings
-            // to its default.
+            // Looks for a screen that contains the saved top-left corner. The move runs only after
+            // the last screen fails the check, and it moves the window and its saved location
+            // onto the primary screen.
             for (int i = 0; i < allscreens.Length; i++)
             {
                 Screen item = allscreens[i];
@@ -501,7 +501,8 @@ namespace Prog
                 {
                     if (i == allscreens.Length - 1)
                     {
-                        Properties.Settings.Default.Reset();
+                        this.Location = Screen.PrimaryScreen.WorkingArea.Location;
+                        Properties.Settings.Default.NewUpdatedScripsWinLocation = this.Location;
                         return;
                     }
                 }
