@@ -52,13 +52,12 @@ namespace Prog
 				this.Location = Properties.Settings.Default.OptionWinLocation;
 				this.Size = Properties.Settings.Default.OptionWinSize;
 			}
-			// If no screen contains the saved location, all settings are reset to their defaults.
-			// This window keeps the location already applied.
+			// If no screen contains the saved location, the window is moved onto the primary screen.
 			Screen[] screens = Screen.AllScreens;
 			for (int i = 0; i < screens.Length; i++) {
 				if(!screens[i].Bounds.Contains(Properties.Settings.Default.OptionWinLocation)){
 					if (i == screens.Length-1) {
-						Properties.Settings.Default.Reset();
+						this.Location = Screen.PrimaryScreen.WorkingArea.Location;
 						break;
 					}
 				}else {
