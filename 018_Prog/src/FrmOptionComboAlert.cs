@@ -65,8 +65,8 @@ namespace Prog
         private void BuildControls()
         {
             // The first two branches run only when no alert collection was passed. Note that the
-            // first one tests the form's Name property, not the _name field.
-            if (_alerts == null && !string.IsNullOrEmpty(Name))
+            // first one tests the Symname field, not the _name field.
+            if (_alerts == null && !string.IsNullOrEmpty(Symname))
             {
                 // Builds the control prefilled with the symbol, strike price and expiry given to
                 // the Option-based constructor.
