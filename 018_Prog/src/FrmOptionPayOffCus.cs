@@ -45,15 +45,20 @@ namespace Prog
 			var allScreens = Screen.AllScreens;
 			foreach (Screen t in allScreens)
 			{
-				// Only the first screen is ever checked. The loop breaks unless that screen is
-				// also the last and does not contain the saved location. Reset restores every
-				// setting in Settings.Default, and because Location is already applied, the effect
-				// shows on the next load.
-				if (t.Bounds.Contains(Settings.Default.OptionPayOffCusWinLocation) || (t != allScreens[allScreens.Length - 1]))
+				// Every screen is checked. The loop breaks at the first screen that contains the
+				// saved location; if none does, the last screen triggers Reset. Reset restores every
+				// setting in Settings.Default, and the default location and size are then applied.
+				if (t.Bounds.Contains(Settings.Default.OptionPayOffCusWinLocation))
 				{
 					break;
 				}
+				if (t != allScreens[allScreens.Length - 1])
+				{
+					continue;
+				}
 				Settings.Default.Reset();
+				Location = Settings.Default.OptionPayOffCusWinLocation;
+				Size = Settings.Default.OptionPayOffCusWinSize;
 				break;
 			}
 			Text = Strings.Strings.Get("OPTIONPAYOFFCHART");
