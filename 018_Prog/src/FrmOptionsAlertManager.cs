@@ -36,6 +36,7 @@ namespace Prog
             System.Timers.Timer alertTimer = new System.Timers.Timer(5000.0);
             alertTimer.Elapsed += new ElapsedEventHandler(alertTimer_Elapsed);
             alertTimer.Enabled = true;
+            FormClosed += (s, args) => alertTimer.Dispose();
             // This subscription is paired with the Remove in OnFormClosed. Both must use the same
             // key and handler.
             EventManager.Add("OptionsAlerts", OptionsAlertChanged);
@@ -54,6 +55,7 @@ namespace Prog
             System.Timers.Timer alertTimer = new System.Timers.Timer(5000.0);
             alertTimer.Elapsed += new ElapsedEventHandler(alertTimer_Elapsed);
             alertTimer.Enabled = true;
+            FormClosed += (s, args) => alertTimer.Dispose();
             EventManager.Add("OptionsAlerts", OptionsAlertChanged);
 
         }
@@ -293,7 +295,7 @@ namespace Prog
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            if (_selectedRow < 0 || _alertsDictionary == null || _alertsDictionary.Count <= 0)
+            if (_selectedRow < 0 || _alertsDictionary == null || _alertsDictionary.Count <= 0 || _alertsDictionary.Count <= _selectedRow)
             {
                 return;
             }
