@@ -118,6 +118,7 @@ namespace Prog
                 Settings.Default.OptionCalMinimised = true;
             }
             Settings.Default.Save();
+            base.OnHandleDestroyed(e);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -164,7 +165,12 @@ namespace Prog
             for (int i = 0; i < sc.Length; i++)
             {
                 if (sc[i].Bounds.Contains(Settings.Default.OptionCalWinLocation)) break;
-                if (i == sc.Length - 1) Settings.Default.Reset();
+                if (i == sc.Length - 1)
+                {
+                    Settings.Default.Reset();
+                    Location = Settings.Default.OptionCalWinLocation;
+                    Size = Settings.Default.OptionCalWinSize;
+                }
             }
 
         }
