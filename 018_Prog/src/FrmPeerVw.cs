@@ -60,11 +60,11 @@ namespace Prog
 
             // Check if the values are valid - they may be, for example if the user has changed screen resolution
             // Check if it falls within the bounds of any of the available screens
-            // If not, just ignore it, and use default window location & size
+            // If not, just ignore it, and move the window onto the primary screen
            
             foreach (Screen screen in Screen.AllScreens)
             {
-                // Only the top-left corner is tested. Settings are reset only after every monitor,
+                // Only the top-left corner is tested. The location is replaced only after every monitor,
                 // ending with the last, has failed.
                 if (screen.Bounds.Contains(Settings.Default.peervwWinLocation))
                     break;
@@ -75,8 +75,9 @@ namespace Prog
                    
                 }
                 
-                //location is off, set to default values
-                Settings.Default.Reset();
+                //location is off, place the window on the primary screen
+                Location = Screen.PrimaryScreen.WorkingArea.Location;
+                Settings.Default.peervwWinLocation = Location;
                 break;
                
             }
