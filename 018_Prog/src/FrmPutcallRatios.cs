@@ -81,6 +81,10 @@ namespace Prog
                 else if (i == screens.Length - 1)
                 {
                     Properties.Settings.Default.Reset();
+
+                    this.Location = Properties.Settings.Default.PutcallRatiosWinLocation;
+
+                    this.Size = Properties.Settings.Default.PutcallRatiosWinSize;
                     return;
                 }
         }
