@@ -101,6 +101,8 @@ namespace Prog
                     if (i == allscreens.Length - 1)
                     {
                         Properties.Settings.Default.Reset();
+                        Location = Properties.Settings.Default.ResearchCallWinLocation;
+                        Size = Properties.Settings.Default.ResearchCallWinSize;
                         break;
                     }
                 }
