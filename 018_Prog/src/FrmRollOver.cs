@@ -71,6 +71,8 @@ namespace Prog
                     // Reset returns every setting in this settings class to its default, not only
                     // the roll-over ones.
                     Properties.Settings.Default.Reset();
+                    Location = Properties.Settings.Default.RollOverWinLocation;
+                    Size = Properties.Settings.Default.RollOverWinSize;
                     break;
                 }
             }
@@ -81,7 +83,7 @@ namespace Prog
             if (parameters != null)
             {
                 panel = new RollOver((List<int>)parameters[0], parameters[1] as string);
-                if (!string.IsNullOrEmpty(parameters[1].ToString()))
+                if (!string.IsNullOrEmpty(Convert.ToString(parameters[1])))
                 {
                     Text = "Roll Over [WatchList - " + parameters[1] + "]";
                 }
