@@ -274,10 +274,10 @@ namespace Prog
                     string tic = Symbols.Symbols.Name(idxToken[i]);
                     if (tic != "")
                     {
-                        // The key is the position in idxToken. Tokens with an empty name get no
+                        // The key is the index in clbSymbols. Tokens with an empty name get no
                         // list entry.
-                        this.tokVal.Add(i, idxToken[i]);
                         int j = this.clbSymbols.Items.Add(tic);
+                        this.tokVal.Add(j, idxToken[i]);
                         // This raises ItemCheck, which returns at once because nothing is selected
                         // yet.
                         this.clbSymbols.SetItemChecked(j, false);
