@@ -79,11 +79,13 @@ namespace Prog
             Screen[] screens = Screen.AllScreens;
             for (int i = 0; i < screens.Length; i++)
             {
-                if (screens[i].Bounds.Contains(Settings.Default.TopHisWinLocation) || i != (screens.Length - 1))
+                if (screens[i].Bounds.Contains(Settings.Default.TopHisWinLocation))
                     break;
-                else{
+                else if (i == (screens.Length - 1)){
                     // Reset reverts every value in Settings.Default, not only the TopHis ones.
                     Settings.Default.Reset();
+                    this.Location = Settings.Default.TopHisWinLocation;
+                    this.Size = Settings.Default.TopHisWinSize;
                     return;
                 }
             }
