@@ -41,8 +41,8 @@ namespace Prog
                 Size = Settings.Default.TopStocksWinSize;
             }
 
-            // An off-screen saved location resets all user settings; this load keeps the bounds
-            // just applied.
+            // An off-screen saved location moves the window to the primary screen's working
+            // area; the saved size is kept.
             var allScreens = Screen.AllScreens;
             for (int i = 0; i < allScreens.Length; i++)
             {
@@ -52,7 +52,7 @@ namespace Prog
                 }
                 if (i == allScreens.Length - 1)
                 {
-                    Settings.Default.Reset();
+                    Location = Screen.PrimaryScreen.WorkingArea.Location;
                     break;
                 }
             }
