@@ -95,7 +95,7 @@ namespace Prog
                 e.Handled = true;
             }
 
-            if ((e.KeyChar == '.') && (e.KeyChar == '-') && this.Text.Contains(".") && this.Text.Contains("-"))
+            if ((e.KeyChar == '.' && ((Control)sender).Text.Contains(".")) || (e.KeyChar == '-' && ((Control)sender).Text.Contains("-")))
             {
                 e.Handled = true;
             }
