@@ -998,8 +998,14 @@ namespace Prog
 			}
 			if (this.chkGreaterper.Checked)
 			{
-				// double.Parse throws on empty or non-numeric text, and this method has no catch.
-				TrendProcess.OTOIUp = double.Parse(this.txtOIHigh.Text.Trim());
+				// Empty or non-numeric text shows a message and stops the apply.
+				double oiUp;
+				if (!double.TryParse(this.txtOIHigh.Text.Trim(), out oiUp))
+				{
+					ConfirmBox.Show("Please enter a valid number");
+					return;
+				}
+				TrendProcess.OTOIUp = oiUp;
 				this._oih = 11;
 			}
 			else
@@ -1008,7 +1014,13 @@ namespace Prog
 			}
 			if (this.chkLowper.Checked)
 			{
-				TrendProcess.OTOIDown = double.Parse(this.txtOILow.Text.Trim());
+				double oiDown;
+				if (!double.TryParse(this.txtOILow.Text.Trim(), out oiDown))
+				{
+					ConfirmBox.Show("Please enter a valid number");
+					return;
+				}
+				TrendProcess.OTOIDown = oiDown;
 				this._oil = 12;
 			}
 			else
