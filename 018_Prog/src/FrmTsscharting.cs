@@ -41,6 +41,7 @@ namespace Prog
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             Text = Strings.Strings.Get("GROSSDELDATA");
 			// The chart is created on load from whatever table SetText captured.
 			GDA = new Tsscharting(dt);
@@ -97,10 +98,12 @@ namespace Prog
 		public Tsscharting()
 		{
 			InitializeComponent();
+			ResizeRedraw = true;
 		}
 		public Tsscharting(DataTable dt)
 		{
 			InitializeComponent();
+			ResizeRedraw = true;
 			datatab=new DataTable();
 			datatab=dt;
 
