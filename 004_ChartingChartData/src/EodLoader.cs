@@ -2,6 +2,7 @@ namespace Charting.ChartData
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Text;
     using Core;
@@ -113,11 +114,11 @@ namespace Charting.ChartData
                     // The date must be yyyyMMdd, e.g. 20240315 → 2024, 03, 15. An impossible date
                     // throws and the whole load returns null.
                     bhd.DateTime = new DateTime(date / 10000, (date / 100) % 100, date % 100);
-                    double.TryParse(obj[1], out double open);
-                    double.TryParse(obj[2], out double high);
-                    double.TryParse(obj[3], out double low);
-                    double.TryParse(obj[4], out double close);
-                    double.TryParse(obj[5], out double vol);
+                    double.TryParse(obj[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double open);
+                    double.TryParse(obj[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double high);
+                    double.TryParse(obj[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double low);
+                    double.TryParse(obj[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double close);
+                    double.TryParse(obj[5], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double vol);
                     bhd.Vol = vol;
                     if (close <= 0)
                         continue;
