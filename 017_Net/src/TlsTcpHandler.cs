@@ -90,14 +90,12 @@ namespace Net
                 LoginManager.IsTcpClientConnect = false;
                 isAuthSuccess = false;
 
-                // _cancelTokenSource is created only after the first successful authentication,
-                // and until then this returns here.
-                if (_cancelTokenSource == null)
-                    return;
+                // _cancelTokenSource is created only after the first successful authentication;
+                // until then there is nothing to cancel, but the socket is still closed.
 
                 // This source is shared with DataParse and DataSubscribe and ends the heartbeat
                 // and subscription tasks of the current connection.
-                if (!_cancelTokenSource.IsCancellationRequested)
+                if (_cancelTokenSource != null && !_cancelTokenSource.IsCancellationRequested)
                     _cancelTokenSource.Cancel();
 
                 if (_tcpClient != null)
