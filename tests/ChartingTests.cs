@@ -45,6 +45,9 @@ namespace Tests
             double[] closes = { 10, 11, 12, 13, 12, 11, 10, 11, 12, 13 };
             Assert.Equal("Sell@6 Buy@9", Signals(new SMA(Bars(closes)), 2, 3));
             Assert.Equal("Sell@6 Buy@9", Signals(new EMA(Bars(closes)), 2, 3));
+            // Exponential averages move 2/3 and 1/2 of the way to each close: on 10, 12, 14, 12, 10,
+            // 12 the EMA(2) 11.59 is over the EMA(3) 11.5 at 6 (buy), where the plain 11 < 11.33.
+            Assert.Equal("Sell@5 Buy@6 Sell@9", Signals(new EMA(Bars(10, 12, 14, 12, 10, 12, 14, 12, 10, 10)), 2, 3));
             // RSI of 2 changes: 0 at 3, 50 at 4 (back over 30: buy), 75, 87.5 (over 70), 43.75 at
             // 7 (back under 70: sell).
             Assert.Equal("Buy@4 Sell@7", Signals(new RSI(Bars(10, 9, 8, 9, 10, 11, 10, 9, 10)), 2, 30, 70));
