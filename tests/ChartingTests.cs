@@ -110,6 +110,13 @@ namespace Tests
             Assert.Equal(2, chart.RecordCount);
             Assert.Equal("100,112,95,104,3500", Bar(chart, symbol.DisplayName, 1));
             Assert.Equal("104,106,90,92,3000", Bar(chart, symbol.DisplayName, 2));
+
+            // A row with empty prices keeps its columns, and its close stands for them.
+            File.WriteAllText(file, "20240318,,,,93,800\r\n".Crypt());
+            EventManager.Invoke("HistoryUpdated");
+            symbol.SetHistoryPeriod(0);
+            Assert.Equal(1, chart.RecordCount);
+            Assert.Equal("93,93,93,93,800", Bar(chart, symbol.DisplayName, 1));
         }
 
         [Fact]
