@@ -165,6 +165,12 @@ namespace Tests
                 EventManager.Invoke("UpdateSTS", TestMaster.Reliance);
                 Assert.Equal("2490,2495,2490,2495,12", Bar(chart, symbol.DisplayName, 3));
                 Assert.Equal("09:22:00", TQData.Trades.Value(TestMaster.Reliance, TQData.Trades.Count(TestMaster.Reliance) - 1, "SYMBOL_TIME"));
+
+                // The day alone, with no day of history, still takes the stream's trades.
+                symbol.IntraHistory(0);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 23, 0), 250000, 3, 45);
+                EventManager.Invoke("UpdateSTS", TestMaster.Reliance);
+                Assert.Equal("2490,2500,2490,2500,15", Bar(chart, symbol.DisplayName, 2));
             }
             finally
             {
