@@ -137,10 +137,10 @@ namespace Prog
             double d1, d2, n_nd1, n_nd2;
             double premium;
 
-            // Here xprice takes the underlying role (discounted by the dividend yield) and sprice
-            // the strike role, matching the call and put formulas below. A zero guess or zero time
-            // divides by zero.
-            d1 = (Math.Log(xprice * Math.Exp(-div * exdays) / sprice) + (VOLSXRT + 0.5 * Math.Pow( guess, 2)) * exdays) / (guess * (Math.Sqrt(exdays)));
+            // Here xprice takes the underlying role and sprice the strike role, matching the call
+            // and put formulas below; the dividend yield enters d1 once, through VOLSXRT. A zero
+            // guess or zero time divides by zero.
+            d1 = (Math.Log(xprice / sprice) + (VOLSXRT + 0.5 * Math.Pow( guess, 2)) * exdays) / (guess * (Math.Sqrt(exdays)));
             d2 = d1 - guess * Math.Sqrt(exdays);
             n_nd1 = Myerf(d1);
             n_nd2 = Myerf(d2);
