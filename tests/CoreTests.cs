@@ -32,7 +32,9 @@ namespace Tests
         {
             LoginManager.UserProduct = LoginManager.SystemProduct;
             LoginManager.Entitlement = 3;
-            string fm = "FE\r\n#View Menu:\r\nCORETEST_CHART\t2\tChart\r\nCORETEST_THEMES\t5\tThemes\r\n//CORETEST_OFF\t1\tOff\r\n";
+            string fm = "FE\r\n#View Menu:\r\nCORETEST_CHART\t2\tChart\r\nCORETEST_THEMES\t5\tThemes\r\n//CORETEST_OFF\t1\tOff\r\n"
+                // A row that names a setting without its value stops no later row.
+                + "MINTRAILINGTICKS\r\nCORETEST_AFTER\t2\tAfter\r\n";
             FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes(fm)));
 
             Assert.True(FeatureMaster.AcceptedSilent("CORETEST_CHART"));
@@ -40,6 +42,7 @@ namespace Tests
             Assert.False(FeatureMaster.AcceptedSilent("CORETEST_THEMES"));
             Assert.False(FeatureMaster.AcceptedSilent("CORETEST_OFF"));
             Assert.False(FeatureMaster.AcceptedSilent("CORETEST_UNKNOWN"));
+            Assert.True(FeatureMaster.AcceptedSilent("CORETEST_AFTER"));
         }
 
         [Fact]

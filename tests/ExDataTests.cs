@@ -59,9 +59,11 @@ namespace Tests
         {
             TestMaster.Load();
             WriteData("1.sm.txt", X.Pack.Compression.Compress(
-                "#token,symbol,isin,stage,type,msm stage\r\n1002885,RELIANCE,INE002A01018,Stage I,ASM,LT\r\n"));
+                "#token,symbol,isin,stage,type,msm stage\r\n1000011,ALPHA,,Stage II,GSM,ST\r\n1002885,RELIANCE,INE002A01018,Stage I,ASM,LT\r\n"));
             LoadASMGSMData.LoadData();
             Assert.Equal("Stage I", LoadASMGSMData.GetSMData(TestMaster.Reliance).SMStage);
+            // A record without its ISIN keeps every later column in place.
+            Assert.Equal("Stage II", LoadASMGSMData.GetSMData(1000011).SMStage);
             Assert.Null(LoadASMGSMData.GetSMData(1001594));
         }
 
