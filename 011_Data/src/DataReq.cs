@@ -218,8 +218,8 @@ namespace Data
             var posn = 0;
             while (posn < d.Length)
             {
-                // A failing record is logged and the loop resumes at whatever posn had reached, so
-                // one bad record does not drop the rest of the packet.
+                // A failing record is logged and the rest of the packet is dropped, since posn may
+                // be inside that record.
                 try
                 {
                     var cmd = d[posn++];
@@ -353,6 +353,7 @@ namespace Data
                 catch (Exception x)
                 {
                     Logs.Write(x, "DataReq Byte Process");
+                    break;
                 }
             }
 
