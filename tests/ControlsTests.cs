@@ -103,6 +103,29 @@ namespace Tests
             // 12 sold at 128 after commission: 10 of the first buy, 2 of the second; 3 at 120 held.
             Assert.Equal(new double[] { 10, 100, 280, 2, 120, 16, 3, 120 }, (double[])next.GetData("found"));
         }
+
+        [Fact]
+        public void ASaleBeyondTheBuysLeftAfterADeleteHoldsNothing()
+        {
+            var domain = Start("ControlsTests");
+            domain.DoCallBack(() =>
+            {
+                var pf = new Portfolio { Name = "Long term" };
+                var day = new DateTime(2024, 3, 1);
+                // The buy of 5 was deleted: 12 are sold against the 10 still bought, after a
+                // transaction whose portfolio is gone.
+                PortfolioManagement.Transactions = new List<Transaction>
+                {
+                    new Transaction { Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 90, Quantity = 4 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 100, Quantity = 10 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.SELL, TransDate = day.AddDays(2), Price = 130, Quantity = 12 },
+                };
+                PortfolioManagement.RebuildTables();
+                AppDomain.CurrentDomain.SetData("found", new[] { PortfolioManagement.PandLs.Count, PortfolioManagement.ConsHoldings.Count });
+            });
+            // The 10 bought are matched, and no holding is left.
+            Assert.Equal(new[] { 1, 0 }, (int[])domain.GetData("found"));
+        }
     
 
         [Fact]
