@@ -126,6 +126,23 @@ namespace Tests
             // The 10 bought are matched, and no holding is left.
             Assert.Equal(new[] { 1, 0 }, (int[])domain.GetData("found"));
         }
+
+        [Fact]
+        public void ADeletedPortfolioAlertStaysDeletedAfterARestart()
+        {
+            string user = "ControlsTests" + Guid.NewGuid().ToString("N");
+            Start(user).DoCallBack(() =>
+            {
+                PFAlertManagement.addAlerts(new Alert(1002885, "Long term", AlertType.GAINVAL, AlertCriteria.GREATERTHAN, 500));
+                PFAlertManagement.SaveAlerts();
+                // As the alert manager's Delete does.
+                PFAlertManagement.Alerts.RemoveAt(0);
+                PFAlertManagement.SaveAlerts();
+            });
+            var next = Start(user);
+            next.DoCallBack(() => AppDomain.CurrentDomain.SetData("found", PFAlertManagement.Alerts.Count));
+            Assert.Equal(0, (int)next.GetData("found"));
+        }
     
 
         [Fact]
