@@ -261,7 +261,7 @@ namespace Controls
             {
                 // Remove first, then resync RowCount, so the grid never paints a row index past
                 // the end of the shortened list.
-                PFAlertManagement.Alerts.RemoveAt(tbl.SelectedRowIndex);
+                PFAlertManagement.removeAlerts(PFAlertManagement.Alerts[tbl.SelectedRowIndex]);
                 PFAlertManagement_OnAlertsRaised();
                 PFAlertManagement.SaveAlerts();
             }
@@ -293,8 +293,8 @@ namespace Controls
                 {
                     if (PFAlertManagement.Alerts[i].HasDisplayed)
                     {
-                        PFAlertManagement.Alerts.RemoveAt(i);
-                        // Step back after RemoveAt because the next alert has shifted into index
+                        PFAlertManagement.removeAlerts(PFAlertManagement.Alerts[i]);
+                        // Step back after the removal because the next alert has shifted into index
                         // i; without this, two triggered alerts in a row would leave the second
                         // one behind.
                         i--;
