@@ -185,7 +185,7 @@ namespace Controls
                             {
                                 // Editing removes the old alert before the rebuilt one is added,
                                 // so the list does not hold both.
-                                PFAlertManagement.Alerts.Remove(this.localAlert);
+                                PFAlertManagement.removeAlerts(this.localAlert);
                             }
                             // The combo indices are cast straight to the enums. This holds only
                             // while initText fills cboType and cboCriteria in enum-value order.
