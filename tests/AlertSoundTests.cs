@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Xml.Serialization;
 using Core;
 using Prog.Alertmanager;
 using Xunit;
@@ -35,6 +37,35 @@ namespace Tests
                 AppDomain.CurrentDomain.SetData("found", new object[] { ReferenceEquals(shown, alert), Sound.Play("AL") });
             });
             Assert.Equal(new object[] { true, false }, (object[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// An alert that fired on an earlier day and was saved pops up again, once its condition
+        /// holds, after the next start reloads it from the user's Alerts.dat.
+        /// </summary>
+        [Fact]
+        public void AnAlertThatFiredOnAnEarlierDayFiresAgainAfterARestart()
+        {
+            var domain = AppDomain.CreateDomain("AlertReloadTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = "AlertReloadTests";
+                LoginManager.LoadAppData();
+                TestMaster.Load();
+                var fired = new Alert(TestMaster.Reliance, AlertType.TargetPrice, AlertCriteria.GreaterThan, 2520, AlertExpiry.Never, "")
+                    { HasDisplayed = true, LastTriggeredDate = DateTime.Now.AddDays(-1), LastTriggeredValue = 2521 };
+                using (var file = File.Create(LoginManager.UserPath + "\\Alerts.dat"))
+                    new XmlSerializer(typeof(List<Alert>)).Serialize(file, new List<Alert> { fired });
+                object shown = null;
+                EventManager.Add("SymAlert", obj => shown = obj);
+                Data.Symbol.PostTrades(TestMaster.Reliance, 34215, 253000, 10, 5000);
+
+                var manager = typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager");
+                manager.GetMethod("alertTimer_Elapsed", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, null });
+                AppDomain.CurrentDomain.SetData("found", shown is Alert alert ? alert.Value : 0);
+            });
+            Assert.Equal(2520.0, (double)domain.GetData("found"));
             AppDomain.Unload(domain);
         }
     }
