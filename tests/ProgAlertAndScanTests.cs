@@ -42,6 +42,41 @@ namespace Tests
         }
 
         /// <summary>
+        /// Alerts Manager: a right click on an alert's row while no row is selected points the
+        /// row's symbol menu, and the other panels, at that alert's symbol.
+        /// </summary>
+        [Fact]
+        public void ARightClickOnAnAlertsRowWithNoRowSelectedPointsTheSymbolMenuAtItsSymbol()
+        {
+            TestMaster.Load();
+            Core.Table.Themes.LoadTheme(0);
+            var alerts = (List<Alert>)typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager").GetProperty("Alerts").GetValue(null);
+            var alert = new Alert(TestMaster.Reliance, AlertType.TargetPrice, AlertCriteria.GreaterThan, 2520, AlertExpiry.EndOfDay, "");
+            alerts.Add(alert);
+            using (var host = new Form())
+            {
+                var manager = new Prog.Alertmanager.FrmAlertManager { Dock = DockStyle.Fill };
+                host.Controls.Add(manager);
+                host.Show();
+                var table = (Core.Table.Table)typeof(Prog.Alertmanager.FrmAlertManager).GetField("_tbl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+                table.Grid.ClearSelection();
+                LoginManager.LastTokenSelected = 0;
+                var row = table.Grid.GetRowDisplayRectangle(alerts.IndexOf(alert), false);
+                try
+                {
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(table.Grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, row.X + 5, row.Y + 5, 0) });
+                }
+                finally
+                {
+                    table.ContextMenuStripRow.Close();
+                    alerts.Remove(alert);
+                }
+                Assert.Equal(TestMaster.Reliance, LoginManager.LastTokenSelected);
+            }
+        }
+
+        /// <summary>
         /// Only Buyers/Sellers: a scrip with bids and no offers goes in the first table, one with
         /// offers and no bids in the second, and one with both, or neither, in no table.
         /// </summary>
