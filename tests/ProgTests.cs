@@ -139,6 +139,67 @@ namespace Tests
         }
 
         /// <summary>
+        /// A user at gold or below filters All Time and Sales on a watch list: the window opens on
+        /// the first list's scrips (it chose the first exchange of the list it had just emptied,
+        /// and its load stopped there).
+        /// </summary>
+        [Fact]
+        public void TheTimeAndSalesFilterOpensOnTheWatchListsOfAUserAtGold()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = (string)AppDomain.CurrentDomain.GetData("user");
+                LoginManager.Entitlement = 3;
+                LoginManager.LoadAppData();
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                WL.WList.AddWL("TimeSales");
+                WL.WList.UpdateWLItems("TimeSales", new List<int> { TestMaster.Reliance });
+                using (var form = new FrmAllTimeSaleFilter())
+                {
+                    form.Show();
+                    var filter = form.Controls.Cast<Control>().Single(c => c.GetType().Name == "FrmAllTSWithFilter");
+                    AppDomain.CurrentDomain.SetData("scrips", Private<List<int>>(filter, "_toks").ToArray());
+                }
+            });
+            Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("scrips"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// FII Activities shows the net investment of each row of its file, wherever a Totals line
+        /// stands: that row is left blank (its empty figure was parsed, and the grid's painting
+        /// failed).
+        /// </summary>
+        [Fact]
+        public void FiiActivitiesShowsEachRowAroundATotalsLine()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() =>
+            {
+                Themes.LoadTheme(0);
+                ExDataTests.WriteData("FII.txt", X.Pack.Compression.Compress(
+                    "20240105\tEquity\t9214.37\t8127.52\t1086.85\t130.62\tRs.83.21\r\nTotals\r\nJan-2024\tEquity\t42531.14\t41421.39\t(155.20)\t(18.65)\r\n"));
+                var seen = new SortedSet<string>();
+                using (var host = new Form { Size = new Size(800, 400) })
+                {
+                    var fii = new FII { Dock = DockStyle.Fill };
+                    var grid = Private<Table>(fii, "tbl1");
+                    grid.PaintCell += e => { if (e.ID == "NETINVESTMENT") seen.Add(e.Row + ":" + e.CellValue); };
+                    host.Controls.Add(fii);
+                    host.Show();
+                    using (var bitmap = new Bitmap(grid.Grid.Width, grid.Grid.Height))
+                        grid.Grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                }
+                AppDomain.CurrentDomain.SetData("seen", seen.ToArray());
+            });
+            Assert.Equal(new[] { "0:1086.85", "1:", "2:(155.20)" }, (string[])domain.GetData("seen"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
         /// comes back, of its type and at its place and size (in its own domain: Load starts the
         /// list of open windows afresh).
