@@ -44,5 +44,34 @@ namespace Tests
             Assert.Equal("1:60 5:12 10:6 15:4 30:2 60:1", (string)domain.GetData("seen"));
             AppDomain.Unload(domain);
         }
+
+        /// <summary>
+        /// A workspace's small chart that was shown an index by name, then given a security, charts
+        /// the security (it went on charting the index).
+        /// </summary>
+        [Fact]
+        public void ASecurityGivenAfterAnIndexIsCharted()
+        {
+            var domain = AppDomain.CreateDomain("SymbolChartPeriodTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                Core.LoginManager.UserName = "SymbolChartPeriodTests";
+                Core.LoginManager.LoadAppData();
+                TestMaster.Load();
+                Core.Table.Themes.LoadTheme(0);
+                using (var host = new Form())
+                {
+                    var chart = new Prog.FrmCTXChart("SymbolChartPeriodTests", 0, 1, Charting.Graph.ChartingStyle.ChartMini5) { Dock = DockStyle.Fill };
+                    host.Controls.Add(chart);
+                    host.Show();
+                    Core.EventManager.Invoke("SymbolChartPeriodTests", "NIFTY 50");
+                    Core.EventManager.Invoke("SymbolChartPeriodTests", TestMaster.Reliance);
+                    var lchart = typeof(Prog.FrmCTXChart).GetField("LChart", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chart);
+                    AppDomain.CurrentDomain.SetData("symbol", lchart.GetType().GetProperty("Symbol").GetValue(lchart));
+                }
+            });
+            Assert.Equal("RELIANCE", (string)domain.GetData("symbol"));
+            AppDomain.Unload(domain);
+        }
     }
 }
