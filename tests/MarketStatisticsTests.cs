@@ -49,6 +49,33 @@ namespace Tests
         }
 
         /// <summary>
+        /// Tools > Market Breadth at a user's level below Diamond (FrmMBLowEnd): the market's tab
+        /// shows the feed's advances, declines and unchanged, each with its share of the three.
+        /// </summary>
+        [Fact]
+        public void TheLowEndBreadthWindowShowsTheFeedsThreeCounts()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() =>
+            {
+                var form = new FrmMBLowEnd();
+                form.Show();
+                // NSE cash's breadth records as the feed sends them: level, count, volume, value.
+                foreach (var (level, count) in new[] { ('A', 30), ('D', 20), ('U', 10) })
+                    Data.MB.UpdateMB(new byte[] { (byte)level, 0, (byte)(0x80 | count), (byte)'0', (byte)';', (byte)'0', (byte)';' }, 0, 'C');
+                for (var end = DateTime.Now.AddMilliseconds(500); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+                var counts = form.Controls.OfType<System.Windows.Forms.TabControl>().Single().TabPages[0].Controls[0].Controls[0]
+                    .Controls.OfType<System.Windows.Forms.SplitContainer>().Single().Panel1.Controls;
+                AppDomain.CurrentDomain.SetData("found", counts.Cast<System.Windows.Forms.Control>().Select(l => l.Text).ToArray());
+                form.Close();
+            });
+            // The unchanged count was never stored, so the tab showed 0 and shares of 50.
+            Assert.Equal(new[] { "30 (50.00%)", "20 (33.33%)", "10 (16.67%)" }, (string[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// The analytics host is the feature master's ANALYTICSIP row; its answers, read into the
         /// windows' own classes, give Heat Map and Sector Map their sectors, Indices Map its indices
         /// (each a count of its scrips), Market Turnover its turnovers, Option Premium and Volume
