@@ -82,6 +82,30 @@ namespace Tests
         }
 
         [Fact]
+        public void FiiActivitiesReopensAtTheSizeItClosedAt()
+        {
+            var domain = SignedIn();
+            domain.DoCallBack(() =>
+            {
+                var form = new FrmFIIActivities();
+                form.Show();
+                Pump(300);
+                form.Size += new Size(40, 20);
+                var closed = form.Size;
+                form.Close();
+                form = new FrmFIIActivities();
+                form.Show();
+                Pump(300);
+                AppDomain.CurrentDomain.SetData("found", new[] { closed, form.Size });
+                form.Size -= new Size(40, 20);
+                form.Close();
+            });
+            // Each open reset every setting first, so the window came back at its first size.
+            var sizes = (Size[])domain.GetData("found");
+            Assert.Equal(sizes[0], sizes[1]);
+        }
+
+        [Fact]
         public void OptionsCalculatorShowsTheCallSideAtItsFirstSize()
         {
             var domain = SignedIn();
