@@ -114,6 +114,52 @@ namespace Tests
         }
 
         /// <summary>
+        /// The Others tab's open-interest filter ticked with its box left empty: Apply says the
+        /// number is wanted, and throws nothing.
+        /// </summary>
+        [Fact]
+        public void TheTrendScannersOpenInterestFilterAsksForANumberInAnEmptyBox()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = (string)AppDomain.CurrentDomain.GetData("user");
+                LoginManager.Entitlement = 3;
+                LoginManager.LoadAppData();
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                string Labels(Control c) => c is Label ? c.Text : string.Concat(c.Controls.Cast<Control>().Select(Labels));
+                var messages = new List<string>();
+                using (var host = new Form())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    var scanner = new FrmTrendScanner(true) { Dock = DockStyle.Fill };
+                    host.Controls.Add(scanner);
+                    host.Show();
+                    Private<TabControl>(scanner, "tabCtrlTS").SelectedIndex = 2;
+                    Private<CheckBox>(scanner, "chkGreaterper").Checked = true;
+                    Private<TextBox>(scanner, "txtOIHigh").Text = "";
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var box in Application.OpenForms.OfType<ConfirmBox>().ToList())
+                        {
+                            messages.Add(Labels(box));
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    Private<Button>(scanner, "btnApply").PerformClick();
+                }
+                AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
+            });
+            // double.Parse threw out of the Apply button's click.
+            Assert.Equal(new[] { "Please enter a valid number" }, (string[])domain.GetData("messages"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// A market watch, shown: its first paint subscribes the rows in view for best prices, on a
         /// pool thread as the paint starts it (an exception there ends the process).
         /// </summary>
