@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -143,6 +144,42 @@ namespace Tests
             next.DoCallBack(() => AppDomain.CurrentDomain.SetData("found", PFAlertManagement.Alerts.Count));
             Assert.Equal(0, (int)next.GetData("found"));
         }
+
+        [Fact]
+        public void DeletingASaleInThePortfolioManagerHoldsItsSharesAgainAndStaysDeleted()
+        {
+            string user = "ControlsTests" + Guid.NewGuid().ToString("N");
+            var domain = Start(user);
+            domain.DoCallBack(() =>
+            {
+                Core.Table.Themes.LoadTheme(1);
+                var pf = new Portfolio { Name = "Long term" };
+                var day = new DateTime(2024, 3, 1);
+                PortfolioManagement.Transactions = new List<Transaction>
+                {
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 100, Quantity = 10 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day.AddDays(1), Price = 120, Quantity = 5 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.SELL, TransDate = day.AddDays(2), Price = 130, Quantity = 12 },
+                };
+                PortfolioManagement.SavePortfolios();
+                PortfolioManagement.LoadPortfolios();
+                var form = new FrmPortfolioManager();
+                form.Show();
+                // The sale, third row of the transactions tab, is selected and deleted.
+                ((DataGridView)form.Controls.Find("transGridPanel", true)[0].Controls[0]).Rows[2].Selected = true;
+                ((ToolStrip)form.Controls.Find("toolStripTransactions", true)[0]).Items["deleteTransToolStripButton"].PerformClick();
+                AppDomain.CurrentDomain.SetData("held", PortfolioManagement.ConsHoldings.Select(ch => ch.Qty).ToArray());
+                form.Close();
+            });
+            var next = Start(user);
+            next.DoCallBack(() =>
+            {
+                PortfolioManagement.LoadPortfolios();
+                AppDomain.CurrentDomain.SetData("found", PortfolioManagement.Transactions.Count);
+            });
+            Assert.Equal(new uint[] { 15 }, (uint[])domain.GetData("held"));
+            Assert.Equal(2, (int)next.GetData("found"));
+        }
     
 
         [Fact]
@@ -198,5 +235,6 @@ namespace Tests
             // +4% is green 255 - 4 x 25.5, -4% red 153, and -12%, past the 10% limit, black.
             Assert.Equal(3, (int)domain.GetData("found"));
         }
+
     }
 }
