@@ -236,5 +236,49 @@ namespace Tests
             Assert.Equal(3, (int)domain.GetData("found"));
         }
 
+        [Fact]
+        public void HeatMapAsksForTheChosenExchangeWhenTheCommodityMarketIsLeftOut()
+        {
+            // A user of its own, so the exchange that the map saves on closing is not restored by the other heat map test.
+            var domain = Start("ControlsTests" + Guid.NewGuid().ToString("N"));
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserProduct = LoginManager.SystemProduct;
+                // The broker lists MCX between NSE and BSE, and the map's exchange list leaves MCX out.
+                LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0", "3,MCX,CM,A,1,1,0", "2,BSE,CM,A,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1, 3, 2 };
+                UC.DoMarketCheck();
+                Core.Table.Themes.LoadTheme(1);
+                LoginManager.HttpProtocal = "http://";
+                LoginManager.AnalyticsIP = "127.0.0.1:" + DataLayerTests.FreePort();
+                var asked = new List<string>();
+                var server = new HttpListener();
+                server.Prefixes.Add("http://" + LoginManager.AnalyticsIP + "/");
+                server.Start();
+                Action<System.Threading.Tasks.Task<HttpListenerContext>> answer = null;
+                answer = t =>
+                {
+                    if (t.IsFaulted) return;
+                    lock (asked) asked.Add(t.Result.Request.Url.AbsolutePath);
+                    t.Result.Response.Close();
+                    server.GetContextAsync().ContinueWith(answer);
+                };
+                server.GetContextAsync().ContinueWith(answer);
+                var form = new FrmHeatMap();
+                form.Show();
+                ((ComboBox)form.Controls.Find("cboXch", true)[0]).SelectedItem = "BSE";
+                string found = null;
+                for (int i = 0; i < 100 && found == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    lock (asked) found = asked.Find(a => !a.EndsWith("/NSE"));
+                }
+                form.Close();
+                server.Stop();
+                AppDomain.CurrentDomain.SetData("found", found);
+            });
+            Assert.EndsWith("/api/HeatMap/BSE", (string)domain.GetData("found"));
+        }
     }
 }
