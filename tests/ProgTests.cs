@@ -46,15 +46,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Previous day high 2520, low 2460: with "crossing above p.day's high" and "crossing below
-        /// p.day's low" on, over a watch list holding the symbol, 2510 is no signal, 2525 is a
-        /// bullish one (code 3), 2530 no second one while the price stays above, and 2455 a bearish
-        /// one (code 4); each shows in its tab of the scanner. The program runs in its own domain,
-        /// signed in at level 3 (below gold, where the scanner works on watch lists), as the scanner
-        /// and the feature master keep static state.
+        /// A domain of its own, signed in as a new user at level 3 (where the trend scanner
+        /// and the time and sales filter work on watch lists), with the test master and the first
+        /// theme loaded: the program keeps static state.
         /// </summary>
-        [Fact]
-        public void TheTrendScannerFlagsCrossingsOfThePreviousDaysHighAndLow()
+        static AppDomain SignedInAtLevel3()
         {
             var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
             domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
@@ -65,6 +61,22 @@ namespace Tests
                 LoginManager.LoadAppData();
                 TestMaster.Load();
                 Themes.LoadTheme(0);
+            });
+            return domain;
+        }
+
+        /// <summary>
+        /// Previous day high 2520, low 2460: with "crossing above p.day's high" and "crossing below
+        /// p.day's low" on, over a watch list holding the symbol, 2510 is no signal, 2525 is a
+        /// bullish one (code 3), 2530 no second one while the price stays above, and 2455 a bearish
+        /// one (code 4); each shows in its tab of the scanner.
+        /// </summary>
+        [Fact]
+        public void TheTrendScannerFlagsCrossingsOfThePreviousDaysHighAndLow()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
                 FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
                 string data = LoginManager.AllUsersPath + "\\Data\\";
                 Directory.CreateDirectory(data);
@@ -120,15 +132,9 @@ namespace Tests
         [Fact]
         public void TheTrendScannersOpenInterestFilterAsksForANumberInAnEmptyBox()
         {
-            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
+            var domain = SignedInAtLevel3();
             domain.DoCallBack(() =>
             {
-                LoginManager.UserName = (string)AppDomain.CurrentDomain.GetData("user");
-                LoginManager.Entitlement = 3;
-                LoginManager.LoadAppData();
-                TestMaster.Load();
-                Themes.LoadTheme(0);
                 FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
                 string Labels(Control c) => c is Label ? c.Text : string.Concat(c.Controls.Cast<Control>().Select(Labels));
                 var messages = new List<string>();
@@ -192,15 +198,9 @@ namespace Tests
         [Fact]
         public void TheTimeAndSalesFilterOpensOnTheWatchListsOfAUserAtGold()
         {
-            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
+            var domain = SignedInAtLevel3();
             domain.DoCallBack(() =>
             {
-                LoginManager.UserName = (string)AppDomain.CurrentDomain.GetData("user");
-                LoginManager.Entitlement = 3;
-                LoginManager.LoadAppData();
-                TestMaster.Load();
-                Themes.LoadTheme(0);
                 WL.WList.AddWL("TimeSales");
                 WL.WList.UpdateWLItems("TimeSales", new List<int> { TestMaster.Reliance });
                 using (var form = new FrmAllTimeSaleFilter())
