@@ -286,12 +286,15 @@ namespace Tests
             var list = Field<ListBox>(models, "CheckDwdxl");
             list.SelectedItem = "Position Size.xls";
             string shown = null;
-            // The dialog is closed as soon as it shows; nothing is downloaded.
+            int ticks = 0;
+            // The dialog is closed a second after it shows; nothing is downloaded. Mono lists its
+            // folder on a thread of its own, which ends the process if the dialog is gone before
+            // the list comes back.
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (dialog == null) return;
+                if (dialog == null || ++ticks < 10) return;
                 shown = dialog.Text;
                 dialog.Close();
             };
