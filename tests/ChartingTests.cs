@@ -41,10 +41,13 @@ namespace Tests
         public void TheIndicatorRulesSignalAtTheRecordsWorkedByHand()
         {
             // Averages of 2 and 3 closes: 2 over 3 from record 3, under at 6 (11.5 < 12), over
-            // again at 9 (11.5 > 11). The EMA rule crosses the same plain averages.
+            // again at 9 (11.5 > 11). The EMA rule's exponential averages cross there too.
             double[] closes = { 10, 11, 12, 13, 12, 11, 10, 11, 12, 13 };
             Assert.Equal("Sell@6 Buy@9", Signals(new SMA(Bars(closes)), 2, 3));
             Assert.Equal("Sell@6 Buy@9", Signals(new EMA(Bars(closes)), 2, 3));
+            // Exponential averages move 2/3 and 1/2 of the way to each close: on 10, 12, 14, 12, 10,
+            // 12 the EMA(2) 11.59 is over the EMA(3) 11.5 at 6 (buy), where the plain 11 < 11.33.
+            Assert.Equal("Sell@5 Buy@6 Sell@9", Signals(new EMA(Bars(10, 12, 14, 12, 10, 12, 14, 12, 10, 10)), 2, 3));
             // RSI of 2 changes: 0 at 3, 50 at 4 (back over 30: buy), 75, 87.5 (over 70), 43.75 at
             // 7 (back under 70: sell).
             Assert.Equal("Buy@4 Sell@7", Signals(new RSI(Bars(10, 9, 8, 9, 10, 11, 10, 9, 10)), 2, 30, 70));
@@ -107,6 +110,13 @@ namespace Tests
             Assert.Equal(2, chart.RecordCount);
             Assert.Equal("100,112,95,104,3500", Bar(chart, symbol.DisplayName, 1));
             Assert.Equal("104,106,90,92,3000", Bar(chart, symbol.DisplayName, 2));
+
+            // A row with empty prices keeps its columns, and its close stands for them.
+            File.WriteAllText(file, "20240318,,,,93,800\r\n".Crypt());
+            EventManager.Invoke("HistoryUpdated");
+            symbol.SetHistoryPeriod(0);
+            Assert.Equal(1, chart.RecordCount);
+            Assert.Equal("93,93,93,93,800", Bar(chart, symbol.DisplayName, 1));
         }
 
         [Fact]
@@ -155,6 +165,12 @@ namespace Tests
                 EventManager.Invoke("UpdateSTS", TestMaster.Reliance);
                 Assert.Equal("2490,2495,2490,2495,12", Bar(chart, symbol.DisplayName, 3));
                 Assert.Equal("09:22:00", TQData.Trades.Value(TestMaster.Reliance, TQData.Trades.Count(TestMaster.Reliance) - 1, "SYMBOL_TIME"));
+
+                // The day alone, with no day of history, still takes the stream's trades.
+                symbol.IntraHistory(0);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 23, 0), 250000, 3, 45);
+                EventManager.Invoke("UpdateSTS", TestMaster.Reliance);
+                Assert.Equal("2490,2500,2490,2500,15", Bar(chart, symbol.DisplayName, 2));
             }
             finally
             {

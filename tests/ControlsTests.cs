@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -103,6 +104,82 @@ namespace Tests
             // 12 sold at 128 after commission: 10 of the first buy, 2 of the second; 3 at 120 held.
             Assert.Equal(new double[] { 10, 100, 280, 2, 120, 16, 3, 120 }, (double[])next.GetData("found"));
         }
+
+        [Fact]
+        public void ASaleBeyondTheBuysLeftAfterADeleteHoldsNothing()
+        {
+            var domain = Start("ControlsTests");
+            domain.DoCallBack(() =>
+            {
+                var pf = new Portfolio { Name = "Long term" };
+                var day = new DateTime(2024, 3, 1);
+                // The buy of 5 was deleted: 12 are sold against the 10 still bought, after a
+                // transaction whose portfolio is gone.
+                PortfolioManagement.Transactions = new List<Transaction>
+                {
+                    new Transaction { Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 90, Quantity = 4 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 100, Quantity = 10 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.SELL, TransDate = day.AddDays(2), Price = 130, Quantity = 12 },
+                };
+                PortfolioManagement.RebuildTables();
+                AppDomain.CurrentDomain.SetData("found", new[] { PortfolioManagement.PandLs.Count, PortfolioManagement.ConsHoldings.Count });
+            });
+            // The 10 bought are matched, and no holding is left.
+            Assert.Equal(new[] { 1, 0 }, (int[])domain.GetData("found"));
+        }
+
+        [Fact]
+        public void ADeletedPortfolioAlertStaysDeletedAfterARestart()
+        {
+            string user = "ControlsTests" + Guid.NewGuid().ToString("N");
+            Start(user).DoCallBack(() =>
+            {
+                PFAlertManagement.addAlerts(new Alert(1002885, "Long term", AlertType.GAINVAL, AlertCriteria.GREATERTHAN, 500));
+                PFAlertManagement.SaveAlerts();
+                // As the alert manager's Delete does.
+                PFAlertManagement.Alerts.RemoveAt(0);
+                PFAlertManagement.SaveAlerts();
+            });
+            var next = Start(user);
+            next.DoCallBack(() => AppDomain.CurrentDomain.SetData("found", PFAlertManagement.Alerts.Count));
+            Assert.Equal(0, (int)next.GetData("found"));
+        }
+
+        [Fact]
+        public void DeletingASaleInThePortfolioManagerHoldsItsSharesAgainAndStaysDeleted()
+        {
+            string user = "ControlsTests" + Guid.NewGuid().ToString("N");
+            var domain = Start(user);
+            domain.DoCallBack(() =>
+            {
+                Core.Table.Themes.LoadTheme(1);
+                var pf = new Portfolio { Name = "Long term" };
+                var day = new DateTime(2024, 3, 1);
+                PortfolioManagement.Transactions = new List<Transaction>
+                {
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day, Price = 100, Quantity = 10 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.BUY, TransDate = day.AddDays(1), Price = 120, Quantity = 5 },
+                    new Transaction { Portfolio = pf, Token = 1002885, TransType = TransactionType.SELL, TransDate = day.AddDays(2), Price = 130, Quantity = 12 },
+                };
+                PortfolioManagement.SavePortfolios();
+                PortfolioManagement.LoadPortfolios();
+                var form = new FrmPortfolioManager();
+                form.Show();
+                // The sale, third row of the transactions tab, is selected and deleted.
+                ((DataGridView)form.Controls.Find("transGridPanel", true)[0].Controls[0]).Rows[2].Selected = true;
+                ((ToolStrip)form.Controls.Find("toolStripTransactions", true)[0]).Items["deleteTransToolStripButton"].PerformClick();
+                AppDomain.CurrentDomain.SetData("held", PortfolioManagement.ConsHoldings.Select(ch => ch.Qty).ToArray());
+                form.Close();
+            });
+            var next = Start(user);
+            next.DoCallBack(() =>
+            {
+                PortfolioManagement.LoadPortfolios();
+                AppDomain.CurrentDomain.SetData("found", PortfolioManagement.Transactions.Count);
+            });
+            Assert.Equal(new uint[] { 15 }, (uint[])domain.GetData("held"));
+            Assert.Equal(2, (int)next.GetData("found"));
+        }
     
 
         [Fact]
@@ -157,6 +234,51 @@ namespace Tests
             });
             // +4% is green 255 - 4 x 25.5, -4% red 153, and -12%, past the 10% limit, black.
             Assert.Equal(3, (int)domain.GetData("found"));
+        }
+
+        [Fact]
+        public void HeatMapAsksForTheChosenExchangeWhenTheCommodityMarketIsLeftOut()
+        {
+            // A user of its own, so the exchange that the map saves on closing is not restored by the other heat map test.
+            var domain = Start("ControlsTests" + Guid.NewGuid().ToString("N"));
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserProduct = LoginManager.SystemProduct;
+                // The broker lists MCX between NSE and BSE, and the map's exchange list leaves MCX out.
+                LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0", "3,MCX,CM,A,1,1,0", "2,BSE,CM,A,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1, 3, 2 };
+                UC.DoMarketCheck();
+                Core.Table.Themes.LoadTheme(1);
+                LoginManager.HttpProtocal = "http://";
+                LoginManager.AnalyticsIP = "127.0.0.1:" + DataLayerTests.FreePort();
+                var asked = new List<string>();
+                var server = new HttpListener();
+                server.Prefixes.Add("http://" + LoginManager.AnalyticsIP + "/");
+                server.Start();
+                Action<System.Threading.Tasks.Task<HttpListenerContext>> answer = null;
+                answer = t =>
+                {
+                    if (t.IsFaulted) return;
+                    lock (asked) asked.Add(t.Result.Request.Url.AbsolutePath);
+                    t.Result.Response.Close();
+                    server.GetContextAsync().ContinueWith(answer);
+                };
+                server.GetContextAsync().ContinueWith(answer);
+                var form = new FrmHeatMap();
+                form.Show();
+                ((ComboBox)form.Controls.Find("cboXch", true)[0]).SelectedItem = "BSE";
+                string found = null;
+                for (int i = 0; i < 100 && found == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    lock (asked) found = asked.Find(a => !a.EndsWith("/NSE"));
+                }
+                form.Close();
+                server.Stop();
+                AppDomain.CurrentDomain.SetData("found", found);
+            });
+            Assert.EndsWith("/api/HeatMap/BSE", (string)domain.GetData("found"));
         }
     }
 }

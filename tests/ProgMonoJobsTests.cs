@@ -82,6 +82,30 @@ namespace Tests
         }
 
         [Fact]
+        public void FiiActivitiesReopensAtTheSizeItClosedAt()
+        {
+            var domain = SignedIn();
+            domain.DoCallBack(() =>
+            {
+                var form = new FrmFIIActivities();
+                form.Show();
+                Pump(300);
+                form.Size += new Size(40, 20);
+                var closed = form.Size;
+                form.Close();
+                form = new FrmFIIActivities();
+                form.Show();
+                Pump(300);
+                AppDomain.CurrentDomain.SetData("found", new[] { closed, form.Size });
+                form.Size -= new Size(40, 20);
+                form.Close();
+            });
+            // Each open reset every setting first, so the window came back at its first size.
+            var sizes = (Size[])domain.GetData("found");
+            Assert.Equal(sizes[0], sizes[1]);
+        }
+
+        [Fact]
         public void OptionsCalculatorShowsTheCallSideAtItsFirstSize()
         {
             var domain = SignedIn();
@@ -262,12 +286,15 @@ namespace Tests
             var list = Field<ListBox>(models, "CheckDwdxl");
             list.SelectedItem = "Position Size.xls";
             string shown = null;
-            // The dialog is closed as soon as it shows; nothing is downloaded.
+            int ticks = 0;
+            // The dialog is closed a second after it shows; nothing is downloaded. Mono lists its
+            // folder on a thread of its own, which ends the process if the dialog is gone before
+            // the list comes back.
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (dialog == null) return;
+                if (dialog == null || ++ticks < 10) return;
                 shown = dialog.Text;
                 dialog.Close();
             };

@@ -46,15 +46,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Previous day high 2520, low 2460: with "crossing above p.day's high" and "crossing below
-        /// p.day's low" on, over a watch list holding the symbol, 2510 is no signal, 2525 is a
-        /// bullish one (code 3), 2530 no second one while the price stays above, and 2455 a bearish
-        /// one (code 4); each shows in its tab of the scanner. The program runs in its own domain,
-        /// signed in at level 3 (below gold, where the scanner works on watch lists), as the scanner
-        /// and the feature master keep static state.
+        /// A domain of its own, signed in as a new user at level 3 (where the trend scanner
+        /// and the time and sales filter work on watch lists), with the test master and the first
+        /// theme loaded: the program keeps static state.
         /// </summary>
-        [Fact]
-        public void TheTrendScannerFlagsCrossingsOfThePreviousDaysHighAndLow()
+        static AppDomain SignedInAtLevel3()
         {
             var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
             domain.SetData("user", "ProgTests" + Guid.NewGuid().ToString("N"));
@@ -65,6 +61,22 @@ namespace Tests
                 LoginManager.LoadAppData();
                 TestMaster.Load();
                 Themes.LoadTheme(0);
+            });
+            return domain;
+        }
+
+        /// <summary>
+        /// Previous day high 2520, low 2460: with "crossing above p.day's high" and "crossing below
+        /// p.day's low" on, over a watch list holding the symbol, 2510 is no signal, 2525 is a
+        /// bullish one (code 3), 2530 no second one while the price stays above, and 2455 a bearish
+        /// one (code 4); each shows in its tab of the scanner.
+        /// </summary>
+        [Fact]
+        public void TheTrendScannerFlagsCrossingsOfThePreviousDaysHighAndLow()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
                 FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
                 string data = LoginManager.AllUsersPath + "\\Data\\";
                 Directory.CreateDirectory(data);
@@ -114,6 +126,46 @@ namespace Tests
         }
 
         /// <summary>
+        /// The Others tab's open-interest filter ticked with its box left empty: Apply says the
+        /// number is wanted, and throws nothing.
+        /// </summary>
+        [Fact]
+        public void TheTrendScannersOpenInterestFilterAsksForANumberInAnEmptyBox()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                string Labels(Control c) => c is Label ? c.Text : string.Concat(c.Controls.Cast<Control>().Select(Labels));
+                var messages = new List<string>();
+                using (var host = new Form())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    var scanner = new FrmTrendScanner(true) { Dock = DockStyle.Fill };
+                    host.Controls.Add(scanner);
+                    host.Show();
+                    Private<TabControl>(scanner, "tabCtrlTS").SelectedIndex = 2;
+                    Private<CheckBox>(scanner, "chkGreaterper").Checked = true;
+                    Private<TextBox>(scanner, "txtOIHigh").Text = "";
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var box in Application.OpenForms.OfType<ConfirmBox>().ToList())
+                        {
+                            messages.Add(Labels(box));
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    Private<Button>(scanner, "btnApply").PerformClick();
+                }
+                AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
+            });
+            // double.Parse threw out of the Apply button's click.
+            Assert.Equal(new[] { "Please enter a valid number" }, (string[])domain.GetData("messages"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// A market watch, shown: its first paint subscribes the rows in view for best prices, on a
         /// pool thread as the paint starts it (an exception there ends the process).
         /// </summary>
@@ -135,6 +187,61 @@ namespace Tests
                 }
             });
             Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("subscribed"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// A user at gold or below filters All Time and Sales on a watch list: the window opens on
+        /// the first list's scrips (it chose the first exchange of the list it had just emptied,
+        /// and its load stopped there).
+        /// </summary>
+        [Fact]
+        public void TheTimeAndSalesFilterOpensOnTheWatchListsOfAUserAtGold()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                WL.WList.AddWL("TimeSales");
+                WL.WList.UpdateWLItems("TimeSales", new List<int> { TestMaster.Reliance });
+                using (var form = new FrmAllTimeSaleFilter())
+                {
+                    form.Show();
+                    var filter = form.Controls.Cast<Control>().Single(c => c.GetType().Name == "FrmAllTSWithFilter");
+                    AppDomain.CurrentDomain.SetData("scrips", Private<List<int>>(filter, "_toks").ToArray());
+                }
+            });
+            Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("scrips"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// FII Activities shows the net investment of each row of its file, wherever a Totals line
+        /// stands: that row is left blank (its empty figure was parsed, and the grid's painting
+        /// failed).
+        /// </summary>
+        [Fact]
+        public void FiiActivitiesShowsEachRowAroundATotalsLine()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() =>
+            {
+                Themes.LoadTheme(0);
+                ExDataTests.WriteData("FII.txt", X.Pack.Compression.Compress(
+                    "20240105\tEquity\t9214.37\t8127.52\t1086.85\t130.62\tRs.83.21\r\nTotals\r\nJan-2024\tEquity\t42531.14\t41421.39\t(155.20)\t(18.65)\r\n"));
+                var seen = new SortedSet<string>();
+                using (var host = new Form { Size = new Size(800, 400) })
+                {
+                    var fii = new FII { Dock = DockStyle.Fill };
+                    var grid = Private<Table>(fii, "tbl1");
+                    grid.PaintCell += e => { if (e.ID == "NETINVESTMENT") seen.Add(e.Row + ":" + e.CellValue); };
+                    host.Controls.Add(fii);
+                    host.Show();
+                    using (var bitmap = new Bitmap(grid.Grid.Width, grid.Grid.Height))
+                        grid.Grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                }
+                AppDomain.CurrentDomain.SetData("seen", seen.ToArray());
+            });
+            Assert.Equal(new[] { "0:1086.85", "1:", "2:(155.20)" }, (string[])domain.GetData("seen"));
             AppDomain.Unload(domain);
         }
 
