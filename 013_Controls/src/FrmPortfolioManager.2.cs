@@ -534,20 +534,30 @@ namespace Controls
             }
         }
 
+        /// <summary>
+        /// The position in rtT of the transaction that a transactions-table row shows: rows count
+        /// only the transactions marked IsVisible.
+        /// </summary>
+        private int TransIndexOfRow(int row)
+        {
+            int transIndex = -1;
+            for (int i = 0; i <= row; i++)
+            {
+                transIndex++;
+                while (!(tT[rtT.Index(transIndex)].IsVisible) && transIndex < tT.Count - 1)
+                    transIndex++;
+            }
+            return transIndex;
+        }
+
         private void tblTrans_PaintCell(PaintCellArgs e)
         {
             // Rows past the transaction count are skipped so the lookup below cannot go out of
             // range.
             if (tT == null || tT.Count <= 0 || e.Row >= tT.Count) return;
-            int maxTransIndex = -1;
             // Like the holdings table, the visible row is mapped to a transaction by skipping
             // those not marked IsVisible, starting again from 0 for each cell.
-            for (int i = 0; i <= e.Row; i++)
-            {
-                maxTransIndex++;
-                while (!(tT[rtT.Index(maxTransIndex)].IsVisible) && maxTransIndex < tT.Count - 1)
-                    maxTransIndex++;
-            }
+            int maxTransIndex = TransIndexOfRow(e.Row);
 
             switch (e.ID)
             {
@@ -663,14 +673,7 @@ namespace Controls
             // The selected table row is mapped to its transaction the same way the table paints it.
             if (tT == null || tblTrans.Grid.SelectedRows.Count == 0) return;
             if (tblTrans.SelectedRowIndex < 0 || tblTrans.SelectedRowIndex >= tT.Count) return;
-            int transIndex = -1;
-            for (int i = 0; i <= tblTrans.SelectedRowIndex; i++)
-            {
-                transIndex++;
-                while (!(tT[rtT.Index(transIndex)].IsVisible) && transIndex < tT.Count - 1)
-                    transIndex++;
-            }
-            PortfolioManagement.Transactions.Remove(tT[rtT.Index(transIndex)]);
+            PortfolioManagement.Transactions.Remove(tT[rtT.Index(TransIndexOfRow(tblTrans.SelectedRowIndex))]);
             tblTrans.RowCount = 0;
 
             // Consolidated holdings and P&L are derived from the transactions, so both are cleared

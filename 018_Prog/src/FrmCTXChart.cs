@@ -27,6 +27,11 @@ namespace Prog
         private AxSTOCKCHARTXLib.AxStockChartX LChart;
         private Charting.ChartData.Data _chartData;
         private List<ToolStripItem> _items;
+        /// <summary>
+        /// The backfill button: index 2 of the toolbar when the symbol picker is present, and
+        /// index 1 without it.
+        /// </summary>
+        private ToolStripItem BackfillButton => _items[_disableItems ? 1 : 2];
         private int _plotinter;
         /// <summary>
         /// Series type used for the price series. Any style other than Line also adds open, high
@@ -398,9 +403,7 @@ namespace Prog
         private void SymbolChgLoad(object obj)
         {
             var idxName = obj as string;
-            // The backfill button is index 2 when the symbol picker is present, and index 1
-            // without it.
-            _items[_disableItems ? 1 : 2].Enabled = true;
+            BackfillButton.Enabled = true;
             if (idxName != null)
             {
                 _indexName = idxName;
@@ -502,7 +505,7 @@ namespace Prog
         private void DownloadAllData(object sender, EventArgs e)
         {
             _dwldAlldata = true;
-            _items[_disableItems ? 1 : 2].Enabled = false;
+            BackfillButton.Enabled = false;
             LChart.ClearAllSeries();
             TQData.Trades.InitTokenForChart(Token);
             TQData.Trades.AddTqToken(Token.ToString());
@@ -925,8 +928,9 @@ namespace Prog
         }
 
         /// <summary>
-        /// Toolbar order matters because code refers to the backfill button by position. The picker comes first unless
-        /// _disableItems is set, followed by advanced chart, backfill, interval, period and style.
+        /// Toolbar order matters because BackfillButton finds the backfill button by position. The
+        /// picker comes first unless _disableItems is set, followed by advanced chart, backfill,
+        /// interval, period and style.
         /// </summary>
         private ToolStripItem[] MkToolBar()
         {
@@ -1040,7 +1044,7 @@ namespace Prog
         /// </summary>
         private void tc_SelectedIndexChanged(object sender, ToolStripItemClickedEventArgs e)
         {
-            _dwldAlldata = !_items[_disableItems ? 1 : 2].Enabled;
+            _dwldAlldata = !BackfillButton.Enabled;
             var item = e.ClickedItem.Text;
             SelectChart(item);
         }

@@ -436,7 +436,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_TPRICE"), out float ltp);
                             if (ltp != 0f)
                                 marketMeterCtrl.AddElementToken(symName, ltp, token);
@@ -453,7 +453,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             string chgP = Symbol.Value(token, "SYMBOL_CHANGEPC");
                             float changePrice = 0;
                             try
@@ -479,7 +479,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             string chgP = Symbol.Value(token, "SYMBOL_TOTVOL");
                             float changePrice = 0;
                             try
@@ -506,7 +506,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_HIGH"), out float h);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_LOW"), out float l);
                             float range = h - l;
@@ -525,7 +525,7 @@ namespace Prog
 
                         idxTokens.ForEach( token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_HIGH"), out float h);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_LOW"), out float l);
                             float range = h - l;
@@ -549,7 +549,7 @@ namespace Prog
 
                         idxTokens.ForEach( token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_ASK"), out float ask);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_BID"), out float bid);
                             float spread = ask - bid;
@@ -568,7 +568,7 @@ namespace Prog
 
                         idxTokens.ForEach( token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_ASK"), out float ask);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_BID"), out float bid);
                             float s = ask - bid;
@@ -591,7 +591,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(LiveScannerData.GetPERatio(token), out float sp);
                             if (sp != 0)
                                 marketMeterCtrl.AddElementToken(symName, sp, token);
@@ -613,7 +613,7 @@ namespace Prog
                             {
                                 double mktCap = 0;
                                 float mktCapCr = 0;
-                                string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                                string symName = ElementName(token);
                                 float.TryParse(Data.Symbol.Value(token, "SYMBOL_TPRICE"), out float pri);
                                 // This overwrites the form-level mid with each token's own market.
                                 // The timer path and any later BuildIndexDict call then use the
@@ -644,7 +644,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             
                             float.TryParse(LiveScannerData.GetOYReturn(token), out float ret);
                             if (ret != 0)
@@ -660,7 +660,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             
                             float.TryParse(LiveScannerData.GetYTDReturn(token), out float ret);
                             if (ret != 0)
@@ -677,7 +677,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTVAL"), out float totVal);
 
                             // Turnover is shown in crore. For example, 25,00,00,000 divided by
@@ -695,7 +695,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTBID"), out float totalBid);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTASK"), out float totalAsk);
                             var total = 0f;
@@ -720,9 +720,18 @@ namespace Prog
         }
 
         /// <summary>
+        /// The name an element is added and matched under: the full name for series XX, else the
+        /// ticker.
+        /// </summary>
+        private static string ElementName(int token)
+        {
+            return Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+        }
+
+        /// <summary>
         /// This is called every 10 seconds by timer1. It refreshes the values of elements that
-        /// already exist and builds nothing new. Elements are matched by the name they were added
-        /// under: the full name for series XX, else the ticker.
+        /// already exist and builds nothing new. Elements are matched by ElementName, the name
+        /// they were added under.
         /// </summary>
         private void UpdateSymbol(object obj)
         {
@@ -756,7 +765,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_TPRICE"), out float ltp);
 
                             marketMeterCtrl.UpdateElement(symName, ltp, noDecimal);
@@ -767,7 +776,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_CHANGEPC"), out float changePrice);
                             marketMeterCtrl.UpdateElement(symName, changePrice, noDecimal);
                         });
@@ -779,7 +788,7 @@ namespace Prog
                         {
                             // When this is true, the volume values are shown without decimals.
                             noDecimal = true;
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Symbol.Value(token, "SYMBOL_TOTVOL"), out float changePrice);
                             marketMeterCtrl.UpdateElement(symName, changePrice, noDecimal);
                         });
@@ -790,7 +799,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_HIGH"), out float h);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_LOW"), out float l);
                             range = h - l;
@@ -802,7 +811,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_HIGH"), out float h);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_LOW"), out float l);
                             range = h - l;
@@ -819,7 +828,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_ASK"), out float ask);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_BID"), out float bid);
                             float spread = ask - bid;
@@ -831,7 +840,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_ASK"), out float ask);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_BID"), out float bid);
                             float s = ask - bid;
@@ -848,7 +857,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(LiveScannerData.GetPERatio(token), out float changePrice);
                             marketMeterCtrl.UpdateElement(symName, changePrice, noDecimal);
                         });
@@ -862,7 +871,7 @@ namespace Prog
                             {
                                 double mktCap = 0;
                                 float mktCapCr = 0;
-                                string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                                string symName = ElementName(token);
                                 float.TryParse(Data.Symbol.Value(token, "SYMBOL_TPRICE"), out float pri);
                                 // mid here is whatever value was left last, either by the exchange
                                 // choice or by the build loop above. It is not looked up per
@@ -883,7 +892,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(LiveScannerData.GetOYReturn(token), out float ret);
                             if(ret != 0)
                                 marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -894,7 +903,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(LiveScannerData.GetYTDReturn(token), out float ret);
                             if (ret != 0)
                                 marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -905,7 +914,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTVAL"), out float totVal);
 
                             float total = ((float)totVal / 10000000);
@@ -917,7 +926,7 @@ namespace Prog
 
                         idxTokens.ForEach(token =>
                         {
-                            string symName = Symbols.Symbols.Series(token) == "XX" ? Symbols.Symbols.Name(token) : Symbols.Symbols.Ticker(token);
+                            string symName = ElementName(token);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTBID"), out float totalBid);
                             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTASK"), out float totalAsk);
                             var total = 0f;
