@@ -171,8 +171,6 @@ namespace Controls
                                 case "PerAvgVol":
                                     // Without the PERAVGVOL feature no cell is written, which
                                     // matches the header, so the columns stay aligned.
-                                    if (!FeatureMaster.AcceptedSilent("PERAVGVOL"))
-                                        continue;
                                     if (FeatureMaster.AcceptedSilent("PERAVGVOL"))
                                     {
                                         int five_day_avg = ExData.LiveScannerData.GetAvgDailyVol5(tokens[j]);
@@ -202,6 +200,8 @@ namespace Controls
                                         var per = (volume / five_day_avg) * 100;
                                         strVal = per.ToString(Symbols.Symbols.PriceFormatString(tokens[j]));
                                     }
+                                    else
+                                        continue;
 
                                     break;
                             }
@@ -462,8 +462,6 @@ namespace Controls
                             newVal = val2.ToString("N2");
                             break;
                         case "PerAvgVol":
-                            if (!FeatureMaster.AcceptedSilent("PERAVGVOL"))
-                                continue;
                             if (FeatureMaster.AcceptedSilent("PERAVGVOL"))
                             {
 
@@ -489,6 +487,8 @@ namespace Controls
                                 var per = (volume / five_day_avg * 100);
                                 newVal = per.ToString(Symbols.Symbols.PriceFormatString(tokens[i]));
                             }
+                            else
+                                continue;
 
                             break;
                         default:

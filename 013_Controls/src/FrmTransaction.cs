@@ -182,7 +182,6 @@ namespace Controls
         private void AutoFillSymbols()
         {
             _allsymlist = Symbols.Symbols.ScripTokenList ?? new Dictionary<string, int>();
-            if (_allsymlist == null) return;
             txtsymbol.AutoCompleteCustomSource.Clear();
             
             foreach (string sym in _allsymlist.Keys)

@@ -345,8 +345,6 @@ namespace Prog
                 cboindices.Items.Remove("All Markets");
                 if(tokens != null && tokens.Count <= FeatureMaster.TotalSymbol)
                     cboindices.Items.Insert(0, "All Markets");
-                else
-                    cboindices.Items.Remove("All Markets");
             }
             if(sectors != null && sectors.Length != 0)
             {

@@ -735,7 +735,6 @@ namespace Core.Table
             // set a second time if the first set did not stick.
             foreach (TableColumn t in _cols.Where(x => x != null).OrderBy(x => x.DisplayOrder).ToArray())
             {
-                if (t == null) continue;
                 string colName = t.ID;
                 if (_grid.Columns[colName].DisplayIndex != t.DisplayOrder)
                 {

@@ -185,60 +185,48 @@ namespace Nest
 			{
 				return 0;
 			}
-			// The second group of reads goes through AnsiToString, which always returns 1, so
-			// these steps never end the method early.
-			this.Str_Product = new string(*(sbyte**)((byte*)pOrderUpdate + 16));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 16), this.Str_Product) == 0)
+			// The second group of reads stores each string in the field it names.
+			if ((this.Str_Product = new string(*(sbyte**)((byte*)pOrderUpdate + 16))) == null)
 			{
 				return 0;
 			}
-			this.Str_TransType = new string(*(sbyte**)((byte*)pOrderUpdate + 28));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 28), this.Str_TransType) == 0)
+			if ((this.Str_TransType = new string(*(sbyte**)((byte*)pOrderUpdate + 28))) == null)
 			{
 				return 0;
 			}
-			this.Str_TrdSymbol = new string(*(sbyte**)((byte*)pOrderUpdate + 24));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 24), this.Str_TrdSymbol) == 0)
+			if ((this.Str_TrdSymbol = new string(*(sbyte**)((byte*)pOrderUpdate + 24))) == null)
 			{
 				return 0;
 			}
-			this.Str_PCode = new string(*(sbyte**)((byte*)pOrderUpdate + 36));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 36), this.Str_PCode) == 0)
+			if ((this.Str_PCode = new string(*(sbyte**)((byte*)pOrderUpdate + 36))) == null)
 			{
 				return 0;
 			}
-			this.Str_RejectionBy = new string(*(sbyte**)((byte*)pOrderUpdate + 252));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 252), this.Str_RejectionBy) == 0)
+			if ((this.Str_RejectionBy = new string(*(sbyte**)((byte*)pOrderUpdate + 252))) == null)
 			{
 				return 0;
 			}
-			this.Str_User = new string(*(sbyte**)((byte*)pOrderUpdate + 116));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 116), this.Str_User) == 0)
+			if ((this.Str_User = new string(*(sbyte**)((byte*)pOrderUpdate + 116))) == null)
 			{
 				return 0;
 			}
-			this.Str_SyomOrderId = new string(*(sbyte**)((byte*)pOrderUpdate + 260));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 260), this.Str_SyomOrderId) == 0)
+			if ((this.Str_SyomOrderId = new string(*(sbyte**)((byte*)pOrderUpdate + 260))) == null)
 			{
 				return 0;
 			}
-			this.Str_LoginSrc = new string(*(sbyte**)((byte*)pOrderUpdate + 172));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 172), this.Str_LoginSrc) == 0)
+			if ((this.Str_LoginSrc = new string(*(sbyte**)((byte*)pOrderUpdate + 172))) == null)
 			{
 				return 0;
 			}
-			this.Str_GTDValidity = new string(*(sbyte**)((byte*)pOrderUpdate + 168));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 168), this.Str_GTDValidity) == 0)
+			if ((this.Str_GTDValidity = new string(*(sbyte**)((byte*)pOrderUpdate + 168))) == null)
 			{
 				return 0;
 			}
-			this.Str_PlacedBy = new string(*(sbyte**)((byte*)pOrderUpdate + 176));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 176), this.Str_PlacedBy) == 0)
+			if ((this.Str_PlacedBy = new string(*(sbyte**)((byte*)pOrderUpdate + 176))) == null)
 			{
 				return 0;
 			}
-			this.Str_ModifiedBy = new string(*(sbyte**)((byte*)pOrderUpdate + 180));
-			if (Module1.AnsiToString(*(sbyte**)((byte*)pOrderUpdate + 180), this.Str_ModifiedBy) == 0)
+			if ((this.Str_ModifiedBy = new string(*(sbyte**)((byte*)pOrderUpdate + 180))) == null)
 			{
 				return 0;
 			}
