@@ -58,6 +58,7 @@ namespace Prog
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             if (Settings.Default.CurLiveScannerMaximised)
             {
                 WindowState = FormWindowState.Maximized;
