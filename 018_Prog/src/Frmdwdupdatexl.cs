@@ -50,13 +50,19 @@ namespace Prog
             var scrns = System.Windows.Forms.Screen.AllScreens;
             for (int i = 0; i < scrns.Length; i++)
             {
-                if (scrns[i].Bounds.Contains(Properties.Settings.Default.dwdupdatexlWinLocation) || i != (scrns.Length - 1))
+                if (scrns[i].Bounds.Contains(Properties.Settings.Default.dwdupdatexlWinLocation))
                 {
                     break;
                 }
+                if (i != (scrns.Length - 1))
+                {
+                    continue;
+                }
                 // Reset returns every setting in this settings class to its default, not only this
-                // form's. Location and Size were already applied above.
+                // form's. Location and Size are applied again from the defaults.
                 Properties.Settings.Default.Reset();
+                Location = Properties.Settings.Default.dwdupdatexlWinLocation;
+                Size = Properties.Settings.Default.dwdupdatexlWinSize;
                 break;
             }
         }
