@@ -886,11 +886,13 @@ namespace Prog
                 {
                     continue;
                 }
+                double spot;
+                double.TryParse(spotprice, out spot);
                 foreach (var fn in fnToken)
                 {
                     // GetData creates the _ht entry through GetToken, so Spot and SpotVol below
                     // are set on that same object.
-                    GetData(fn, utok, double.Parse(spotprice));
+                    GetData(fn, utok, spot);
                 }
                 ArbitrageData item = GetToken(utok);
                 item.Spot = spotprice;
