@@ -283,9 +283,12 @@ namespace Prog
             if (_obj != null)
                 UnderLeyingTokenFuture(false);
 
-            // Snapshot subscription happens only when more than two tokens are listed.
+            // Snapshot and trade subscriptions happen only when more than two tokens are listed.
             if (_futoken != null && _futoken.Count > 2)
+            {
                 await Data.DataParseSnap.BestAddTokens(_futoken);
+                await Data.DataParseSnap.AddOnDemandFnOTokens(_futoken);
+            }
         }
 
         private void InitialLoad()
