@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 using Core;
 using Valrivia.Pack;
 using Symbols;
@@ -89,7 +90,7 @@ namespace Prog
                         var time = keyvalue[0];
                         double vol;
                         // A value that fails to parse is still stored, as volume 0.
-                        double.TryParse(keyvalue[1], out vol);
+                        double.TryParse(keyvalue[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out vol);
                         if (AveragevolumeDictionary.ContainsKey(token))
                         {
                             AveragevolumeDictionary[token].Add(new Averagepotentialvolumestructure(mid, time, vol));
