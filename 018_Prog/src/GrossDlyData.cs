@@ -229,14 +229,19 @@ namespace Prog
 
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            LoadSymInfo();
+            int t;
+            do
+            {
+                t = _token;
+                LoadSymInfo();
+            } while (t != _token);
         }
 
         private void SymbolViewChanged(object obj)
         {
             int.TryParse(obj.ToString(), out _token);
-            // A change that arrives while a download runs updates _token but starts no new
-            // download.
+            // A change that arrives while a download runs updates _token, and the running
+            // download then fetches again for the new symbol.
             if (!_bw.IsBusy) _bw.RunWorkerAsync();
         }
 
@@ -532,7 +537,7 @@ namespace Prog
             {
                 // The last selected row is selected again. With no rows, the selected token is
                 // reset to 0 in the table and in LoginManager.
-                if (RowIndex >= 0)
+                if (RowIndex >= 0 && RowIndex < _gddtbl.Grid.Rows.Count)
                 {
                     _gddtbl.Grid.Rows[RowIndex].Selected = true;
                 }
@@ -734,6 +739,7 @@ namespace Prog
             if (cbmarket.Items.Count > LoginManager.SetDefaultExchangeID)
                 cbmarket.SelectedIndex = LoginManager.SetDefaultExchangeID;
             lblNoteOI.Text = " * OI shown is combined months";
+            if (cbmarket.SelectedItem == null) return;
             Filterprocess();
             var s = new Sorter();
             _sc = "CHGINOI";
@@ -981,7 +987,8 @@ namespace Prog
                         _gdDcombined[isinnum].Per = Grosscombdata(token, _gdDcombined[isinnum].Tok);
                         _gdDcombined[isinnum].Openin += openint;
                         _gdDcombined[isinnum].Chgopen += chgopen;
-                        _gdDcombined[isinnum].Chgopeninpc += chg;
+                        var prevoi = _gdDcombined[isinnum].Openin - _gdDcombined[isinnum].Chgopen;
+                        _gdDcombined[isinnum].Chgopeninpc = prevoi > 0 ? (_gdDcombined[isinnum].Chgopen / prevoi) * 100 : 0;
                         _gdDcombined[isinnum].Avgvolper += avgvol;
                         _gdDcombined[isinnum].difference += diff;
                     }
