@@ -220,7 +220,11 @@ new Core.Table.TableColumn("OPENINT", 80, 5, true, true)
                 // The market of symtoken overrides the default exchange chosen just above. Setting
                 // SelectedIndex raises cbMarket_SelectedIndexChanged, which sets mid.
                 var mktName = Symbols.Symbols.MarketName(symtoken);
-                cbMarket.SelectedIndex = cbMarket.Items.IndexOf(mktName);
+                var mktIndex = cbMarket.Items.IndexOf(mktName);
+                if (mktIndex >= 0)
+                {
+                    cbMarket.SelectedIndex = mktIndex;
+                }
                 txtfrom.Text = "10";
                 txtto.Text = "100";
                 int.TryParse(txtfrom.Text, out fr);
@@ -289,10 +293,14 @@ new Core.Table.TableColumn("OPENINT", 80, 5, true, true)
             {
                 return;
             }
+            lock (gddldata)
+            {
             gddldata.Clear();
             gddtok.Clear();
             // Blank lines and a trailing line break are dropped. A line needs at least 5
             // tab-separated fields, and a market-wide line needs 6.
+            // The server sends the delivered quantity before the traded one, as GrossDlyData
+            // reads it: Vol here holds the delivery and Gdd the traded quantity.
             var bDetail = wdata.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
          
              for (int i = 0; i < bDetail.Length; i++)
@@ -343,6 +351,7 @@ new Core.Table.TableColumn("OPENINT", 80, 5, true, true)
                         gddldata.Add(i, new GrossDlyData(Date, Vol, Gdd, Gddper, symName, Totoi));
                     }
                 }
+            }
             }
         }
         /// <summary>
@@ -446,6 +455,8 @@ new Core.Table.TableColumn("OPENINT", 80, 5, true, true)
         private void Gdtbl_PaintCell(PaintCellArgs e)
         {
             // Rows past the loaded data are left unpainted.
+            lock (gddldata)
+            {
             if (gddtok == null || gddtok.Count <= 0 || e.Row >= gddtok.Count)
             {
                 return;
@@ -475,6 +486,7 @@ new Core.Table.TableColumn("OPENINT", 80, 5, true, true)
 
             }
             e.CellValue = cellValue;
+            }
         }
         private void button1_Click(object sender, EventArgs e)
         {
