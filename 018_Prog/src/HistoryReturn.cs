@@ -139,11 +139,11 @@ namespace Prog
         _mid = UC.GetBrokerMktID(i);
         var filePath = _rtnFilePath + _mid + ".ReturnHistory.txt";
 
-        // A missing file ends loading here, so no later market is read either.
+        // A missing file only skips this market; later markets are still read.
         if (!File.Exists(filePath))
         {
           Logs.Write("File not found..." + filePath);
-          return;
+          continue;
         }
 
         var lines = Compression.Decompress(File.ReadAllBytes(filePath));
@@ -406,8 +406,8 @@ namespace Prog
             return strY.CompareTo(strX);
 
         case "SYMBOL_CHANGEPC":
-          numX = double.Parse(Data.Symbol.Value(x, "SYMBOL_CHANGEPC"));
-          numY = double.Parse(Data.Symbol.Value(y, "SYMBOL_CHANGEPC"));
+          double.TryParse(Data.Symbol.Value(x, "SYMBOL_CHANGEPC"), out numX);
+          double.TryParse(Data.Symbol.Value(y, "SYMBOL_CHANGEPC"), out numY);
           break;
 
         case "SYMBOL_TPRICE":
