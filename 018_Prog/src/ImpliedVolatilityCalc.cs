@@ -57,6 +57,10 @@ namespace Prog
                     {
                         low = guess;
                         guess *= 2;
+                        if (double.IsInfinity(guess))
+                        {
+                            return 0;
+                        }
                     }
                     else
                     {
