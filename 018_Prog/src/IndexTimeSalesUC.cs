@@ -210,9 +210,9 @@ namespace Prog
 
             // For example, 3 up, 1 down and 0 equal give 4 ticks, shown as 75.00 % and 25.00 %.
             _totaltick = _uptick + _downtick + _equaltick;
-            _peruptick = (float)_uptick / (float)_totaltick * 100;
-            _perdowntick = (float)_downtick / (float)_totaltick * 100;
-            _perequaltick = (float)_equaltick / (float)_totaltick * 100;
+            _peruptick = _totaltick == 0 ? 0f : (float)_uptick / (float)_totaltick * 100;
+            _perdowntick = _totaltick == 0 ? 0f : (float)_downtick / (float)_totaltick * 100;
+            _perequaltick = _totaltick == 0 ? 0f : (float)_equaltick / (float)_totaltick * 100;
 
             lblnumup.Text = _uptick.ToString();
             lblNumdown.Text = _downtick.ToString();
@@ -249,7 +249,7 @@ namespace Prog
         /// </summary>
         private void GetTsValues()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 try
                 {
