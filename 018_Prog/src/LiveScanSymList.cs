@@ -364,8 +364,8 @@ namespace Prog
             var column = _tbl.SortColumnId;
             if (column == null) return;
             var sortOrder = _tbl.SortOrderColumn;
-            // "Name" sorts as text; every other column sorts numerically.
-            if (column == "Name")
+            // "TICKER" sorts as text; every other column sorts numerically.
+            if (column == "TICKER")
             {
                 _tokens.ASort(column, sortOrder);
                 return;
