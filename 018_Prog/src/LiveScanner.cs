@@ -398,7 +398,7 @@ namespace Prog
 
         private void tbl_DoubleClick(int rowIndex)
         {
-            if (rowIndex < 0)
+            if (rowIndex < 0 || _dData.Count <= rowIndex)
                 return;
             var scancc = _dData[_dData.Count - 1 - rowIndex];
             int token = scancc.Token;
@@ -973,7 +973,8 @@ namespace Prog
             if (LoginManager.Entitlement <= FeatureMaster.UserDiamond)
             {
                 cbWL.Items.AddRange(WL.WList.GetWL());
-                cbWL.SelectedIndex = 0;
+                if (cbWL.Items.Count > 0)
+                    cbWL.SelectedIndex = 0;
             }
             else
             {
