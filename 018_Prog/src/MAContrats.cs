@@ -226,7 +226,7 @@ namespace Prog
                 return;
             try
             {
-                TSUpdate(t);
+                lock (Locker) TSUpdate(t);
                 _c++;
             }
             catch (Exception ex)
@@ -340,9 +340,10 @@ namespace Prog
                     return;
                 foreach (var item in _ft)
                 {
-                    // A total volume that int.Parse rejects sends the whole pass to the catch
-                    // below. _final then stays empty and Filter is not reached.
-                    var i = int.Parse(Symbol.Value(item, "SYMBOL_TOTVOL"));
+                    // A total volume that int.TryParse rejects leaves i at 0, so only that
+                    // contract is skipped.
+                    int i;
+                    int.TryParse(Symbol.Value(item, "SYMBOL_TOTVOL"), out i);
                     // Only contracts that have traded, with a total volume above zero, are
                     // candidates for any category.
                     if (i > 0)
@@ -446,9 +447,13 @@ namespace Prog
             var v = "";
             // The grid may paint a row index that is no longer in _final after a trim or clear, so
             // those cells are skipped.
-            if (_final == null || _final.Count == 0 || _final.Count <= e.Row)
-                return;
-            var t = _final[e.Row];
+            int t;
+            lock (Locker)
+            {
+                if (_final == null || _final.Count == 0 || _final.Count <= e.Row)
+                    return;
+                t = _final[e.Row];
+            }
             switch (e.ID)
             {
                 case "INSTTYPE":
@@ -654,7 +659,7 @@ namespace Prog
                 // The scan runs off the UI thread. The continuation uses Invoke to set RowCount,
                 // enable live updates and re-enable the button, which stays disabled so that runs
                 // do not overlap.
-                Task.Factory.StartNew(ValidateCondition).ContinueWith(t =>
+                Task.Factory.StartNew(() => { lock (Locker) ValidateCondition(); }).ContinueWith(t =>
                 {
                     Invoke((MethodInvoker) delegate
                     {
