@@ -262,8 +262,8 @@ namespace Prog {
     }
 
     /// <summary>
-    /// Writes the layout Load reads back; one form that fails is logged, and its partial text may
-    /// stay in the output.
+    /// Writes the layout Load reads back; a form that fails is logged and left out whole, so its
+    /// partial text cannot run into the next form's line.
     /// </summary>
     public override string Save() {
       string s = "";
@@ -271,13 +271,13 @@ namespace Prog {
         try {
           WSForm frm = wsforms[i];
 
-          s += frm.GetType().Name;
+          string line = frm.GetType().Name;
           // EventSignature must round-trip through MkEventSource, i.e. produce
           // "TypeName:argument".
-          s += "\t" + frm.EventSource.EventSignature();
-          s += "\t" + frm.Bounds.X + "," + frm.Bounds.Y + "," +
+          line += "\t" + frm.EventSource.EventSignature();
+          line += "\t" + frm.Bounds.X + "," + frm.Bounds.Y + "," +
                frm.Bounds.Width + "," + frm.Bounds.Height;
-          s += "\r\n";
+          s += line + "\r\n";
         }
         catch (Exception e) {
           Logs.Write(e);
