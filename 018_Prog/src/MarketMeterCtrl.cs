@@ -110,6 +110,17 @@ namespace Prog
                 if (_elements[i].key == newVal) return;
                 // Counts move only when the sign changes. For example, 3.5 to -1 moves one element
                 // from positives to negatives.
+                if (_elements[i].key == 0)
+                {
+                    if (newVal > 0)
+                    {
+                        _positives++;
+                    }
+                    if (newVal < 0)
+                    {
+                        _negatives++;
+                    }
+                }
                 if (_elements[i].key > 0)
                 {
                     if (newVal < 0)
@@ -222,6 +233,7 @@ namespace Prog
         {
             // All buttons are rebuilt. In descending mode they are added from the highest key, so
             // the first control shows the largest value.
+            ReleaseButtons();
             MainPanel.Controls.Clear();
             SortElements();
             ApplyElementsColor();
@@ -324,9 +336,25 @@ namespace Prog
                 // the next fill starts from zero.
                 _elements[--_totalElements] = null;
             }
+            ReleaseButtons();
             MainPanel.Controls.Clear();
             Suffix = "";
             _negatives = _positives = 0;
+        }
+
+        private void ReleaseButtons()
+        {
+            for (int i = MainPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                Control ctl = MainPanel.Controls[i];
+                ContextMenuStrip menu = ctl.ContextMenuStrip;
+                Font font = ctl.Font;
+                _tp.SetToolTip(ctl, null);
+                ctl.ContextMenuStrip = null;
+                ctl.Dispose();
+                if (menu != null) menu.Dispose();
+                if (font != null) font.Dispose();
+            }
         }
 
         private void InitializeComponent()
@@ -379,7 +407,7 @@ namespace Prog
                 colorShift = 0;
                 // The middle band is fully transparent white. The positive loop below then
                 // overwrites the top _positives slots.
-                for (int i = _negatives; i < (_totalElements - _negatives); i++)
+                for (int i = _negatives; i < (_totalElements - _positives); i++)
                 {
                     _elements[i].color = Color.FromArgb(colorShift, Color.White);
                 }
