@@ -348,6 +348,7 @@ namespace Prog
                 // The PP cell is green when the price lies strictly between PP and RL1, and pink
                 // when it lies strictly between SL1 and PP. swp holds SL1 and sl1 holds RL1.
                 case "PP":
+                    if (tck == "") tck = "0.0";
                     tick = Convert.ToSingle(tck);
                     var ppVal = GetNetCompValue(row, "PP");
                     // Returns early so the formatted "--" is written before any further
@@ -666,8 +667,8 @@ namespace Prog
             _tks.Clear();
             SetCaption();
             if (_token == null) return;
-            // Only _token is refreshed here; the rows are rebuilt by LoadData, which runs when the
-            // period selection changes.
+            // The rows are rebuilt by LoadData, which runs when the period or watch-list
+            // selection changes.
             foreach (var tk in _token.Select(t=>new {t,isOpt=(Symbols.Symbols.OPType(t)!="XX")}).Where(a=>!a.isOpt).Select(a=>a.t))
             {
                 _tks.Add(tk);
@@ -694,6 +695,7 @@ namespace Prog
             if (cboSelectWl.SelectedIndex < 0) return;
             _wlName = cboSelectWl.SelectedItem.ToString();
             GetToken();
+            if (cboPeriod.SelectedIndex >= 0) LoadData();
         }
 
         private void cboPeriod_SelectedIndexChanged(object sender, EventArgs e)
