@@ -34,8 +34,8 @@ namespace Prog
 		public MktTurnOver()
 		{
 			InitializeComponent();
-			Init();
 			TableCreation();
+			Init();
 		}
 
 		private void TableCreation()
@@ -244,7 +244,8 @@ namespace Prog
 
 		private void Savecontrols()
 		{
-			Store.Insert("Market Turnover", CboMarket.SelectedItem.ToString());
+			if (CboMarket.SelectedItem != null)
+				Store.Insert("Market Turnover", CboMarket.SelectedItem.ToString());
 		}
 
 		private void btnHistory_Click(object sender, EventArgs e)
