@@ -205,11 +205,13 @@ namespace Prog
             this.mid = UC.GetBrokerMktID(this.cboMarket.SelectedIndex);
             this.xch = UC.GetMarketName(this.mid);
             string eChg = UC.GetMarketName(this.mid);
-            // For a market that is not active, only the grid is cleared. The earlier rows and
-            // averages stay in their fields.
+            // For a market that is not active, the rows are dropped and the grid is cleared. The
+            // earlier averages stay in their fields.
             if (!UC.IsActiveMarket(this.mid))
             {
                 ConfirmBox.Show(Strings.Get("XCHNOSUBSC") + " " + eChg + " " + Strings.Get("XCH"));
+                this.mtohis.Clear();
+                this.Filterdata = null;
                 this.Cleardata();
                 return;
             }
@@ -219,7 +221,7 @@ namespace Prog
                
                     this.GetStartandEnddate(this.mid);
                     MktTurnoverHistoryReq.MktTurnOverHistoryUC(this.mid, this.sdt, this.edt);
-                    // The list is cleared and refilled in place because the grid's paint handler
+                    // The list is cleared and refilled in place because the period handler
                     // reads this same field.
                     this.mtohis.Clear();
                     var mtohis1 = MktTurnoverHistoryReq.GetData(this.mid);
@@ -289,12 +291,12 @@ namespace Prog
 
         private void tbl_PaintCell(PaintCellArgs e)
         {
-            if (this.mtohis==null || this.mtohis.Count <= 0 || e.Row >= this.mtohis.Count)
+            if (this.Filterdata==null || this.Filterdata.Count <= 0 || e.Row >= this.Filterdata.Count)
             {
                 return;
             }
 
-            PaintValue(e, this.mtohis[e.Row]);
+            PaintValue(e, this.Filterdata[e.Row]);
         }
 
         private static void PaintValue(PaintCellArgs e, MarketTOhistory marketTOhistory)
