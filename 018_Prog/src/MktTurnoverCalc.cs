@@ -416,7 +416,7 @@ namespace Prog
             if (string.IsNullOrEmpty(marketdata))
                 return;
 
-            CultureInfo culture = CultureInfo.CreateSpecificCulture("en-UK");
+            CultureInfo culture = CultureInfo.CreateSpecificCulture("en-GB");
             // Only CRLF separates lines; a trailing separator yields an empty line, which the
             // length check skips.
             string[] linedata = marketdata.Split(new[] { "\r\n" }, StringSplitOptions.None);
