@@ -308,7 +308,7 @@ namespace Prog {
         // Grids may only be touched on the UI thread. The background loop marshals here, and the
         // combo handler is already on it.
         if (InvokeRequired) {
-          Invoke(new MethodInvoker(() => {
+          BeginInvoke(new MethodInvoker(() => {
             TableInvalidate();
           }));
         } else {
@@ -344,8 +344,12 @@ namespace Prog {
     }
 
     private static double GetTotalTradeOi(List<int> t) {
-      // double.Parse throws on a non-numeric OI value, which also aborts the whole pass.
-      return t.Sum(tk => double.Parse(Data.Symbol.Value(tk, "SYMBOL_OI")));
+      // An empty or non-numeric OI value counts as 0.
+      return t.Sum(tk => {
+        double v;
+        double.TryParse(Data.Symbol.Value(tk, "SYMBOL_OI"), out v);
+        return v;
+      });
     }
     
     private void TableInvalidate() {
