@@ -139,7 +139,7 @@ namespace Prog
 
         /// <summary>
         /// Comparator for the current sort column. Price and change columns are parsed from their
-        /// text with Double.Parse, so that text must be numeric in the current culture. Columns not
+        /// text with Double.TryParse; text not numeric in the current culture counts as 0. Columns not
         /// listed here leave both values at 0 and compare as equal.
         /// </summary>
         private Int32 SortNumber(Int32 x, Int32 y)
@@ -156,18 +156,18 @@ namespace Prog
             }
             if (_sc == "SYMBOL_TPRICE")
             {
-                xt = Double.Parse(Symbol.Value(x, "SYMBOL_TPRICE"));
-                yt = Double.Parse(Symbol.Value(y, "SYMBOL_TPRICE"));
+                Double.TryParse(Symbol.Value(x, "SYMBOL_TPRICE"), out xt);
+                Double.TryParse(Symbol.Value(y, "SYMBOL_TPRICE"), out yt);
             }
             else if (_sc == "SYMBOL_CHANGE")
             {
-                xt = Double.Parse(Symbol.Value(x, "SYMBOL_CHANGE"));
-                yt = Double.Parse(Symbol.Value(y, "SYMBOL_CHANGE"));
+                Double.TryParse(Symbol.Value(x, "SYMBOL_CHANGE"), out xt);
+                Double.TryParse(Symbol.Value(y, "SYMBOL_CHANGE"), out yt);
             }
             else if (_sc == "SYMBOL_CHANGEPC")
             {
-                xt = Double.Parse(Symbol.Value(x, "SYMBOL_CHANGEPC"));
-                yt = Double.Parse(Symbol.Value(y, "SYMBOL_CHANGEPC"));
+                Double.TryParse(Symbol.Value(x, "SYMBOL_CHANGEPC"), out xt);
+                Double.TryParse(Symbol.Value(y, "SYMBOL_CHANGEPC"), out yt);
             }
             else if (_sc == "14DMAVG")
             {
