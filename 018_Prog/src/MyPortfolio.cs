@@ -73,7 +73,7 @@ namespace Prog
                 for (int i = 0; i < splitAllData.Length; i++)
                 {
                     String[] splitData = splitAllData[i].Split(new[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                    if(splitData.Length < 4) return;
+                    if(splitData.Length < 4) continue;
                     int token = GetToken(splitData[1]);
                     pdata.Add(new PortfolioData(int.Parse(splitData[0]), token, int.Parse(splitData[2]), double.Parse((splitData[3]))));
                 }
