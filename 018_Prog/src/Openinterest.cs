@@ -170,11 +170,11 @@ namespace Prog {
 			} else if(OIGainersrowindex >= 0) {
 				if(_leaders.Contains(selectedtoken)) {
 					_tblOiGainers.Grid.Rows[OIGainersrowindex].Selected = true;
-				} else if(_laggards.Contains(selectedtoken)) {
+				} else if(OILosersrowindex >= 0 && _laggards.Contains(selectedtoken)) {
 					_tblOiLosers.Grid.Rows[OILosersrowindex].Selected = true;
 				}
 			} else if(OILosersrowindex >= 0) {
-				if(_leaders.Contains(selectedtoken)) {
+				if(OIGainersrowindex >= 0 && _leaders.Contains(selectedtoken)) {
 					_tblOiGainers.Grid.Rows[OIGainersrowindex].Selected = true;
 				} else if(_laggards.Contains(selectedtoken)) {
 					_tblOiLosers.Grid.Rows[OILosersrowindex].Selected = true;
@@ -292,6 +292,14 @@ namespace Prog {
 		}
 
 		private void CalulateOi() {
+			if(InvokeRequired) {
+				try {
+					Invoke(new MethodInvoker(CalulateOi));
+				} catch(Exception ex) {
+					AppLogs.Logs.Write(ex, "Open Interest");
+				}
+				return;
+			}
 			_leaders.Clear();
 			_laggards.Clear();
 			_diclaggards.Clear();
@@ -343,8 +351,8 @@ namespace Prog {
 					_laggards.RemoveRange(idx, (_laggards.Count - MAXITEM));
 				}
 
-				// CalulateOi runs on the background thread and also on the UI thread from the
-				// market combo. Table redraws must be marshalled to the UI thread.
+				// CalulateOi marshals itself to the UI thread when called from the background
+				// thread. Table redraws must be marshalled to the UI thread.
 				if(InvokeRequired)
 					Invoke(new MethodInvoker(() => Refreshtable()));
 				else
@@ -376,9 +384,8 @@ namespace Prog {
 		}
 
 		private static double GetTotalTradeOi(List<int> t) {
-			// A non-numeric SYMBOL_OI makes double.Parse throw. The catch in CalulateOi then logs
-			// it, and that pass ends without refreshing the tables.
-			return t.Sum(tk => double.Parse(Data.Symbol.Value(tk, "SYMBOL_OI")));
+			// A non-numeric SYMBOL_OI counts as zero.
+			return t.Sum(tk => { double v; return double.TryParse(Data.Symbol.Value(tk, "SYMBOL_OI"), out v) ? v : 0; });
 		}
 
 		/// <summary>
