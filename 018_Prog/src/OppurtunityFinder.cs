@@ -838,10 +838,10 @@ namespace Prog
 			double.TryParse((qty / 100000).ToString("N2"), out volk);
 
             // Buy Vol / Sell Vol
-            _totalBidQty = int.Parse(Data.Symbol.Value(tk, "SYMBOL_TOTBID"));
-            // Both order-book quantity reads use int.Parse, which throws on empty or non-numeric
-            // text. btnScan_Click calls this method outside its try block.
-            _totalAskQty = (int.Parse(Data.Symbol.Value(tk, "SYMBOL_TOTASK")));
+            int.TryParse(Data.Symbol.Value(tk, "SYMBOL_TOTBID"), out _totalBidQty);
+            // Both order-book quantity reads leave 0 on empty or non-numeric text, because
+            // btnScan_Click calls this method outside its try block.
+            int.TryParse(Data.Symbol.Value(tk, "SYMBOL_TOTASK"), out _totalAskQty);
 
 				// Volume change against average daily volume
 				double voldaydif = 0;
@@ -861,10 +861,10 @@ namespace Prog
 					bsratio = Convert.ToDouble(_totalBidQty) / Convert.ToDouble(_totalAskQty);
 
 			// Market cap in cr.
-			double lotsize = Math.Round(Symbols.Groups.GetTotalShares(_mid, symbol)*(float.Parse(Data.Symbol.Value(tk, "SYMBOL_TPRICE")))/10000000,2);
+			double lotsize = Math.Round(Symbols.Groups.GetTotalShares(_mid, symbol)*ltp/10000000,2);
             // lotsize, computed just before, is the market cap in crore: total shares × last price
             // / 10,000,000, rounded to 2 places. For example, 50,000,000 shares at 200 give 1000.
-            // It reads _mid, the market currently selected, and uses float.Parse, which throws on
+            // It reads _mid, the market currently selected, and uses ltp, which is 0 for
             // non-numeric text. Locker is static, so every open finder window locks on the same
             // object.
             lock (Locker)
@@ -1372,7 +1372,7 @@ namespace Prog
                     break;
                 case 13:
                     _scanExp2 = "SYMBOL_CHANGEPC";
-                    _isidx = true;
+                    _isidx2 = true;
                     PopulateSectors1();
                     break;
                 case 14:
@@ -1461,7 +1461,7 @@ namespace Prog
                     break;
                 case 13:
                     _scanExp3 = "SYMBOL_CHANGEPC";
-                    _isidx = true;
+                    _isidx3 = true;
                     PopulateSectors1();
                     break;
                 case 14:
@@ -1758,9 +1758,9 @@ namespace Prog
         }
 
         /// <summary>
-        /// Static, so it is shared by every finder window.
+        /// Held per finder window.
         /// </summary>
-        private static List<int> _oldTokens;
+        private List<int> _oldTokens;
         private bool _isidx;
         private bool _isidx2;
         private bool _isidx3;
@@ -2108,8 +2108,8 @@ namespace Prog
         protected override void OnHandleDestroyed(EventArgs e)
         {
             if (_tbl != null) _tbl.RemoveTableList(_tbl);
-            // Releases the on-demand tokens registered by isallowed. _oldTokens is static and
-            // shared by all finder windows.
+            // Releases the on-demand tokens registered by isallowed. _oldTokens belongs to this
+            // finder window.
             if (_oldTokens != null && _oldTokens.Count > 0)
             {
                 BList.RemoveTradeFnOToken(_oldTokens);
