@@ -189,7 +189,7 @@ namespace Prog
 
         private void tbl_DoubleClick(int rowIndex)
         {
-            if (rowIndex < 0) return;
+            if (rowIndex < 0 || _dtOptPayOffDetailsTable == null || rowIndex >= _dtOptPayOffDetailsTable.Rows.Count) return;
             var row = _dtOptPayOffDetailsTable.Rows[rowIndex];
             if (row == null) return;
             int sToken;
@@ -410,7 +410,7 @@ namespace Prog
         {
             var key = _ticker + _expiryDateStr;
             List<float> selList;
-            if (_strikeDictionary.TryGetValue(key, out selList))
+            if (_strikeDictionary.TryGetValue(key, out selList) && _oldSymbol == _ticker && _oldExpiry == _expiryDateStr)
             {
                 if (_nearestStrikeCnt == -1)
                     return GetClosestAboveBelowStrikes(selList, _isAbove);
@@ -955,7 +955,8 @@ namespace Prog
                     cboBuySell.SelectedIndex = 1;
                     break;
                 case "Vertical Spread":
-                    _maxAllowedCnt = 1;
+                    _maxAllowedCnt = 2;
+                    _nearestStrikeCnt = 2;
                     cboOptionType.Items.Add("PE");
                     cboBuySell.SelectedIndex = 1;
                     break;
@@ -1029,7 +1030,7 @@ namespace Prog
                 case "Covered Put":
                     _maxAllowedCnt = 2;
                     _nearestStrikeCnt = 2;
-                    cboOptionType.Items.Add("CE");
+                    cboOptionType.Items.Add("PE");
                     cboBuySell.SelectedIndex = 1;
                     break;
             }
@@ -1498,7 +1499,8 @@ namespace Prog
 
         private void btnEditRow_Click(object sender, EventArgs e)
         {
-            if (_dtOptPayOffDetailsTable == null || _dtOptPayOffDetailsTable.Rows.Count <= 0 || _selectedRow < 0) return;
+            if (_dtOptPayOffDetailsTable == null || _dtOptPayOffDetailsTable.Rows.Count <= 0 || _selectedRow < 0 ||
+                _selectedRow >= _dtOptPayOffDetailsTable.Rows.Count) return;
             btnAdd.Text = @"Update";
             var dr = _dtOptPayOffDetailsTable.Rows[_selectedRow];
             // Exchange, symbol and expiry are set in that order because each change reloads the
@@ -1510,7 +1512,9 @@ namespace Prog
             cboOptionType.SelectedItem = dr["bstr_OptType"] + "";
             cboStrike.DataSource = null;
             cboStrike.DataSource = GetStrikePrices();
-            cboStrike.SelectedItem = dr["bstr_Strike"] + "";
+            float selStrike;
+            float.TryParse(dr["bstr_Strike"] + "", out selStrike);
+            cboStrike.SelectedItem = selStrike;
             cboBuySell.SelectedItem = dr["bstr_BuySell"] + "";
             txtLotQty.Text = dr["bstr_LotQty"] + "";
             if (_selStrategy == "Custom")
