@@ -24,7 +24,7 @@ namespace Prog
 
 		private readonly Dictionary<int,double> _tokvalues= new Dictionary<int, double>();
 		private readonly List<int> _tokens;
-        private static int _ultok;
+        private int _ultok;
         private readonly List<double> _values;
 		private readonly Dictionary<int,double> _varval;
 		private double _gamma;
@@ -132,7 +132,7 @@ namespace Prog
 		private double _d2;
 		private readonly DateTime _ltddate;
 		
-		private static string _idxname;
+		private string _idxname;
 		private double _put;
 
 		private Table _tblsell;
@@ -358,6 +358,7 @@ namespace Prog
 
 		private void Timer_Tick(object sender, EventArgs e)
 		{
+			if (_tblsell == null) return;
 			Process();
 		}
 
@@ -373,10 +374,12 @@ namespace Prog
 
 		private void btnCal_Click(object sender, EventArgs e)
 		{
-			// The text must parse as a number, or double.Parse throws. The value is static, so it
+			// Text that does not parse as a number is ignored. The value is static, so it
 			// applies to every open panel. Timer refreshes keep it, because Process does not read
 			// the scanner again.
-			_volatility =double.Parse(inputInterestRate1.Text);
+			double vol;
+			if (!double.TryParse(inputInterestRate1.Text, out vol)) return;
+			_volatility = vol;
 			Process();
 		}
 	}
