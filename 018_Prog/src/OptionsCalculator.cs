@@ -177,19 +177,19 @@ namespace Prog
                         double.TryParse(this.txtDividend.Text.Trim(), out this.d);
                     }
 
-                    // A value that fails to parse silently becomes 0. The message appears only for
-                    // blank boxes or thrown exceptions.
-                    double.TryParse(this.txtSPrice.Text.Trim(), out this.S);
-                    double.TryParse(this.txtXPrice.Text.Trim(), out this.X);
-                    double.TryParse(this.txtETime.Text.Trim(), out this.t);
+                    // A value that fails to parse throws, and the outer catch clears the outputs
+                    // and shows the message.
+                    this.S = double.Parse(this.txtSPrice.Text.Trim());
+                    this.X = double.Parse(this.txtXPrice.Text.Trim());
+                    this.t = double.Parse(this.txtETime.Text.Trim());
                     // Black-Scholes works in years, so days are divided by 365: 30 days gives T =
                     // 30 / 365 ≈ 0.0822.
                     this.T = t / 365;
-                    double.TryParse(this.txtIRate.Text.Trim(), out this.r);
+                    this.r = double.Parse(this.txtIRate.Text.Trim());
                     // The rate is typed as a percentage: 10.0 becomes 0.10.
                     this.r = this.r / 100;
 
-                    double.TryParse(this.txtVolatility.Text.Trim(), out this.v);
+                    this.v = double.Parse(this.txtVolatility.Text.Trim());
                     // Volatility is typed as a percentage: 25 becomes 0.25.
                     this.v = this.v / 100;
 
@@ -287,7 +287,7 @@ namespace Prog
                             this.txtSPrice.Text = Symbol.Value(uId, "SYMBOL_TPRICE");
                         }
                         this.txtVolatility.Text = ExData.LiveScannerData.GetVolatility(uId);
-                        // An empty volatility shows as "-". That text later parses as 0.
+                        // An empty volatility shows as "-". That text later fails to parse and shows the format message.
                         if (this.txtVolatility.Text == "")
                         {
                             this.txtVolatility.Text = "-";
