@@ -37,8 +37,8 @@ namespace Prog
         private readonly Control threadSafe;
         private enum KeyUpMsg
         {
-            WM_KEYUP = 0X0100,
-            WM_SYSKEYUP = 0X0104, /* Used for ALT key */
+            WM_KEYUP = 0X0101,
+            WM_SYSKEYUP = 0X0105, /* Used for ALT key */
             VK_SUBTRACT = 189,
         }
 
