@@ -375,7 +375,7 @@ namespace Prog
         private void Fillvalues()
         {
             
-            var reqString = "https://" + LoginManager.DataserverIp + "/DataService/imservice.aspx?cmd=LTD&m=1";
+            var reqString = "https://" + LoginManager.DataServerIP + "/DataService/imservice.aspx?cmd=LTD&m=1";
             String data;
             var wc = new CWC();
             try
