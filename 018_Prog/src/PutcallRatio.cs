@@ -300,9 +300,9 @@ namespace Prog
                         _laggards.RemoveRange(_laggards.Count - (_laggards.Count - MAXITEM), _laggards.Count - MAXITEM);
 
                     // Table repaints must run on the UI thread, so a pass from the background
-                    // thread goes through Invoke.
+                    // thread goes through BeginInvoke.
                     if (InvokeRequired)
-                        Invoke(new MethodInvoker(() =>
+                        BeginInvoke(new MethodInvoker(() =>
                         {
                             Refreshtable();
                         }));
@@ -387,25 +387,31 @@ namespace Prog
 
         private void tblputcallLeaders_PaintCell(PaintCellArgs e)
         {
-            if (_leaders == null || _leaders.Count <= 0)
-                return;
+            lock (_lk)
+            {
+                if (_leaders == null || _leaders.Count <= 0)
+                    return;
 
-            // Rows beyond the list length stay blank.
-            if (e.Row >= _leaders.Count)
-                return;
+                // Rows beyond the list length stay blank.
+                if (e.Row >= _leaders.Count)
+                    return;
 
-            Paintcell(e, _leaders);
+                Paintcell(e, _leaders);
+            }
         }
 
         private void tblputcallLaggards_PaintCell(PaintCellArgs e)
         {
-            if (_laggards == null || _laggards.Count <= 0)
-                return;
+            lock (_lk)
+            {
+                if (_laggards == null || _laggards.Count <= 0)
+                    return;
 
-            if (e.Row >= _laggards.Count)
-                return;
+                if (e.Row >= _laggards.Count)
+                    return;
 
-            Paintcell(e, _laggards);
+                Paintcell(e, _laggards);
+            }
 
         }
 
