@@ -171,9 +171,10 @@ namespace Prog
             // An empty price is read as zero, so the row colouring below stays off until a price
             // arrives.
             if (_price == "") _price = "0.0";
-            // Convert.ToSingle uses the current culture and throws on text it cannot parse;
-            // nothing here catches that during painting.
-            float result = Convert.ToSingle(_price);
+            // float.TryParse uses the current culture and reads text it cannot parse as zero,
+            // which keeps the row colouring off.
+            float result;
+            float.TryParse(_price, out result);
 
             switch (e.Row)
             {
