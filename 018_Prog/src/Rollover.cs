@@ -150,7 +150,7 @@ namespace Prog
         }
         void tbl_RowSelectionChanged(Int32 rowIndex)
         {
-            if (rowIndex < 0 || rowIndex >= _ht.Count) return;
+            if (_ht == null || _fToken == null || rowIndex < 0 || rowIndex >= _fToken.Count) return;
             // The row index goes through _fToken because it holds the sorted display order.
             _pobj = (SpreadRollOverData)_ht[_fToken[rowIndex]];
             if (_pobj == null) return;
@@ -320,7 +320,8 @@ namespace Prog
                 cboSelWl.Items.Clear();
                 cboSelWl.Items.AddRange(WList.GetWL());
                 // Setting the index fires cboSelWl_SelectedIndexChanged, which loads the tokens.
-                cboSelWl.SelectedIndex = 0;
+                if (cboSelWl.Items.Count > 0)
+                    cboSelWl.SelectedIndex = 0;
             }
         }
         private void cboSelWl_SelectedIndexChanged(object sender, EventArgs e)
@@ -690,7 +691,7 @@ namespace Prog
                 var uf = Symbols.Symbols.UnderlyingFutures(tok);
                 if (uf == null || uf.Count == 0) continue;
                 foreach (var t in uf) 
-                    GetData(t, tok, Double.Parse(sp));
+                    GetData(t, tok, Double.TryParse(sp, out var spv) ? spv : 0);
             }
             GetNearNextValue();
         }
