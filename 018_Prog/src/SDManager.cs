@@ -432,7 +432,7 @@ namespace Prog
 
 				if (DrawData != null && (DrawData.Count == 0 && LrawData != null && LrawData.Count > 5))
 				{
-					DrawData = LrawData;
+					DrawData = new Dictionary<string, int>(LrawData);
 				}
 			}
 			catch (Exception ex)
@@ -1293,8 +1293,8 @@ namespace Prog
 						if (flag9 && numArray1 != null && numArray1.Length != 0)
 						{
 							WriteBytes(numArray1, num4 + ".sm.txt");
+							LrawData[str5 + "SMV"] = DrawData[str5 + "SMV"];
 						}
-						LrawData[str5 + "SMV"] = DrawData[str5 + "SMV"];
 					}
 					if (j == 0)
 					{
@@ -1320,7 +1320,10 @@ namespace Prog
 						{
 							WriteBytes(odData, num4 + ".EODOptions.txt");
 						}
-						LrawData[str5 + "EOD"] = DrawData[str5 + "EOD"];
+						if (flag10 && eodData != null && eodData.Length != 0)
+						{
+							LrawData[str5 + "EOD"] = DrawData[str5 + "EOD"];
+						}
 					}
 					if (j == 0)
 					{
