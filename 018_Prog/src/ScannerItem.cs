@@ -140,25 +140,28 @@ namespace Prog
             bool check = CheckSeries(token);
             // The flag must be set before any Add call because the Add methods read the shared
             // static instead of taking a parameter.
-            _issymbol = true;
-            if (check)
+            lock (Lk)
             {
-                AddDatainList(token, 0);
-                return;
-            }
-            // Derivatives, currency and commodity lists use only the 52-week comparison. Codes 2/3
-            // mark a new 52-week high/low, and 0/1 mark a plain day high/low.
-            switch (Symbols.Symbols.AssetClass(token))
-            {
-                case "CUR":
-                    AddCurrencyFo(token, 0);
-                    break;
-                case "COM":
-                    AddCommodity(token, 0);
-                    break;
-                default:
-                    AddDerivaties(token, 0);
-                    break;
+                _issymbol = true;
+                if (check)
+                {
+                    AddDatainList(token, 0);
+                    return;
+                }
+                // Derivatives, currency and commodity lists use only the 52-week comparison. Codes 2/3
+                // mark a new 52-week high/low, and 0/1 mark a plain day high/low.
+                switch (Symbols.Symbols.AssetClass(token))
+                {
+                    case "CUR":
+                        AddCurrencyFo(token, 0);
+                        break;
+                    case "COM":
+                        AddCommodity(token, 0);
+                        break;
+                    default:
+                        AddDerivaties(token, 0);
+                        break;
+                }
             }
         }
 
@@ -166,38 +169,47 @@ namespace Prog
         {
             int token = (int)obj;
             bool check = CheckSeries(token);
-            _issymbol = true;
-            if (check)
+            lock (Lk)
             {
-                AddDatainList(token, 1);
-                return;
-            }
-            switch (Symbols.Symbols.AssetClass(token))
-            {
-                case "CUR":
-                    AddCurrencyFo(token, 1);
-                    break;
-                case "COM":
-                    AddCommodity(token, 1);
-                    break;
-                default:
-                    AddDerivaties(token, 1);
-                    break;
+                _issymbol = true;
+                if (check)
+                {
+                    AddDatainList(token, 1);
+                    return;
+                }
+                switch (Symbols.Symbols.AssetClass(token))
+                {
+                    case "CUR":
+                        AddCurrencyFo(token, 1);
+                        break;
+                    case "COM":
+                        AddCommodity(token, 1);
+                        break;
+                    default:
+                        AddDerivaties(token, 1);
+                        break;
+                }
             }
         }
 
         private static void UpdateIdxHigh(object obj)
         {
             int token = (int)obj;
-            _issymbol = false;
+            lock (Lk)
+            {
+                _issymbol = false;
 
-            AddDatainList(token, 0);
+                AddDatainList(token, 0);
+            }
         }
         private static void UpdateIdxLow(object obj)
         {
             int token = (int)obj;
-            _issymbol = false;
-            AddDatainList(token, 1);
+            lock (Lk)
+            {
+                _issymbol = false;
+                AddDatainList(token, 1);
+            }
         }
 
         /// <summary>
@@ -477,7 +489,7 @@ namespace Prog
 
         /// <summary>
         /// Symbol and index handlers share this lock. _issymbol is a static set by the caller
-        /// before it takes the lock, so a concurrent handler of the other kind can flip it between
+        /// while it already holds this lock, so a handler of the other kind cannot flip it between
         /// the set and the read.
         /// </summary>
         private static void AddDatainList(int t, int con)
