@@ -242,8 +242,10 @@ namespace Prog
             }
             else if (colid == "PP")
             {
-                // Unlike the other level columns, these values are parsed without the empty-string
-                // fallback, so this branch relies on every level being present.
+                // Unlike the other level columns, the level values are parsed without the
+                // empty-string fallback, so this branch relies on every level being present.
+                if (ltp_str == "")
+                    ltp_str = "0.0";
                 var ltp = Convert.ToSingle(ltp_str);
                 Single pp = Convert.ToSingle(GetNetCompValue(iname, "PP"));
                 Single sl1 = Convert.ToSingle(GetNetCompValue(iname, "SL1"));
