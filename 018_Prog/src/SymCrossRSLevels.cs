@@ -183,7 +183,7 @@ namespace Prog
         {
             // Reselects the remembered row only when this table owns the selection. Otherwise the
             // global selection and LastTokenSelected are cleared.
-            if (rowindex2 >= 0 && _tbl2.Grid.Rows.Count > 0)
+            if (rowindex2 >= 0 && _tbl2.Grid.Rows.Count > rowindex2)
             {
                 _tbl2.Grid.Rows[rowindex2].Selected = true;
             }
@@ -198,7 +198,7 @@ namespace Prog
 
         private void tbl1_Click(object sender, EventArgs e)
         {
-            if (rowindex1 >= 0 && _tbl1.Grid.Rows.Count > 0)
+            if (rowindex1 >= 0 && _tbl1.Grid.Rows.Count > rowindex1)
             {
                 _tbl1.Grid.Rows[rowindex1].Selected = true;
             }
@@ -1254,7 +1254,8 @@ namespace Prog
                 cbmarket.Enabled = false;
                 cboindex.Enabled = true;
                 cboindex.Items.AddRange(WL.WList.GetWL());
-                cboindex.SelectedIndex = 0;
+                if (cboindex.Items.Count > 0)
+                    cboindex.SelectedIndex = 0;
                 return;
             }
             else
@@ -1320,7 +1321,10 @@ namespace Prog
             {
                 var alltks = Symbols.Symbols.FODerivative(_mid);
                 if (alltks != null && alltks.Count <= FeatureMaster.TotalSymbol)
-                    cboindex.Items.Add("All Markets");
+                {
+                    cboindex.Items.Remove("All Markets");
+                    cboindex.Items.Insert(0, "All Markets");
+                }
                 else
                     cboindex.Items.Remove("All Markets");
             }
