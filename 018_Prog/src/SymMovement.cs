@@ -418,10 +418,14 @@ namespace Prog
             try
             {
                 // FileMode.Create overwrites any existing file. The text is written as UTF-16 with
-                // a byte order mark. Write errors are swallowed and nothing is reported.
+                // a byte order mark. Write errors are shown to the user in a message box.
                 using (var file = new System.IO.StreamWriter(new System.IO.FileStream(st, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite), System.Text.Encoding.Unicode)) 
                     file.Write(dstr);
-            } catch { }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Strings.Strings.Get("COPYTOEXCEL"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void SetCaption()
