@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Prog
@@ -135,11 +136,18 @@ namespace Prog
             var bmp = new Bitmap(Width, Height);
             DrawToBitmap(bmp, new Rectangle(Point.Empty, Size));
             e.UseDefaultCursors = false;
-            var c = new Cursor(bmp.GetHicon());
+            var hIcon = bmp.GetHicon();
+            var c = new Cursor(hIcon);
             Cursor.Current = c;
             c.Dispose();
+            // Only Windows has user32; under Mono elsewhere the handle is no Windows icon.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                DestroyIcon(hIcon);
             bmp.Dispose();
         }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         /// <summary>
         /// Double-click opens the detailed view for this token only when that feature is enabled,
@@ -275,7 +283,7 @@ namespace Prog
             {
                 location.Y = location.Y - (_pnlSnap.Height + 25);
             }
-            _pnlSnap.Location = location;
+            _pnlSnap.Location = AppFrame.AppForm.PointToClient(location);
             _pnlSnap.Visible = true;
             _pnlSnap.BringToFront();
         }
