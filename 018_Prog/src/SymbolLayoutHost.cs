@@ -35,8 +35,14 @@ namespace Prog
             }
 
             // Move dragged item to the position of the item it was dropped on
+            var oldIndex = Controls.GetChildIndex(whichItem);
             var newIndex = Controls.GetChildIndex(dropIt);
             Controls.SetChildIndex(whichItem, newIndex);
+
+            // Keep the token list in the same order as the tiles
+            var token = _symbolItems[oldIndex];
+            _symbolItems.RemoveAt(oldIndex);
+            _symbolItems.Insert(newIndex, token);
         }
 
         private void SymbolLayoutHost_DragEnter(object sender, DragEventArgs e)
