@@ -98,6 +98,11 @@ namespace Prog
 
         private void SymbolViewChanged(object obj)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => SymbolViewChanged(obj)));
+                return;
+            }
             LoadSymbol(obj);
 			Inittbl_SortColumn();
         }
