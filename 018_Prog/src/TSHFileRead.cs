@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using Core;
 using AppLogs;
 
@@ -58,11 +59,11 @@ namespace Prog
                             {
                                 if (!TSHHistory.ContainsKey(token))
                                 {
-                                       TSHHistory.Add(token, new TopStockHistory(filelines[0], float.Parse(filelines[1]), float.Parse(filelines[2]), float.Parse(filelines[3]), float.Parse(filelines[4]), float.Parse(filelines[5]), float.Parse(filelines[6]), float.Parse(filelines[7]), float.Parse(filelines[8]), float.Parse(filelines[9]), float.Parse(filelines[10]), float.Parse(filelines[11])));
+                                       TSHHistory.Add(token, new TopStockHistory(filelines[0], float.Parse(filelines[1], CultureInfo.InvariantCulture), float.Parse(filelines[2], CultureInfo.InvariantCulture), float.Parse(filelines[3], CultureInfo.InvariantCulture), float.Parse(filelines[4], CultureInfo.InvariantCulture), float.Parse(filelines[5], CultureInfo.InvariantCulture), float.Parse(filelines[6], CultureInfo.InvariantCulture), float.Parse(filelines[7], CultureInfo.InvariantCulture), float.Parse(filelines[8], CultureInfo.InvariantCulture), float.Parse(filelines[9], CultureInfo.InvariantCulture), float.Parse(filelines[10], CultureInfo.InvariantCulture), float.Parse(filelines[11], CultureInfo.InvariantCulture)));
                                 }
                                 else
                                 {
-                                    TSHHistory[token] = new TopStockHistory(filelines[0], float.Parse(filelines[1]), float.Parse(filelines[2]), float.Parse(filelines[3]), float.Parse(filelines[4]), float.Parse(filelines[5]), float.Parse(filelines[6]), float.Parse(filelines[7]), float.Parse(filelines[8]), float.Parse(filelines[9]), float.Parse(filelines[10]), float.Parse(filelines[11]));
+                                    TSHHistory[token] = new TopStockHistory(filelines[0], float.Parse(filelines[1], CultureInfo.InvariantCulture), float.Parse(filelines[2], CultureInfo.InvariantCulture), float.Parse(filelines[3], CultureInfo.InvariantCulture), float.Parse(filelines[4], CultureInfo.InvariantCulture), float.Parse(filelines[5], CultureInfo.InvariantCulture), float.Parse(filelines[6], CultureInfo.InvariantCulture), float.Parse(filelines[7], CultureInfo.InvariantCulture), float.Parse(filelines[8], CultureInfo.InvariantCulture), float.Parse(filelines[9], CultureInfo.InvariantCulture), float.Parse(filelines[10], CultureInfo.InvariantCulture), float.Parse(filelines[11], CultureInfo.InvariantCulture));
                                 }
                             }
                         }
