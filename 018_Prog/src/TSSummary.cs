@@ -21,9 +21,10 @@ namespace Prog
 	{		
 		#region Private Variables
 		/// <summary>
-		/// This field is static, so every TSSummary instance and GetTSSum share this one table.
+		/// Each TSSummary instance owns its table; GetTSSum returns the table most recently refilled.
 		/// </summary>
-		private static DataTable _dtSymbol;
+		private DataTable _dtSymbol;
+		private static DataTable _lastDtSymbol;
 		private DataView _dv;
 		private DataRow _ndr;
 
@@ -241,6 +242,7 @@ namespace Prog
                 _dtSymbol = new DataTable();
                 PopulateDT();
             }
+		    _lastDtSymbol = _dtSymbol;
 		    _dtSymbol.Rows.Clear();
 
 		    int nSize = Trades.Count(Token);
@@ -329,7 +331,7 @@ namespace Prog
 
 		void SelectSymbol(object sender, EventArgs e)
 		{
-            // The chart is passed the shared table itself together with the current token.
+            // The chart is passed this window's own table together with the current token.
             WorkSpace.Manager.Create("TSSummaryChart", new object[] { _dtSymbol, Token }, WindowsBound.Get("FrmTsscharting"));
 		}
 
@@ -348,7 +350,7 @@ namespace Prog
 
 	    public static DataTable GetTSSum()
         {
-            return _dtSymbol;
+            return _lastDtSymbol;
         }
 
 	    void SetCaption()

@@ -204,12 +204,12 @@ namespace Prog
         }
         private void TnsupdatechartFreq()
         {
-            // A view opened without a table never fetches data on later ticks.
+            // A view opened without a table never fetches data on later ticks. The table is the
+            // opening window's own, which that window refills in place.
             if (TSData == null)
             {
                 return;
             }
-            TSData = TSSummary.GetTSSum();
             Tnsupdatechart();
         }
 
