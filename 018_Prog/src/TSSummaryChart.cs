@@ -165,6 +165,12 @@ namespace Prog
         {
             base.OnHandleDestroyed(e);
 
+            if (!RecreatingHandle && updateTimertss != null)
+            {
+                updateTimertss.Stop();
+                updateTimertss.Dispose();
+            }
+
             FeatureMaster.TSSummaryChart--;
         }
 
