@@ -761,8 +761,8 @@ namespace Prog
             wListMenu.DropDownOpening += WatchListLoad;
             nUl.Add(wListMenu);
 
-            // The loop runs to count minus one, so the last active market gets no menu entry.
-            for (int i = 0; i < UC.ActiveMarket.Count - 1; i++)
+            // The loop adds one menu entry for each active market.
+            for (int i = 0; i < UC.ActiveMarket.Count; i++)
             {
                 var mid = UC.GetAciveMktID(i);
                 wListMenu = new ToolStripMenuItem(UC.GetMarketName(mid));
