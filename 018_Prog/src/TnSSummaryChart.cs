@@ -196,7 +196,7 @@ namespace Prog
                     var q = m_lstItems[key];
                     // Matches on quantity rather than price, so the X labels are the same prices
                     // that DrawChart draws as bars.
-                    if (lstKeys.Contains(q)) x.Add(key);
+                    if (lstKeys.Remove(q)) x.Add(key);
                 }
 
                 m_dMinXTick = x[0];
@@ -325,13 +325,13 @@ namespace Prog
                 lstKeys.Sort();
                 lstKeys.Reverse();
                 lstKeys.RemoveRange(15, lstKeys.Count - 15);
-                // A price is kept when its quantity equals any of the top fifteen quantities. Tied
-                // quantities can therefore keep more than fifteen prices, in ascending price
+                // A price is kept when its quantity matches one of the top fifteen quantities not
+                // yet used. At most fifteen prices are therefore kept, in ascending price
                 // order.
                 foreach (var key in m_lstItems.Keys)
                 {
                     var h = m_lstItems[key];
-                    if (lstKeys.Contains(h)) lstKeys1.Add(key);
+                    if (lstKeys.Remove(h)) lstKeys1.Add(key);
                 }
 
                 lstKeys.Sort();
