@@ -151,6 +151,14 @@ namespace Prog
                 // The old token is released before the new one is registered.
                 Trades.RemoveToken(_token);
                 _token = form.Token;
+                _symTick.Clear();
+                _symbolLow.Clear();
+                _symbolHigh.Clear();
+                _uptick = 0;
+                _downTick = 0;
+                _equalTick = 0;
+                _lowPrice = 0;
+                _highPrice = 0;
                 Trades.InitToken(_token);
                 Trades.AddTqToken(_token + "");
                 SetCaption();
@@ -293,12 +301,12 @@ namespace Prog
         }
 
         /// <summary>
-        /// This loop never exits. It wakes every second and recomputes only when _isTickUpdate is
+        /// This loop runs until the window's handle is destroyed. It wakes every second and recomputes only when _isTickUpdate is
         /// set, then clears the flag.
         /// </summary>
         private void GetTsValues()
         {
-            while (true)
+            while (!_isCloseCalled)
             {
                 try
                 {
@@ -322,8 +330,8 @@ namespace Prog
                                 {
                                     continue;
                                 }
-                                var rowcount = _tbl.RowCount - 1;
-                                for (int i = 1; i < rowcount; i++)
+                                var rowcount = _tbl.RowCount;
+                                for (int i = 0; i < rowcount; i++)
                                 {
                                     var tsdt = DateTime.ParseExact(Trades.Value(_token, i, "SYMBOL_TIME"), "HH:mm:ss", CultureInfo.CurrentCulture);
                                     var val = float.Parse(Trades.Value(_token, i, "SYMBOL_TPRICE"));
