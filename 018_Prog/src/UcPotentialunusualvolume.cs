@@ -239,7 +239,7 @@ namespace Prog
         /// </summary>
         private void _tblfalling_Click(object sender, EventArgs e)
         {
-            if (risingrowindex >= 0 && _tblrising.Grid.Rows.Count > 0)
+            if (risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
             {
                 _tblrising.AllowRowSelect = true;
                 _tblrising.Grid.Rows[risingrowindex].Selected = true;
@@ -287,16 +287,16 @@ namespace Prog
             }
             else if (risingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex < _tblrising.Grid.Rows.Count)
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
             }
             else if (fallingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex < _tblfalling.Grid.Rows.Count)
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
             }
         }
@@ -801,13 +801,12 @@ namespace Prog
             // Returns null and starts nothing while the previous run is pending, so overlapping
             // selection changes do not recompute concurrently.
             if (GetTaskStatus) return null;
-            // ReadFile runs on a pool thread and the calculation runs in the continuation, also
-            // off the UI thread. RefreshTable is invoked back onto the UI thread inside the
-            // calculation.
+            // ReadFile runs on a pool thread and the calculation runs in the continuation, on the
+            // UI thread.
             return _task = Task.Factory.StartNew(ReadFile).ContinueWith(t =>
             {
                 CalculateRisingfallingpotentialvol();
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
         /// <summary>
         /// Runs on the UI thread from the 30-second loop and on pool threads from the tasks. Only
@@ -983,8 +982,10 @@ namespace Prog
             string cmp = Symbol.Value(t, "SYMBOL_CLOSE" );
             // Close price times total shares, divided by 10,000,000, with two decimals. For
             // example, a close of 250.5 with 40,000,000 shares gives 1002.00. A non-numeric close
-            // throws here, and the exception ends the whole calculation pass in its catch.
-            return ((float.Parse(cmp) * totalshare) / 10000000).ToString("F2");
+            // counts as 0.
+            float close;
+            float.TryParse(cmp, out close);
+            return ((close * totalshare) / 10000000).ToString("F2");
         }
 
         private void PopulateControls()
@@ -1000,8 +1001,8 @@ namespace Prog
                 return;
             }
 
-            _mid = UC.GetAciveMktID(cboxch.SelectedIndex);
-            ProcessPotentialvolume().ContinueWith(t =>
+            _mid = UC.GetBrokerMktID(cboxch.SelectedIndex);
+            (ProcessPotentialvolume() ?? _task).ContinueWith(t =>
                 {
                     SubcribeEvents();
                 });
