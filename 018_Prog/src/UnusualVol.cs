@@ -228,7 +228,7 @@ namespace Prog
         /// </summary>
         private void tblfalling_Click(object sender, EventArgs e)
         {
-            if (fallingrowindex >= 0 && _tblfalling.Grid.Rows.Count > 0)
+            if (fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
             {
                 _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
                 return;
@@ -240,7 +240,7 @@ namespace Prog
 
         private void tblraising_click(object sender, EventArgs e)
         {
-            if (risingrowindex >= 0 && _tblrising.Grid.Rows.Count > 0)
+            if (risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
             {
                 _tblrising.Grid.Rows[risingrowindex].Selected = true;
                 return;
@@ -305,7 +305,7 @@ namespace Prog
                 {
 
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
-                    tblfalling_RowSelectionChanged(0);
+                    tblfalling_RowSelectionChanged(fallingrowindex);
                 }
             }
             else if (fallingrowindex > 0)
@@ -692,7 +692,8 @@ namespace Prog
 				_mid = 0;
 				cboindices.Items.Clear();
 				cboindices.Items.AddRange(WL.WList.GetWL());
-				cboindices.SelectedIndex = 0;
+				if (cboindices.Items.Count > 0)
+					cboindices.SelectedIndex = 0;
 			}
 
 			// Market 3 uses a flat 1.1× threshold and no cap filter, so its note and the disabled
@@ -922,7 +923,7 @@ namespace Prog
 					WL.BList.RemoveTradeFnOToken(_oldTokens);
 				}
 
-				_oldTokens = _ctok;
+				_oldTokens = new List<int>(_ctok);
 			}
 			Thread.Sleep(500);
             return true;
