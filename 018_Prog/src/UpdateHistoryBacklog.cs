@@ -172,7 +172,7 @@ namespace Prog
                             case "NIFTY MIDCAP 100Xc":
                                 tic = 'I';
                                 break;
-                            case "NIFTY NEXT 50c":
+                            case "NIFTY NEXT 50Xc":
                                 tic = 'I';
                                 break;
                             case "NIFTY MIDCAP 50Xc":
