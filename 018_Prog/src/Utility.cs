@@ -281,7 +281,7 @@ namespace Prog
 
                             // The OI percent is only computed when OI moved, so an unchanged OI
                             // reports 0 rather than dividing a zero difference.
-                            if ((oIntDiff > 0) || (oIntDiff < 0))
+                            if (((oIntDiff > 0) || (oIntDiff < 0)) && preInt != 0)
                             {
                                 oIntDiffPC = ((decimal)oIntDiff/preInt)*100;
                             }
@@ -295,10 +295,9 @@ namespace Prog
                 {
                     if (_fData.Count > 0)
                     {
-                        // Drops the stale row for the open interval so the comparison below is
-                        // made against the interval before it, not against itself.
-                        _fData.RemoveAt(_fData.Count - 1);
-                        var symMovddata = _fData.Count > 0 ? _fData[_fData.Count - 1] : null;
+                        // Compares against the interval before the stale row for the open
+                        // interval, not against itself; that row is replaced once totals are ready.
+                        var symMovddata = _fData.Count > 1 ? _fData[_fData.Count - 2] : null;
                         if (symMovddata != null)
                         {
                             var oinInt = symMovddata.Openint;
@@ -307,9 +306,9 @@ namespace Prog
                             int preInt = 0;
                             int.TryParse(oinInt, out preInt);
                             oIntDiff = curInt - preInt;
-                            // Unlike the new-row path, only a rise in OI yields a percent here; a
-                            // fall leaves it 0.
-                            if (oIntDiff > 0)
+                            // Like the new-row path, a rise or a fall in OI yields a percent here
+                            // when the earlier OI is not zero.
+                            if (oIntDiff != 0 && preInt != 0)
                             {
                                 oIntDiffPC = ((decimal)oIntDiff / preInt) * 100;
                             }
@@ -323,6 +322,10 @@ namespace Prog
                             rows = Convert.ToDouble(symMovddata.AvgPrice);
                             diffValue = (cp - rows)/rows*100;
                         }
+                    }
+                    if (_fData.Count > 0)
+                    {
+                        _fData.RemoveAt(_fData.Count - 1);
                     }
                     _fData.Add(new SymbolMovementData(_token, clTime, fopen.ToString(fmt), fClose.ToString(fmt), fHigh.ToString(fmt), fLow.ToString(fmt), tq.ToString(), tv.ToString("n0"), cp.ToString(fmt),
                                                       diffClose.ToString(fmt), curInt.ToString("n0"), oIntDiff.ToString("n0"), oIntChgPc.ToString("n0"), preCloseDiff.ToString(fmt), diffTicks.ToString(fmt),
