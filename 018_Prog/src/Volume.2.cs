@@ -210,10 +210,10 @@ namespace Prog
             switch (mid)
                 {
                     case 1:
-                        cboIdx.SelectedIndex = cboIdx.Items.IndexOf("Underlying FnO Scrips");
+                        cboIdx.SelectedIndex = Math.Max(0, cboIdx.Items.IndexOf("Underlying FnO Scrips"));
                         break;
                     case 2:
-                        cboIdx.SelectedIndex = cboIdx.Items.IndexOf("SENSEX");
+                        cboIdx.SelectedIndex = Math.Max(0, cboIdx.Items.IndexOf("SENSEX"));
                         break;
                     default:
                         cboIdx.SelectedIndex = 0;
@@ -473,7 +473,7 @@ namespace Prog
             try
             {
                 List<int> lst;
-                if (selidxname == Strings.Strings.Get("WATCHLIST"))
+                if (selxch >= UC.GetBrokerMktCount())
                 {
                     GetTokens();
                     lst = ftoken;
@@ -662,7 +662,7 @@ namespace Prog
         {
             filtertok = new List<int>();
             GetTokens();
-            foreach (var tok in ftoken.Where(tok => tok > 0).Where(tok => DicVol.ContainsKey(tok)))
+            foreach (var tok in ftoken.Where(tok => tok > 0).Where(tok => DicVol != null && DicVol.ContainsKey(tok)))
             {
                 filtertok.Add(tok);
             }
@@ -711,9 +711,11 @@ namespace Prog
             {
                 Getdata();
                 // Only an exchange change refilters; otherwise the existing rows keep their order
-                // of tokens and pick up the new DicVol values.
+                // of tokens, drop tokens no longer in DicVol and pick up the new DicVol values.
                 if (isXchChg)
                     FilterData();
+                else if (filtertok != null)
+                    filtertok.RemoveAll(t => !DicVol.ContainsKey(t));
                 if (filtertok == null || filtertok.Count <= 0)
                     return;
                 DefaultSort();
