@@ -138,7 +138,10 @@ namespace Prog
                 comBoxExchangeGroup.Items.Add("Watch List");
                 comBoxExchangeGroup.Enabled = false;
                 comBoxIndex.Items.AddRange(WL.WList.GetWL());
-                comBoxIndex.SelectedIndex = 0;
+                if (comBoxIndex.Items.Count > 0)
+                {
+                    comBoxIndex.SelectedIndex = 0;
+                }
                 return;
             }
             comBoxExchangeGroup.Enabled = true;
@@ -584,16 +587,16 @@ namespace Prog
 
             HttpResponseMessage responsed = await _httpClient.GetAsync(indexsUrl);
 
-            // Each 401 waits 10 seconds on the calling thread and calls again. The test admits
-            // counts 0 through 3, so there are up to four retries. The counter is only ever
-            // increased, and once it is 1 the watch list branch shows the message and closes the
-            // panel on its next call.
+            // Each 401 waits 10 seconds without blocking the calling thread and calls again,
+            // returning that call's result. The test admits counts 0 through 3, so there are up to
+            // four retries. The counter is reset after a successful index call; while it is 1 the
+            // watch list branch shows the message and closes the panel on its next call.
             if (responsed.StatusCode == System.Net.HttpStatusCode.Unauthorized && _apiCallTryCount <= 3)
             {
-                Thread.Sleep(10000);
+                await Task.Delay(10000);
                 _apiCallTryCount++;
                 _bearerToken = LoginManager.DartsToken;
-                await ApiResponse();
+                return await ApiResponse();
             }
             else if (_apiCallTryCount > 3)
             {
@@ -601,6 +604,7 @@ namespace Prog
 
             }
             responsed.EnsureSuccessStatusCode();
+            _apiCallTryCount = 0;
             string responseResultIndex = await responsed.Content.ReadAsStringAsync();
 
             Logs.Instance.Debug("Volume Scanner Index Response:\t" + responseResultIndex);
@@ -636,8 +640,8 @@ namespace Prog
                 _table.RowCount = 0;
                 _table.InvalidateTable(); 
                 // Clearing the flag ends the polling loop unless validation passes and sets it
-                // back. After a rejected multiplier, the loop stops after its current wait and
-                // this method does not restart it.
+                // back. After a rejected multiplier, the loop stops after its current wait, and a
+                // later valid Apply starts a new polling thread if the old one has ended.
                 _threadProceed = false;
                 btnApply.Enabled = false;
                 _table.RowCount = _volumeScannerData.Count;
@@ -649,6 +653,11 @@ namespace Prog
                     LoadVolumeScanner();
                     btnApply.Enabled = true;
                     _threadProceed = true;
+                    if ((_thread.ThreadState & System.Threading.ThreadState.Stopped) != 0)
+                    {
+                        _thread = new Thread(ThreadStartMethod) { IsBackground = true, Name = "Volume Scanner Thread" };
+                        _thread.Start();
+                    }
                 }
                 else
                 {
@@ -664,7 +673,7 @@ namespace Prog
         private void SetApiRequest()
         {
             _volumeScannerRequest.Exchange = comBoxExchange.SelectedItem.ToString();
-            _volumeScannerRequest.Index = comBoxIndex.SelectedItem.ToString();
+            _volumeScannerRequest.Index = Convert.ToString(comBoxIndex.SelectedItem);
             _volumeScannerRequest.CandleCount = comBoxNumberOfBars.SelectedItem.ToString();
             _volumeScannerRequest.Minute = comBoxBarSize.SelectedItem.ToString();
             _volumeScannerRequest.TimesBigger = txtVolumeMultiplier.Text;
@@ -692,9 +701,14 @@ namespace Prog
                 ConfirmBox.Show("Volume multiplier value is required");
                 return false;
             }
-            // Non-numeric or fractional text makes Convert.ToInt32 throw, and btnApply_Click's
-            // catch logs it. The accepted range is 2 to 100 inclusive.
-            int multiplier = Convert.ToInt32(volumeMultiplier);
+            // Non-numeric or fractional text is rejected with a message. The accepted range is 2
+            // to 100 inclusive.
+            int multiplier;
+            if (!int.TryParse(volumeMultiplier, out multiplier))
+            {
+                ConfirmBox.Show("Volume multiplier must be a whole number");
+                return false;
+            }
             if (multiplier < 2)
             {
                 ConfirmBox.Show("Volume multiplier minimum value is 2");
