@@ -40,7 +40,7 @@ namespace Prog
 
 					string[] data = xdata.Split('\n');
 					int i = 0;
-					while(!(data[i].Contains("#"))) 
+					while(data[i].Trim('\r') != "#") 
 					{
 						wNames[nwnames++] = data[i++].Trim('\r');
 					}
