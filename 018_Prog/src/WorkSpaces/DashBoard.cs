@@ -196,10 +196,10 @@ namespace Prog.WorkSpaces
         /// </summary>
         private void tabControlLeft_SelectedIndexChanged(object sender, EventArgs e)
         {
-            tabRandS.Controls.Clear();
-            tabLiveScanner.Controls.Clear();
-            tabMktBreadth.Controls.Clear();
-            tabMktDynamics.Controls.Clear();
+            DisposePageControls(tabRandS);
+            DisposePageControls(tabLiveScanner);
+            DisposePageControls(tabMktBreadth);
+            DisposePageControls(tabMktDynamics);
 
             switch (tabControlLeft.SelectedIndex)
             {
@@ -235,10 +235,10 @@ namespace Prog.WorkSpaces
         /// </summary>
         private void tabControlRight_SelectedIndexChanged(object sender, EventArgs e)
         {
-            tabNews.Controls.Clear();
-            tabAnns.Controls.Clear();
-            tabRCalls.Controls.Clear();
-            tabAlerts.Controls.Clear();
+            DisposePageControls(tabNews);
+            DisposePageControls(tabAnns);
+            DisposePageControls(tabRCalls);
+            DisposePageControls(tabAlerts);
 
             // SelectedTab is null when no page remains.
             if (tabControlRight.SelectedTab == null) return;
@@ -271,6 +271,13 @@ namespace Prog.WorkSpaces
                 default:
                     break;
             }
+        }
+
+        private static void DisposePageControls(Control page)
+        {
+            for (int i = page.Controls.Count - 1; i >= 0; i--)
+                page.Controls[i].Dispose();
+            page.Controls.Clear();
         }
         #endregion
 
