@@ -122,6 +122,7 @@ namespace Prog.WorkSpaces
                     (_chart4.IsSector ? _chart4._name : _chart4.Token.ToString()));
             }
             catch { }            
+            base.OnHandleDestroyed(e);
         }
     }
 }
