@@ -589,7 +589,11 @@ namespace Prog.WorkSpaces
             _strangeOtmToken = _callOtmToken;
 
             // _putStrikeTok only holds strikes that also have a call, but a strike can still lack
-            // a put. Indexing such a strike throws KeyNotFoundException.
+            // a put. In that case the put values keep what they held before.
+            if (!_putStrikeTok.ContainsKey(_closestStrikePrice) ||
+                !_putStrikeTok.ContainsKey(_putItm) ||
+                !_putStrikeTok.ContainsKey(_putOtm))
+                return;
             _atmPutToken = _putStrikeTok[_closestStrikePrice];
             float.TryParse(
                 Data.Symbol.Value(_atmPutToken, "SYMBOL_TPRICE"),
@@ -1454,7 +1458,9 @@ namespace Prog.WorkSpaces
                 return;
             }
 
-            _underlyingToken = _fnoLists[cboSymbols.SelectedItem.ToString()];
+            if (!_fnoLists.TryGetValue(cboSymbols.Text.Trim().ToUpper(), out var typedToken))
+                return;
+            _underlyingToken = typedToken;
             if (_underlyingToken <= 0)
                 return;
             Symchgprocess();
