@@ -67,7 +67,7 @@ namespace Prog.WorkSpaces
         {
             // Nothing is saved when the watch was never built.
             if (_all == null) return;
-            Store.Insert("SpreadWatch", _all.typemid);
+            Store.Insert("Spreadwatch", _all.typemid);
             base.OnHandleDestroyed(e);
         }
 
