@@ -137,6 +137,10 @@ namespace Prog.WorkSpaces
         #region Component Designer generated code
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                EventManager.Remove("SymbolChanged", SymbolViewChanged);
+            }
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
