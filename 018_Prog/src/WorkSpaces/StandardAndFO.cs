@@ -52,7 +52,10 @@ namespace Prog.WorkSpaces
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // Must use the same key that Loadcompoent reads.
-            Core.Store.Insert("StandardAndFO",all.Typemid);
+            if (all != null)
+            {
+                Core.Store.Insert("StandardAndFO",all.Typemid);
+            }
             base.OnHandleDestroyed(e);
         }
         protected override void Dispose(bool disposing)
