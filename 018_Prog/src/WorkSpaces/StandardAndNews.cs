@@ -78,7 +78,9 @@ namespace Prog.WorkSpaces
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // Must use the same key that LoadComponent reads.
-            Core.Store.Insert("StandardAndNews",_al.Typemid);
+            if(_al != null) {
+                Core.Store.Insert("StandardAndNews",_al.Typemid);
+            }
             base.OnHandleDestroyed(e);
         }
         protected override void Dispose(bool disposing)
