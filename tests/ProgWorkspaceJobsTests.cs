@@ -112,8 +112,7 @@ namespace Tests
                 var save = Descendants(creator).OfType<ToolStrip>().Single().Items["tsbtnSave"];
                 Descendants(creator).OfType<WorkspacePanel>().Single().Controls.Add(new WorkSpaceEditor());
                 Answering("Jobs18", save.PerformClick);
-                // The layout file as LoadCustomWS reads it (its reader takes the path for a URI,
-                // which the program's backslashes need MONO_IOMAP for).
+                // The layout file as LoadCustomWS reads it.
                 string file = LoginManager.UserPath + "\\Workspaces\\Jobs18";
                 var loaded = new WorkspacePanel();
                 using (var reader = new XmlTextReader(new StringReader(File.ReadAllText(file))))

@@ -309,6 +309,7 @@ namespace Prog.WorkSpaces
         //********************************************LOAD SAVED WORKSPACE UI-------------------------------------
         public static void LoadCustomWS(string cwsname)
         {
+            if (cwsname == ActiveWorkSpace) return;
             string filePath = String.Format("{0}\\{1}", _workspacePath, cwsname);
             if (!File.Exists(filePath))
             {
@@ -316,12 +317,11 @@ namespace Prog.WorkSpaces
                 return;
             }
 
-            // A read error is only logged; the panel is still shown with whatever loaded before
-            // the failure.
+            // A read error is logged and the partly loaded panel is discarded without being shown.
             var workspacePanel = new WorkspacePanel { Dock = DockStyle.Fill };
             try
             {
-                using (XmlTextReader reader = new XmlTextReader(filePath))
+                using (XmlTextReader reader = new XmlTextReader(File.OpenRead(filePath)))
                 {
                     reader.MoveToContent();
 
@@ -339,6 +339,8 @@ namespace Prog.WorkSpaces
             catch (Exception e)
             {
                 Logs.Write(e);
+                workspacePanel.Dispose();
+                return;
             }
             // When the panel's handle is destroyed the layout is written back to its file, so
             // closing or replacing it saves changes automatically.
@@ -356,6 +358,7 @@ namespace Prog.WorkSpaces
 
         private static void UpdateWorkSpace(WorkspacePanel workspacePanel)
         {
+            if (!_customWorkspaces.ContainsKey(workspacePanel.Tag.ToString())) return;
             WriteWorkspaceXml(workspacePanel, workspacePanel.Tag.ToString());
         }
         //***********************************SAVE WORKSPACE UI----------------------------------
