@@ -135,16 +135,9 @@ namespace Prog.WorkSpaces
             WorkspacePanel parent = control as WorkspacePanel;
             if( parent == null) return;
 
-            // The screen mouse position at the moment of the click picks which sibling to remove,
-            // so the result depends on where the menu was opened within the parent, not on which
-            // panel raised the event.
-            Point location = new Point(Control.MousePosition.X, Control.MousePosition.Y);
-            location = parent.PointToClient(location);
-
-            WorkspacePanel selectedPanel = parent.GetChildAtPoint(location, GetChildAtPointSkip.Invisible) as WorkspacePanel;
-            if (selectedPanel == null) return;
-
-            parent.Controls.Remove(selectedPanel);
+            // The panel whose menu raised the event is the one removed, wherever the menu item
+            // lies on screen.
+            parent.Controls.Remove(this);
             if (parent.Controls.Count == 0) return;
 
             // The loop breaks after the first splitter because removing an item while enumerating
