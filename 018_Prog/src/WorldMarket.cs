@@ -30,6 +30,7 @@ namespace Prog
 		private WorldIndices _i;
 		private Thread _t;
 		private bool _proceed = true;
+		private readonly object _sync = new object();
 
 		private Table _tbl1, _tbl2, _tbl3,_tbl4;
 		private TableManager _tm1, _tm2, _tm3,_tm4;
@@ -170,7 +171,10 @@ namespace Prog
 		{
 			while (_proceed)
 			{
-				Process();
+				lock (_sync)
+				{
+					Process();
+				}
 				// 120000 ms is two minutes, which matches the note shown under the tabs.
 				Thread.Sleep(120000);
 			}
@@ -306,13 +310,13 @@ namespace Prog
 				                continue;
 
 				            case "COMMODITY FORECAST":
-				                linklbl1.Text = go[0];
 				                _link1 = go[1];
+				                Invoke((MethodInvoker)(() => linklbl1.Text = go[0]));
 				                continue;
 
 				            case "ECONOMIC CALENDER":
-				                linkLbl2.Text = go[0];
 				                _link2 = go[1];
+				                Invoke((MethodInvoker)(() => linkLbl2.Text = go[0]));
 				                continue;
 				        }
 
@@ -350,6 +354,11 @@ namespace Prog
 						}
 									 ));
 				}
+				else
+				{
+					_tbl1.RowCount = _wi.Count;
+					_tbl1.InvalidateTable();
+				}
 				if (_tbl2.Grid.InvokeRequired)
 				{
 					Invoke((MethodInvoker)(() =>
@@ -358,6 +367,11 @@ namespace Prog
 							_tbl2.InvalidateTable();
 						}
 								   ));
+				}
+				else
+				{
+					_tbl2.RowCount = _com.Count;
+					_tbl2.InvalidateTable();
 				}
 
 				if (_tbl3.Grid.InvokeRequired)
@@ -369,6 +383,11 @@ namespace Prog
 						}
 								   ));
 				}
+				else
+				{
+					_tbl3.RowCount = _adr.Count;
+					_tbl3.InvalidateTable();
+				}
 			    if (_tbl4.Grid.InvokeRequired)
 			    {
 			        Invoke((MethodInvoker) (() =>
@@ -377,6 +396,11 @@ namespace Prog
 			                _tbl4.InvalidateTable();
 			            }
 			            ));
+			    }
+			    else
+			    {
+			        _tbl4.RowCount = _others.Count;
+			        _tbl4.InvalidateTable();
 			    }
 			}
 			catch
@@ -501,9 +525,17 @@ namespace Prog
 		{
 			// Process runs on the UI thread here, so the button stays disabled until the download
 			// and parse finish.
-			btnRefresh.Enabled = false;
-			Process();
-			btnRefresh.Enabled = true;
+			if (!Monitor.TryEnter(_sync)) return;
+			try
+			{
+				btnRefresh.Enabled = false;
+				Process();
+				btnRefresh.Enabled = true;
+			}
+			finally
+			{
+				Monitor.Exit(_sync);
+			}
 
 		}
 
