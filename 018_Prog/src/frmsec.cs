@@ -51,9 +51,13 @@ namespace Prog
             int i = 0;
             foreach (Screen screen in Screen.AllScreens)
             {
-                if (screen.Bounds.Contains(Settings.Default.secWinLocation) || i != Screen.AllScreens.Length - 1)
+                if (screen.Bounds.Contains(Settings.Default.secWinLocation))
                     break;
+                if (i++ != Screen.AllScreens.Length - 1)
+                    continue;
                 Settings.Default.Reset();
+                Location = Settings.Default.secWinLocation;
+                Size = Settings.Default.secWinSize;
                 break;
             }
         }
