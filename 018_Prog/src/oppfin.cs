@@ -24,14 +24,18 @@ namespace Prog
             // Read user wls from FIle
             if (File.Exists(fname))
             {
-                using (FileStream rder = new FileStream(fname, FileMode.Open, FileAccess.Read))
+                try
                 {
-                    BinaryFormatter bf = new BinaryFormatter();
-                    bf.Binder = new OpplisBinder();
-                    // A file holding a different but allowed root type yields null through "as",
-                    // which falls through to the empty dictionary below.
-                    oppitems = bf.Deserialize(rder) as Dictionary<string, string>;
+                    using (FileStream rder = new FileStream(fname, FileMode.Open, FileAccess.Read))
+                    {
+                        BinaryFormatter bf = new BinaryFormatter();
+                        bf.Binder = new OpplisBinder();
+                        // A file holding a different but allowed root type yields null through "as",
+                        // which falls through to the empty dictionary below.
+                        oppitems = bf.Deserialize(rder) as Dictionary<string, string>;
+                    }
                 }
+                catch (Exception ex) { oppitems = null; AppLogs.Logs.Write(ex, "WList"); }
             }
 
             // Guarantees oppitems is never null after the static constructor, so the public
