@@ -77,6 +77,12 @@ namespace Symbols
             }
 
             LoginManager.AuthKey = response;
+
+            if (!string.IsNullOrEmpty(response) && LoginManager.MxdsAuth.ToUpper() != "NAUTH")
+            {
+                HttpClient.DefaultRequestHeaders.Remove("X-Authz");
+                HttpClient.DefaultRequestHeaders.Add("X-Authz", response);  // for authz style
+            }
         }
 
         public static async Task Subscribe(string token, string key, bool isSub)
