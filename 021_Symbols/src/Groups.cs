@@ -363,10 +363,10 @@ namespace Symbols
                             }
                             if (!gd[mid].FaceValue.ContainsKey(ticker) && flds.Length > 9)
                             {
-                                // This throws on text that is not a number. The catch below then
-                                // abandons the remaining lines of the file, so every ticker after
-                                // the bad record stays unloaded.
-                                string fv = Convert.ToDecimal(flds[9]).ToString("N2");
+                                // Text that is not a number gives an empty value, so no face value
+                                // is stored for that ticker.
+                                decimal fvd;
+                                string fv = decimal.TryParse(flds[9], out fvd) ? fvd.ToString("N2") : "";
                                 if (fv != "")
                                     gd[mid].FaceValue.Add(ticker, fv);
                             }
