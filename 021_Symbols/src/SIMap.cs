@@ -314,6 +314,7 @@ namespace Symbols
                 int gp = UC.GetAciveMktID(i);
                 // Each entry is "marketId,indexName" so callers can tell which market an index
                 // came from.
+                if (MsiData.Length <= gp) continue;
                 if(MsiData[gp] != null)
                 {
                     if (MsiData[gp].Idx.ContainsKey("M"))
