@@ -258,6 +258,7 @@ namespace Symbols
             // Any failure to read the cache falls back to a full download.
             if (!LoadXmlData())
             {
+                _ds = new DataSet();
                 BuildRaw();
             }
         }
@@ -313,7 +314,7 @@ namespace Symbols
                     switch (f[0])
                     {
                         case "0":
-                            if (er[0]["Token"].ToString() == f[1]) continue;
+                            if (er[0]["Token"].ToString() == f[2]) continue;
                             er[0]["Token"] = f[2];
                             break;
                         case "1":
@@ -596,6 +597,7 @@ namespace Symbols
             _futTokens = new List<int>();
             _optTokens = new List<int>();
             value = new Dictionary<int, List<int>>();
+            _instrumentTokens = new Dictionary<string, Dictionary<int, List<int>>>();
             try
             {
                 foreach (KeyValuePair<int, DataRow> kv in _sm)
@@ -769,7 +771,7 @@ namespace Symbols
             if (beqrows.Any())
                 beqtrows = beqrows.CopyToDataTable();
 
-            if (eqrows.Any() && beqrows.Any())
+            if (beqrows.Any())
                 allrows.Merge(beqtrows);
             EnumerableRowCollection<DataRow> fidxsrows = qsgroup.AsEnumerable().Where(m => m.Field<int>("InstType") == (int)Instrument.FUTIDX && m.Field<string>("Exchange") == Exchange.NSE.ToString()).Select(m => m);
             if (fidxsrows.Any())
@@ -2131,9 +2133,8 @@ namespace Symbols
             }
             else if (month == (int)FOMonths.Options)
             {
-                // && binds tighter than ||, so every PE contract matches whatever its month; only
-                // CE contracts are filtered by month.
-                toks = foderivaties.Where(t => (FOMonth(t) == month && OPType(t) == ScripOptiontype.CE.ToString()) || OPType(t) == ScripOptiontype.PE.ToString()).ToList();
+                // Both CE and PE contracts are filtered by month.
+                toks = foderivaties.Where(t => FOMonth(t) == month && (OPType(t) == ScripOptiontype.CE.ToString() || OPType(t) == ScripOptiontype.PE.ToString())).ToList();
             }
             return toks;
         }
