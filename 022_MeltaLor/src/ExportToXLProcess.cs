@@ -44,12 +44,17 @@ namespace MeltaLor
 
                 var sb = new StringBuilder();
                 string colHeader = "";
+                var skippedColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewColumn row in dv.Columns)
                 {
 
                     // Columns whose header text is "select", in any case, are left out of the
-                    // header line.
-                    if (row.HeaderText.ToLower() == "select") continue;
+                    // header line and their bound data is left out of the rows.
+                    if (row.HeaderText.ToLower() == "select")
+                    {
+                        if (!string.IsNullOrEmpty(row.DataPropertyName)) skippedColumns.Add(row.DataPropertyName);
+                        continue;
+                    }
                     colHeader += row.HeaderText + "\t";
                 }
 
@@ -59,6 +64,7 @@ namespace MeltaLor
                 {
                     foreach (DataColumn dc in dt.Columns)
                     {
+                        if (skippedColumns.Contains(dc.ColumnName)) continue;
                         string val = dr[dc.ColumnName].ToString();
                         sb.Append(val + "\t");
                     }
