@@ -135,6 +135,8 @@ namespace MeltaLor
             this.MinimizeBox = false;
             this.Name = "FrmFundTransfer";
             this.Text = "FrmFundTransfer";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmFundTransfer_FormClosing);
+            this.Load += new System.EventHandler(this.FrmFundTransfer_Load);
             this.ResumeLayout(false);
 
         }
