@@ -276,9 +276,10 @@ namespace MeltaLor
         /// Constructor used from the order book. It keeps that control so focus can return to its
         /// parent when this form's handle is destroyed.
         /// </summary>
-        public FrmModifyOrder(DataGridViewRow dr, OrderBookUC orderBookUc) : this(dr)
+        public FrmModifyOrder(DataGridViewRow dr, OrderBookUC orderBookUc)
         {
             _orderBookUc = orderBookUc;
+            ExchRegulatoryper = FeatureMaster.EXCHREGULATORYPER;
             Init();
             LoadOrderTypeCombo();
             Loadordervalues(dr);
@@ -757,7 +758,7 @@ namespace MeltaLor
                 }
             }
 
-                if (!Array.Exists(_modifyOrdertypes[txtExchange.Text.ToString()][cboOrderType.SelectedItem.ToString()],
+                if (!Array.Exists(_modifyOrdertypes[txtExchange.Text.ToString()][_oldordertype ?? cboOrderType.SelectedItem.ToString()],
                     element => element == _newordertype))
             {
                 OmsConfirmBox.Show("Modifying " + _oldordertype + " to " + _newordertype + " is not allowed");
@@ -783,7 +784,7 @@ namespace MeltaLor
             var dqqty = _dqqtyperc[txtExchange.Text.ToString()];
             var minimumReqQty = (float.Parse(dqqty.ToString()) / 100);
             var minimumreq = float.Parse(txtQty.Text) * (minimumReqQty);
-            if (int.Parse(txtDQQty.Text) != 0 && Math.Round(minimumreq,2) > txtDQQty.Qty)
+            if (int.TryParse(txtDQQty.Text, out var dqEntered) && dqEntered != 0 && Math.Round(minimumreq,2) > txtDQQty.Qty)
             {
                 OmsConfirmBox.Show("Order Entry with Disclosed Quantity below " + dqqty + " % not allowed");
                 txtDQQty.Text = "";
