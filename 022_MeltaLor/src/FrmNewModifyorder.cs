@@ -212,7 +212,6 @@ namespace MeltaLor
 
         private void Init()
         {
-            InitializeComponent();
             Height = 295;
             Width = 318;
             Location = new Point(15, 404);
@@ -781,7 +780,7 @@ namespace MeltaLor
                     double percent = _txtNseDisQty / 100d;
 
                     double dqqty = value * percent;
-                    txtDQQty.Text = dqqty.ToString("N0");
+                    txtDQQty.Text = dqqty.ToString("F0");
                 }
                 else
                 {
@@ -983,7 +982,7 @@ namespace MeltaLor
 
             var minDqofqty = float.Parse(txtQty.Text) * bandFraction;
 
-            if (int.Parse(txtDQQty.Text) != 0)
+            if (int.TryParse(txtDQQty.Text, out int enteredDq) && enteredDq != 0)
             {
                 if (Math.Round(minDqofqty, 2) > txtDQQty.Qty)
                 {
@@ -1191,7 +1190,7 @@ namespace MeltaLor
             var trgPriceToModify = txtTrgPrice.Price;
 
             var qty1 = txtDQQty.Text;
-            string ordtype = _buyorSell=="BUY" ? "Buy" : "Sell";
+            string ordtype = _buyorSell.ToUpper().StartsWith("B") ? "Buy" : "Sell";
             // ShowConfirmBoxes is the constant "TRUE", so the confirmation is always shown, and
             // only an OK result sends the order.
             var confirmOrder =((ShowConfirmBoxes.ToUpper() == "TRUE") )?
@@ -1205,7 +1204,7 @@ namespace MeltaLor
             if (confirmOrder == "OK")
             {
 
-                int qtyDisclosed = int.Parse(qty1);
+                int.TryParse(qty1, out int qtyDisclosed);
                 int qty = int.Parse(qtyToModify);
                 float price = float.Parse(trgPriceToModify.ToString());
                 var validity = Helper.GetValidity(cboValidity.SelectedItem.ToString().ToUpper());
