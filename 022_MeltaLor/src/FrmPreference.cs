@@ -62,6 +62,7 @@ namespace MeltaLor
                 if (i == sc.Length - 1)
                 {
                     Properties.Settings.Default.Reset();
+                    Location = Properties.Settings.Default.PreferenceWinLocation;
                     break;
                 }
             }
