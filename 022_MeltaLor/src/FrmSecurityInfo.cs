@@ -34,8 +34,8 @@ namespace MeltaLor
             Icon = Core.Res.Images.AppIcon;
             EventManager.Add("ThemeChanged", new EventManager.CommandEventHandler(ThemeChanged));
             EventManager.Add("CustCol", new EventManager.CommandEventHandler(OnCustCol));
-            // SpotPriceUpdate is a shared event, so a price raised by any window's OnLoad reaches
-            // every open instance.
+            // SpotPriceUpdate is a shared event; each window's OnLoad sets its own price directly
+            // so other open instances keep theirs.
             EventManager.Add("SpotPriceUpdate", new EventManager.CommandEventHandler(OnSpotPriceUpdate));
 
             dataGridViewSecurityInfo.DataError += new DataGridViewDataErrorEventHandler(dgvSecurityInfo_DataError);
@@ -106,7 +106,7 @@ namespace MeltaLor
         private void SetDefaultSetings()
         {
             // Only columns whose names appear in this list become visible.
-            string[] hideCol = new string[] { "StrSymbol", "StrExchange", "StrExchSeg", "StrGroup", "StrInstName", "StrExpiryDate", "StrIssueDate", "StrMaturityDate", "StrListingDate", "StrNoDelStartDate", "StrNoDelEndDate", "StrBookClsStartDate", "StrBookClsEndDate", "StrRecordDate", "StrCreditRating", "StrReAdminDate", "StrExpulsionDate", "StrLocalUpdateTime", "StrDeliveryUnits", "StrPriceUnits", "StrLastTradingDate", "StrTenderPeridEndDate", "StrTenderPeridStartDate", "StrSellVarMargin", "StrBuyVarMargin", "StrInstrumentInfo", "StrRemarksText", "iPermittedToTrade", "iBoardLotQty", "iIssuerate", "iOpenInterest", "iHighPriceRange", "iLowPriceRange", "iTickSize", "iPriceDen", "iPriceNum", "iGenDen", "iGenNum", "iPriceQuatation", "iMaxOrderSize", "dWarningQty", "dFreezeQty", "dIssueCapital", "dExposureMargin" };
+            string[] hideCol = new string[] { "Desc", "Value", "StrSymbol", "StrExchange", "StrExchSeg", "StrGroup", "StrInstName", "StrExpiryDate", "StrIssueDate", "StrMaturityDate", "StrListingDate", "StrNoDelStartDate", "StrNoDelEndDate", "StrBookClsStartDate", "StrBookClsEndDate", "StrRecordDate", "StrCreditRating", "StrReAdminDate", "StrExpulsionDate", "StrLocalUpdateTime", "StrDeliveryUnits", "StrPriceUnits", "StrLastTradingDate", "StrTenderPeridEndDate", "StrTenderPeridStartDate", "StrSellVarMargin", "StrBuyVarMargin", "StrInstrumentInfo", "StrRemarksText", "iPermittedToTrade", "iBoardLotQty", "iIssuerate", "iOpenInterest", "iHighPriceRange", "iLowPriceRange", "iTickSize", "iPriceDen", "iPriceNum", "iGenDen", "iGenNum", "iPriceQuatation", "iMaxOrderSize", "dWarningQty", "dFreezeQty", "dIssueCapital", "dExposureMargin" };
             foreach (DataGridViewColumn col in dataGridViewSecurityInfo.Columns)
             {
                 col.Visible = hideCol.Contains(col.Name);
@@ -132,7 +132,7 @@ namespace MeltaLor
             if (Exch_Seg.ToUpper() == "E")
             {
                 double.TryParse(Symbol.Value(_token, "SYMBOL_TPRICE"), out temp_spotprice);
-                EventManager.Invoke("SpotPriceUpdate", temp_spotprice.ToString(Symbols.Symbols.PriceFormatString(_token)));
+                OnSpotPriceUpdate(temp_spotprice.ToString(Symbols.Symbols.PriceFormatString(_token)));
             }
             else
             {
@@ -150,7 +150,7 @@ namespace MeltaLor
                         double.TryParse(Data.Index.Value(IndexTokenList.GetIndexPosition(_underlyingtoken), "INDEX_CURRENTVALUE"), out temp_spotprice);
                     else
                         double.TryParse(Symbol.Value(_underlyingtoken, "SYMBOL_TPRICE"), out temp_spotprice);
-                    EventManager.Invoke("SpotPriceUpdate", temp_spotprice.ToString());
+                    OnSpotPriceUpdate(temp_spotprice.ToString());
                 }
             }
             // The spot price is raised before base.OnLoad fires the Load event.
