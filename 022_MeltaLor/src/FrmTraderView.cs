@@ -79,6 +79,8 @@ namespace MeltaLor
         {
             try
             {
+                if (_orderBookUc != null) _orderBookUc.Dispose();
+                if (_tradeBookUc != null) _tradeBookUc.Dispose();
                 tabOrderBook.Controls.Clear();
                 tabTradeBook.Controls.Clear();
                 if (tabControlTop.SelectedIndex == 0)
@@ -109,6 +111,8 @@ namespace MeltaLor
             {
                 // This follows the same pattern as the top tabs. Only positions is given the
                 // product list.
+                if (_viewHoldingUc != null) _viewHoldingUc.Dispose();
+                if (_netPositionUc != null) _netPositionUc.Dispose();
                 tabHoldings.Controls.Clear();
                 tabPositions.Controls.Clear();
                 if (tabCtrlBottom.SelectedIndex == 0)
