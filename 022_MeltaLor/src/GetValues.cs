@@ -168,7 +168,7 @@ namespace MeltaLor
             /// </summary>
             private static string Expdate(string expdate)
             {
-                var cf = System.Globalization.CultureInfo.CreateSpecificCulture("en-UK");
+                var cf = System.Globalization.CultureInfo.InvariantCulture;
                 expdate = DateTime.ParseExact(expdate, "yyyyMMdd", cf).ToString("dd-MM-yyyy");
                 return expdate;
             }
@@ -236,8 +236,8 @@ namespace MeltaLor
 
                 if (posistionType != "" && posistionType.Contains("D"))
                 {
-                    filtVal += " and PositionType='" + posistionType + "'";
-                    filtVal += " or PositionType='N'";
+                    filtVal += " and (PositionType='" + posistionType + "'";
+                    filtVal += " or PositionType='N')";
                 }
 
                 // The zero is compared as the quoted text '0'. "O" adds a net quantity greater
@@ -254,10 +254,10 @@ namespace MeltaLor
                 // Pend/Mod and Can/Rejected skip the single status term above and add their own
                 // status lists here.
                 if (selItemOrdersts != "" && selItemOrdersts.Contains("Pend/Mod"))
-                    filtVal += " and  status='open'  or status='open pending' or status='trigger pending' or status='validation pending' or  status='modify val pend' or status='open' or status='after market order req received' or status='trigger pending' or status='validation pending' or  status='modify after market order req received '";
+                    filtVal += " and  (status='open'  or status='open pending' or status='trigger pending' or status='validation pending' or  status='modify val pend' or status='open' or status='after market order req received' or status='trigger pending' or status='validation pending' or  status='modify after market order req received ')";
 
                 if (selItemOrdersts != "" && selItemOrdersts.Contains("Can/Rejected"))
-                    filtVal += " and  status='complete' or status='rejected' or status='triggered' or status='cancelled' or status='complete' or status='rejected' or status='triggered' or status='cancelled' or status='cancelled after market order' ";
+                    filtVal += " and  (status='complete' or status='rejected' or status='triggered' or status='cancelled' or status='complete' or status='rejected' or status='triggered' or status='cancelled' or status='cancelled after market order') ";
 
 
                 // Strips the first four characters, " and", when the exchange term is absent. For
