@@ -176,6 +176,7 @@ namespace MeltaLor
 
 				while (attempt < MaxRetries)
 				{
+					var connectStarted = DateTime.UtcNow;
 					try
 					{ 
 						// This await returns only when the connection ends without an exception.
@@ -187,6 +188,10 @@ namespace MeltaLor
 					}
 					catch (Exception ex)
 					{
+						if (DateTime.UtcNow - connectStarted > TimeSpan.FromSeconds(Math.Pow(2, MaxRetries) * InitialDelayInSeconds))
+						{
+							attempt = 0;
+						}
 						attempt++;
 						if (attempt >= MaxRetries)
 						{
