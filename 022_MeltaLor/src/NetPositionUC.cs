@@ -356,6 +356,7 @@ namespace MeltaLor
             base.OnHandleDestroyed(e);
             LoginManager.IsTradingWindowOpen = false;
             LoginManager.IsNetPosOpen = false;
+            EventManager.Remove("UpdateSym", UpdateSym);
             EventManager.Remove("CustCol", OnCustCol);
             EventManager.Remove("ThemeChanged", ThemeChanged);
             EventManager.Remove("UpdateNetPosistion", UpdateNetPosistion);
@@ -1085,7 +1086,11 @@ namespace MeltaLor
                     GetOrderPlaceValues(tok, symbol);
                 }
             });
-            if (_squareOffOrderRequests.Count == 0) return;
+            if (_squareOffOrderRequests.Count == 0)
+            {
+                btnSquareOff.Enabled = true;
+                return;
+            }
             string instrument_token = _squareOffOrderRequests[0].InstrumentToken;
 
             string symbolValue = dataGridViewNetPosition.Rows
@@ -1175,7 +1180,7 @@ namespace MeltaLor
         {
             try
             {
-                _isSquareoffAll = false;
+                _isSquareoffAll = true;
                 bool isredirected = false;
                 Helper.IsManualActivity = true;
                 Helper.IsMultipleSquareoff = true;
@@ -1280,7 +1285,7 @@ namespace MeltaLor
                 OmsConfirmBox.Show("Please select one position for conversion", OmsConfirmBox.Buttons.OK, ParentForm);
                 return;
             }
-            if (dataGridViewNetPosition == null || dataGridViewNetPosition.Rows.Count <= _selectedRow)
+            if (dataGridViewNetPosition == null || _selectedRow < 0 || dataGridViewNetPosition.Rows.Count <= _selectedRow)
             {
                 OmsConfirmBox.Show("Please select a position for Conversion", OmsConfirmBox.Buttons.OK, ParentForm);
                 return;
@@ -1416,7 +1421,7 @@ namespace MeltaLor
             else _buyorSell = 1;
 
             int qtyEnteredByUser = 0;
-            if (txtQty.Enabled)
+            if (txtQty.Enabled && !_isSquareoffAll)
             {
                 if (string.IsNullOrEmpty(txtQty.Text))
                 {
