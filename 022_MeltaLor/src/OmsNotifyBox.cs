@@ -107,6 +107,7 @@ namespace MeltaLor
             // Position is computed from the default size before text is set; AutoSize may grow the
             // window past the screen edge for long messages.
             Rectangle r = Screen.GetWorkingArea(mb);
+            mb.StartPosition = FormStartPosition.Manual;
             mb.Location = new Point(r.Right - mb.Size.Width, r.Bottom - mb.Size.Height);
             
             if (owner != null)
