@@ -25,7 +25,7 @@ namespace MeltaLor
                     // only "True" or "False" (any case) and throws on anything else.
                     LoginManager.IsOrderbookRefresh = bool.Parse(list[4]);
                     LoginManager.IsTradebookRefresh = bool.Parse(list[5]);
-                    LoginManager.IsNetpositionRefresh = bool.Parse(list[7]);
+                    LoginManager.IsNetpositionRefresh = bool.Parse(list[6]);
                     LoginManager.DefaultExchange = list[18];
                     LoginManager.DefaultSegment = list[19];
                     LoginManager.DefaultOrderQty = list[20];
