@@ -54,9 +54,11 @@ namespace MeltaLor
         }
         private static float RoundToTickSizeUp(float price, float tickSize)
         {
-            // Moves up to the next tick multiple. For example, 490.03 with a tick of 0.05 gives
-            // 490.05.
-            return price + (tickSize - (price % tickSize));
+            // Moves up to the tick multiple at or above the price. For example, 490.03 with a tick of 0.05 gives
+            // 490.05. A tick such as 0.05 has no exact float, so a price on a multiple can leave a
+            // tiny remainder instead of 0; that too counts as on the tick.
+            float remainder = price % tickSize;
+            return remainder < tickSize / 1000f ? price : price + (tickSize - remainder);
         }
         private static float RoundToTickSizeDown(float price, float tickSize)
         {
