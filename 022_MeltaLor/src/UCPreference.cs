@@ -19,7 +19,7 @@ namespace MeltaLor
     public class UCPreference : UserControl
     {
         /// <summary>
-        /// Static, so every instance and the static getters share it. It changes only through
+        /// Static, so every instance shares it. It changes only through
         /// cRadioButton1_CheckedChanged and is saved as field 23.
         /// </summary>
         public static bool _OrderconfirmationSound = true;
@@ -67,8 +67,8 @@ namespace MeltaLor
             SetStoreddata();
         }
         /// <summary>
-        /// Returns true when no record is stored or when it has fewer than 27 fields. Otherwise it
-        /// returns the in-memory flag, not the stored field 23.
+        /// Returns true when no record is stored, when it has fewer than 24 fields, or when field 23
+        /// is not a valid boolean. Otherwise it returns the stored field 23.
         /// </summary>
         public static bool GetOrderConfirmationSound()
         {
@@ -81,11 +81,12 @@ namespace MeltaLor
             else
             {
                 string[] oData = data.Split(new string[] { "," }, StringSplitOptions.None);
-                if (oData.Length < 27)
+                if (oData.Length < 24)
                     return true;
                 else
                 {
-                    if (_OrderconfirmationSound == true)
+                    bool storedSound;
+                    if (!Boolean.TryParse(oData[23], out storedSound) || storedSound == true)
                         return true;
                     else
                         return false;
