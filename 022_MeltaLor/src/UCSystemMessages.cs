@@ -129,12 +129,12 @@ namespace MeltaLor
 
         private void LoadSystemMsg(string sysMsg)
         {
-            SysMsgs.Clear();
+            txtMsg.Clear();
             foreach (var entry in SysMsgs)
             {
                 foreach (var m in entry.Value.ToString().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    if (entry.ToString().ToLower() == "order")
+                    if (entry.Key.ToLower() == "order")
                     {
                         BuySellTextcolor(m);
                     }
@@ -153,7 +153,7 @@ namespace MeltaLor
             // ContainsKey before reading it.
             if (!SysMsgs.ContainsKey("Order")) { SysMsgs.Add("Order", new StringBuilder()); }
             SysMsgs["Order"].AppendLine(rSmsg);
-            BuySellTextcolor(rSmsg);
+            if (tabMsgType.SelectedIndex == 0) { BuySellTextcolor(rSmsg); }
         }
         private void BuySellTextcolor(string msg)
         {
