@@ -965,7 +965,7 @@ namespace MeltaLor
 
         private void btnSquareOffAll_Click(object sender, EventArgs e)
         {
-            this._isSquareoffAll = false;
+            this._isSquareoffAll = true;
             Helper.IsHoldingMultipleSquareoff = true;
             Helper.IsManualActivity = true;
             if (this.dataGridViewHolding == null || this.dataGridViewHolding.Rows.Count <= 0)
@@ -1432,18 +1432,25 @@ namespace MeltaLor
                     return;
                 }
 
+                if (this._dtViewHolding == null || this._dtViewHolding.Rows.Count <= 0) { return; }
+
                 if (OmsApi.HoldingSorterId < 1)
                 {
-                    // Every value in the column must be numeric text. double.Parse throws on an
-                    // empty or non-numeric cell, and CopyToDataTable throws when the table has no
-                    // rows.
-                    this._dtViewHolding = this._dtViewHolding.AsEnumerable().OrderBy(r => double.Parse(r.Field<string>(this._defaultSortCoumnName))).CopyToDataTable();
+                    // An empty or non-numeric cell sorts as 0, and a table with no rows is left
+                    // unsorted.
+                    this._dtViewHolding = this._dtViewHolding.AsEnumerable().OrderBy(r => this.ParseSortValue(r, this._defaultSortCoumnName)).CopyToDataTable();
                 }
                 else
                 {
-                    this._dtViewHolding = this._dtViewHolding.AsEnumerable().OrderByDescending(r => double.Parse(r.Field<string>(this._defaultSortCoumnName))).CopyToDataTable();
+                    this._dtViewHolding = this._dtViewHolding.AsEnumerable().OrderByDescending(r => this.ParseSortValue(r, this._defaultSortCoumnName)).CopyToDataTable();
                 }
             }
+        }
+        private double ParseSortValue(DataRow row, string colName)
+        {
+            double result;
+            double.TryParse(Convert.ToString(row[colName]), out result);
+            return result;
         }
         public DataTable ReSort(DataTable dataTable, string colName, string sortdirection)
         {
