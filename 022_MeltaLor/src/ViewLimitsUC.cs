@@ -121,7 +121,6 @@ namespace MeltaLor
                 rbopComodity.Visible =true;
                 rboEquity.Checked = true;
             }
-            LoadXl();
             SetPreferencevalue();
             btnGetLimits_Click(null, null);
             base.OnLoad(e);
@@ -191,6 +190,7 @@ namespace MeltaLor
                 RightAlignColumns();
                 dgvRmsLimit.Refresh();
                 btnGetLimits.Enabled = true;
+                btnRefresh.Enabled = true;
             }
             catch (Exception)
             {
@@ -363,7 +363,7 @@ namespace MeltaLor
         {
             base.OnHandleDestroyed(e);
             LoginManager.IsTradingWindowOpen = false;
-            EventManager.Remove("CustCol", OnCustCol);
+            EventManager.Remove("CustCol", OnCustColum);
             EventManager.Remove("ThemeChanged", ThemeChanged);
             SaveGridProperties();
         }
