@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.WebSockets;
 using System.Text;
 using System.Threading;
@@ -40,16 +41,22 @@ namespace MeltaLor
                     // answered here, so the task then completes normally.
                     while (client.State == WebSocketState.Open)
                     {
-                        // A fresh 4096-byte buffer per read; EndOfMessage is not checked, so a
-                        // frame longer than this arrives in pieces and each piece is parsed on its
-                        // own, which makes the JSON parse fail in checkOrderUpdate.
+                        // A fresh 4096-byte buffer per message; reads continue until EndOfMessage,
+                        // so a message longer than this is gathered whole before it is parsed.
                         var buffer = new ArraySegment<byte>(new byte[4096]);
                         var result = await client.ReceiveAsync(buffer, CancellationToken.None);
+                        var received = new MemoryStream();
+                        received.Write(buffer.Array, 0, result.Count);
+                        while (!result.EndOfMessage)
+                        {
+                            result = await client.ReceiveAsync(buffer, CancellationToken.None);
+                            received.Write(buffer.Array, 0, result.Count);
+                        }
                         if (result.MessageType == WebSocketMessageType.Text)
                         {
-                            // Only result.Count bytes are valid; decoding the whole array would
-                            // append zero bytes to the message.
-                            var message = Encoding.UTF8.GetString(buffer.Array, 0, result.Count);
+                            // Only the received bytes are valid; decoding the whole buffer array
+                            // would append zero bytes to the message.
+                            var message = Encoding.UTF8.GetString(received.ToArray());
                             Logs.Debug($"Order updates Received: {message}");
                             checkOrderUpdate(message);
                         }
