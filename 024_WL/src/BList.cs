@@ -31,22 +31,10 @@ namespace WL
             var reqTokens = new List<int>();
             foreach (int token in tokens.Where(BList.IsTokenValid))
             {
-                // ContainsKey then TryAdd is not atomic, so two callers adding the same new token
-                // at once may both see it missing; one TryAdd then fails and that use goes
-                // uncounted.
-                if (!BestTokens.ContainsKey(token))
-                {
-                    BestTokens.TryAdd(token, 1);
+                // AddOrUpdate adds or increments the count atomically; a result of 1 means the
+                // token was not counted before.
+                if (BestTokens.AddOrUpdate(token, 1, (key, c) => c + 1) == 1)
                     reqTokens.Add(token);
-                }
-                else
-                {
-                    int count;
-                    BestTokens.TryGetValue(token, out count);
-                    // TryUpdate succeeds only if the count is still the value just read; if
-                    // another thread changed it in between, this increment is silently lost.
-                    BestTokens.TryUpdate(token, count + 1, count);
-                }
             }
             return reqTokens;
         }
@@ -62,18 +50,20 @@ namespace WL
             foreach (int token in tokens.Where(BList.IsTokenValid).Where(new Func<int, bool>(BestTokens.ContainsKey)))
             {
                 int count;
-                BestTokens.TryGetValue(token, out count);
                 // A count of 3 becomes 2 and stays subscribed; a count of 1 drops the entry and
                 // queues the token for the unsubscribe request.
-                if (count > 1)
+                while (BestTokens.TryGetValue(token, out count))
                 {
-                    BestTokens.TryUpdate(token, count - 1, count);
-                }
-                else
-                {
-                    int removeCount;
-                    BestTokens.TryRemove(token, out removeCount);
-                    reqTokens.Add(token);
+                    if (count > 1)
+                    {
+                        if (BestTokens.TryUpdate(token, count - 1, count))
+                            break;
+                    }
+                    else if (((ICollection<KeyValuePair<int, int>>)BestTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                    {
+                        reqTokens.Add(token);
+                        break;
+                    }
                 }
             }
             if (reqTokens.Count <= 0)
