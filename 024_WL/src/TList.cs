@@ -14,8 +14,7 @@ namespace WL
     public class TList
     {
         /// <summary>
-        /// AList is guarded by lk in DoAList, DoRList and MkList; ViewWS and FilterViewList are
-        /// not.
+        /// AList is guarded by lk in DoAList, DoRList and MkList; ViewWS is not.
         /// </summary>
         private static readonly List<int> AList = new List<int>();
         private static readonly List<int> ViewList = new List<int>();
@@ -34,7 +33,10 @@ namespace WL
             if (!proceed || AList == null)
                 return;
             string[] ars = WList.GetWL();
-            AList.Clear();
+            lock (lk)
+            {
+                AList.Clear();
+            }
             if (ars == null || ars.Length == 0)
                 return;
             for (int i=0; i<ars.Length; i++)
@@ -273,22 +275,25 @@ namespace WL
             if (AllViewList == null || ViewList == null)
                 return;
 
-            ViewList.Clear();
-            // Tokens already stored are checked again, so a market or segment switched off drops
-            // out of ViewList on the next rebuild.
-            foreach (var dickL in AllViewList.Values)
+            lock (lk)
             {
-                foreach (var LList in dickL.Values)
+                ViewList.Clear();
+                // Tokens already stored are checked again, so a market or segment switched off drops
+                // out of ViewList on the next rebuild.
+                foreach (var dickL in AllViewList.Values)
                 {
-                    foreach (var tk in LList)
+                    foreach (var LList in dickL.Values)
                     {
-                        int mid = Symbols.MarketID(tk);
-                        int segid = Symbols.Segment(tk);
-                        bool isactivemktset = UC.IsActiveMarket(mid);
-                        bool issegsub = UC.SegmentSubscription(segid);
-                        if (isactivemktset && issegsub && !ViewList.Contains(tk))
+                        foreach (var tk in LList)
                         {
-                            ViewList.Add(tk);
+                            int mid = Symbols.MarketID(tk);
+                            int segid = Symbols.Segment(tk);
+                            bool isactivemktset = UC.IsActiveMarket(mid);
+                            bool issegsub = UC.SegmentSubscription(segid);
+                            if (isactivemktset && issegsub && !ViewList.Contains(tk))
+                            {
+                                ViewList.Add(tk);
+                            }
                         }
                     }
                 }
