@@ -397,6 +397,7 @@ namespace WL
                 if (ii >= inFrml.Length)
                 {
                     // pop & append the top of the _stack to the _postfix variable
+                    if (_tos < 0) break;
                     _postfix += _stack[_tos];
                     _stack[_tos] = '\x0000';
                     _tos--;
@@ -651,11 +652,16 @@ namespace WL
 			{
 				return;
 			}
+		    var newItems = new List<int>(items);
 		    if (wlItems.ContainsKey(wlName))
 		    {
 		        wlItems[wlName].Clear();
 		    }
-		    items.ForEach(t =>
+		    else
+		    {
+		        wlItems[wlName] = new List<int>();
+		    }
+		    newItems.ForEach(t =>
 		        {
 		            wlItems[wlName].Add(t);
 		        });
@@ -811,6 +817,10 @@ namespace WL
 			if ( wlName == "Default 30" )
 			{
 				wlName = "My Watch1";
+			}
+			if ( wlName == "My Watch1" && !wlItems.ContainsKey( wlName ) && wlItems.ContainsKey( "Default 30" ) )
+			{
+				wlName = "Default 30";
 			}
 			if ( !wlItems.ContainsKey( wlName ) )
 			{
