@@ -27,10 +27,11 @@ namespace X.Pack
             {
                 // Opening with a path and no append flag overwrites the log, so only the latest
                 // write failure is kept.
-                using (StreamWriter w = new StreamWriter("C:\\inetpub\\wwwroot\\XcLog.txt"))
+                using (StreamWriter w = new StreamWriter(Path.Combine(Path.GetTempPath(), "XcLog.txt")))
                 {
                     w.WriteLine("Error in Xceed Compression:" + ex.ToString() );
                 }
+                throw;
                 
             }
             finally
