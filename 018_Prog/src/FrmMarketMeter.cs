@@ -1089,10 +1089,10 @@ namespace Prog
             Screen[] screens = Screen.AllScreens;
             for (var i = 0; i < screens.Length; i++)
             {
-                if (screens[i].Bounds.Contains(Settings.Default.MarketMeterWinLocation) || i != (screens.Length - 1))
+                if (screens[i].Bounds.Contains(Settings.Default.MarketMeterWinLocation))
                     break;
 
-                else
+                else if (i == screens.Length - 1)
                 {
                     // Reset returns every setting in Settings.Default to its default, not just the
                     // market meter ones.
