@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Prog;
 using Xunit;
 
@@ -14,8 +15,14 @@ namespace Tests
             // The search stops once its bracket is narrower than 0.0005.
             Assert.Equal(0.20, ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, 3.2524, 0, 0), 3);
             Assert.Equal(0.20, ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, 0.4603, 0, 1), 3);
-            // A negative input has no volatility: 0.
+            // A dividend yield of 10% makes the carry r - q nil: d1 = (ln 1.05 + 0.02 * 0.2) /
+            // (0.2 * sqrt 0.2) = 0.5902, d2 = 0.5008, call = (42 N(d1) - 40 N(d2)) e^-0.02 = 2.6217.
+            Assert.Equal(0.20, ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, 2.6217, 0.10, 0), 3);
+            // A negative input, or a premium above the underlying that no volatility reaches, has
+            // no volatility: 0 (for the premium, the search doubled its guess without end).
             Assert.Equal(0, ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, -1, 0, 0));
+            var search = Task.Run(() => ImpliedVolatilityCalc.GetImpliedVolatility(42, 40, 0.10, 73.05, 50, 0, 0));
+            Assert.True(search.Wait(10000) && search.Result == 0);
         }
     }
 }
