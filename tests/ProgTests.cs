@@ -247,8 +247,8 @@ namespace Tests
 
         /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
-        /// comes back, of its type and at its place and size (in its own domain: Load starts the
-        /// list of open windows afresh).
+        /// comes back, of its type and at its place and size, but one with no event source, which
+        /// is left out (in its own domain: Load starts the list of open windows afresh).
         /// </summary>
         [Fact]
         public void AWorkspaceSavedAndLoadedBackHoldsItsWindows()
@@ -260,9 +260,11 @@ namespace Tests
                 Themes.LoadTheme(0);
                 var ws = new MDIWorkSpace();
                 ws.Create("FrmMBLowEnd", NullEventSource.Source);
+                // Help > About opens its window with no event source: Save leaves it out whole.
+                ws.Create("FrmAbout", (IEventSource)null);
                 ws.Create("SubScriptionStatus", NullEventSource.Source);
                 WorkSpace.wsforms[0].Bounds = new Rectangle(10, 20, 400, 300);
-                WorkSpace.wsforms[1].Bounds = new Rectangle(50, 60, 500, 350);
+                WorkSpace.wsforms[2].Bounds = new Rectangle(50, 60, 500, 350);
                 string layout = ws.Save();
                 foreach (var f in WorkSpace.wsforms.Take(WorkSpace.nforms).ToList()) f.Close();
 
@@ -273,6 +275,31 @@ namespace Tests
             });
             Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "SubScriptionStatus {X=50,Y=60,Width=500,Height=350}" },
                 (string[])domain.GetData("loaded"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// Market Meter's tiles, largest first: falls shade coral, zeros clear and rises green. A
+        /// tile that moves from zero to a rise turns green, and a zero among more falls than rises
+        /// is cleared.
+        /// </summary>
+        [Fact]
+        public void MarketMeterShadesEachTileBySignAfterAnUpdate()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                var meter = new MarketMeterCtrl();
+                foreach (var (name, value) in new[] { ("A", -2f), ("B", -1f), ("C", 0f), ("D", 0f) })
+                    meter.AddElement(name, value);
+                meter.ReDraw();
+                meter.UpdateElement("D", 3, false);
+                AppDomain.CurrentDomain.SetData("tiles", meter.MainPanel.Controls.Cast<Control>()
+                    .Select(c => c.Text.Split('\r')[0] + " " + c.BackColor.Name).ToArray());
+            });
+            // Colours as hex alpha and RGB: sea green 2e8b57 opaque, white ffffff clear, light
+            // coral f08080 at 5 and 125.
+            Assert.Equal(new[] { "D ff2e8b57", "C ffffff", "B 5f08080", "A 7df08080" }, (string[])domain.GetData("tiles"));
             AppDomain.Unload(domain);
         }
     }
