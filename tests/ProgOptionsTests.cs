@@ -45,6 +45,27 @@ namespace Tests
             Assert.Equal(-0.2079, Box(calc, "txtDeltaPut"));
         }
 
+        /// <summary>
+        /// The "-" the calculator puts in the volatility box when the scanner has no figure: Calculate
+        /// shows the format message and no prices, rather than pricing at zero volatility. The
+        /// variance panel's Calculate leaves a mistyped volatility aside.
+        /// </summary>
+        [Fact]
+        public void AVolatilityThatIsNotANumberPricesNothing()
+        {
+            var calc = new OptionsCalculator();
+            Calculate(calc, "42", "40", "73", "10", "-");
+            Assert.Equal(new[] { "", "" }, new[] { Field<TextBox>(calc, "txtCall").Text, Field<TextBox>(calc, "txtPut").Text });
+
+            // Disposed, so that the panel's refresh timer stops with the test.
+            using (var variance = new OptionVariance(0, new System.Collections.Generic.List<int>(), ""))
+            {
+                ((TextBox)typeof(OptionVariance).GetField("inputInterestRate1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(variance)).Text = "2O";
+                typeof(OptionVariance).GetMethod("btnCal_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(variance, new object[] { null, EventArgs.Empty });
+            }
+        }
+
         [Fact]
         public void BinomialTreePricesAmericanAndEuropeanOptionsAsWorkedByHand()
         {

@@ -246,6 +246,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// My Portfolio lists each full line of the user's holdings file (number, ticker, quantity,
+        /// cost): a line that lacks its cost is passed over, and the lines after it still show.
+        /// </summary>
+        [Fact]
+        public void MyPortfolioListsTheHoldingsAfterALineWithoutItsCost()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                File.WriteAllText(LoginManager.AllUsersPath + "\\Data\\" + LoginManager.UserName + ".txt",
+                    "1\tRELIANCE\t10\r\n2\tRELIANCE\t5\t2400\r\n3\tRELIANCE\t8\t2450.5\r\n");
+                AppDomain.CurrentDomain.SetData("rows", Private<Table>(new MyPortfolio(), "tbl").RowCount);
+            });
+            Assert.Equal(2, (int)domain.GetData("rows"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
         /// comes back, of its type and at its place and size, but one with no event source, which
         /// is left out (in its own domain: Load starts the list of open windows afresh).
