@@ -756,7 +756,8 @@ namespace Prog
 				List<int> fnotok = Symbols.Symbols.FODerivative(_mid);
 				if ((fnotok != null && fnotok.Count <= FeatureMaster.TotalSymbol))
 				{
-					cboindices.Items.Add("All Markets");
+					cboindices.Items.Remove("All Markets");
+					cboindices.Items.Insert(0, "All Markets");
 				}
 				else
 				{
