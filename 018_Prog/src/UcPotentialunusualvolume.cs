@@ -603,7 +603,11 @@ namespace Prog
             if (_mid == 3)
             {
                 var t = Symbols.Symbols.FODerivative(_mid);
-                if (t != null && t.Count <= FeatureMaster.TotalSymbol) cboindices.Items.Add("All Markets");
+                if (t != null && t.Count <= FeatureMaster.TotalSymbol)
+                {
+                    cboindices.Items.Remove("All Markets");
+                    cboindices.Items.Insert(0, "All Markets");
+                }
             }
             if (j != null && j.Length > 0)
             {
