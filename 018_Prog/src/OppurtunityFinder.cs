@@ -1004,7 +1004,10 @@ namespace Prog
             {
                 List<int> idxtokenslist = Symbols.Symbols.FODerivative(_mid);
                 if (idxtokenslist != null && idxtokenslist.Count <= FeatureMaster.TotalSymbol)
-                    cboSectors.Items.Add("All Markets");
+                {
+                    cboSectors.Items.Remove("All Markets");
+                    cboSectors.Items.Insert(0, "All Markets");
+                }
             }
 
             if (Msecindices != null && Msecindices.Length != 0)
