@@ -533,7 +533,10 @@ namespace Evviro
                 var idxlist = SIMap.Indices(_mid, "SR");
                 List<int> tkn = Symbols.Symbols.FODerivative(_mid);
                 if (tkn != null && tkn.Count <= FeatureMaster.TotalSymbol)
-                    cboIndex.Items.Add("All Markets");
+                {
+                    cboIndex.Items.Remove("All Markets");
+                    cboIndex.Items.Insert(0, "All Markets");
+                }
                 if (idxlist != null && idxlist.Length > 0)
                 {
                     Array.Sort(idxlist);
