@@ -2861,7 +2861,7 @@ namespace Prog
 				{
 					p.Y = p.Y - (_pnlSnap.Height + 25);
 				}
-				_pnlSnap.Location = p;
+				_pnlSnap.Location = AppForm.PointToClient(p);
 				_pnlSnap.Visible = true;
 				_pnlSnap.BringToFront();
 			}
