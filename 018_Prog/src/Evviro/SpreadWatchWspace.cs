@@ -1202,7 +1202,7 @@ namespace Evviro
           loc.Y = loc.Y - (_pnlSnap.Height + 25);
         }
 
-        _pnlSnap.Location = loc;
+        _pnlSnap.Location = AppFrame.AppForm.PointToClient(loc);
         _pnlSnap.Visible = true;
         _pnlSnap.BringToFront();
       }
