@@ -904,7 +904,8 @@ namespace Prog
                     cboindices.Items.Clear();
                     var wll = WList.GetWL().Where(wl => wl != "FAVSCRIPS");
                     foreach (var s in wll) cboindices.Items.Add(s);
-                    cboindices.SelectedIndex = 0;
+                    if (cboindices.Items.Count > 0)
+                        cboindices.SelectedIndex = 0;
                 }
 
             }
