@@ -235,8 +235,9 @@ namespace Controls
                     m_streamWriter.Write(sbHeaderNRow);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ConfirmBox.Show(ex.Message);
             }
 
         }
