@@ -284,8 +284,9 @@ namespace Controls
                     csvWriter.Write(content);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ConfirmBox.Show(ex.Message);
             }
         }
         #endregion
