@@ -453,11 +453,14 @@ namespace Prog
             try
             {
                 // FileMode.Create overwrites an existing file. The text is written as UTF-16, and
-                // any write error is swallowed.
+                // a write error is shown to the user.
                 using (var writer = new StreamWriter(new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite), Encoding.Unicode))
                     writer.Write(allrows);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ConfirmBox.Show(ex.Message);
+            }
         }
         void tbl_PaintCell(PaintCellArgs e)
         {
