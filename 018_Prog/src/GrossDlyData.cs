@@ -710,7 +710,7 @@ namespace Prog
             try
             {
                 // FileMode.Create overwrites an existing file, and the text is written as UTF-16.
-                // Errors while writing are caught and no message is shown.
+                // A write error is shown to the user.
                 TextWriter textWriter = new StreamWriter(new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite), Encoding.Unicode);
                 using (textWriter)
                 {
@@ -718,7 +718,10 @@ namespace Prog
                 }
 
             }
-            catch{}
+            catch (Exception ex)
+            {
+                ConfirmBox.Show(ex.Message);
+            }
         }
 
         protected override void OnLoad(EventArgs e)
