@@ -281,8 +281,9 @@ namespace Prog
                     sw.Write(output);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ConfirmBox.Show(ex.Message);
             }
         }
 
