@@ -568,15 +568,17 @@ namespace Prog
             var newcmpRawData = headerrow + "\r\n" + sb;
             try
             {
-                // FileMode.Create overwrites an existing file; write errors are swallowed with no
-                // message.
+                // FileMode.Create overwrites an existing file; a write error is shown to the user.
                 using (var myStream = new StreamWriter(new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite), Encoding.Unicode))
                 {
 
                     myStream.Write(newcmpRawData);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ConfirmBox.Show(ex.Message);
+            }
         }
         private void tc_SelectedIndexChanged(object sender, EventArgs e)
         {
