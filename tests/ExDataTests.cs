@@ -54,6 +54,31 @@ namespace Tests
             Assert.Equal(2000f, Stockperfrce.Get1yrclose(TestMaster.Reliance));
         }
 
+        /// <summary>
+        /// Top Stocks History reads the file's dot decimals under a comma-decimal locale too (they
+        /// lost their point there).
+        /// </summary>
+        [Fact]
+        public void TopStocksHistoryReadsDotDecimalsUnderACommaLocale()
+        {
+            TestMaster.Load();
+            WriteData("1.TSH.txt", X.Pack.Compression.Compress(
+                "TOP STOCKS HISTORY\r\nName,Close,1W,1M,3M,6M,1Y,W,M,Q,Y,L\r\nRELIANCE,2500.5,1.5,2,3,4,5,6,7,8,9,10\r\n"));
+            var reader = new Prog.TSHFileRead();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                reader.FileRead(LoginManager.AllUsersPath + "\\Data\\1.TSH.txt", 1);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(2500.5f, reader.TSHHistory[TestMaster.Reliance].LClose);
+            Assert.Equal(1.5f, reader.TSHHistory[TestMaster.Reliance].WkChgp);
+        }
+
         [Fact]
         public void TheSurveillanceFileGivesAStocksStage()
         {

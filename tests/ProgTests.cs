@@ -191,6 +191,33 @@ namespace Tests
         }
 
         /// <summary>
+        /// Put/Call Ratio: a refresh pass on the window's own thread hands the repaint to the UI
+        /// thread and goes on, so a market chosen meanwhile on the UI thread gets the lock (the
+        /// pass waited for the UI thread while it held the lock, and the window froze).
+        /// </summary>
+        [Fact]
+        public void APutCallRatioPassOnItsThreadDoesNotWaitForTheUiThread()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                using (var window = new PutcallRatio(true, true))
+                {
+                    var handle = window.Handle;
+                    typeof(PutcallRatio).GetField("_ctok", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new List<int> { TestMaster.Reliance });
+                    var pass = new Thread(() => typeof(PutcallRatio).GetMethod("DisplayPutCallRatio", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null)) { IsBackground = true };
+                    pass.Start();
+                    AppDomain.CurrentDomain.SetData("done", pass.Join(5000));
+                    Application.DoEvents();
+                }
+            });
+            Assert.True((bool)domain.GetData("done"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// A user at gold or below filters All Time and Sales on a watch list: the window opens on
         /// the first list's scrips (it chose the first exchange of the list it had just emptied,
         /// and its load stopped there).
