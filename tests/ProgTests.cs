@@ -242,6 +242,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// Rollover's Watch List entry, chosen by a user who has no watch lists, leaves the list
+        /// of watch lists empty (it selected the first of none, and the handler threw).
+        /// </summary>
+        [Fact]
+        public void RolloversWatchListEntryWithNoWatchListsLeavesTheListEmpty()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                using (var window = new RollOver(true))
+                {
+                    var market = Private<ComboBox>(window, "cbomarket");
+                    market.SelectedIndex = market.Items.Count - 1;
+                    AppDomain.CurrentDomain.SetData("lists", Private<ComboBox>(window, "cboSelWl").Items.Count);
+                }
+            });
+            Assert.Equal(0, (int)domain.GetData("lists"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// FII Activities shows the net investment of each row of its file, wherever a Totals line
         /// stands: that row is left blank (its empty figure was parsed, and the grid's painting
         /// failed).
