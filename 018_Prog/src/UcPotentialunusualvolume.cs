@@ -254,7 +254,7 @@ namespace Prog
 
         private void tblrising_Click(object sender, EventArgs e)
         {
-            if (fallingrowindex >= 0 && _tblfalling.Grid.Rows.Count>0)
+            if (fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
             {
                 _tblfalling.AllowRowSelect = true;
                 _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
@@ -563,7 +563,8 @@ namespace Prog
                 cboindices.Items.Clear();
                 cboindices.Enabled = true;
                 cboindices.Items.AddRange(WL.WList.GetWL());
-                cboindices.SelectedIndex = 0;
+                if (cboindices.Items.Count > 0)
+                    cboindices.SelectedIndex = 0;
             }
             // For market ID 3 the note describes a single multiple of average daily volume and the
             // cap filter is disabled.
@@ -813,8 +814,8 @@ namespace Prog
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
         /// <summary>
-        /// Runs on the UI thread from the 30-second loop and on pool threads from the tasks. Only
-        /// the table refresh is marshalled to the UI thread.
+        /// Runs on the UI thread, from the 30-second loop and from the tasks' continuations, so
+        /// the lists are never filled from two threads at once.
         /// </summary>
         private void CalculateRisingfallingpotentialvol()
         {
@@ -1022,7 +1023,7 @@ namespace Prog
             Task.Factory.StartNew(MultimarketFileread).ContinueWith(t =>
                 {
                     CalculateRisingfallingpotentialvol();
-                }).ContinueWith(t =>
+                }, TaskScheduler.FromCurrentSynchronizationContext()).ContinueWith(t =>
                     {
                         if (InvokeRequired)
                         {
