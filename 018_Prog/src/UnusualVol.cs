@@ -294,14 +294,14 @@ namespace Prog
             }
             else if (risingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex < _tblrising.Grid.Rows.Count)
                 {
 
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
                     tblrising_RowSelectionChanged(risingrowindex);
 
                 }
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
                 {
 
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
@@ -310,14 +310,14 @@ namespace Prog
             }
             else if (fallingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
                 {
 
 
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
                     tblrising_RowSelectionChanged(risingrowindex);
                 }
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex < _tblfalling.Grid.Rows.Count)
                 {
 
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
