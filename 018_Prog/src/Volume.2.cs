@@ -761,7 +761,8 @@ namespace Prog
             cboIdx.Items.Clear();
             // The watchlist entry lists watchlist names in place of indices and selects the first.
             cboIdx.Items.AddRange(WList.GetWL());
-            cboIdx.SelectedIndex = 0;
+            if (cboIdx.Items.Count > 0)
+                cboIdx.SelectedIndex = 0;
         }
         private void btnHis_Click(object sender, EventArgs e)
         {
