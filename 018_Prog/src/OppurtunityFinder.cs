@@ -1123,7 +1123,8 @@ namespace Prog
 					cboSectors.Enabled = true;
 
                     cboSectors.Items.AddRange(WList.GetWL());
-                    cboSectors.SelectedIndex = 0;
+                    if (cboSectors.Items.Count > 0)
+                        cboSectors.SelectedIndex = 0;
                 }
                 
             }
@@ -1135,7 +1136,8 @@ namespace Prog
                 cboSectors.Enabled = true;
 
                 cboSectors.Items.AddRange(WList.GetWL());
-                cboSectors.SelectedIndex = 0;
+                if (cboSectors.Items.Count > 0)
+                    cboSectors.SelectedIndex = 0;
             }
 
             btnScan.Enabled = true;
