@@ -502,7 +502,8 @@ namespace Evviro
             {
                 cboIndex.Items.Clear();
                 cboIndex.Items.AddRange(WL.WList.GetWL());
-                cboIndex.SelectedIndex = 0;
+                if (cboIndex.Items.Count > 0)
+                    cboIndex.SelectedIndex = 0;
             }
             RefreshTable();
         }
