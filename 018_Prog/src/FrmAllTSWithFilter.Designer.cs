@@ -1063,7 +1063,8 @@ namespace Prog
                 _cboindex.Enabled = true;
                 _cboindex.Items.Clear();
                 _cboindex.Items.AddRange(WList.GetWL());
-                _cboindex.SelectedIndex = 0;
+                if (_cboindex.Items.Count > 0)
+                    _cboindex.SelectedIndex = 0;
                 _cboInstrument.Enabled = false;
             }
             EnableDisableIndexCombo();
