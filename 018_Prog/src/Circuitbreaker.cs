@@ -314,7 +314,8 @@ namespace Prog
                 _mid = 0;
                 cboindices.Items.Clear();
                 cboindices.Items.AddRange(WL.WList.GetWL());
-                cboindices.SelectedIndex = 0;
+                if (cboindices.Items.Count > 0)
+                    cboindices.SelectedIndex = 0;
             }
         }
         private void PopulateSectors()
