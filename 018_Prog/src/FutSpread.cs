@@ -416,7 +416,8 @@ namespace Prog
                 _mid = 0;
                 cboSelWl.Items.Clear();
                 cboSelWl.Items.AddRange(WList.GetWL());
-                cboSelWl.SelectedIndex = 0;
+                if (cboSelWl.Items.Count > 0)
+                    cboSelWl.SelectedIndex = 0;
             }
         }
 
