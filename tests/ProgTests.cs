@@ -263,6 +263,53 @@ namespace Tests
         }
 
         /// <summary>
+        /// Trades of 100 x 10 at 09:15, 102 x 30 at 09:16 and 104 x 20 at 09:21: the T &amp; S
+        /// summary lists each price although a second summary opens on a symbol with no trades
+        /// (the two shared one table, which the second emptied), and the time and sales' VWAP from
+        /// 09:15 to 09:21 is (1000 + 3060 + 2080) / 60 = 102.33 (the first and last trades were
+        /// left out, giving 102.00).
+        /// </summary>
+        [Fact]
+        public void TheTimeAndSalesWindowsWorkFromEveryTradeOfTheirOwnSymbol()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                var day = new DateTime(2024, 3, 15);
+                Func<int, int, int> time = (h, m) => (int)(day.AddHours(h).AddMinutes(m) - new DateTime(1980, 1, 1)).TotalSeconds;
+                LoginManager.JDTime = time(9, 30);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 15), 10000, 10, 10);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 16), 10200, 30, 40);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 21), 10400, 20, 60);
+                var seen = new List<string>();
+                string prices, vwap;
+                using (var host = new Form { Size = new Size(800, 400) })
+                {
+                    var summary = new TSSummary(TestMaster.Reliance, null, true);
+                    summary.Tbl.PaintCell += e => { if (e.ID == "SYMBOL_TPRICE") seen.Add(e.CellValue); };
+                    host.Controls.Add(summary);
+                    host.Controls.Add(new TSSummary(TestMaster.Reliance + 1, null, true));
+                    var sales = new TqTimeSales(TestMaster.Reliance);
+                    host.Controls.Add(sales);
+                    host.Show();
+                    using (var bitmap = new Bitmap(summary.Tbl.Grid.Width, summary.Tbl.Grid.Height))
+                        summary.Tbl.Grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                    prices = string.Join(",", seen);
+                    Private<MaskedTextBox>(sales, "txtfrom").Text = "09:15";
+                    Private<MaskedTextBox>(sales, "txtTo").Text = "09:21";
+                    typeof(TqTimeSales).GetMethod("btnCalc_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sales, new object[] { null, EventArgs.Empty });
+                    var label = Private<Control>(sales, "lblvwapval");
+                    for (var end = DateTime.Now.AddSeconds(5); DateTime.Now < end && label.Text != "102.33"; Thread.Sleep(50))
+                        Application.DoEvents();
+                    vwap = label.Text;
+                }
+                AppDomain.CurrentDomain.SetData("seen", new[] { prices, vwap });
+            });
+            Assert.Equal(new[] { "104.00,102.00,100.00", "102.33" }, (string[])domain.GetData("seen"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// FII Activities shows the net investment of each row of its file, wherever a Totals line
         /// stands: that row is left blank (its empty figure was parsed, and the grid's painting
         /// failed).
