@@ -134,6 +134,31 @@ namespace Tests
         }
 
         /// <summary>
+        /// Above the diamond level the ticker's Symbols menu offers the watch lists and then each
+        /// active market's indices: with NSE the one active market, NSE is there (the loop stopped
+        /// one market short, so the last active market had no entry).
+        /// </summary>
+        [Fact]
+        public void TheTickersSymbolsMenuOffersEachActiveMarket()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.Entitlement = FeatureMaster.UserDiamond + 1;
+                using (var host = new Form())
+                {
+                    var ticker = new Ticker();
+                    host.Controls.Add(ticker);
+                    host.Show();
+                    var menu = (ToolStripMenuItem)typeof(Ticker).GetField("symbolsToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ticker);
+                    AppDomain.CurrentDomain.SetData("found", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+                }
+            });
+            Assert.Equal(new[] { "Watch List", "NSE" }, (string[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// View > Themes > Dark, then Light: the navigation bar's Symbol label and Quote button
         /// each stand on a background (the first opaque one behind the transparent bar) of the
         /// other shade than their text.
