@@ -310,6 +310,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// The T &amp; S summary chart of twenty prices each traded in the round lot of 100 draws
+        /// fifteen bars, all inside it (every price of a top-fifteen quantity was kept, and the
+        /// five past the fifteen slots stood beyond the right edge).
+        /// </summary>
+        [Fact]
+        public void TheTradesSummaryChartDrawsFifteenBarsWhereQuantitiesTie()
+        {
+            using (var chart = new TnSSummaryChart { Size = new Size(600, 300) })
+            using (var bitmap = new Bitmap(600, 300))
+            {
+                for (int i = 0; i < 20; i++)
+                    chart.Add(100 + i, 100, false, "09:15:00");
+                chart.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                var bars = Private<Rectangle[]>(chart, "allrct");
+                Assert.Equal("15,True", bars.Length + "," + bars.All(r => r.Right <= chart.Width));
+            }
+        }
+
+        /// <summary>
         /// FII Activities shows the net investment of each row of its file, wherever a Totals line
         /// stands: that row is left blank (its empty figure was parsed, and the grid's painting
         /// failed).
