@@ -75,7 +75,7 @@ namespace Prog
             // cboXcg_SelectedIndexChanged, which sets isXchChg so the first Process also filters.
             if (cboXcg.Items.Count > LoginManager.SetDefaultExchangeID)
                 cboXcg.SelectedIndex = LoginManager.SetDefaultExchangeID;
-            mid = UC.GetAciveMktID(cboXcg.SelectedIndex);
+            mid = UC.GetBrokerMktID(cboXcg.SelectedIndex);
             PopulateSectors(mid);
             ToolBarVisible = false;
             ToolBarContainer.Visible = false;
