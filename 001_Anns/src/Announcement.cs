@@ -89,12 +89,12 @@ namespace Anns
             Comboload();
 
             // Guards against a default exchange index beyond the list. SelectedIndex then stays
-            // -1, and GetAciveMktID receives -1.
+            // -1, and GetBrokerMktID receives -1 and gives 0.
             if (_cboxcg.Items.Count > LoginManager.SetDefaultExchangeID)
             {
                 _cboxcg.SelectedIndex = LoginManager.SetDefaultExchangeID;
             }      
-            _mid = MarketInfo.GetAciveMktID(_cboxcg.SelectedIndex);
+            _mid = MarketInfo.GetBrokerMktID(_cboxcg.SelectedIndex);
             _tableLayoutPanel1.RowStyles[0].Height = 24;
 
             // Columns 5 and 6 hold the pop-out and More tool strips, and zero width hides them.
@@ -185,7 +185,7 @@ namespace Anns
             {
                 _cboxcg.SelectedIndex = LoginManager.SetDefaultExchangeID;
             }       
-            _mid = MarketInfo.GetAciveMktID(_cboxcg.SelectedIndex);
+            _mid = MarketInfo.GetBrokerMktID(_cboxcg.SelectedIndex);
             _tableLayoutPanel1.RowStyles[0].Height = 24;
 
             // Landing page: only the pop-out strip is shown. _isLandingPage also limits the table
