@@ -251,7 +251,8 @@ namespace Anns
                 _mid = 0;
                 _cboindices.Items.Clear();
                 _cboindices.Items.AddRange(WList.GetWL());
-                _cboindices.SelectedIndex = 0;
+                if (_cboindices.Items.Count > 0)
+                    _cboindices.SelectedIndex = 0;
                 return;
             }
         }
