@@ -1054,16 +1054,16 @@ namespace Prog
 
 		/// <summary>
 		/// Market cap is total shares × close ÷ 10,000,000, with two decimals. Example: 50,000,000
-		/// shares at a close of 200 gives "1000.00". float.Parse throws on a close that is not
-		/// numeric, and inside UVProcess the catch then ends the whole pass.
+		/// shares at a close of 200 gives "1000.00". A close that is not numeric counts as 0.
 		/// </summary>
 		private string GetMarketCapbyClose(int t)
 		{
 			var ticker = Data.Symbol.Value(t, "Ticker");
 			var mid = Symbols.Symbols.MarketID(t);
 			var total = Symbols.Groups.GetTotalShares(mid, ticker);
-			var close = Data.Symbol.Value(t, "SYMBOL_CLOSE");
-			return (total * float.Parse(close) / 10000000f).ToString("F2");
+			float close;
+			float.TryParse(Data.Symbol.Value(t, "SYMBOL_CLOSE"), out close);
+			return (total * close / 10000000f).ToString("F2");
 		}
 
 		/// <summary>
