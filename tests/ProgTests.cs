@@ -329,6 +329,35 @@ namespace Tests
         }
 
         /// <summary>
+        /// Above the diamond level, a user with no watch lists picks the Watch List entry of the
+        /// exchange in Unusual Volume, its Potential tab, the F&amp;O worksheet and the volume
+        /// scanner: the index list stays empty, and nothing throws (index 0 was set in the empty
+        /// list).
+        /// </summary>
+        [Fact]
+        public void TheWatchListEntryWithNoWatchListsLeavesTheIndexListEmpty()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.Entitlement = FeatureMaster.UserDiamond + 1;
+                UC.BrokerMarket = new List<int> { 1 };
+                var seen = new List<string>();
+                foreach (var (window, exchange, index) in new[] { (new UnusualVol(), "cboxch", "cboindices"),
+                    ((Control)new UcPotentialunusualvolume(false), "cboxch", "cboindices"), (new Volume(), "cboXcg", "cboIdx"),
+                    (new VolumeScanner(), "comBoxExchange", "comBoxIndex") })
+                {
+                    var box = Private<ComboBox>(window, exchange);
+                    box.SelectedIndex = box.Items.Count - 1;
+                    seen.Add(box.SelectedItem + ":" + Private<ComboBox>(window, index).Items.Count);
+                }
+                AppDomain.CurrentDomain.SetData("seen", seen.ToArray());
+            });
+            Assert.Equal(Enumerable.Repeat("Watch List:0", 4), (string[])domain.GetData("seen"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// FII Activities shows the net investment of each row of its file, wherever a Totals line
         /// stands: that row is left blank (its empty figure was parsed, and the grid's painting
         /// failed).
