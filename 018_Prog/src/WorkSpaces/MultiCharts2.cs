@@ -97,6 +97,7 @@ namespace Prog.WorkSpaces
                 
             }
             catch { }
+            base.OnHandleDestroyed(e);
         }
     }
 }
