@@ -159,9 +159,11 @@ namespace Prog.WorkSpaces
         {
             // The order must match the split in LoadComponenets, or the two watch lists swap on
             // reload.
-            Core.Store.Insert("MultiCharts", this._am[0].Typemid + "|" + this._am[1].Typemid);
+            if (Array.IndexOf(this._am, null) < 0)
+                Core.Store.Insert("MultiCharts", this._am[0].Typemid + "|" + this._am[1].Typemid);
             // The token order maps back to pnlChart1 through pnlChart9 on the next load.
             Core.Store.Insert("MultiChartToks", this._painttoks[0].Token + "," + this._painttoks[1].Token + "," + this._painttoks[2].Token + "," + this._painttoks[3].Token + "," + this._painttoks[4].Token + "," + this._painttoks[5].Token + "," + this._painttoks[6].Token + "," + this._painttoks[7].Token + "," + this._painttoks[8].Token);
+            base.OnHandleDestroyed(e);
         }
 
         protected override void Dispose(bool disposing)
