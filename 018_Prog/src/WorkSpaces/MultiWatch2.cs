@@ -141,7 +141,8 @@ namespace Prog.WorkSpaces
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // Saved in the same "top|bottom" form that LoadComponent splits.
-            Store.Insert("MultiWatch2", _am[0].Typemid + "|" + _am[1].Typemid);
+            if (Array.IndexOf(_am, null) < 0)
+                Store.Insert("MultiWatch2", _am[0].Typemid + "|" + _am[1].Typemid);
 
             // Pairs with the Add in LoadComponent so a destroyed panel stops getting chart events.
             EventManager.Remove("ChartSymbolChanged", SymbolViewChanged);
