@@ -39,10 +39,11 @@ namespace Prog.WorkSpaces
         {
             // Stored as the four watchlist names joined by '|' in _am index order. LoadComponent
             // splits this string back into _wp in the same order.
-            Store.Insert("MultiWatch4", _am[0].Typemid + "|" +
-                                        _am[1].Typemid + "|" +
-                                        _am[2].Typemid + "|" +
-                                        _am[3].Typemid);
+            if (Array.IndexOf(_am, null) < 0)
+                Store.Insert("MultiWatch4", _am[0].Typemid + "|" +
+                                            _am[1].Typemid + "|" +
+                                            _am[2].Typemid + "|" +
+                                            _am[3].Typemid);
             base.OnHandleDestroyed(e);
         }
 
