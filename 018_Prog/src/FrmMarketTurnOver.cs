@@ -49,11 +49,13 @@ namespace Prog
             }
             foreach (var screen in Screen.AllScreens)
             {
-                // Only the first screen is examined. The settings are reset only when there is a
-                // single screen and it does not contain the saved location. The bounds already
-                // applied above are not changed by this.
-                if (screen.Bounds.Contains(Properties.Settings.Default.MarketTurnOverWinLocation) || screen != Screen.AllScreens[Screen.AllScreens.Length - 1]) break;
+                // The settings are reset, and their default bounds applied, only when no screen
+                // contains the saved location.
+                if (screen.Bounds.Contains(Properties.Settings.Default.MarketTurnOverWinLocation)) break;
+                if (screen != Screen.AllScreens[Screen.AllScreens.Length - 1]) continue;
                 Properties.Settings.Default.Reset();
+                Location = Properties.Settings.Default.MarketTurnOverWinLocation;
+                Size = Properties.Settings.Default.MarketTurnOverWinSize;
                 break;
             } 
         }
