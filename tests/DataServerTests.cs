@@ -109,5 +109,28 @@ namespace Tests
                 "20240105\t529\t1150\t46.00\t140750", "26000\tNIFTY 50\r\n", 1, 5, "!", "20240105", 1, "09:15:00", "!", "20240103,20240104", 26, "20240103,20240104", true },
                 (object[])domain.GetData("found"));
         }
+
+        /// <summary>
+        /// World Markets' Refresh, run on the window's own thread, fills its four tables from the
+        /// served file: six indices, three commodities, two ADRs and two LME metals.
+        /// </summary>
+        [Fact]
+        public void WorldMarketsRefreshFillsItsTablesFromTheDataServer()
+        {
+            var domain = DataLayerTests.Start(new WebClient().DownloadString("https://localhost/IM/NFM.txt"));
+            domain.DoCallBack(() =>
+            {
+                LoginManager.DataServerIP = FeatureMaster.FMDSIP1;
+                Core.Table.Themes.LoadTheme(0);
+                using (var world = new Prog.WorldMarket())
+                {
+                    typeof(Prog.WorldMarket).GetMethod("btnRefresh_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(world, new object[] { null, EventArgs.Empty });
+                    AppDomain.CurrentDomain.SetData("found", new[] { "tabPageindex", "tabPagecommodity", "tabAdr", "pnlothers" }
+                        .Select(n => world.Controls.Find(n, true)[0].Controls.OfType<System.Windows.Forms.DataGridView>().Single().RowCount).ToArray());
+                }
+            });
+            Assert.Equal(new[] { 6, 3, 2, 2 }, (int[])domain.GetData("found"));
+        }
     }
 }
