@@ -78,6 +78,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// A scrip map record whose face value is not a number (ALPHA's, the first) gets none, and
+        /// the records after it still load: BRAVO's face value and ISIN.
+        /// </summary>
+        [Fact]
+        public void ScripMapRecordsAfterOneWithoutANumericFaceValueStillLoad()
+        {
+            var domain = DataLayerTests.Start(new WebClient().DownloadString("https://localhost/IM/NFM.txt"));
+            domain.DoCallBack(() =>
+            {
+                StartWithSymbolFiles();
+                string file = LoginManager.AllUsersPath + "\\Data\\Syms\\1.ScripMap.dat";
+                string map = X.Pack.Compression.Decompress(System.IO.File.ReadAllBytes(file));
+                System.IO.File.WriteAllBytes(file, X.Pack.Compression.Compress(map.Replace("ALPHA.NS\t10", "ALPHA.NS\tNA")));
+                AppDomain.CurrentDomain.SetData("found", new[] { Symbols.Groups.GetFaceValue(1, "ALPHA"), Symbols.Groups.GetFaceValue(1, "BRAVO"), Symbols.Groups.GetIsinNumber(1, "BRAVO") });
+                DropSymbolFiles();
+            });
+            Assert.Equal(new[] { "", "10.00", "ZZ0000000012" }, (string[])domain.GetData("found"));
+        }
+
+        /// <summary>
         /// The index menu's Underlying Futures and Underlying Options list the index's contracts:
         /// the master's futures, and the options of the nearest expiry, whose underlying is the
         /// token the served index token list gives NIFTY 50.
