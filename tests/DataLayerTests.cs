@@ -95,6 +95,27 @@ namespace Tests
             Assert.Equal(new[] { "RELIANCE", "1", "RELIANCE", "250", "", "" }, (string[])domain.GetData("found"));
         }
 
+        /// <summary>
+        /// A master update's token change (type 0: old token, new token, ticker), applied over the
+        /// cached master, moves the scrip to its new token.
+        /// </summary>
+        [Fact]
+        public void MasterUpdateMovesAScripToItsNewToken()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.DataServerIP = "localhost:8443";
+                WebRequest.RegisterPrefix("https://localhost:8443/IM/1.MasterMxCmp.txt", new MasterServer());
+                Symbols.Symbols.DoInit(new string[4], 0);
+                Symbols.Symbols.DoInit(new[] { "", "", "0|1002885|1002886|RELIANCE", "" }, 1);
+                AppDomain.CurrentDomain.SetData("found", new[] { Symbols.Symbols.Ticker(1002886), Symbols.Symbols.Ticker(1002885) });
+                // The cache goes back to the plain master for the tests after this one.
+                Symbols.Symbols.DoInit(new string[4], 0);
+            });
+            Assert.Equal(new[] { "RELIANCE", "" }, (string[])domain.GetData("found"));
+        }
+
         [Fact]
         public void SnapshotRequestUnpacksTheLZ4Reply()
         {
