@@ -100,8 +100,10 @@ namespace Prog.WorkSpaces
 
         private void OnImageClick(object sender, EventArgs e)
         {
-            // Removes whichever view is showing before the other one is added, so the panel holds
+            // Disposes whichever view is showing before the other one is added, so the panel holds
             // one view at a time.
+            for (int i = pnlTSWMkt.Controls.Count - 1; i >= 0; i--)
+                pnlTSWMkt.Controls[i].Dispose();
             pnlTSWMkt.Controls.Clear();
             if (_isWMkt) { ViewTandS(); return; }
             ViewWorldMkt();
