@@ -60,8 +60,10 @@ namespace Prog.WorkSpaces
 
         private void OnImageClick(object sender, EventArgs e)
         {
-            // Each view adds a filled control to the panel, so the old one is removed first to
+            // Each view adds a filled control to the panel, so the old one is disposed first to
             // keep only one.
+            for (int i = pnlTermsCond.Controls.Count - 1; i >= 0; i--)
+                pnlTermsCond.Controls[i].Dispose();
             pnlTermsCond.Controls.Clear();
             if (_ismap)
             {
@@ -123,6 +125,8 @@ namespace Prog.WorkSpaces
 
         private void OnImageClickRS(object sender, EventArgs e)
         {
+            for (int i = pnlRSPerf.Controls.Count - 1; i >= 0; i--)
+                pnlRSPerf.Controls[i].Dispose();
             pnlRSPerf.Controls.Clear();
             if (_isrs)
             {
