@@ -67,7 +67,7 @@ namespace MeltaLor
             }
 
             // If the saved location lies on no connected screen, every setting in Settings.Default
-            // returns to its default. The location already applied in this load stays.
+            // returns to its default, and so does the window's location.
             var screens = Screen.AllScreens;
             for (int i = 0; i < screens.Length; i++)
             {
@@ -76,6 +76,7 @@ namespace MeltaLor
                 else if (i == screens.Length - 1)
                 {
                     Settings.Default.Reset();
+                    Location = Settings.Default.FundTransferWinLoc;
                     break;
                 }
             }
