@@ -974,8 +974,7 @@ namespace MeltaLor
                 var qtyy = int.Parse(txtQty.Text);
                 if (assetclass != "COM")
                     qtyy = int.Parse(txtQty.Text) * _mktlot;
-                // Anything other than exactly "BUY" is shown as Sell in the confirmation text.
-                var buysell= _buyorSell == "BUY" ? "Buy" : "Sell";
+                var buysell= _buyorSell.ToUpper().StartsWith("B") ? "Buy" : "Sell";
                 
                 if ("true".ToUpper() == "TRUE")
                 {
