@@ -94,15 +94,18 @@ namespace Tests
 
         /// <summary>
         /// A market order of 10 through the order window the program opens for the scrip (the buy
-        /// window, F1, or the sell window, F2; the broker fills it at once); the boxes it raised.
+        /// window, F1, or the sell window, F2; the broker fills it at once), of the product given
+        /// or the window's first; the boxes it raised.
         /// </summary>
-        static List<string> MarketOrder(Action<int> open, int token)
+        static List<string> MarketOrder(Action<int> open, int token, string product = null)
         {
             return Answering(() =>
             {
                 open(token);
                 var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
                 ((ComboBox) Find(ticket, "cboOrderType")).SelectedItem = "MARKET";
+                if (product != null)
+                    ((ComboBox) Find(ticket, "cboProduct")).SelectedItem = product;
                 Find(ticket, "txtQty").Text = "10";
                 ((Button) Find(ticket, "btnSubmit")).PerformClick();
             });
@@ -164,6 +167,24 @@ namespace Tests
                 Assert.Equal(rows.Sum(r => double.Parse(r.Cells["day_buy_value"].Value + "")).ToString("N2"), Find(positions, "lblTotBuyPriceValue").Text);
                 Assert.Equal(rows.Sum(r => double.Parse(r.Cells["day_sell_value"].Value + "")).ToString("N2"), Find(positions, "lblTotalSellPriceValue").Text);
             });
+        }
+
+        /// <summary>
+        /// Net Position's Square off all, with Entire Qty unticked and a quantity typed, squares
+        /// off each position whole (an intraday one: a delivery one has the depository asked first).
+        /// </summary>
+        [Fact]
+        public void NetPositionsSquareOffAllSquaresOffTheWholeNetQuantity()
+        {
+            SignIn();
+            var scrip = MarketScrip();
+            MarketOrder(TradeFactory.BuyOrder, scrip.Key, "I");
+            TradeFactory.ShowNetPosition(0);
+            var window = Application.OpenForms.OfType<MeltaLor.FrmNetPosition>().Single();
+            ((CheckBox) Find(window, "chkEntireQty")).Checked = false;
+            Find(window, "txtQty").Text = "4";
+            Answering(() => ((Button) Find(window, "btnSquareOffAll")).PerformClick());
+            Assert.Equal(new[] { "BUY 10", "SELL 10" }, Orders(OrderBook()[1]).Select(o => string.Join(" ", o.Split(' ').Take(2))).OrderBy(o => o));
         }
 
         /// <summary>
