@@ -63,6 +63,7 @@ namespace Tests
             var book = OrderBook();
             Answering(() => ((Button) Find(book[0].FindForm(), "btnModify")).PerformClick());
             var modify = Application.OpenForms.OfType<MeltaLor.FrmModifyOrder>().Single();
+            Assert.Single(modify.Controls.Find("txtQty", true));
             Find(modify, "txtQty").Text = "5";
             Find(modify, "txtPrice").Text = "2501";
             var boxes = Answering(() => ((Button) Find(modify, "btnSubmit")).PerformClick());

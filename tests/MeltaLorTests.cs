@@ -136,6 +136,7 @@ namespace Tests
                 var book = OrderBook();
                 Answering(() => book[0].ContextMenuStrip.Items["Modify"].PerformClick());
                 var modify = Application.OpenForms.OfType<MeltaLor.FrmNewModifyorder>().Single();
+                Assert.Single(modify.Controls.Find("txtQty", true));
                 Find(modify, "txtQty").Text = "0";
                 var boxes = Answering(() => ((Button) Find(modify, "btnSubmit")).PerformClick());
                 Assert.Equal(new[] { "Please fill the quantity..." }, boxes);
@@ -170,8 +171,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The control of that name; the last one, since the modify form lays its controls out
-        /// twice and keeps the second set.
+        /// The control of that name; the last one.
         /// </summary>
         static Control Find(Control parent, string name)
         {
