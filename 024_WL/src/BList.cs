@@ -83,18 +83,20 @@ namespace WL
                 return;
             
             int count;
-            BestTokens.TryGetValue(token, out count);
-            if (count > 1)
+            while (BestTokens.TryGetValue(token, out count))
             {
-                BestTokens.TryUpdate(token, count - 1, count);
-            }
-            else
-            {
-                var reqTokens = new List<int>();
-                reqTokens.Add(token);
-                int removeCount;
-                BestTokens.TryRemove(token, out removeCount);
-                DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqLtp, true);
+                if (count > 1)
+                {
+                    if (BestTokens.TryUpdate(token, count - 1, count))
+                        return;
+                }
+                else if (((ICollection<KeyValuePair<int, int>>)BestTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                {
+                    var reqTokens = new List<int>();
+                    reqTokens.Add(token);
+                    DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqLtp, true);
+                    return;
+                }
             }
         }
 
@@ -126,17 +128,8 @@ namespace WL
             
             foreach (int token in tokens)
             {
-                if (!OnDemandTokens.ContainsKey(token))
-                {
-                    OnDemandTokens.TryAdd(token, 1);
+                if (OnDemandTokens.AddOrUpdate(token, 1, (key, c) => c + 1) == 1)
                     reqTokens.Add(token);
-                }
-                else
-                {
-                    int count;
-                    OnDemandTokens.TryGetValue(token, out count);
-                    OnDemandTokens.TryUpdate(token, count + 1, count);
-                }
             }
             return reqTokens;
         }
@@ -152,17 +145,8 @@ namespace WL
             var reqTokens = new List<int>();
             foreach (int token in tokens.Where(BList.IsTokenValid))
             {
-                if (!MbpTokens.ContainsKey(token))
-                {
-                    MbpTokens.TryAdd(token, 1);
+                if (MbpTokens.AddOrUpdate(token, 1, (key, c) => c + 1) == 1)
                     reqTokens.Add(token);
-                }
-                else
-                {
-                    int count;
-                    MbpTokens.TryGetValue(token, out count);
-                    MbpTokens.TryUpdate(token, count + 1, count);
-                }
             }
             return reqTokens;
         }
@@ -190,19 +174,20 @@ namespace WL
             foreach (int token in tokens.Where(new Func<int, bool>(BList.OnDemandTokens.ContainsKey)))
             {
                 int count;
-                BList.OnDemandTokens.TryGetValue(token, out count);
-                if (count > 1)
-                {
-                    BList.OnDemandTokens.TryUpdate(token, count - 1, count);
-                    continue;
-                }
                 // A count of zero or less is left in place and not unsubscribed.
-                if (count != 1)
-                    continue;
-                
-                int removeCount;
-                BList.OnDemandTokens.TryRemove(token, out removeCount);
-                reqTokens.Add(token);
+                while (BList.OnDemandTokens.TryGetValue(token, out count) && count >= 1)
+                {
+                    if (count > 1)
+                    {
+                        if (BList.OnDemandTokens.TryUpdate(token, count - 1, count))
+                            break;
+                    }
+                    else if (((ICollection<KeyValuePair<int, int>>)BList.OnDemandTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                    {
+                        reqTokens.Add(token);
+                        break;
+                    }
+                }
             }
             if (reqTokens.Count <= 0)
                 return;
@@ -225,18 +210,19 @@ namespace WL
             foreach (int token in tokens.Where(new Func<int, bool>(BList.MbpTokens.ContainsKey)))
             {
                 int count;
-                BList.MbpTokens.TryGetValue(token, out count);
-                if (count > 1)
+                while (BList.MbpTokens.TryGetValue(token, out count) && count >= 1)
                 {
-                    BList.MbpTokens.TryUpdate(token, count - 1, count);
-                    continue;
+                    if (count > 1)
+                    {
+                        if (BList.MbpTokens.TryUpdate(token, count - 1, count))
+                            break;
+                    }
+                    else if (((ICollection<KeyValuePair<int, int>>)BList.MbpTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                    {
+                        reqTokens.Add(token);
+                        break;
+                    }
                 }
-                if (count != 1)
-                    continue;
-                
-                int removeCount;
-                BList.MbpTokens.TryRemove(token, out removeCount);
-                reqTokens.Add(token);
             }
             if (reqTokens.Count <= 0)
                 return;
