@@ -569,9 +569,9 @@ namespace WL
                 ConfirmBox.Show("You have allowed 30 symbol(s) to add");
                 return newlist;
             }
-			if ( wlItems.ContainsKey( wlName ) )
+			if ( wlItems.ContainsKey( StoredName( wlName ) ) )
 			{
-				var cwl = wlItems[ wlName ];
+				var cwl = wlItems[ StoredName( wlName ) ];
 				// New tokens go in front of the selected token. Because each one is inserted at
 				// the same index, they end up in reverse order. For example, [5,9] with 9 selected
 				// and [1,2] added gives [5,2,1,9]. When the selected token is missing, the new
@@ -634,6 +634,7 @@ namespace WL
 		{
 			// Replaces the stored list without saving and without raising an event. Unknown names
 			// are ignored.
+			wlName = StoredName( wlName );
 			if (wlItems.ContainsKey(wlName))
 			{
 				wlItems[wlName] = items;
@@ -652,6 +653,7 @@ namespace WL
 			{
 				return;
 			}
+			wlName = StoredName( wlName );
 		    var newItems = new List<int>(items);
 		    if (wlItems.ContainsKey(wlName))
 		    {
@@ -703,7 +705,7 @@ namespace WL
 		/// <returns>returns true if the watchlist is added, else (if the watchlist already exists) returns false</returns>
 		public static bool AddWL(string wlName)
 		{
-			if ( wlItems.ContainsKey( wlName ) )
+			if ( wlItems.ContainsKey( StoredName( wlName ) ) )
 			{
 				return false;
 			}
@@ -751,6 +753,7 @@ namespace WL
 		/// <param name="wlName">watchlist name to be deleted</param>
 		public static void DeleteWL(string wlName)
 		{
+			wlName = StoredName( wlName );
 			if ( wlItems.ContainsKey( wlName ) )
 			{
                 // The server and the trade token list are told about the removal before the name
@@ -767,6 +770,7 @@ namespace WL
 		/// <param name="token">token value of the scrip to remove</param>
 		public static void RemoveItem(string wlName, int token)
 		{
+			wlName = StoredName( wlName );
 			if (wlItems.ContainsKey(wlName))
 			{
 				wlItems[wlName].Remove(token);
@@ -787,6 +791,7 @@ namespace WL
 		/// <param name="wlName">watchlist name</param>
 		public static void RemoveAll(string wlName)
 		{
+			wlName = StoredName( wlName );
 			if ( wlItems.ContainsKey( wlName ) )
 			{
 				var toks = wlItems[ wlName ];
@@ -818,15 +823,25 @@ namespace WL
 			{
 				wlName = "My Watch1";
 			}
-			if ( wlName == "My Watch1" && !wlItems.ContainsKey( wlName ) && wlItems.ContainsKey( "Default 30" ) )
-			{
-				wlName = "Default 30";
-			}
+			wlName = StoredName( wlName );
 			if ( !wlItems.ContainsKey( wlName ) )
 			{
 				return null;
 			}
 			return wlItems[ wlName ];
+		}
+
+		/// <summary>
+		/// The name a watchlist is stored under: GetWL shows a first list saved under the legacy
+		/// name "Default 30" as "My Watch1", so that name finds it while no "My Watch1" is stored.
+		/// </summary>
+		private static string StoredName(string wlName)
+		{
+			if ( wlName == "My Watch1" && !wlItems.ContainsKey( wlName ) && wlItems.ContainsKey( "Default 30" ) )
+			{
+				return "Default 30";
+			}
+			return wlName;
 		}
 		public static List<int> GetCurrentWLItems()
 		{
@@ -860,6 +875,7 @@ namespace WL
 			{
 				return 0;
 			}
+			wlName = StoredName( wlName );
 			if (!wlItems.ContainsKey(wlName))
 			{
 				return 0;
