@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading;
 using AppLogs;
@@ -164,6 +165,55 @@ namespace Tests
                 AppDomain.CurrentDomain.SetData("found", WList.GetWLItems(wl).ToArray());
             });
             Assert.Equal(new[] { 1002885, 1011536, 1035001 }, (int[])next.GetData("found"));
+        }
+
+        [Fact]
+        public void UpdateWLItemsStoresTheItemsItIsGiven()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                // a name not kept yet, then the list WL handed out, edited and handed back
+                var wl = "Test " + Guid.NewGuid();
+                WList.UpdateWLItems(wl, new List<int> { 1002885, 1011536 });
+                var items = WList.GetWLItems(wl);
+                items.Remove(1002885);
+                WList.UpdateWLItems(wl, items);
+                AppDomain.CurrentDomain.SetData("found", WList.GetWLItems(wl).ToArray());
+            });
+            Assert.Equal(new[] { 1011536 }, (int[])domain.GetData("found"));
+        }
+
+        [Fact]
+        public void AFirstWatchListSavedAsDefault30IsUsedAsMyWatch1()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserName = "DataLayerTests.Default30";
+                LoginManager.LoadAppData();
+                using (var fs = File.Create(LoginManager.UserPath + "\\uslist.dat"))
+                    new BinaryFormatter().Serialize(fs, new Dictionary<string, List<int>> { { "Default 30", new List<int> { 1002885, 1011536 } } });
+                WList.AddWLItems("My Watch1", new List<int> { 1035001 }, 0);
+                AppDomain.CurrentDomain.SetData("found", string.Join(",", WList.GetWL()) + " " +
+                    string.Join(",", WList.GetWLItems("My Watch1")) + " " + WList.Contains(1011536));
+            });
+            Assert.Equal("My Watch1 1002885,1011536,1035001 True", (string)domain.GetData("found"));
+        }
+
+        [Fact]
+        public void BrokerFileSectionsAfterAFormulaWithoutAnOperatorStillLoad()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                string file = LoginManager.AllUsersPath + "\\Data\\BrokerGroup.txt";
+                File.WriteAllBytes(file, Valrivia.Pack.Compression.Compress("RSCALC\r\nLTP\tA||UPDFREQ\r\n2000"));
+                try { WList.GetWL(); }
+                finally { File.Delete(file); }
+                AppDomain.CurrentDomain.SetData("found", LoginManager.UpdateFrequency);
+            });
+            Assert.Equal(2000, (int)domain.GetData("found"));
         }
 
         [Fact]
