@@ -191,6 +191,33 @@ namespace Tests
         }
 
         /// <summary>
+        /// Put/Call Ratio: a refresh pass on the window's own thread hands the repaint to the UI
+        /// thread and goes on, so a market chosen meanwhile on the UI thread gets the lock (the
+        /// pass waited for the UI thread while it held the lock, and the window froze).
+        /// </summary>
+        [Fact]
+        public void APutCallRatioPassOnItsThreadDoesNotWaitForTheUiThread()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                TestMaster.Load();
+                Themes.LoadTheme(0);
+                using (var window = new PutcallRatio(true, true))
+                {
+                    var handle = window.Handle;
+                    typeof(PutcallRatio).GetField("_ctok", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new List<int> { TestMaster.Reliance });
+                    var pass = new Thread(() => typeof(PutcallRatio).GetMethod("DisplayPutCallRatio", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null)) { IsBackground = true };
+                    pass.Start();
+                    AppDomain.CurrentDomain.SetData("done", pass.Join(5000));
+                    Application.DoEvents();
+                }
+            });
+            Assert.True((bool)domain.GetData("done"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// A user at gold or below filters All Time and Sales on a watch list: the window opens on
         /// the first list's scrips (it chose the first exchange of the list it had just emptied,
         /// and its load stopped there).
@@ -211,6 +238,122 @@ namespace Tests
                 }
             });
             Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("scrips"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// Rollover's Watch List entry, chosen by a user who has no watch lists, leaves the list
+        /// of watch lists empty (it selected the first of none, and the handler threw).
+        /// </summary>
+        [Fact]
+        public void RolloversWatchListEntryWithNoWatchListsLeavesTheListEmpty()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                using (var window = new RollOver(true))
+                {
+                    var market = Private<ComboBox>(window, "cbomarket");
+                    market.SelectedIndex = market.Items.Count - 1;
+                    AppDomain.CurrentDomain.SetData("lists", Private<ComboBox>(window, "cboSelWl").Items.Count);
+                }
+            });
+            Assert.Equal(0, (int)domain.GetData("lists"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// Trades of 100 x 10 at 09:15, 102 x 30 at 09:16 and 104 x 20 at 09:21: the T &amp; S
+        /// summary lists each price although a second summary opens on a symbol with no trades
+        /// (the two shared one table, which the second emptied), and the time and sales' VWAP from
+        /// 09:15 to 09:21 is (1000 + 3060 + 2080) / 60 = 102.33 (the first and last trades were
+        /// left out, giving 102.00).
+        /// </summary>
+        [Fact]
+        public void TheTimeAndSalesWindowsWorkFromEveryTradeOfTheirOwnSymbol()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                var day = new DateTime(2024, 3, 15);
+                Func<int, int, int> time = (h, m) => (int)(day.AddHours(h).AddMinutes(m) - new DateTime(1980, 1, 1)).TotalSeconds;
+                LoginManager.JDTime = time(9, 30);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 15), 10000, 10, 10);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 16), 10200, 30, 40);
+                Data.Trades.UpdateTrades(TestMaster.Reliance, time(9, 21), 10400, 20, 60);
+                var seen = new List<string>();
+                string prices, vwap;
+                using (var host = new Form { Size = new Size(800, 400) })
+                {
+                    var summary = new TSSummary(TestMaster.Reliance, null, true);
+                    summary.Tbl.PaintCell += e => { if (e.ID == "SYMBOL_TPRICE") seen.Add(e.CellValue); };
+                    host.Controls.Add(summary);
+                    host.Controls.Add(new TSSummary(TestMaster.Reliance + 1, null, true));
+                    var sales = new TqTimeSales(TestMaster.Reliance);
+                    host.Controls.Add(sales);
+                    host.Show();
+                    using (var bitmap = new Bitmap(summary.Tbl.Grid.Width, summary.Tbl.Grid.Height))
+                        summary.Tbl.Grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                    prices = string.Join(",", seen);
+                    Private<MaskedTextBox>(sales, "txtfrom").Text = "09:15";
+                    Private<MaskedTextBox>(sales, "txtTo").Text = "09:21";
+                    typeof(TqTimeSales).GetMethod("btnCalc_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sales, new object[] { null, EventArgs.Empty });
+                    var label = Private<Control>(sales, "lblvwapval");
+                    for (var end = DateTime.Now.AddSeconds(5); DateTime.Now < end && label.Text != "102.33"; Thread.Sleep(50))
+                        Application.DoEvents();
+                    vwap = label.Text;
+                }
+                AppDomain.CurrentDomain.SetData("seen", new[] { prices, vwap });
+            });
+            Assert.Equal(new[] { "104.00,102.00,100.00", "102.33" }, (string[])domain.GetData("seen"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// The T &amp; S summary chart of twenty prices each traded in the round lot of 100 draws
+        /// fifteen bars, all inside it (every price of a top-fifteen quantity was kept, and the
+        /// five past the fifteen slots stood beyond the right edge).
+        /// </summary>
+        [Fact]
+        public void TheTradesSummaryChartDrawsFifteenBarsWhereQuantitiesTie()
+        {
+            using (var chart = new TnSSummaryChart { Size = new Size(600, 300) })
+            using (var bitmap = new Bitmap(600, 300))
+            {
+                for (int i = 0; i < 20; i++)
+                    chart.Add(100 + i, 100, false, "09:15:00");
+                chart.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                var bars = Private<Rectangle[]>(chart, "allrct");
+                Assert.Equal("15,True", bars.Length + "," + bars.All(r => r.Right <= chart.Width));
+            }
+        }
+
+        /// <summary>
+        /// Above the diamond level, a user with no watch lists picks the Watch List entry of the
+        /// exchange in Unusual Volume, its Potential tab, the F&amp;O worksheet and the volume
+        /// scanner: the index list stays empty, and nothing throws (index 0 was set in the empty
+        /// list).
+        /// </summary>
+        [Fact]
+        public void TheWatchListEntryWithNoWatchListsLeavesTheIndexListEmpty()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.Entitlement = FeatureMaster.UserDiamond + 1;
+                UC.BrokerMarket = new List<int> { 1 };
+                var seen = new List<string>();
+                foreach (var (window, exchange, index) in new[] { (new UnusualVol(), "cboxch", "cboindices"),
+                    ((Control)new UcPotentialunusualvolume(false), "cboxch", "cboindices"), (new Volume(), "cboXcg", "cboIdx"),
+                    (new VolumeScanner(), "comBoxExchange", "comBoxIndex") })
+                {
+                    var box = Private<ComboBox>(window, exchange);
+                    box.SelectedIndex = box.Items.Count - 1;
+                    seen.Add(box.SelectedItem + ":" + Private<ComboBox>(window, index).Items.Count);
+                }
+                AppDomain.CurrentDomain.SetData("seen", seen.ToArray());
+            });
+            Assert.Equal(Enumerable.Repeat("Watch List:0", 4), (string[])domain.GetData("seen"));
             AppDomain.Unload(domain);
         }
 
@@ -246,9 +389,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// My Portfolio lists each full line of the user's holdings file (number, ticker, quantity,
+        /// cost): a line that lacks its cost is passed over, and the lines after it still show.
+        /// </summary>
+        [Fact]
+        public void MyPortfolioListsTheHoldingsAfterALineWithoutItsCost()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                File.WriteAllText(LoginManager.AllUsersPath + "\\Data\\" + LoginManager.UserName + ".txt",
+                    "1\tRELIANCE\t10\r\n2\tRELIANCE\t5\t2400\r\n3\tRELIANCE\t8\t2450.5\r\n");
+                AppDomain.CurrentDomain.SetData("rows", Private<Table>(new MyPortfolio(), "tbl").RowCount);
+            });
+            Assert.Equal(2, (int)domain.GetData("rows"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
-        /// comes back, of its type and at its place and size (in its own domain: Load starts the
-        /// list of open windows afresh).
+        /// comes back, of its type and at its place and size, but one with no event source, which
+        /// is left out (in its own domain: Load starts the list of open windows afresh).
         /// </summary>
         [Fact]
         public void AWorkspaceSavedAndLoadedBackHoldsItsWindows()
@@ -260,9 +421,11 @@ namespace Tests
                 Themes.LoadTheme(0);
                 var ws = new MDIWorkSpace();
                 ws.Create("FrmMBLowEnd", NullEventSource.Source);
+                // Help > About opens its window with no event source: Save leaves it out whole.
+                ws.Create("FrmAbout", (IEventSource)null);
                 ws.Create("SubScriptionStatus", NullEventSource.Source);
                 WorkSpace.wsforms[0].Bounds = new Rectangle(10, 20, 400, 300);
-                WorkSpace.wsforms[1].Bounds = new Rectangle(50, 60, 500, 350);
+                WorkSpace.wsforms[2].Bounds = new Rectangle(50, 60, 500, 350);
                 string layout = ws.Save();
                 foreach (var f in WorkSpace.wsforms.Take(WorkSpace.nforms).ToList()) f.Close();
 
@@ -273,6 +436,31 @@ namespace Tests
             });
             Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "SubScriptionStatus {X=50,Y=60,Width=500,Height=350}" },
                 (string[])domain.GetData("loaded"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// Market Meter's tiles, largest first: falls shade coral, zeros clear and rises green. A
+        /// tile that moves from zero to a rise turns green, and a zero among more falls than rises
+        /// is cleared.
+        /// </summary>
+        [Fact]
+        public void MarketMeterShadesEachTileBySignAfterAnUpdate()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                var meter = new MarketMeterCtrl();
+                foreach (var (name, value) in new[] { ("A", -2f), ("B", -1f), ("C", 0f), ("D", 0f) })
+                    meter.AddElement(name, value);
+                meter.ReDraw();
+                meter.UpdateElement("D", 3, false);
+                AppDomain.CurrentDomain.SetData("tiles", meter.MainPanel.Controls.Cast<Control>()
+                    .Select(c => c.Text.Split('\r')[0] + " " + c.BackColor.Name).ToArray());
+            });
+            // Colours as hex alpha and RGB: sea green 2e8b57 opaque, white ffffff clear, light
+            // coral f08080 at 5 and 125.
+            Assert.Equal(new[] { "D ff2e8b57", "C ffffff", "B 5f08080", "A 7df08080" }, (string[])domain.GetData("tiles"));
             AppDomain.Unload(domain);
         }
     }

@@ -416,7 +416,8 @@ namespace Prog
                 _mid = 0;
                 cboSelWl.Items.Clear();
                 cboSelWl.Items.AddRange(WList.GetWL());
-                cboSelWl.SelectedIndex = 0;
+                if (cboSelWl.Items.Count > 0)
+                    cboSelWl.SelectedIndex = 0;
             }
         }
 
@@ -886,11 +887,13 @@ namespace Prog
                 {
                     continue;
                 }
+                double spot;
+                double.TryParse(spotprice, out spot);
                 foreach (var fn in fnToken)
                 {
                     // GetData creates the _ht entry through GetToken, so Spot and SpotVol below
                     // are set on that same object.
-                    GetData(fn, utok, double.Parse(spotprice));
+                    GetData(fn, utok, spot);
                 }
                 ArbitrageData item = GetToken(utok);
                 item.Spot = spotprice;

@@ -242,8 +242,10 @@ namespace Prog
             }
             else if (colid == "PP")
             {
-                // Unlike the other level columns, these values are parsed without the empty-string
-                // fallback, so this branch relies on every level being present.
+                // Unlike the other level columns, the level values are parsed without the
+                // empty-string fallback, so this branch relies on every level being present.
+                if (ltp_str == "")
+                    ltp_str = "0.0";
                 var ltp = Convert.ToSingle(ltp_str);
                 Single pp = Convert.ToSingle(GetNetCompValue(iname, "PP"));
                 Single sl1 = Convert.ToSingle(GetNetCompValue(iname, "SL1"));
@@ -566,15 +568,17 @@ namespace Prog
             var newcmpRawData = headerrow + "\r\n" + sb;
             try
             {
-                // FileMode.Create overwrites an existing file; write errors are swallowed with no
-                // message.
+                // FileMode.Create overwrites an existing file; a write error is shown to the user.
                 using (var myStream = new StreamWriter(new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite), Encoding.Unicode))
                 {
 
                     myStream.Write(newcmpRawData);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ConfirmBox.Show(ex.Message);
+            }
         }
         private void tc_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -165,6 +165,12 @@ namespace Prog
         {
             base.OnHandleDestroyed(e);
 
+            if (!RecreatingHandle && updateTimertss != null)
+            {
+                updateTimertss.Stop();
+                updateTimertss.Dispose();
+            }
+
             FeatureMaster.TSSummaryChart--;
         }
 
@@ -204,12 +210,12 @@ namespace Prog
         }
         private void TnsupdatechartFreq()
         {
-            // A view opened without a table never fetches data on later ticks.
+            // A view opened without a table never fetches data on later ticks. The table is the
+            // opening window's own, which that window refills in place.
             if (TSData == null)
             {
                 return;
             }
-            TSData = TSSummary.GetTSSum();
             Tnsupdatechart();
         }
 

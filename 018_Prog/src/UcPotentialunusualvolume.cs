@@ -239,7 +239,7 @@ namespace Prog
         /// </summary>
         private void _tblfalling_Click(object sender, EventArgs e)
         {
-            if (risingrowindex >= 0 && _tblrising.Grid.Rows.Count > 0)
+            if (risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
             {
                 _tblrising.AllowRowSelect = true;
                 _tblrising.Grid.Rows[risingrowindex].Selected = true;
@@ -254,7 +254,7 @@ namespace Prog
 
         private void tblrising_Click(object sender, EventArgs e)
         {
-            if (fallingrowindex >= 0 && _tblfalling.Grid.Rows.Count>0)
+            if (fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
             {
                 _tblfalling.AllowRowSelect = true;
                 _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
@@ -287,16 +287,16 @@ namespace Prog
             }
             else if (risingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex < _tblrising.Grid.Rows.Count)
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
             }
             else if (fallingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex < _tblfalling.Grid.Rows.Count)
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
             }
         }
@@ -563,7 +563,8 @@ namespace Prog
                 cboindices.Items.Clear();
                 cboindices.Enabled = true;
                 cboindices.Items.AddRange(WL.WList.GetWL());
-                cboindices.SelectedIndex = 0;
+                if (cboindices.Items.Count > 0)
+                    cboindices.SelectedIndex = 0;
             }
             // For market ID 3 the note describes a single multiple of average daily volume and the
             // cap filter is disabled.
@@ -603,7 +604,11 @@ namespace Prog
             if (_mid == 3)
             {
                 var t = Symbols.Symbols.FODerivative(_mid);
-                if (t != null && t.Count <= FeatureMaster.TotalSymbol) cboindices.Items.Add("All Markets");
+                if (t != null && t.Count <= FeatureMaster.TotalSymbol)
+                {
+                    cboindices.Items.Remove("All Markets");
+                    cboindices.Items.Insert(0, "All Markets");
+                }
             }
             if (j != null && j.Length > 0)
             {
@@ -801,17 +806,16 @@ namespace Prog
             // Returns null and starts nothing while the previous run is pending, so overlapping
             // selection changes do not recompute concurrently.
             if (GetTaskStatus) return null;
-            // ReadFile runs on a pool thread and the calculation runs in the continuation, also
-            // off the UI thread. RefreshTable is invoked back onto the UI thread inside the
-            // calculation.
+            // ReadFile runs on a pool thread and the calculation runs in the continuation, on the
+            // UI thread.
             return _task = Task.Factory.StartNew(ReadFile).ContinueWith(t =>
             {
                 CalculateRisingfallingpotentialvol();
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
         /// <summary>
-        /// Runs on the UI thread from the 30-second loop and on pool threads from the tasks. Only
-        /// the table refresh is marshalled to the UI thread.
+        /// Runs on the UI thread, from the 30-second loop and from the tasks' continuations, so
+        /// the lists are never filled from two threads at once.
         /// </summary>
         private void CalculateRisingfallingpotentialvol()
         {
@@ -983,8 +987,10 @@ namespace Prog
             string cmp = Symbol.Value(t, "SYMBOL_CLOSE" );
             // Close price times total shares, divided by 10,000,000, with two decimals. For
             // example, a close of 250.5 with 40,000,000 shares gives 1002.00. A non-numeric close
-            // throws here, and the exception ends the whole calculation pass in its catch.
-            return ((float.Parse(cmp) * totalshare) / 10000000).ToString("F2");
+            // counts as 0.
+            float close;
+            float.TryParse(cmp, out close);
+            return ((close * totalshare) / 10000000).ToString("F2");
         }
 
         private void PopulateControls()
@@ -1000,8 +1006,8 @@ namespace Prog
                 return;
             }
 
-            _mid = UC.GetAciveMktID(cboxch.SelectedIndex);
-            ProcessPotentialvolume().ContinueWith(t =>
+            _mid = UC.GetBrokerMktID(cboxch.SelectedIndex);
+            (ProcessPotentialvolume() ?? _task).ContinueWith(t =>
                 {
                     SubcribeEvents();
                 });
@@ -1017,7 +1023,7 @@ namespace Prog
             Task.Factory.StartNew(MultimarketFileread).ContinueWith(t =>
                 {
                     CalculateRisingfallingpotentialvol();
-                }).ContinueWith(t =>
+                }, TaskScheduler.FromCurrentSynchronizationContext()).ContinueWith(t =>
                     {
                         if (InvokeRequired)
                         {

@@ -228,7 +228,7 @@ namespace Prog
         /// </summary>
         private void tblfalling_Click(object sender, EventArgs e)
         {
-            if (fallingrowindex >= 0 && _tblfalling.Grid.Rows.Count > 0)
+            if (fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
             {
                 _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
                 return;
@@ -240,7 +240,7 @@ namespace Prog
 
         private void tblraising_click(object sender, EventArgs e)
         {
-            if (risingrowindex >= 0 && _tblrising.Grid.Rows.Count > 0)
+            if (risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
             {
                 _tblrising.Grid.Rows[risingrowindex].Selected = true;
                 return;
@@ -294,30 +294,30 @@ namespace Prog
             }
             else if (risingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex < _tblrising.Grid.Rows.Count)
                 {
 
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
                     tblrising_RowSelectionChanged(risingrowindex);
 
                 }
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex >= 0 && fallingrowindex < _tblfalling.Grid.Rows.Count)
                 {
 
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
-                    tblfalling_RowSelectionChanged(0);
+                    tblfalling_RowSelectionChanged(fallingrowindex);
                 }
             }
             else if (fallingrowindex > 0)
             {
-                if (_risingUv.Contains(selectedtoken))
+                if (_risingUv.Contains(selectedtoken) && risingrowindex >= 0 && risingrowindex < _tblrising.Grid.Rows.Count)
                 {
 
 
                     _tblrising.Grid.Rows[risingrowindex].Selected = true;
                     tblrising_RowSelectionChanged(risingrowindex);
                 }
-                else if (_fallinUv.Contains(selectedtoken))
+                else if (_fallinUv.Contains(selectedtoken) && fallingrowindex < _tblfalling.Grid.Rows.Count)
                 {
 
                     _tblfalling.Grid.Rows[fallingrowindex].Selected = true;
@@ -692,7 +692,8 @@ namespace Prog
 				_mid = 0;
 				cboindices.Items.Clear();
 				cboindices.Items.AddRange(WL.WList.GetWL());
-				cboindices.SelectedIndex = 0;
+				if (cboindices.Items.Count > 0)
+					cboindices.SelectedIndex = 0;
 			}
 
 			// Market 3 uses a flat 1.1× threshold and no cap filter, so its note and the disabled
@@ -755,7 +756,8 @@ namespace Prog
 				List<int> fnotok = Symbols.Symbols.FODerivative(_mid);
 				if ((fnotok != null && fnotok.Count <= FeatureMaster.TotalSymbol))
 				{
-					cboindices.Items.Add("All Markets");
+					cboindices.Items.Remove("All Markets");
+					cboindices.Items.Insert(0, "All Markets");
 				}
 				else
 				{
@@ -922,7 +924,7 @@ namespace Prog
 					WL.BList.RemoveTradeFnOToken(_oldTokens);
 				}
 
-				_oldTokens = _ctok;
+				_oldTokens = new List<int>(_ctok);
 			}
 			Thread.Sleep(500);
             return true;
@@ -1052,16 +1054,16 @@ namespace Prog
 
 		/// <summary>
 		/// Market cap is total shares × close ÷ 10,000,000, with two decimals. Example: 50,000,000
-		/// shares at a close of 200 gives "1000.00". float.Parse throws on a close that is not
-		/// numeric, and inside UVProcess the catch then ends the whole pass.
+		/// shares at a close of 200 gives "1000.00". A close that is not numeric counts as 0.
 		/// </summary>
 		private string GetMarketCapbyClose(int t)
 		{
 			var ticker = Data.Symbol.Value(t, "Ticker");
 			var mid = Symbols.Symbols.MarketID(t);
 			var total = Symbols.Groups.GetTotalShares(mid, ticker);
-			var close = Data.Symbol.Value(t, "SYMBOL_CLOSE");
-			return (total * float.Parse(close) / 10000000f).ToString("F2");
+			float close;
+			float.TryParse(Data.Symbol.Value(t, "SYMBOL_CLOSE"), out close);
+			return (total * close / 10000000f).ToString("F2");
 		}
 
 		/// <summary>

@@ -31,22 +31,10 @@ namespace WL
             var reqTokens = new List<int>();
             foreach (int token in tokens.Where(BList.IsTokenValid))
             {
-                // ContainsKey then TryAdd is not atomic, so two callers adding the same new token
-                // at once may both see it missing; one TryAdd then fails and that use goes
-                // uncounted.
-                if (!BestTokens.ContainsKey(token))
-                {
-                    BestTokens.TryAdd(token, 1);
+                // AddOrUpdate adds or increments the count atomically; a result of 1 means the
+                // token was not counted before.
+                if (BestTokens.AddOrUpdate(token, 1, (key, c) => c + 1) == 1)
                     reqTokens.Add(token);
-                }
-                else
-                {
-                    int count;
-                    BestTokens.TryGetValue(token, out count);
-                    // TryUpdate succeeds only if the count is still the value just read; if
-                    // another thread changed it in between, this increment is silently lost.
-                    BestTokens.TryUpdate(token, count + 1, count);
-                }
             }
             return reqTokens;
         }
@@ -62,18 +50,20 @@ namespace WL
             foreach (int token in tokens.Where(BList.IsTokenValid).Where(new Func<int, bool>(BestTokens.ContainsKey)))
             {
                 int count;
-                BestTokens.TryGetValue(token, out count);
                 // A count of 3 becomes 2 and stays subscribed; a count of 1 drops the entry and
                 // queues the token for the unsubscribe request.
-                if (count > 1)
+                while (BestTokens.TryGetValue(token, out count))
                 {
-                    BestTokens.TryUpdate(token, count - 1, count);
-                }
-                else
-                {
-                    int removeCount;
-                    BestTokens.TryRemove(token, out removeCount);
-                    reqTokens.Add(token);
+                    if (count > 1)
+                    {
+                        if (BestTokens.TryUpdate(token, count - 1, count))
+                            break;
+                    }
+                    else if (((ICollection<KeyValuePair<int, int>>)BestTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                    {
+                        reqTokens.Add(token);
+                        break;
+                    }
                 }
             }
             if (reqTokens.Count <= 0)
@@ -93,18 +83,20 @@ namespace WL
                 return;
             
             int count;
-            BestTokens.TryGetValue(token, out count);
-            if (count > 1)
+            while (BestTokens.TryGetValue(token, out count))
             {
-                BestTokens.TryUpdate(token, count - 1, count);
-            }
-            else
-            {
-                var reqTokens = new List<int>();
-                reqTokens.Add(token);
-                int removeCount;
-                BestTokens.TryRemove(token, out removeCount);
-                DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqLtp, true);
+                if (count > 1)
+                {
+                    if (BestTokens.TryUpdate(token, count - 1, count))
+                        return;
+                }
+                else if (((ICollection<KeyValuePair<int, int>>)BestTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                {
+                    var reqTokens = new List<int>();
+                    reqTokens.Add(token);
+                    DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqLtp, true);
+                    return;
+                }
             }
         }
 
@@ -136,17 +128,8 @@ namespace WL
             
             foreach (int token in tokens)
             {
-                if (!OnDemandTokens.ContainsKey(token))
-                {
-                    OnDemandTokens.TryAdd(token, 1);
+                if (OnDemandTokens.AddOrUpdate(token, 1, (key, c) => c + 1) == 1)
                     reqTokens.Add(token);
-                }
-                else
-                {
-                    int count;
-                    OnDemandTokens.TryGetValue(token, out count);
-                    OnDemandTokens.TryUpdate(token, count + 1, count);
-                }
             }
             return reqTokens;
         }
@@ -162,17 +145,8 @@ namespace WL
             var reqTokens = new List<int>();
             foreach (int token in tokens.Where(BList.IsTokenValid))
             {
-                if (!MbpTokens.ContainsKey(token))
-                {
-                    MbpTokens.TryAdd(token, 1);
+                if (MbpTokens.AddOrUpdate(token, 1, (key, c) => c + 1) == 1)
                     reqTokens.Add(token);
-                }
-                else
-                {
-                    int count;
-                    MbpTokens.TryGetValue(token, out count);
-                    MbpTokens.TryUpdate(token, count + 1, count);
-                }
             }
             return reqTokens;
         }
@@ -200,19 +174,20 @@ namespace WL
             foreach (int token in tokens.Where(new Func<int, bool>(BList.OnDemandTokens.ContainsKey)))
             {
                 int count;
-                BList.OnDemandTokens.TryGetValue(token, out count);
-                if (count > 1)
-                {
-                    BList.OnDemandTokens.TryUpdate(token, count - 1, count);
-                    continue;
-                }
                 // A count of zero or less is left in place and not unsubscribed.
-                if (count != 1)
-                    continue;
-                
-                int removeCount;
-                BList.OnDemandTokens.TryRemove(token, out removeCount);
-                reqTokens.Add(token);
+                while (BList.OnDemandTokens.TryGetValue(token, out count) && count >= 1)
+                {
+                    if (count > 1)
+                    {
+                        if (BList.OnDemandTokens.TryUpdate(token, count - 1, count))
+                            break;
+                    }
+                    else if (((ICollection<KeyValuePair<int, int>>)BList.OnDemandTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                    {
+                        reqTokens.Add(token);
+                        break;
+                    }
+                }
             }
             if (reqTokens.Count <= 0)
                 return;
@@ -235,18 +210,19 @@ namespace WL
             foreach (int token in tokens.Where(new Func<int, bool>(BList.MbpTokens.ContainsKey)))
             {
                 int count;
-                BList.MbpTokens.TryGetValue(token, out count);
-                if (count > 1)
+                while (BList.MbpTokens.TryGetValue(token, out count) && count >= 1)
                 {
-                    BList.MbpTokens.TryUpdate(token, count - 1, count);
-                    continue;
+                    if (count > 1)
+                    {
+                        if (BList.MbpTokens.TryUpdate(token, count - 1, count))
+                            break;
+                    }
+                    else if (((ICollection<KeyValuePair<int, int>>)BList.MbpTokens).Remove(new KeyValuePair<int, int>(token, count)))
+                    {
+                        reqTokens.Add(token);
+                        break;
+                    }
                 }
-                if (count != 1)
-                    continue;
-                
-                int removeCount;
-                BList.MbpTokens.TryRemove(token, out removeCount);
-                reqTokens.Add(token);
             }
             if (reqTokens.Count <= 0)
                 return;

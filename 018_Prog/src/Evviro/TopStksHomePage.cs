@@ -502,7 +502,8 @@ namespace Evviro
             {
                 cboIndex.Items.Clear();
                 cboIndex.Items.AddRange(WL.WList.GetWL());
-                cboIndex.SelectedIndex = 0;
+                if (cboIndex.Items.Count > 0)
+                    cboIndex.SelectedIndex = 0;
             }
             RefreshTable();
         }
@@ -533,7 +534,10 @@ namespace Evviro
                 var idxlist = SIMap.Indices(_mid, "SR");
                 List<int> tkn = Symbols.Symbols.FODerivative(_mid);
                 if (tkn != null && tkn.Count <= FeatureMaster.TotalSymbol)
-                    cboIndex.Items.Add("All Markets");
+                {
+                    cboIndex.Items.Remove("All Markets");
+                    cboIndex.Items.Insert(0, "All Markets");
+                }
                 if (idxlist != null && idxlist.Length > 0)
                 {
                     Array.Sort(idxlist);
