@@ -49,22 +49,10 @@ namespace WL
             // unsubscribe it.
             foreach (int token in tokens.Where(BList.IsTokenValid).Where(new Func<int, bool>(BestTokens.ContainsKey)))
             {
-                int count;
                 // A count of 3 becomes 2 and stays subscribed; a count of 1 drops the entry and
                 // queues the token for the unsubscribe request.
-                while (BestTokens.TryGetValue(token, out count))
-                {
-                    if (count > 1)
-                    {
-                        if (BestTokens.TryUpdate(token, count - 1, count))
-                            break;
-                    }
-                    else if (((ICollection<KeyValuePair<int, int>>)BestTokens).Remove(new KeyValuePair<int, int>(token, count)))
-                    {
-                        reqTokens.Add(token);
-                        break;
-                    }
-                }
+                if (TakeUse(BestTokens, token, false))
+                    reqTokens.Add(token);
             }
             if (reqTokens.Count <= 0)
                 return;
@@ -82,21 +70,11 @@ namespace WL
             if (!BestTokens.ContainsKey(token))
                 return;
             
-            int count;
-            while (BestTokens.TryGetValue(token, out count))
+            if (TakeUse(BestTokens, token, false))
             {
-                if (count > 1)
-                {
-                    if (BestTokens.TryUpdate(token, count - 1, count))
-                        return;
-                }
-                else if (((ICollection<KeyValuePair<int, int>>)BestTokens).Remove(new KeyValuePair<int, int>(token, count)))
-                {
-                    var reqTokens = new List<int>();
-                    reqTokens.Add(token);
-                    DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqLtp, true);
-                    return;
-                }
+                var reqTokens = new List<int>();
+                reqTokens.Add(token);
+                DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqLtp, true);
             }
         }
 
@@ -173,21 +151,9 @@ namespace WL
             reqTokens.Clear();
             foreach (int token in tokens.Where(new Func<int, bool>(BList.OnDemandTokens.ContainsKey)))
             {
-                int count;
                 // A count of zero or less is left in place and not unsubscribed.
-                while (BList.OnDemandTokens.TryGetValue(token, out count) && count >= 1)
-                {
-                    if (count > 1)
-                    {
-                        if (BList.OnDemandTokens.TryUpdate(token, count - 1, count))
-                            break;
-                    }
-                    else if (((ICollection<KeyValuePair<int, int>>)BList.OnDemandTokens).Remove(new KeyValuePair<int, int>(token, count)))
-                    {
-                        reqTokens.Add(token);
-                        break;
-                    }
-                }
+                if (TakeUse(BList.OnDemandTokens, token, true))
+                    reqTokens.Add(token);
             }
             if (reqTokens.Count <= 0)
                 return;
@@ -209,25 +175,34 @@ namespace WL
 
             foreach (int token in tokens.Where(new Func<int, bool>(BList.MbpTokens.ContainsKey)))
             {
-                int count;
-                while (BList.MbpTokens.TryGetValue(token, out count) && count >= 1)
-                {
-                    if (count > 1)
-                    {
-                        if (BList.MbpTokens.TryUpdate(token, count - 1, count))
-                            break;
-                    }
-                    else if (((ICollection<KeyValuePair<int, int>>)BList.MbpTokens).Remove(new KeyValuePair<int, int>(token, count)))
-                    {
-                        reqTokens.Add(token);
-                        break;
-                    }
-                }
+                if (TakeUse(BList.MbpTokens, token, true))
+                    reqTokens.Add(token);
             }
             if (reqTokens.Count <= 0)
                 return;
 
             DataSubscribe.SubscribeTcp(reqTokens, false, PacketType.ReqDpth, true);
+        }
+
+        /// <summary>
+        /// Takes one use off a token's count atomically: a count above 1 goes down by one, and a
+        /// count of 1 (or less, unless keepBelowOne) removes the token. True when the token was
+        /// removed, so its unsubscribe is due.
+        /// </summary>
+        private static bool TakeUse(ConcurrentDictionary<int, int> counts, int token, bool keepBelowOne)
+        {
+            int count;
+            while (counts.TryGetValue(token, out count) && (count >= 1 || !keepBelowOne))
+            {
+                if (count > 1)
+                {
+                    if (counts.TryUpdate(token, count - 1, count))
+                        return false;
+                }
+                else if (((ICollection<KeyValuePair<int, int>>)counts).Remove(new KeyValuePair<int, int>(token, count)))
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
