@@ -345,63 +345,23 @@ namespace Prog
 		{
 			try
 			{
-				if (_tbl1.Grid.InvokeRequired)
-				{
-					Invoke((MethodInvoker)(() =>
-						{
-							_tbl1.RowCount = _wi.Count;
-							_tbl1.InvalidateTable();
-						}
-									 ));
-				}
-				else
+				// Process runs on the download thread, or on the UI thread from Refresh; the row
+				// counts are set on the UI thread either way.
+				MethodInvoker update = () =>
 				{
 					_tbl1.RowCount = _wi.Count;
 					_tbl1.InvalidateTable();
-				}
-				if (_tbl2.Grid.InvokeRequired)
-				{
-					Invoke((MethodInvoker)(() =>
-						{
-							_tbl2.RowCount = _com.Count;
-							_tbl2.InvalidateTable();
-						}
-								   ));
-				}
-				else
-				{
 					_tbl2.RowCount = _com.Count;
 					_tbl2.InvalidateTable();
-				}
-
-				if (_tbl3.Grid.InvokeRequired)
-				{
-					Invoke((MethodInvoker)(() =>
-						{
-							_tbl3.RowCount = _adr.Count;
-							_tbl3.InvalidateTable();
-						}
-								   ));
-				}
-				else
-				{
 					_tbl3.RowCount = _adr.Count;
 					_tbl3.InvalidateTable();
-				}
-			    if (_tbl4.Grid.InvokeRequired)
-			    {
-			        Invoke((MethodInvoker) (() =>
-			            {
-			                _tbl4.RowCount = _others.Count;
-			                _tbl4.InvalidateTable();
-			            }
-			            ));
-			    }
-			    else
-			    {
-			        _tbl4.RowCount = _others.Count;
-			        _tbl4.InvalidateTable();
-			    }
+					_tbl4.RowCount = _others.Count;
+					_tbl4.InvalidateTable();
+				};
+				if (InvokeRequired)
+					Invoke(update);
+				else
+					update();
 			}
 			catch
 			{
