@@ -273,7 +273,11 @@ namespace Prog.WorkSpaces
             }
         }
 
-        private static void DisposePageControls(Control page)
+        /// <summary>
+        /// Disposes each control on the page or panel and empties it, so a view that is switched
+        /// away from stops its timers and threads. The other workspace views use it too.
+        /// </summary>
+        internal static void DisposePageControls(Control page)
         {
             for (int i = page.Controls.Count - 1; i >= 0; i--)
                 page.Controls[i].Dispose();

@@ -102,9 +102,7 @@ namespace Prog.WorkSpaces
         {
             // Disposes whichever view is showing before the other one is added, so the panel holds
             // one view at a time.
-            for (int i = pnlTSWMkt.Controls.Count - 1; i >= 0; i--)
-                pnlTSWMkt.Controls[i].Dispose();
-            pnlTSWMkt.Controls.Clear();
+            DashBoard.DisposePageControls(pnlTSWMkt);
             if (_isWMkt) { ViewTandS(); return; }
             ViewWorldMkt();
         }

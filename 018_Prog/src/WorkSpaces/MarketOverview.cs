@@ -62,9 +62,7 @@ namespace Prog.WorkSpaces
         {
             // Each view adds a filled control to the panel, so the old one is disposed first to
             // keep only one.
-            for (int i = pnlTermsCond.Controls.Count - 1; i >= 0; i--)
-                pnlTermsCond.Controls[i].Dispose();
-            pnlTermsCond.Controls.Clear();
+            DashBoard.DisposePageControls(pnlTermsCond);
             if (_ismap)
             {
                 ViewIdxMap();
@@ -125,9 +123,7 @@ namespace Prog.WorkSpaces
 
         private void OnImageClickRS(object sender, EventArgs e)
         {
-            for (int i = pnlRSPerf.Controls.Count - 1; i >= 0; i--)
-                pnlRSPerf.Controls[i].Dispose();
-            pnlRSPerf.Controls.Clear();
+            DashBoard.DisposePageControls(pnlRSPerf);
             if (_isrs)
             {
                 ViewRSLevels();
