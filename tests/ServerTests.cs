@@ -33,7 +33,7 @@ namespace Tests
 
     public partial class ServerTests : IClassFixture<Servers>
     {
-        // Message lengths after the code byte, as 011_Data DataParse reads them.
+        // Message lengths after the code byte, as Data DataParse reads them.
         private static readonly Dictionary<char, int> Lengths = new Dictionary<char, int>
             { { 'd', 4 }, { 'T', 20 }, { 'B', 20 }, { 'V', 28 }, { 'P', 144 }, { 'i', 46 } };
 
@@ -102,7 +102,7 @@ namespace Tests
                     LoginManager.DataServerIP = FeatureMaster.FMDSIP1;
                     string ds = "https://" + LoginManager.DataServerIP;
 
-                    // cmv by the rules of SDManager.LoadVersions, in 018_Prog, which doesn't build yet:
+                    // cmv by the rules of SDManager.LoadVersions, in Prog, which doesn't build yet:
                     // blocks split by "||\r\n", a header naming the market, then key<TAB>version rows.
                     var rows = wc.DownloadString(ds + "/dataservice/imservice.aspx?cmd=cmv").Split(new[] { "||\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0]
                         .Trim().Split('\n').Select(l => l.Trim().Split('\t')).ToList();
