@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class ProgTests_progg1
+    public class ProgAlertAndScanTests
     {
         /// <summary>
         /// Set Alert: the symbol the window was opened for, with the type, criterion and value

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class ProgTests_progg4
+    public class ProgAlertTests
     {
         /// <summary>
         /// The alert manager's timer checks each active alert against the symbol's traded price as

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class ProgTests_progg5
+    public class ProgWorkspaceTests
     {
         /// <summary>
         /// At the start, with no workspace of the user's, no default set by the admin and no order
