@@ -13,7 +13,7 @@ namespace AxSTOCKCHARTXLib
         /// <summary>
         /// The names the chart's code gives the indicators it offers: ChartCtrl.AddIndicator puts
         /// a "... Moving Average" and the "Super Trend" on the price panel and numbers a second
-        /// "Relative Strength Index"; Chart.5 removes the "MACD" and the "Super Trend" by name.
+        /// "Relative Strength Index"; Chart.ToolbarActions removes the "MACD" and the "Super Trend" by name.
         /// </summary>
         private static readonly Dictionary<Indicator, string> IndicatorNames = new Dictionary<Indicator, string>
         {
@@ -26,7 +26,7 @@ namespace AxSTOCKCHARTXLib
 
         /// <summary>
         /// The line an indicator draws beside its key: the MACD's signal, the stochastic's %K and
-        /// the super-trend's part below the price, named as Chart.5 removes them ("MACD Signal",
+        /// the super-trend's part below the price, named as Chart.ToolbarActions removes them ("MACD Signal",
         /// "Super TrendLow"); the signal rules read them in capitals ("MACDSIG SIGNAL").
         /// </summary>
         private static string SecondLine(Indicator type, string key)
