@@ -103,10 +103,10 @@ namespace Charting.ChartData
                         continue;
                     }
                     SymbolData bhd = new SymbolData();
-                    var obj = sdata.Split(new[] { "," }, StringSplitOptions.None);
-                    bhd.Date = obj[0];
+                    var fields = sdata.Split(new[] { "," }, StringSplitOptions.None);
+                    bhd.Date = fields[0];
                     int date;
-                    if (!int.TryParse(obj[0], out date))
+                    if (!int.TryParse(fields[0], out date))
                     {
                         continue;
                     }
@@ -114,11 +114,11 @@ namespace Charting.ChartData
                     // The date must be yyyyMMdd, e.g. 20240315 → 2024, 03, 15. An impossible date
                     // throws and the whole load returns null.
                     bhd.DateTime = new DateTime(date / 10000, (date / 100) % 100, date % 100);
-                    double.TryParse(obj[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double open);
-                    double.TryParse(obj[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double high);
-                    double.TryParse(obj[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double low);
-                    double.TryParse(obj[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double close);
-                    double.TryParse(obj[5], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double vol);
+                    double.TryParse(fields[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double open);
+                    double.TryParse(fields[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double high);
+                    double.TryParse(fields[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double low);
+                    double.TryParse(fields[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double close);
+                    double.TryParse(fields[5], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double vol);
                     bhd.Vol = vol;
                     if (close <= 0)
                         continue;
