@@ -143,9 +143,9 @@ namespace Charting.ChartData
                         LoginManager.SetLTDateFromLocal(_mid, _lastDataDate);
                     }
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    Logs.Write(ex1);
+                    Logs.Write(ex);
                 }
             }
 
@@ -342,57 +342,57 @@ namespace Charting.ChartData
             try
             {
                 if (string.IsNullOrEmpty(data) || data == "!") return false;
-                string[] dt = data.Trim()
+                string[] blocks = data.Trim()
                     .Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
-                for (int j = 0; j < dt.Length; j++)
+                for (int j = 0; j < blocks.Length; j++)
                 {
-                    dt[j] = dt[j].Trim();
-                    if (dt[j] == "" || dt[j] == "!") continue;
-                    using (StringReader sr = new StringReader(dt[j]))
+                    blocks[j] = blocks[j].Trim();
+                    if (blocks[j] == "" || blocks[j] == "!") continue;
+                    using (StringReader sr = new StringReader(blocks[j]))
                     {
                         string line = sr.ReadLine();
                         if (line == null || line.Contains("!")) continue;
-                        string[] data1 = line.Split(new[] { ',' });
+                        string[] header = line.Split(new[] { ',' });
 
-                        if (data1.Length < 3) continue;
+                        if (header.Length < 3) continue;
 
                         Dictionary<string, StringBuilder> dict;
-                        if (_hdata.ContainsKey(data1[2]))
+                        if (_hdata.ContainsKey(header[2]))
                         {
-                            dict = _hdata[data1[2]];
+                            dict = _hdata[header[2]];
                         }
                         else
                         {
                             dict = new Dictionary<string, StringBuilder>();
-                            _hdata.Add(data1[2], dict);
+                            _hdata.Add(header[2], dict);
                         }
 
                         while ((line = sr.ReadLine()) != null)
                         {
                             if (string.IsNullOrEmpty(line)) continue;
-                            string[] data2 = line.Split(new[] { "," },
+                            string[] fields = line.Split(new[] { "," },
                                 StringSplitOptions.RemoveEmptyEntries);
 
-                            if (data2.Length < 8 || string.IsNullOrEmpty(data2[1]))
+                            if (fields.Length < 8 || string.IsNullOrEmpty(fields[1]))
                                 continue;
 
-                            string symbol = data2[1];
+                            string symbol = fields[1];
 
                             if (dict.ContainsKey(symbol))
-                                dict[symbol].AppendLine(data2[2] + "," + data2[3] + "," + data2[4] + "," + data2[5] + "," + data2[6] + "," + data2[7]);
+                                dict[symbol].AppendLine(fields[2] + "," + fields[3] + "," + fields[4] + "," + fields[5] + "," + fields[6] + "," + fields[7]);
                             else
                             {
                                 StringBuilder sb = new StringBuilder();
-                                sb.AppendLine(data2[2] + "," + data2[3] + "," + data2[4] + "," + data2[5] + "," + data2[6] + "," + data2[7]);
+                                sb.AppendLine(fields[2] + "," + fields[3] + "," + fields[4] + "," + fields[5] + "," + fields[6] + "," + fields[7]);
                                 dict.Add(symbol, sb);
                             }
                         }
                     }
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                Logs.Write(e2);
+                Logs.Write(ex);
                 return false;
             }
             return true;
