@@ -100,14 +100,14 @@ namespace Charting.ChartData
             {
                 // Fewer than 60 new ticks push each bar to the chart one at a time; 60 or more are
                 // pushed once as a whole set.
-                bool x = lttd.Count < 60;
+                bool updateEachTick = lttd.Count < 60;
                 foreach (TickData t in lttd)
                 {
                     t.tdate = _currDate;
                     _ticksData.Add(t);
-                    Aggregate(t, x);
+                    Aggregate(t, updateEachTick);
                 }
-                if (!x)
+                if (!updateEachTick)
                     UpdateAggregateData();
             }
         }
@@ -122,7 +122,7 @@ namespace Charting.ChartData
             data.RemoveAll(item => item == null);
             if (data.Count <= 0) return;
             if (sort)
-                data.Sort((data1, symbolData1) => data1.DateTime.CompareTo(symbolData1.DateTime));
+                data.Sort((first, second) => first.DateTime.CompareTo(second.DateTime));
             lock (_updatelocker)
                 UpdateChartData(data);
         }
