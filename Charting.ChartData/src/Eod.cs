@@ -106,7 +106,7 @@ namespace Charting.ChartData
                 DateTime sdt = ldt.AddMonths(-_period);
 
                 // SkipWhile assumes data is sorted by date, which EodLoader's sort provides.
-                var rdt = data.SkipWhile(data1 => data1.DateTime < sdt);
+                var rdt = data.SkipWhile(bar => bar.DateTime < sdt);
                 _hdata.AddRange(rdt);
             }
 
