@@ -190,7 +190,7 @@ namespace Charting.ChartData
             if (lstTick == null || lstTick.Count <= 0) return null;
 
             int i = 0;
-            int devper = Symbols.Symbols.Segment(tk) == 3 ? 10000 : 100;
+            int devper = Symbols.Symbols.Segment(tk) == (int)Core.Helper.Segment.NSECUR ? 10000 : 100;
             SymbolData[] cd = new SymbolData[lstTick.Count];
             foreach (var t in lstTick)
             {
@@ -328,7 +328,7 @@ namespace Charting.ChartData
                 qty += data[i++] << 8;
                 qty += data[i++] << 0;
 
-                if (Symbols.Symbols.Segment(tok) == 3)
+                if (Symbols.Symbols.Segment(tok) == (int)Core.Helper.Segment.NSECUR)
                     sd.Close = ((float)tp) / 10000;
                 else
                     sd.Close = ((float)tp) / 100;
@@ -365,7 +365,7 @@ namespace Charting.ChartData
                 DateTime ltdate = new DateTime(1980, 1, 1).AddSeconds(time);
 
                 sd.Date = ltdate.ToString(@"yyyyMMdd HH:mm:ss");
-                if (Symbols.Symbols.Segment(tok) == 3)
+                if (Symbols.Symbols.Segment(tok) == (int)Core.Helper.Segment.NSECUR)
                     sd.Close = ((float)tpr) / 10000;
                 else
                     sd.Close = ((float)tpr) / 100;
