@@ -180,7 +180,7 @@ namespace TQData
         private static int Multiplier(string key)
         {
             int token;
-            return int.TryParse(key, out token) && Symbols.Symbols.Segment(token) == 3 ? 10000 : 100;
+            return int.TryParse(key, out token) && Symbols.Symbols.Segment(token) == (int)Core.Helper.Segment.NSECUR ? 10000 : 100;
         }
 
         /// <summary>
