@@ -28,8 +28,8 @@ namespace Charting.Graph
         {
             // The part before the first dot names the symbol. If the name has no dot, the whole
             // name is used. A base symbol is refused before anything is removed.
-            var strArray = _objectName.Split(new[] {'.'});
-            var sn = strArray[0];
+            var nameParts = _objectName.Split(new[] {'.'});
+            var sn = nameParts[0];
             if (_chart.IsSymbolBase(sn))
             {
                 ConfirmBox.Show("Base symbol cannot be removed...", ConfirmBox.Buttons.OK, ConfirmBox.Icons.Warning);
