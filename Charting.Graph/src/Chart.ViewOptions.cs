@@ -899,8 +899,8 @@ namespace Charting.Graph
                  // and entries stored before it stay.
                  foreach (JToken segInfo in (JArray)JToken.Parse(_cwc.DownloadString(new Uri(_url))).SelectToken("Data"))
                  {
-                     string seg = ((object)segInfo["SegmentId"]).ToString();
-                     string openTime = ((object)segInfo["Open"]).ToString();
+                     string seg = segInfo["SegmentId"].ToString();
+                     string openTime = segInfo["Open"].ToString();
                      int _segmentId;
                      int.TryParse(seg, out _segmentId);
                      // Non-numeric and non-positive ids are skipped. A repeated id overwrites the
