@@ -117,7 +117,7 @@ namespace Charting.Graph
                 string objName = "hl" + yValue.ToString("f5");
                 try
                 {
-                    _cchart.DrawHorizontalLine((int)_cchart.CurrentPanel, yValue, objName, "");
+                    _cchart.DrawHorizontalLine(_cchart.CurrentPanel, yValue, objName, "");
                     _cchart.set_ObjectColor(STOCKCHARTXLib.ObjectType.ObjectTypeTrendLine, objName, (uint)ColorTranslator.ToOle(Customize.CustomizeInfoInstance.PriceColor));
                     if (!HorizontalVerticalLines.Contains(objName))
                     {
@@ -135,7 +135,7 @@ namespace Charting.Graph
                 double maxClose = _cchart.GetMaxValue(_cchart.Symbol + ".close");
                 // The vertical line is a trend line at the clicked record. It runs from 50 above
                 // the highest close down to 5 so it spans the price range.
-                _cchart.DrawTrendLine((int)_cchart.CurrentPanel, maxClose + 50, _currentRecord, 5, _currentRecord, objName);
+                _cchart.DrawTrendLine(_cchart.CurrentPanel, maxClose + 50, _currentRecord, 5, _currentRecord, objName);
                 _cchart.set_ObjectWeight(STOCKCHARTXLib.ObjectType.ObjectTypeTrendLine, objName, 1);
                 _cchart.set_ObjectColor(STOCKCHARTXLib.ObjectType.ObjectTypeTrendLine, objName, (uint)ColorTranslator.ToOle(Customize.CustomizeInfoInstance.PriceColor));
                 if (!HorizontalVerticalLines.Contains(objName))
@@ -1337,35 +1337,35 @@ namespace Charting.Graph
                 // A result of 0 means aligned to the hour. It is used when aggregation from the
                 // start is off, when the segment has no open time, or when parsing fails.
                 if (!_graph.IsAggreagteFromStart) return 0;
-                int segmet = 1;
+                int segment = 1;
                 if (isSec)
                 {
                     switch (SIMap.IndexMarketID(tkr))
                     {
                         case 1:
-                            segmet = (int)Helper.Segment.NSECASH;
+                            segment = (int)Helper.Segment.NSECASH;
                             break;
                         case 2:
-                            segmet = (int)Helper.Segment.NSEFO;
+                            segment = (int)Helper.Segment.NSEFO;
                             break;
                         case 3:
-                            segmet = (int)Helper.Segment.NSECUR;
+                            segment = (int)Helper.Segment.NSECUR;
                             break;
 
                     }
                 }
                 else
-                    segmet = Symbols.Symbols.Segment(tk);
-                if (!_graph.SegmentOpenTime.ContainsKey(segmet))
+                    segment = Symbols.Symbols.Segment(tk);
+                if (!_graph.SegmentOpenTime.ContainsKey(segment))
                     return 0;
                 // Returns the minutes past the hour at which the segment opens, so intraday bars
                 // can be aggregated from the session start. Example: an open time of 09:15:00
                 // gives 15, and 10:00:00 gives 0.
-                var opntime = DateTime.ParseExact(_graph.SegmentOpenTime[segmet], "HH:mm:ss", CultureInfo.InvariantCulture);
-                var tm2 = DateTime.ParseExact(opntime.ToString("HH") + ":00:00", "HH:mm:ss", CultureInfo.InvariantCulture);
-                var hrs = (opntime - tm2).Minutes;
-                if (hrs >= 60) hrs %= 60;
-                return hrs;
+                var opntime = DateTime.ParseExact(_graph.SegmentOpenTime[segment], "HH:mm:ss", CultureInfo.InvariantCulture);
+                var hourStart = DateTime.ParseExact(opntime.ToString("HH") + ":00:00", "HH:mm:ss", CultureInfo.InvariantCulture);
+                var minutes = (opntime - hourStart).Minutes;
+                if (minutes >= 60) minutes %= 60;
+                return minutes;
             }
             catch (Exception exc)
             {
