@@ -71,17 +71,17 @@ namespace Charting.Graph
 
                 //EMA 1
                 _chart.AddIndicatorSeries(Indicator.indExponentialMovingAverage, "EMA1SIG", indPanel, false);
-                _chart.set_IndPropStr("EMA1SIG", 1, _chart.Symbol + ".close");
+                _chart.set_IndPropStr("EMA1SIG", (short)IndPropertyID.indID_StrINDDATASRCDATAFIELD, _chart.Symbol + ".close");
                 // The argument is unboxed as int, so it must be a boxed int. Any other type
                 // throws, and the exception is logged.
-                _chart.set_IndPropInt("EMA1SIG", 2, (short)(int)_argsVal[0]);
+                _chart.set_IndPropInt("EMA1SIG", (short)IndPropertyID.indID_NINDLENGTH, (short)(int)_argsVal[0]);
                 _chart.set_SeriesVisible("EMA1SIG", false);
                 UpdateChart();
                 
                 //EMA 2
                 _chart.AddIndicatorSeries(Indicator.indExponentialMovingAverage, "EMA2SIG", indPanel, false);
-                _chart.set_IndPropStr("EMA2SIG", 1, _chart.Symbol + ".close");
-                _chart.set_IndPropInt("EMA2SIG", 2, (short)(int)_argsVal[1]);
+                _chart.set_IndPropStr("EMA2SIG", (short)IndPropertyID.indID_StrINDDATASRCDATAFIELD, _chart.Symbol + ".close");
+                _chart.set_IndPropInt("EMA2SIG", (short)IndPropertyID.indID_NINDLENGTH, (short)(int)_argsVal[1]);
                 _chart.set_SeriesVisible("EMA2SIG", false);
                 UpdateChart();
 
