@@ -156,14 +156,14 @@ namespace Charting.Graph
         /// </summary>
         private void UpdateRemainingTickTimeValue()
         {
-            double recCount = ChartData.Data.RemainingTickSeconds;
+            double remainingSeconds = ChartData.Data.RemainingTickSeconds;
             if (lblRemainSecs.InvokeRequired)
             {
-                lblRemainSecs.BeginInvoke((MethodInvoker) delegate { lblRemainSecs.Text = recCount + " s"; });
+                lblRemainSecs.BeginInvoke((MethodInvoker) delegate { lblRemainSecs.Text = remainingSeconds + " s"; });
             }
             else
             {
-                lblRemainSecs.Text = recCount + " s";
+                lblRemainSecs.Text = remainingSeconds + " s";
             }
         }
 
@@ -746,8 +746,8 @@ namespace Charting.Graph
             }
             else
             {
-                int.TryParse(Symbols.Symbols.ExpDate(token).Substring(4, 2), out int tlm);
-                int cm = DateTime.Today.Month;
+                int.TryParse(Symbols.Symbols.ExpDate(token).Substring(4, 2), out int expiryMonth);
+                int currentMonth = DateTime.Today.Month;
                 int fmTag = Symbols.Symbols.FOMonth(token);
                 if (fmTag > 0)
                 {
@@ -769,17 +769,17 @@ namespace Charting.Graph
                 }
                 else
                 {
-                    if (tlm == cm)
+                    if (expiryMonth == currentMonth)
                     {
                         seg = "F1";
                     }
-                    else if (tlm == cm + 1)
+                    else if (expiryMonth == currentMonth + 1)
                     {
                         seg = "F2";
                     }
                     else
                     {
-                        if (tlm == cm + 2)
+                        if (expiryMonth == currentMonth + 2)
                             seg = "F3";
                         else
                             seg = "F3";
@@ -925,10 +925,10 @@ namespace Charting.Graph
 
         private void OnObjectLineStyleDropDownOpening(object sender, EventArgs e)
         {
-            var lintStyle = _chart.Control.get_ObjectStyle(_objectType, _objectName);
-            tsmiObjectLineStyleSolid.Checked = lintStyle == 0;
-            tsmiObjectLineStyleDashDot.Checked = lintStyle == 1;
-            tsmiObjectLineStyleDot.Checked = lintStyle == 2;
+            var lineStyle = _chart.Control.get_ObjectStyle(_objectType, _objectName);
+            tsmiObjectLineStyleSolid.Checked = lineStyle == 0;
+            tsmiObjectLineStyleDashDot.Checked = lineStyle == 1;
+            tsmiObjectLineStyleDot.Checked = lineStyle == 2;
         }
 
         private void OnObjectLineStyle_Click(object sender, EventArgs e)
@@ -961,9 +961,9 @@ namespace Charting.Graph
 
         private void OnObjectFillStyleDropDownOpening(object sender, EventArgs e)
         {
-            STOCKCHARTXLib.FillStyle lintStyle = _chart.Control.get_ObjectFillStyle(_objectName, _objectType);
-            tsmiObjectFillStyleTransparent.Checked = lintStyle == STOCKCHARTXLib.FillStyle.scFillStyleTransparent;
-            tsmiObjectFillStyleOpaque.Checked = lintStyle == STOCKCHARTXLib.FillStyle.scFillStyleOpaque;
+            STOCKCHARTXLib.FillStyle fillStyle = _chart.Control.get_ObjectFillStyle(_objectName, _objectType);
+            tsmiObjectFillStyleTransparent.Checked = fillStyle == STOCKCHARTXLib.FillStyle.scFillStyleTransparent;
+            tsmiObjectFillStyleOpaque.Checked = fillStyle == STOCKCHARTXLib.FillStyle.scFillStyleOpaque;
         }
 
         private void OnObjectFillStyle_Click(object sender, EventArgs e)
