@@ -32,8 +32,7 @@ namespace Charting.Graph
         {
             try
             {
-                var i = LoginManager.ThemeId;
-                switch (i)
+                switch (LoginManager.ThemeId)
                 {
                     case 0:
                     case 2:
