@@ -141,9 +141,9 @@ namespace Charting.Graph
 
             // A number with no PriceType member still parses, leaves psName empty and keeps the
             // old label.
-            PriceStyle.PriceType _priceType = (PriceStyle.PriceType)(Enum.Parse(typeof(PriceStyle.PriceType), ps.ToString()));
+            PriceStyle.PriceType priceType = (PriceStyle.PriceType)(Enum.Parse(typeof(PriceStyle.PriceType), ps.ToString()));
             string psName = "";
-            switch (_priceType)
+            switch (priceType)
             {
                 case PriceStyle.PriceType.STANDARD:
                     psName = "Standard";
@@ -887,8 +887,8 @@ namespace Charting.Graph
         /// </summary>
         private void GetMarketOpenTime()
         {
-             CWC _cwc = new CWC { RequestTimeout = 5000 };
-             string _url = string.Format("https://{0}/APIEXGINFO/api/MarketOpen", LoginManager.DataServerIP);
+             CWC cwc = new CWC { RequestTimeout = 5000 };
+             string url = string.Format("https://{0}/APIEXGINFO/api/MarketOpen", LoginManager.DataServerIP);
 
              try
              {
@@ -897,16 +897,16 @@ namespace Charting.Graph
                  // Expects a "Data" array of objects with "SegmentId" and "Open". If Data is
                  // missing, or an item lacks either field, the loop throws. The error is logged,
                  // and entries stored before it stay.
-                 foreach (JToken segInfo in (JArray)JToken.Parse(_cwc.DownloadString(new Uri(_url))).SelectToken("Data"))
+                 foreach (JToken segInfo in (JArray)JToken.Parse(cwc.DownloadString(new Uri(url))).SelectToken("Data"))
                  {
                      string seg = segInfo["SegmentId"].ToString();
                      string openTime = segInfo["Open"].ToString();
-                     int _segmentId;
-                     int.TryParse(seg, out _segmentId);
+                     int segmentId;
+                     int.TryParse(seg, out segmentId);
                      // Non-numeric and non-positive ids are skipped. A repeated id overwrites the
                      // earlier one, so the last entry wins.
-                     if (_segmentId > 0)
-                         SegmentOpenTime[_segmentId] = openTime;
+                     if (segmentId > 0)
+                         SegmentOpenTime[segmentId] = openTime;
                  }
              }
              catch (Exception ex)
@@ -920,12 +920,12 @@ namespace Charting.Graph
             {
                 if (File.Exists(_path + "CSet.dat"))
                 {
-                    string[] files = File.ReadAllLines(_path + "CSet.dat");
+                    string[] lines = File.ReadAllLines(_path + "CSet.dat");
 
-                    if (files.Length > 5)
+                    if (lines.Length > 5)
                     {
-                        tsmiToolbar.Checked = (files[0] == "1");
-                        _isHide = (files[1] == "1");
+                        tsmiToolbar.Checked = (lines[0] == "1");
+                        _isHide = (lines[1] == "1");
                         if (_isHide)
                         {
                             splitContainer1.Panel1Collapsed = true;
@@ -936,22 +936,22 @@ namespace Charting.Graph
                             splitContainer1.Panel1Collapsed = false;
                             splitContainer1.Panel1.Show();
                         }
-                        tspnlLeft.Visible = (files[2] == "1");
-                        IsPCls = (files[3] == "1");
-                        IsRsLevel = (files[4] == "1");
+                        tspnlLeft.Visible = (lines[2] == "1");
+                        IsPCls = (lines[3] == "1");
+                        IsRsLevel = (lines[4] == "1");
                     }
 
-                    if (files.Length > 7)
+                    if (lines.Length > 7)
                     {
-                        _isVerticalGrid = (files[6] == "1");
-                        _isHorizontalGrid = (files[7] == "1");
+                        _isVerticalGrid = (lines[6] == "1");
+                        _isHorizontalGrid = (lines[7] == "1");
                         VerticalGridShowHide(_isVerticalGrid);
                         HorizontalGridShowHide(_isHorizontalGrid);
                     }
 
-                    if (files.Length > 8)
+                    if (lines.Length > 8)
                     {
-                        int.TryParse(files[8], out _cstyle);
+                        int.TryParse(lines[8], out _cstyle);
                         // Values below 500, including an unparsable line that parses as 0, become
                         // 501.
                         if (_cstyle < 500)
@@ -961,9 +961,9 @@ namespace Charting.Graph
                         _selStyle = (ChartingStyle)_cstyle;
                     }
 
-                    if (files.Length > 9)
+                    if (lines.Length > 9)
                     {
-                        IsAutoDefaultTemplateSave = (files[9] == "1");
+                        IsAutoDefaultTemplateSave = (lines[9] == "1");
                     }
                 }
             }
