@@ -41,8 +41,7 @@ namespace Charting.Graph
             }
             // Tag must hold the style's integer value. A missing or non-numeric Tag throws
             // FormatException.
-            int ps = int.Parse(tsmi.Tag + "");
-            SetPriceStyle(ps);
+            SetPriceStyle(int.Parse(tsmi.Tag + ""));
         }
 
         internal void SetPriceStyle(int ps)
@@ -189,8 +188,7 @@ namespace Charting.Graph
             {
                 return;
             }
-            string btnTag = tsmi.Tag + "";
-            SetSeriesWeight(btnTag);
+            SetSeriesWeight(tsmi.Tag + "");
         }
 
         internal void SetSeriesWeight(string btnTag)
@@ -268,10 +266,9 @@ namespace Charting.Graph
 
         internal void ShowHideTitle(bool display)
         {
-            var c = _chart.Control;
             // One chained assignment keeps the control, menu item and toolbar button in the same
             // state.
-            c.DisplayTitles = tsmiDisplayTitleMain.Checked = tsbtnDisplayTitles.Checked = display;
+            _chart.Control.DisplayTitles = tsmiDisplayTitleMain.Checked = tsbtnDisplayTitles.Checked = display;
         }
 
 
@@ -289,8 +286,7 @@ namespace Charting.Graph
 
         internal void ShowHideTitleBorder(bool check)
         {
-            var c = _chart.Control;
-            c.DisplayTitleBorder = tsmiTitleBorders.Checked = tsbtnTitleBorders.Checked = check;
+            _chart.Control.DisplayTitleBorder = tsmiTitleBorders.Checked = tsbtnTitleBorders.Checked = check;
         }
         #endregion
 
@@ -308,8 +304,7 @@ namespace Charting.Graph
 
         internal void ShowHidePanelSeparator(bool check)
         {
-            var c = _chart.Control;
-            c.HorizontalSeparators = tsmiPanelSeparators.Checked = tsbtnPanelSeparator.Checked = check;
+            _chart.Control.HorizontalSeparators = tsmiPanelSeparators.Checked = tsbtnPanelSeparator.Checked = check;
         }
         #endregion
 
@@ -331,8 +326,7 @@ namespace Charting.Graph
 
         internal void VerticalGridShowHide(bool check)
         {
-            var c = _chart.Control;
-            c.XGrid = tsmiGridVertical.Checked = tsbtnVGrid.Checked = check;
+            _chart.Control.XGrid = tsmiGridVertical.Checked = tsbtnVGrid.Checked = check;
         }
 
         void OnGridHorizontalShowHide(object sender, EventArgs e)
@@ -352,16 +346,14 @@ namespace Charting.Graph
 
         internal void HorizontalGridShowHide(bool check)
         {
-            var c = _chart.Control;
-            c.YGrid = tsmiGridHorizontal.Checked = tsbtnHGrid.Checked = check;
+            _chart.Control.YGrid = tsmiGridHorizontal.Checked = tsbtnHGrid.Checked = check;
         }
         #endregion
 
         #region Set Alignment
         void OnScaleAlignChanged(object sender, EventArgs e)
         {
-            int alignemnt = int.Parse(((ToolStripItem)sender).Tag + "");
-            SetAlignment(alignemnt);
+            SetAlignment(int.Parse(((ToolStripItem)sender).Tag + ""));
         }
 
         internal void SetAlignment(int align)
@@ -386,8 +378,7 @@ namespace Charting.Graph
         #region Set Scale Type
         void OnScaleTypeChanged(object sender, EventArgs e)
         {
-            int scaletype = int.Parse(((ToolStripItem)sender).Tag + "");
-            SetScaleType(scaletype);
+            SetScaleType(int.Parse(((ToolStripItem)sender).Tag + ""));
         }
 
         internal void SetScaleType(int st)
@@ -549,8 +540,7 @@ namespace Charting.Graph
 
         internal void ShowHideDarvasBox(bool check)
         {
-            var c = _chart.Control;
-            c.DarvasBoxes = tsmiDarvaBoxes.Checked = tsbtnDarvaBoxes.Checked = check;
+            _chart.Control.DarvasBoxes = tsmiDarvaBoxes.Checked = tsbtnDarvaBoxes.Checked = check;
         }
         #endregion
 
