@@ -133,7 +133,7 @@ namespace Charting.Graph
         {
             // Maps the chart's style value to the PriceType index. 8 becomes 1, any other positive
             // value moves up by one (3 becomes 4), and 0 stays 0.
-            if (ps == 8)
+            if (ps == (int)STOCKCHARTXLib.PriceStyle.psHEIKIN)
                 ps = 1;
             else if (ps > 0)
                 ps = ps + 1;
