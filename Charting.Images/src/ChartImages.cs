@@ -57,11 +57,11 @@ namespace Charting.Images
 				im = Get (key);
 
 			if (im != null) {
-				Bitmap b2 = new Bitmap (im);
+				Bitmap bitmap = new Bitmap (im);
 				// The top-left pixel sets the transparent colour, so every pixel of that colour
 				// becomes clear.
-				b2.MakeTransparent (b2.GetPixel (0, 0));
-				im = b2;
+				bitmap.MakeTransparent (bitmap.GetPixel (0, 0));
+				im = bitmap;
 				if (im != null)
 					kv.valt = im;
 			}
