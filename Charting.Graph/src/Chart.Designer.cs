@@ -324,19 +324,19 @@ namespace Charting.Graph
                 else this._chart.RemoveSymbolCompare(Token);
                 string strname = ofiledig.FileName;
                 string str = strname.Replace(System.IO.Path.GetExtension(strname), ".cfm");
-                string[] sarr = System.IO.File.ReadAllText(str).Split('|');
-                bool.TryParse(sarr[0], out IsSector);
-                string name = _name = sarr[1];
-                this._scripType = sarr[2];
-                int tname;
-                int.TryParse(sarr[3], out tname);
-                Token = tname;
-                this._selStyle = (ChartingStyle)Enum.Parse(typeof(ChartingStyle), sarr[4], true);
-                this._chart.ChartType = (ChartingType)Enum.Parse(typeof(ChartingType), sarr[7]);
+                string[] fields = System.IO.File.ReadAllText(str).Split('|');
+                bool.TryParse(fields[0], out IsSector);
+                string name = _name = fields[1];
+                this._scripType = fields[2];
+                int token;
+                int.TryParse(fields[3], out token);
+                Token = token;
+                this._selStyle = (ChartingStyle)Enum.Parse(typeof(ChartingStyle), fields[4], true);
+                this._chart.ChartType = (ChartingType)Enum.Parse(typeof(ChartingType), fields[7]);
 
 
-                this._selInterval = sarr[5];
-                int.TryParse(sarr[6], out this._selPlotInterval);
+                this._selInterval = fields[5];
+                int.TryParse(fields[6], out this._selPlotInterval);
 
                 this.tsbtn1Min.Checked = this.tsbtn5Min.Checked = this.tsbtn10Min.Checked = this.tsbtn15Min.Checked = this.tsbtn30Min.Checked = this.tsbtn60Min.Checked = this.tsbtnDayChart.Checked = this.tsbtnWeekChart.Checked = this.tsbtnMonthChart.Checked = false;
 
@@ -425,7 +425,7 @@ namespace Charting.Graph
                     this._chart.TimeFactorEod = this._timefact = interval;
                 }
                 this.tscbPlotInterval.SelectedIndex = this._selPlotInterval;
-                this._chart.Loadfromfile(IsSector, tname, name, this._scripType);
+                this._chart.Loadfromfile(IsSector, token, name, this._scripType);
                 this._chart.ClearSignals();
                 this._chart.Control.LoadFile(ofiledig.FileName);
                 this._chart.LoadSignals();
