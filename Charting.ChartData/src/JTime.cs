@@ -51,8 +51,7 @@ namespace Charting.ChartData
             Julian = J / 11;
             int Month = (int)(J + 2 - 12 * Julian);
             int Year = (int)(100 * (Num - 49) + I + Julian);
-            DateTime date = new DateTime(Year, Month, Day);
-            return date;
+            return new DateTime(Year, Month, Day);
         }
     }
 }
