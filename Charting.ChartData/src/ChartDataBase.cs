@@ -66,8 +66,7 @@ namespace Charting.ChartData
         /// </summary>
         protected bool IsTokenValid(int tok)
         {
-            int seg = Symbols.Symbols.Segment(tok);
-            return UC.SegmentSubscription(seg);
+            return UC.SegmentSubscription(Symbols.Symbols.Segment(tok));
         }
 
         public event OnChartDataUpdate<SymbolData> ChartDataUpdate;
