@@ -106,8 +106,7 @@ namespace Charting.ChartData
                 DateTime sdt = ldt.AddMonths(-_period);
 
                 // SkipWhile assumes data is sorted by date, which EodLoader's sort provides.
-                var rdt = data.SkipWhile(bar => bar.DateTime < sdt);
-                _hdata.AddRange(rdt);
+                _hdata.AddRange(data.SkipWhile(bar => bar.DateTime < sdt));
             }
 
             if (_hdata == null || _hdata.Count <= 0)
@@ -325,8 +324,7 @@ namespace Charting.ChartData
                 return;
             }
 
-            IEnumerable<SymbolData> sData = _aggregateData.Values.AsEnumerable();
-            UpdateChartData(sData, true);
+            UpdateChartData(_aggregateData.Values.AsEnumerable(), true);
         }
 
         public override void UnsubscribeEvent()
