@@ -436,8 +436,7 @@ namespace Charting.ChartData
                 }
                 else
                 {
-                    List<SymbolData> l = new List<SymbolData> { d };
-                    cisdata.Add(key, l);
+                    cisdata.Add(key, new List<SymbolData> { d });
                 }
             });
 
