@@ -763,8 +763,7 @@ namespace Charting.Graph
                 strIndicator.Trim() == "VWAP" ||
                 strIndicator.Trim() == "Donchian Channel")
             {
-                var mainChartPanel = _mainPanel;
-                AddIndicator(mainChartPanel, strIndicator, indIndex);
+                AddIndicator(_mainPanel, strIndicator, indIndex);
             }
             else
             {
