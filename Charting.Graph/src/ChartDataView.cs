@@ -153,9 +153,7 @@ namespace Charting.Graph
         {
             // This guard keeps an empty table from indexing _symd.
             if (_tbl.RowCount == 0) return;
-            var row = e.Row;
-            var name = e.ID;
-            e.CellValue = GetData(row, name);
+            e.CellValue = GetData(e.Row, e.ID);
         }
     }
 }
