@@ -147,8 +147,7 @@ namespace Charting.Graph
                 return;
             }
             // Tag holds the enum position given when the item was made.
-            var id = int.Parse(mit.Tag.ToString());
-            DisplayMenu(id);
+            DisplayMenu(int.Parse(mit.Tag.ToString()));
         }
 
         private void DisplayMenu(int submenuId)
