@@ -549,8 +549,8 @@ namespace Charting.Graph
                 type = "CM";
             else
             {
-                int yr = Symbols.Symbols.FOMonth(tok);
-                type = yr < 12 ? "" + 'F' + yr : "F12";
+                int foMonth = Symbols.Symbols.FOMonth(tok);
+                type = foMonth < 12 ? "" + 'F' + foMonth : "F12";
             }
             return type;
         }
