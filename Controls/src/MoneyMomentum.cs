@@ -732,45 +732,45 @@ namespace Controls
             // below depend on that.
             float.TryParse(Data.Symbol.Value(token, "SYMBOL_TPRICE"), out v1);
 
-            string str = "";
+            string cellText = "";
             if (e.ID == "Sector")
             {
-                str = mmd.Sector;
+                cellText = mmd.Sector;
 
             }
             if (e.ID == "Scrip Name")
             {
                 if (mmd.Sector == "Cash")
-                    str = "Cash & Equivalent";
+                    cellText = "Cash & Equivalent";
                 else
-                    str = mmd.Scrip;
+                    cellText = mmd.Scrip;
 
             }
             else if (e.ID == "Added Date")
             {
-                str = mmd.AddDate;
+                cellText = mmd.AddDate;
 
             }
             else if (e.ID == "Rec Price")
             {
-                if (mmd.Sector == "Cash") str = "NA";
+                if (mmd.Sector == "Cash") cellText = "NA";
                 else
-                    str = mmd.Price.ToString("N2");
+                    cellText = mmd.Price.ToString("N2");
 
             }
             else if (e.ID == "Wt.(%)")
             {
-                str = mmd.Weightage.ToString("N2") + "%";
+                cellText = mmd.Weightage.ToString("N2") + "%";
 
             }
             else if (e.ID == "Exit Date")
             {
-                str = mmd.ExitDate;
+                cellText = mmd.ExitDate;
 
             }
             else if (e.ID == "Exit Rate")
             {
-                str = mmd.ExitRate.ToString("N2");
+                cellText = mmd.ExitRate.ToString("N2");
 
             }
             else if (e.ID == "Gain/Loss(%)" || e.ID == "Wt. Adj. Ret.(%)")
@@ -790,11 +790,11 @@ namespace Controls
 
                 if (e.ID == "Wt. Adj. Ret.(%)")
                 {
-                    str = (change * mmd.Weightage / 100).ToString("N2");
+                    cellText = (change * mmd.Weightage / 100).ToString("N2");
                 }
                 else
                 {
-                    str = change.ToString("N2");
+                    cellText = change.ToString("N2");
                     if (ty == 1)
                     {
                         // The stored value is the live price, not the gain, so the gain cell
@@ -814,9 +814,9 @@ namespace Controls
                 }
                 // A gain of -100% or worse means there is no live price, as in (0 - 201) / 201. It
                 // is shown as 0.00 rather than a full loss.
-                if (float.Parse(str) <= -100)
+                if (float.Parse(cellText) <= -100)
                 {
-                    str = "0.00";
+                    cellText = "0.00";
                 }
 
                 // For the cash row, the weight-adjusted column shows its Price and the gain column
@@ -824,9 +824,9 @@ namespace Controls
                 if (mmd.Sector == "Cash")
                 {
                     if (e.ID == "Wt. Adj. Ret.(%)")
-                        str = mmd.Price.ToString("N2");
+                        cellText = mmd.Price.ToString("N2");
                     if (e.ID == "Gain/Loss(%)")
-                        str = "NA";
+                        cellText = "NA";
                 }
                 if (mmd.Sector == "Cash" && e.ID != "Gain/Loss(%)")
                 {
@@ -835,16 +835,16 @@ namespace Controls
                     else
                         e.TextColor = TableDefaults.ChangeDownColor;
                 }
-                else if (str.StartsWith("-"))
+                else if (cellText.StartsWith("-"))
                     e.TextColor = TableDefaults.ChangeDownColor;
-                else if (!str.StartsWith("0.00") && mmd.Sector != "Cash")
+                else if (!cellText.StartsWith("0.00") && mmd.Sector != "Cash")
                     e.TextColor = TableDefaults.ChangeUpColor;
 
-                str += "%";
+                cellText += "%";
             }
             else if (e.ID == "p5% Chg")
             {
-                str = mmd.Chg5p.ToString("N2");
+                cellText = mmd.Chg5p.ToString("N2");
                 // The cell is highlighted once the live price has reached the band. For example,
                 // p5 of 210 turns green at 212. v1 of 0 means there is no quote, so no highlight.
                 if (mmd.Chg5p <= v1 && v1 != 0)
@@ -855,7 +855,7 @@ namespace Controls
             }
             else if (e.ID == "p10% Chg")
             {
-                str = mmd.Chg10p.ToString("N2");
+                cellText = mmd.Chg10p.ToString("N2");
                 if (mmd.Chg10p <= v1 && v1 != 0)
                 {
                     e.FillColor = Color.Green;
@@ -864,7 +864,7 @@ namespace Controls
             }
             else if (e.ID == "m5% Chg")
             {
-                str = mmd.Chg5m.ToString("N2");
+                cellText = mmd.Chg5m.ToString("N2");
                 if (mmd.Chg5m >= v1 && v1 != 0)
                 {
                     e.FillColor = Color.FromArgb(255, 128, 128);
@@ -873,7 +873,7 @@ namespace Controls
             }
             else if (e.ID == "m10% Chg")
             {
-                str = mmd.Chg10m.ToString("N2");
+                cellText = mmd.Chg10m.ToString("N2");
                 if (mmd.Chg10m >= v1 && v1 != 0)
                 {
                     e.FillColor = Color.FromArgb(192, 0, 0);
@@ -888,13 +888,13 @@ namespace Controls
                 {
                     e.TextColor = TableDefaults.VolumeDark;
                 }
-                str = v2.ToString("N0");
-                if (mmd.Sector == "Cash") str = "NA";
+                cellText = v2.ToString("N0");
+                if (mmd.Sector == "Cash") cellText = "NA";
 
             }
             else if (e.ID == "SYMBOL_TPRICE")
             {
-                str = v1.ToString("N2");
+                cellText = v1.ToString("N2");
                 float pvdata = 0;
                 // The price flashes green or red against the previously painted price, and the new
                 // price is then stored for the next paint.
@@ -912,12 +912,12 @@ namespace Controls
 
             // Any cash cell whose text begins with "0.0" is shown as NA. That includes a weight
             // below 0.1.
-            if (str.StartsWith("0.0") && mmd.Sector == "Cash")
+            if (cellText.StartsWith("0.0") && mmd.Sector == "Cash")
             {
-                str = "NA";
+                cellText = "NA";
                 e.TextColor = Color.Black;
             }
-            e.CellValue = str;
+            e.CellValue = cellText;
         }
         #endregion
 
@@ -979,15 +979,15 @@ namespace Controls
                 FlashDataGL.Clear();
                 for (int n = 0; n < split.Length; ++n)
                 {
-                    string[] strArray = split[n].Split(new string[1] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] lines = split[n].Split(new string[1] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     string section = "";
-                    for (int index1 = 0; index1 < strArray.Length; ++index1)
+                    for (int lineIndex = 0; lineIndex < lines.Length; ++lineIndex)
                     {
-                        string[] array = strArray[index1].Split(new char[1] { ',' });
+                        string[] fields = lines[lineIndex].Split(new char[1] { ',' });
                         // A single-field line is a section header, for example "Cash", "Info" or
                         // "StocksAdded".
-                        if (array.Length == 1) section = array[0].Trim();
-                        if (array.Length >= 2 && section != "")
+                        if (fields.Length == 1) section = fields[0].Trim();
+                        if (fields.Length >= 2 && section != "")
                         {
 
 
@@ -995,17 +995,17 @@ namespace Controls
                             // skipped. Field 6 goes in as price and field 5 as quantity.
                             if (section == "Cash")
                             {
-                                if (array.Length < 7) continue;
+                                if (fields.Length < 7) continue;
                                 float pri, qty;
                                 float xCehg = 0f, xGl = 0f, ltp = 0f, xchgp = 0f;
-                                string dtst = LoginManager.GetTime(array[3].Trim()).ToString("dd/MMM/yyyy");
-                                float.TryParse(array[6].Trim(), out pri);
-                                float.TryParse(array[5].Trim(), out qty);
+                                string dtst = LoginManager.GetTime(fields[3].Trim()).ToString("dd/MMM/yyyy");
+                                float.TryParse(fields[6].Trim(), out pri);
+                                float.TryParse(fields[5].Trim(), out qty);
                                 // Two rows are added. First comes a "SkipRow" separator with token
                                 // 1, which the export writes as a blank line and painting leaves
                                 // empty. Then comes the cash row itself with token 0.
-                                EntryData.Add(new MoneyMomentumData(1, "SkipRow", array[2].Trim(), dtst, pri, qty, xCehg, xGl, ltp, xchgp));
-                                EntryData.Add(new MoneyMomentumData(0, array[0].Trim(), array[2].Trim(), dtst, pri, qty, xCehg, xGl, ltp, xchgp));
+                                EntryData.Add(new MoneyMomentumData(1, "SkipRow", fields[2].Trim(), dtst, pri, qty, xCehg, xGl, ltp, xchgp));
+                                EntryData.Add(new MoneyMomentumData(0, fields[0].Trim(), fields[2].Trim(), dtst, pri, qty, xCehg, xGl, ltp, xchgp));
 
                             }
 
@@ -1014,47 +1014,47 @@ namespace Controls
                             // benchmark base.
                             if (section == "Monthly Returns")
                             {
-                                if (array.Length < 3) continue;
-                                DateTime dt = LoginManager.GetTime(array[0].Trim());
+                                if (fields.Length < 3) continue;
+                                DateTime dt = LoginManager.GetTime(fields[0].Trim());
                                 // Dates on or after ServerDateTime[1] are skipped, so only
                                 // completed months are kept.
                                 if (dt >= LoginManager.ServerDateTime[1]) continue;
                                 // If the same date appears more than once, the first value wins.
                                 if (!datetimedic.ContainsKey(dt))
                                 {
-                                    datetimedic.Add(dt, new MoneyMomentumData(array[1], array[2]));
+                                    datetimedic.Add(dt, new MoneyMomentumData(fields[1], fields[2]));
                                 }
                             }
                             // The fields are brokerage, refresh interval in minutes, and the
                             // benchmark's base price. A field that fails to parse becomes 0.
                             if (section == "Info")
                             {
-                                if (array.Length < 3) continue;
-                                float.TryParse(array[0].Trim(), out brokerage);
-                                int.TryParse(array[1].Trim(), out updateFreq);
-                                float.TryParse(array[2].Trim(), out cnx500Pri);
+                                if (fields.Length < 3) continue;
+                                float.TryParse(fields[0].Trim(), out brokerage);
+                                int.TryParse(fields[1].Trim(), out updateFreq);
+                                float.TryParse(fields[2].Trim(), out cnx500Pri);
 
                             }
 
                             if (section == "Message")
                             {
-                                if (array.Length < 2) continue;
-                                string dtst = LoginManager.GetTime(array[0].Trim()).ToString("dd/MMM/yyyy");
-                                Message.Add(new MoneyMomentumData(dtst, array[1].Trim()));
+                                if (fields.Length < 2) continue;
+                                string dtst = LoginManager.GetTime(fields[0].Trim()).ToString("dd/MMM/yyyy");
+                                Message.Add(new MoneyMomentumData(dtst, fields[1].Trim()));
                             }
 
                             // This branch runs for every section, but a row is only stored when
                             // the section is StocksAdded or StocksExited. Field 4 is the
                             // recommended price and field 5 is the weight.
-                            if (array.Length >= 6)
+                            if (fields.Length >= 6)
                             {
 
-                                int id = UC.GetMarketID(array[0].Trim());
-                                string buydt = LoginManager.GetTime(array[3].Trim()).ToString("dd/MMM/yyyy");
+                                int id = UC.GetMarketID(fields[0].Trim());
+                                string buydt = LoginManager.GetTime(fields[3].Trim()).ToString("dd/MMM/yyyy");
                                 float drawdownRt;
-                                float.TryParse(array[4].Trim(), out drawdownRt);
+                                float.TryParse(fields[4].Trim(), out drawdownRt);
                                 float weightage;
-                                float.TryParse(array[5].Trim(), out weightage);
+                                float.TryParse(fields[5].Trim(), out weightage);
                                 // These are ±5% and ±10% bands around the recommended price. For
                                 // 200 they come to 210, 220, 190 and 180.
                                 float plus = drawdownRt + (drawdownRt / 100) * 05;
@@ -1064,16 +1064,16 @@ namespace Controls
 
                                 // Rows whose symbol has no token for the market in field 0 are
                                 // dropped.
-                                int t = Symbols.Symbols.Token(id, array[2].Trim(), "EQ");
+                                int t = Symbols.Symbols.Token(id, fields[2].Trim(), "EQ");
                                 if (t > 0)
                                 {
 
-                                    string name = array[1].Trim();
+                                    string name = fields[1].Trim();
                                     if (name == "\"\"") name = "";
                                     bool rs = false;
                                     if (section == "StocksAdded")
                                     {
-                                        EntryData.Add(new MoneyMomentumData(t, name, array[2].Trim(), buydt, drawdownRt, weightage, plus, plus1, minus, minus1));
+                                        EntryData.Add(new MoneyMomentumData(t, name, fields[2].Trim(), buydt, drawdownRt, weightage, plus, plus1, minus, minus1));
                                         rs = true;
                                     }
                                     else if (section == "StocksExited")
@@ -1081,11 +1081,11 @@ namespace Controls
                                         // An exited row also needs an exit date (field 6) and an
                                         // exit price (field 7). With fewer than 8 fields the line
                                         // is skipped.
-                                        if (array.Length < 8) continue;
+                                        if (fields.Length < 8) continue;
                                         float exitPr;
-                                        float.TryParse(array[7].Trim(), out exitPr);
-                                        string exdt = LoginManager.GetTime(array[6].Trim()).ToString("dd/MMM/yyyy");
-                                        ExitData.Add(new MoneyMomentumData(t, name, array[2].Trim(), buydt, drawdownRt, weightage, exdt, exitPr));
+                                        float.TryParse(fields[7].Trim(), out exitPr);
+                                        string exdt = LoginManager.GetTime(fields[6].Trim()).ToString("dd/MMM/yyyy");
+                                        ExitData.Add(new MoneyMomentumData(t, name, fields[2].Trim(), buydt, drawdownRt, weightage, exdt, exitPr));
                                         rs = true;
                                     }
                                     if (rs)
