@@ -610,7 +610,7 @@ namespace Controls
                 return;
             this.cMenuSym.selectedToken = index;
             this.tblEntry.selectedToken = index;
-            EventManager.Invoke("SymbolChanged", (object)index);
+            EventManager.Invoke("SymbolChanged", index);
         }
         private void tblExit_RowSelectionChanged(int rowIndex)
         {
@@ -622,7 +622,7 @@ namespace Controls
                 return;
             this.cMenuSym.selectedToken = index;
             this.tblExit.selectedToken = index;
-            EventManager.Invoke("SymbolChanged", (object)index);
+            EventManager.Invoke("SymbolChanged", index);
         }
         private void tblEntry_DoubleClick(int rowIndex)
         {
@@ -646,7 +646,7 @@ namespace Controls
         {
             if (!FeatureMaster.Accepted("DETAILEDQUOTE"))
                 return;
-            WorkSpace.Manager.Create("FrmCTXDetailedView", (object)t, WindowsBound.Get("FrmCTXDetailedView"));
+            WorkSpace.Manager.Create("FrmCTXDetailedView", t, WindowsBound.Get("FrmCTXDetailedView"));
         }
         /// <summary>
         /// The symbol update event can arrive off the UI thread, so the repaint is marshalled to
@@ -1355,16 +1355,15 @@ namespace Controls
         /// </summary>
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            bool flag = true;
             if (tabControl1.SelectedIndex == 3)
             {
                 WorkSpace.Manager.Create("Controls", "FrmSectorView", (IEventSource)null, WindowsBound.Get("FrmSectorView"));
-                e.Cancel = flag;
+                e.Cancel = true;
             }
             else if (tabControl1.SelectedIndex == 4)
             {
                 WorkSpace.Manager.Create("Controls", "FrmMMMessage", (IEventSource)null, WindowsBound.Get("FrmMMMessage"));
-                e.Cancel = flag;
+                e.Cancel = true;
             }
         }
 
