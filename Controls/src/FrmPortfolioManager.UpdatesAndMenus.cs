@@ -4,8 +4,6 @@ using static Data.Symbol;
 using static Symbols.Symbols;
 using SDlg;
 using Core.Table;
-using int32 = System.Int32;
-using double32 = System.Double;
 using Core;
 
 namespace Controls
@@ -394,7 +392,7 @@ namespace Controls
 
         private  void BuyTransToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblTrans.SelectedRowIndex;
+            int v = tblTrans.SelectedRowIndex;
 
             // The bounds check uses the table's selected row, while the item is fetched through
             // rtT.Index(v), which maps a row to a list position.
@@ -408,7 +406,7 @@ namespace Controls
 
         private  void SellTransToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblTrans.SelectedRowIndex;
+            int v = tblTrans.SelectedRowIndex;
 
             if (v < 0 || v >= tT.Count)
             {
@@ -420,7 +418,7 @@ namespace Controls
 
         private  void BuyConsHoldStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblConsHoldings.SelectedRowIndex;
+            int v = tblConsHoldings.SelectedRowIndex;
 
             // With no valid selection, this opens an empty buy dialog instead of doing nothing,
             // unlike the transaction table handlers.
@@ -444,7 +442,7 @@ namespace Controls
 
         private  void SellConsHoldStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblConsHoldings.SelectedRowIndex;
+            int v = tblConsHoldings.SelectedRowIndex;
 
             if (v < 0 || v >= tCH.Count)
             {
@@ -464,7 +462,7 @@ namespace Controls
 
         private  void BuyTransHoldToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblTransHoldings.SelectedRowIndex;
+            int v = tblTransHoldings.SelectedRowIndex;
             if (v < 0 || v >= tTH.Count)
             {
                 Empty_NewTransaction_Load(TransactionType.BUY);
@@ -483,7 +481,7 @@ namespace Controls
 
         private  void SellTransHoldToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblTransHoldings.SelectedRowIndex;
+            int v = tblTransHoldings.SelectedRowIndex;
             if (v < 0 || v >= tTH.Count)
             {
                 Empty_NewTransaction_Load(TransactionType.SELL);
@@ -502,7 +500,7 @@ namespace Controls
 
         private  void BuyPLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblPL.SelectedRowIndex;
+            int v = tblPL.SelectedRowIndex;
             if (v < 0 || v >= tPL.Count)
             {
                 Empty_NewTransaction_Load(TransactionType.BUY);
@@ -523,7 +521,7 @@ namespace Controls
 
         private  void SellPLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int32 v = tblPL.SelectedRowIndex;
+            int v = tblPL.SelectedRowIndex;
             if (v < 0 || v >= tPL.Count)
             {
                 Empty_NewTransaction_Load(TransactionType.SELL);
