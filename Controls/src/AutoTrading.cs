@@ -754,21 +754,21 @@ namespace Controls
         {
             if (token == null) return;
 
-            foreach (AutoTradingData obj in token.Values)
+            foreach (AutoTradingData tradingData in token.Values)
             {
                 switch (cond)
                 {
                     case 1:
-                        obj.cond1 = false;
+                        tradingData.cond1 = false;
                         break;
                     case 2:
-                        obj.cond2 = false;
+                        tradingData.cond2 = false;
                         break;
                     case 3:
-                        obj.cond3 = false;
+                        tradingData.cond3 = false;
                         break;
                     case 4:
-                        obj.cond4 = false;
+                        tradingData.cond4 = false;
                         break;
                 }
             }
