@@ -72,9 +72,9 @@ namespace Controls
 					}
 					else
 					{
-						List<DMACross> obj = new List<DMACross>();
-						obj.Add(new DMACross(tok, cells[2].Trim(), cells[3].Trim(), cells[4].Trim(), cells[5].Trim()));
-						DMACrossList.Add(mid, obj);
+						List<DMACross> crosses = new List<DMACross>();
+						crosses.Add(new DMACross(tok, cells[2].Trim(), cells[3].Trim(), cells[4].Trim(), cells[5].Trim()));
+						DMACrossList.Add(mid, crosses);
 					}
 				}
 			}
@@ -90,17 +90,17 @@ namespace Controls
 			if(!DMACrossList.ContainsKey(mid))
 			    return;
 			
-			DMACrossList[mid].ForEach(obj => 
+			DMACrossList[mid].ForEach(cross => 
 					{
 						// Token 0 is skipped. A token listed twice keeps its last row in
 						// DMACrossdata but appears twice in CrossTok.
-						if (obj.token != 0 && toks.Contains(obj.token))
+						if (cross.token != 0 && toks.Contains(cross.token))
 						{
-						    CrossTok.Add(obj.token);
-							if (!DMACrossdata.ContainsKey(obj.token))
-								DMACrossdata.Add(obj.token, obj);
+						    CrossTok.Add(cross.token);
+							if (!DMACrossdata.ContainsKey(cross.token))
+								DMACrossdata.Add(cross.token, cross);
 							else
-								DMACrossdata[obj.token] = obj;
+								DMACrossdata[cross.token] = cross;
 						}
 					});
 		}
