@@ -266,7 +266,7 @@ namespace Controls
         #region Column Setting Method
         private void SetDefaultSetings()
         {
-            string[] array = { "Name", "Instrument", "Exchange", " " };
+            string[] shownColumns = { "Name", "Instrument", "Exchange", " " };
 
             var dgv = cDataGridView1 as DataGridView;
             
@@ -277,7 +277,7 @@ namespace Controls
             {
                 // Visibility is decided here by name, overriding HideColumns; only the four listed
                 // columns stay shown.
-                cDataGridView1.Columns[column.Name].Visible = array.Contains(column.Name);
+                cDataGridView1.Columns[column.Name].Visible = shownColumns.Contains(column.Name);
             }
         }
 
