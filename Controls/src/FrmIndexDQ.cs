@@ -108,11 +108,11 @@ namespace Controls
 
         protected override void SetText()
         {
-            object obj = Args;
+            object arg = Args;
             // Null or empty Args leaves position at 0 and idxname empty.
-            if (obj == null || obj.ToString() == "") return;
-            position = Data.Index.IndexPosition(obj.ToString());
-            idxname = obj.ToString();
+            if (arg == null || arg.ToString() == "") return;
+            position = Data.Index.IndexPosition(arg.ToString());
+            idxname = arg.ToString();
         }
 
         string idxname = "";
