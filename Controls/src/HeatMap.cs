@@ -193,48 +193,48 @@ namespace Controls
             if (_pos <= -1) return;
             if (_pos >= HMList.Count) return;
 
-            string str2, str;
-            str = str2 = "";
+            string tipText, breadthText;
+            breadthText = tipText = "";
 
             if (_com1 == 1)
             {
                 if (_status == "SymView")
                 {
                     int token = _cMenuSym.selectedToken = HMList[_pos].token;
-                    str2 += "Time : " + Data.Symbol.Value(token, "SYMBOL_TIME") + "\r\n";
-                    str2 += "LTP @ Qty : " + Data.Symbol.Value(token, "SYMBOL_TPRICE") + " @ " + Data.Symbol.Value(token, "SYMBOL_VOLUME") + "\r\n";
-                    str2 += "Chg : " + Data.Symbol.Value(token, "SYMBOL_CHANGE") + " ( " + Data.Symbol.Value(token, "SYMBOL_CHANGEPC") + "% )\r\n";
-                    str2 += "T.Volume @ Avg Price : " + Data.Symbol.Value(token, "SYMBOL_TOTVOL") + " @ " + Data.Symbol.Value(token, "SYMBOL_AVG") + "\r\n";
+                    tipText += "Time : " + Data.Symbol.Value(token, "SYMBOL_TIME") + "\r\n";
+                    tipText += "LTP @ Qty : " + Data.Symbol.Value(token, "SYMBOL_TPRICE") + " @ " + Data.Symbol.Value(token, "SYMBOL_VOLUME") + "\r\n";
+                    tipText += "Chg : " + Data.Symbol.Value(token, "SYMBOL_CHANGE") + " ( " + Data.Symbol.Value(token, "SYMBOL_CHANGEPC") + "% )\r\n";
+                    tipText += "T.Volume @ Avg Price : " + Data.Symbol.Value(token, "SYMBOL_TOTVOL") + " @ " + Data.Symbol.Value(token, "SYMBOL_AVG") + "\r\n";
                     double val;
                     double.TryParse(Data.Symbol.Value(token, "SYMBOL_TOTVAL"), out val);
-                    str2 += "T.Value : " + val.ToString("N0") + "\r\n";
+                    tipText += "T.Value : " + val.ToString("N0") + "\r\n";
 
                     _ttp.ToolTipTitle = "Name : " + Symbols.Symbols.Name(token);
-                    _ttp.SetToolTip(pnlHeatMap, str2);
+                    _ttp.SetToolTip(pnlHeatMap, tipText);
                     _ttp.Active = true;
                     _ttp.AutoPopDelay = 10000; //10 sec
                 }
                 else
                 {
-                    str += "\r\n";
+                    breadthText += "\r\n";
                     var total = HMList[_pos].adv + HMList[_pos].dec + HMList[_pos].unchg;
-                    str += "Scrips: " + total + "\r\n";
-                    str += "Adv: " + HMList[_pos].adv + "\r\n";
-                    str += "Dec: " + HMList[_pos].dec + "\r\n";
-                    str += "UnChg: " + HMList[_pos].unchg;
+                    breadthText += "Scrips: " + total + "\r\n";
+                    breadthText += "Adv: " + HMList[_pos].adv + "\r\n";
+                    breadthText += "Dec: " + HMList[_pos].dec + "\r\n";
+                    breadthText += "UnChg: " + HMList[_pos].unchg;
 
                 }
             }
             // The tooltip title is the rectangle's name, with cap and change below it.
             if (_com1 == 0)
             {
-                str2 += "M.Cap(in Cr): ";
-                str2 += HMList[_pos].Size.ToString("N0") + "\r\n";
-                str2 += "%Chg: " + HMList[_pos].change.ToString("N2") + "%";
-                str2 += str;
+                tipText += "M.Cap(in Cr): ";
+                tipText += HMList[_pos].Size.ToString("N0") + "\r\n";
+                tipText += "%Chg: " + HMList[_pos].change.ToString("N2") + "%";
+                tipText += breadthText;
 
                 _ttp.ToolTipTitle = HMList[_pos].Name;
-                _ttp.SetToolTip(pnlHeatMap, str2);
+                _ttp.SetToolTip(pnlHeatMap, tipText);
                 _ttp.Active = true;
                 _ttp.AutoPopDelay = 10000; //10 sec
             }
@@ -460,11 +460,11 @@ namespace Controls
         {
             // The value is stored as "exchange,sectorView" by SaveControls. At least two parts are
             // required, and only the exchange is restored.
-            string str = Store.Get("HEATMAP");
+            string stored = Store.Get("HEATMAP");
 
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(stored))
                 return;
-            string[] sets = str.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            string[] sets = stored.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
 
             if (sets.Length < 2) return;
             cboXch.SelectedItem = sets[0];
