@@ -110,10 +110,10 @@ namespace Controls
             if (FeatureMaster.MenuLinks.ContainsKey("IPF"))
             {
 
-                string str = FeatureMaster.MenuLinks["IPF"];
-                if (str == "")
+                string link = FeatureMaster.MenuLinks["IPF"];
+                if (link == "")
                     return;
-                System.Diagnostics.Process.Start(str);
+                System.Diagnostics.Process.Start(link);
             }
 
         }
@@ -452,19 +452,19 @@ namespace Controls
                 {
                     if (i != 0)
                     {
-                        var str1 = _desc[i].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                        var fields = _desc[i].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                         // Each other line is a name followed by five past closes: week, month, 3M,
                         // 6M and year. A line is kept only if it has at least six fields and the
                         // index has EOD data in this market. All six lists get one entry each, so
                         // they stay aligned by row.
-                        if (str1.Length >= 6 && ExData.EODDatas.Get(_mid, str1[0]) != null)
+                        if (fields.Length >= 6 && ExData.EODDatas.Get(_mid, fields[0]) != null)
                         {
-                            _idxname.Add(str1[0]);
-                            _liDataW.Add(str1[1]);
-                            _liDataM.Add(str1[2]);
-                            _liData3M.Add(str1[3]);
-                            _liData6M.Add(str1[4]);
-                            _liData1Y.Add(str1[5]);
+                            _idxname.Add(fields[0]);
+                            _liDataW.Add(fields[1]);
+                            _liDataM.Add(fields[2]);
+                            _liData3M.Add(fields[3]);
+                            _liData6M.Add(fields[4]);
+                            _liData1Y.Add(fields[5]);
                         }
                     }
 
