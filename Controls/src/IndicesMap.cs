@@ -738,35 +738,35 @@ namespace Controls
                     // Sectors with no mapped tokens on this exchange get no row.
                     if (toks == null || toks.Count <= 0) continue;
 
-                    var obj = new IndicesPerfData(i.Mid, data.SectorName);
-                    obj.Scrips = data.NumberOfScripts;
-                    obj.ScripList = listofsymbol;
+                    var perfData = new IndicesPerfData(i.Mid, data.SectorName);
+                    perfData.Scrips = data.NumberOfScripts;
+                    perfData.ScripList = listofsymbol;
 
                     float icp = data.AvgChange;
 
-                    obj.Adv = adv = data.Advances;
-                    obj.Dec = dec = data.Declines;
-                    obj.Unchg = unchg = data.Unchanged;
+                    perfData.Adv = adv = data.Advances;
+                    perfData.Dec = dec = data.Declines;
+                    perfData.Unchg = unchg = data.Unchanged;
                     // For example, 30 advances and 20 declines give 1.5. With no declines the
                     // ratio is stored as 0, and the cell painter tells that case apart from a real
                     // zero by looking at the counts.
                     if (dec != 0)
                     {
-                        obj.Advdecratio = (double)adv / (double)dec;
+                        perfData.Advdecratio = (double)adv / (double)dec;
                     }
                     else
                     {
-                        obj.Advdecratio = 0;
+                        perfData.Advdecratio = 0;
                     }
-                    obj.AdvancedList = listofadvsymbol;
-                    obj.DeclinedList = listofdecsymbol;
-                    obj.UnChangedList = listofuchgsymbol;
-                    obj.Achgpc = icp;
+                    perfData.AdvancedList = listofadvsymbol;
+                    perfData.DeclinedList = listofdecsymbol;
+                    perfData.UnChangedList = listofuchgsymbol;
+                    perfData.Achgpc = icp;
                     // Keys are row positions, not symbol tokens. mxayi only advances for rows that
                     // were added, so keys run 0..n-1 in insertion order, and the export loop
                     // relies on that.
                     _toks.Add(mxayi);
-                    _indicesmap.Add(mxayi, obj);
+                    _indicesmap.Add(mxayi, perfData);
                     mxayi++;
                 }
                 catch (Exception ex)
