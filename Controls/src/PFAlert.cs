@@ -151,18 +151,18 @@ namespace Controls
                 }
                 else
                 {
-                    bool flag = false;
+                    bool isHeld = false;
                     // The alert is accepted only if this.token is held in the selected portfolio,
                     // matched by portfolio name and token. The first match is enough.
                     foreach (ConsolidatedHoldings holdings in PortfolioManagement.ConsHoldings)
                     {
                         if ((this.cboPortfolio.SelectedItem.ToString() == holdings.Portfolio.Name) && (holdings.Token == this.token))
                         {
-                            flag = true;
+                            isHeld = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isHeld)
                     {
                         ConfirmBox.Show(Strings.Get("NOSCRIP"), ConfirmBox.Buttons.OK, ConfirmBox.Icons.ERROR);
                         return;
@@ -263,15 +263,15 @@ namespace Controls
             // enum value. This assumes the enums are numbered contiguously from zero.
             for (int j = 0; j < Enum.GetNames(typeof(AlertType)).Length; j++)
             {
-                string str = Enum.Parse(typeof(AlertType), j.ToString()).ToString();
-                this.cboType.Items.Add(Strings.Get(str));
+                string typeName = Enum.Parse(typeof(AlertType), j.ToString()).ToString();
+                this.cboType.Items.Add(Strings.Get(typeName));
             }
             this.cboType.SelectedIndex = 0;
             this.cboCriteria.Items.Clear();
             for (int k = 0; k < Enum.GetNames(typeof(AlertCriteria)).Length; k++)
             {
-                string str2 = Enum.Parse(typeof(AlertCriteria), k.ToString()).ToString();
-                this.cboCriteria.Items.Add(Strings.Get(str2));
+                string criteriaName = Enum.Parse(typeof(AlertCriteria), k.ToString()).ToString();
+                this.cboCriteria.Items.Add(Strings.Get(criteriaName));
             }
             this.cboCriteria.SelectedIndex = 0;
             this.btnSave.Text = Strings.Get("SAVE");
