@@ -167,8 +167,8 @@ namespace Controls
             if (IndxName.Length > 0)
             {
                 string val = Data.Index.Value(position, IndxName);
-                double num;
-                double.TryParse(val, out num);
+                double indexValue;
+                double.TryParse(val, out indexValue);
                 if (IndxName == "INDEX_CHANGE" || IndxName == "INDEX_CHANGE_PERCENT")
                 {
                    
