@@ -488,7 +488,7 @@ namespace Controls
 
             float xf = 0f;
             float yf = 0f;
-            IFormatProvider provider = (IFormatProvider)new CultureInfo("en-CA", true);
+            IFormatProvider provider = new CultureInfo("en-CA", true);
             DateTime dtx = new DateTime();
             DateTime dty = new DateTime();
             // Cash and separator rows compare equal to every row.
@@ -656,7 +656,7 @@ namespace Controls
         {
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new MethodInvoker(() => this.TableInvalidate()));
+                this.Invoke(new MethodInvoker(() => this.TableInvalidate()));
                 return;
             }
             this.TableInvalidate();
@@ -671,7 +671,7 @@ namespace Controls
         {
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new MethodInvoker(() =>
+                this.Invoke(new MethodInvoker(() =>
                 {
 
                     this.lblDwd.Visible = true;
@@ -1112,7 +1112,7 @@ namespace Controls
                 this.updateTimer.Interval = 60000 * updateFreq;
                 if (this.InvokeRequired)
                 {
-                    this.Invoke((Delegate)new MethodInvoker(() => TableInvalidate()));
+                    this.Invoke(new MethodInvoker(() => TableInvalidate()));
                     return;
                 }
                 TableInvalidate();
@@ -1407,7 +1407,7 @@ namespace Controls
         }
         private void InitializeComponent()
         {
-            this.components = (IContainer)new Container();
+            this.components = new Container();
             this.tabControl1 = new TabControl();
             this.tabPageEntry = new TabPage();
             this.pnlEntry = new CPanel();
@@ -1452,11 +1452,11 @@ namespace Controls
             this.tblLaypnlBottom.SuspendLayout();
             this.tblLaypnlbottom1.SuspendLayout();
             this.SuspendLayout();
-            this.tabControl1.Controls.Add((Control)this.tabPageEntry);
-            this.tabControl1.Controls.Add((Control)this.tabPageExit);
-            this.tabControl1.Controls.Add((Control)this.tabPageTopGL);
-            this.tabControl1.Controls.Add((Control)this.tabPagePerf);
-            this.tabControl1.Controls.Add((Control)this.tabPageMsg);
+            this.tabControl1.Controls.Add(this.tabPageEntry);
+            this.tabControl1.Controls.Add(this.tabPageExit);
+            this.tabControl1.Controls.Add(this.tabPageTopGL);
+            this.tabControl1.Controls.Add(this.tabPagePerf);
+            this.tabControl1.Controls.Add(this.tabPageMsg);
             this.tabControl1.Dock = DockStyle.Fill;
             this.tabControl1.Font = new Font("Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
             this.tabControl1.Location = new Point(0, 0);
@@ -1466,7 +1466,7 @@ namespace Controls
             this.tabControl1.Size = new Size(783, 260);
             this.tabControl1.TabIndex = 0;
             this.tabControl1.Selecting += new TabControlCancelEventHandler(this.tabControl1_Selecting);
-            this.tabPageEntry.Controls.Add((Control)this.pnlEntry);
+            this.tabPageEntry.Controls.Add(this.pnlEntry);
             this.tabPageEntry.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.tabPageEntry.Location = new Point(4, 23);
             this.tabPageEntry.Margin = new Padding(0);
@@ -1481,7 +1481,7 @@ namespace Controls
             this.pnlEntry.Name = "pnlEntry";
             this.pnlEntry.Size = new Size(775, 233);
             this.pnlEntry.TabIndex = 0;
-            this.tabPageExit.Controls.Add((Control)this.pnlExit);
+            this.tabPageExit.Controls.Add(this.pnlExit);
             this.tabPageExit.Location = new Point(4, 23);
             this.tabPageExit.Margin = new Padding(0);
             this.tabPageExit.Name = "tabPageExit";
@@ -1495,7 +1495,7 @@ namespace Controls
             this.pnlExit.Name = "pnlExit";
             this.pnlExit.Size = new Size(775, 233);
             this.pnlExit.TabIndex = 0;
-            this.tabPageTopGL.Controls.Add((Control)this.tblLaypnlTopGL);
+            this.tabPageTopGL.Controls.Add(this.tblLaypnlTopGL);
             this.tabPageTopGL.Location = new Point(4, 23);
             this.tabPageTopGL.Margin = new Padding(0);
             this.tabPageTopGL.Name = "tabPageTopGL";
@@ -1505,10 +1505,10 @@ namespace Controls
             this.tabPageTopGL.UseVisualStyleBackColor = true;
             this.tblLaypnlTopGL.ColumnCount = 1;
             this.tblLaypnlTopGL.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-            this.tblLaypnlTopGL.Controls.Add((Control)this.lblTopGainer, 0, 0);
-            this.tblLaypnlTopGL.Controls.Add((Control)this.lblTopLoser, 0, 2);
-            this.tblLaypnlTopGL.Controls.Add((Control)this.pnlGainer, 0, 1);
-            this.tblLaypnlTopGL.Controls.Add((Control)this.pnlLoser, 0, 3);
+            this.tblLaypnlTopGL.Controls.Add(this.lblTopGainer, 0, 0);
+            this.tblLaypnlTopGL.Controls.Add(this.lblTopLoser, 0, 2);
+            this.tblLaypnlTopGL.Controls.Add(this.pnlGainer, 0, 1);
+            this.tblLaypnlTopGL.Controls.Add(this.pnlLoser, 0, 3);
             this.tblLaypnlTopGL.Dock = DockStyle.Fill;
             this.tblLaypnlTopGL.Location = new Point(0, 0);
             this.tblLaypnlTopGL.Margin = new Padding(0, 0, 0, 0);
@@ -1568,9 +1568,9 @@ namespace Controls
             this.tblLaypnlMain.ColumnCount = 2;
             this.tblLaypnlMain.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
             this.tblLaypnlMain.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 328f));
-            this.tblLaypnlMain.Controls.Add((Control)this.pnlTab, 0, 0);
-            this.tblLaypnlMain.Controls.Add((Control)this.tblLaypnlBottom, 1, 1);
-            this.tblLaypnlMain.Controls.Add((Control)this.tblLaypnlbottom1, 0, 1);
+            this.tblLaypnlMain.Controls.Add(this.pnlTab, 0, 0);
+            this.tblLaypnlMain.Controls.Add(this.tblLaypnlBottom, 1, 1);
+            this.tblLaypnlMain.Controls.Add(this.tblLaypnlbottom1, 0, 1);
             this.tblLaypnlMain.Dock = DockStyle.Fill;
             this.tblLaypnlMain.Location = new Point(0, 0);
             this.tblLaypnlMain.Margin = new Padding(0);
@@ -1580,9 +1580,9 @@ namespace Controls
             this.tblLaypnlMain.RowStyles.Add(new RowStyle(SizeType.Percent, 20.26154f));
             this.tblLaypnlMain.Size = new Size(783, 327);
             this.tblLaypnlMain.TabIndex = 1;
-            this.tblLaypnlMain.SetColumnSpan((Control)this.pnlTab, 2);
-            this.pnlTab.Controls.Add((Control)this.pnlView);
-            this.pnlTab.Controls.Add((Control)this.tabControl1);
+            this.tblLaypnlMain.SetColumnSpan(this.pnlTab, 2);
+            this.pnlTab.Controls.Add(this.pnlView);
+            this.pnlTab.Controls.Add(this.tabControl1);
             this.pnlTab.Dock = DockStyle.Fill;
             this.pnlTab.Location = new Point(0, 0);
             this.pnlTab.Margin = new Padding(0);
@@ -1601,18 +1601,18 @@ namespace Controls
             this.tblLaypnlBottom.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 68f));
             this.tblLaypnlBottom.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 68f));
             this.tblLaypnlBottom.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 92f));
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblBMRet, 0, 1);
-            this.tblLaypnlBottom.Controls.Add((Control)this.label3, 1, 0);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblcurbench, 1, 2);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblBMRetVal, 1, 1);
-            this.tblLaypnlBottom.Controls.Add((Control)this.label8, 0, 2);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblPFRet, 2, 0);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblPRRetVal, 2, 1);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblcurportret, 2, 2);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblAlphaVal, 3, 1);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblcuralpha, 3, 2);
-            this.tblLaypnlBottom.Controls.Add((Control)this.label1, 0, 0);
-            this.tblLaypnlBottom.Controls.Add((Control)this.lblAlpha, 3, 0);
+            this.tblLaypnlBottom.Controls.Add(this.lblBMRet, 0, 1);
+            this.tblLaypnlBottom.Controls.Add(this.label3, 1, 0);
+            this.tblLaypnlBottom.Controls.Add(this.lblcurbench, 1, 2);
+            this.tblLaypnlBottom.Controls.Add(this.lblBMRetVal, 1, 1);
+            this.tblLaypnlBottom.Controls.Add(this.label8, 0, 2);
+            this.tblLaypnlBottom.Controls.Add(this.lblPFRet, 2, 0);
+            this.tblLaypnlBottom.Controls.Add(this.lblPRRetVal, 2, 1);
+            this.tblLaypnlBottom.Controls.Add(this.lblcurportret, 2, 2);
+            this.tblLaypnlBottom.Controls.Add(this.lblAlphaVal, 3, 1);
+            this.tblLaypnlBottom.Controls.Add(this.lblcuralpha, 3, 2);
+            this.tblLaypnlBottom.Controls.Add(this.label1, 0, 0);
+            this.tblLaypnlBottom.Controls.Add(this.lblAlpha, 3, 0);
             this.tblLaypnlBottom.Dock = DockStyle.Fill;
             this.tblLaypnlBottom.Location = new Point(455, 260);
             this.tblLaypnlBottom.Margin = new Padding(0);
@@ -1752,9 +1752,9 @@ namespace Controls
             this.tblLaypnlbottom1.ColumnCount = 2;
             this.tblLaypnlbottom1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 63f));
             this.tblLaypnlbottom1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 406f));
-            this.tblLaypnlbottom1.Controls.Add((Control)this.btnRefresh, 0, 0);
-            this.tblLaypnlbottom1.Controls.Add((Control)this.lblDwd, 1, 0);
-            this.tblLaypnlbottom1.Controls.Add((Control)this.chkhide, 0, 1);
+            this.tblLaypnlbottom1.Controls.Add(this.btnRefresh, 0, 0);
+            this.tblLaypnlbottom1.Controls.Add(this.lblDwd, 1, 0);
+            this.tblLaypnlbottom1.Controls.Add(this.chkhide, 0, 1);
             this.tblLaypnlbottom1.Dock = DockStyle.Fill;
             this.tblLaypnlbottom1.Location = new Point(3, 263);
             this.tblLaypnlbottom1.Name = "tblLaypnlbottom1";
@@ -1797,7 +1797,7 @@ namespace Controls
             this.updateTimer.Tick += new EventHandler(this.updateTimer_Tick);
             this.AutoScaleDimensions = new SizeF(6f, 14f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.tblLaypnlMain);
+            this.Controls.Add(this.tblLaypnlMain);
             this.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.Margin = new Padding(0);
             this.Name = nameof(MoneyMomentum);
