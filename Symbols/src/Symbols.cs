@@ -1913,9 +1913,9 @@ namespace Symbols
         }
         public static string FormatPriceForSegment(int token, string value)
         {
-            double num;
-            double.TryParse(value, out num);
-            return FormatPriceForSegment(token, num);
+            double price;
+            double.TryParse(value, out price);
+            return FormatPriceForSegment(token, price);
         }
         public static string FormatPriceForSegment(int token, double value)
         {
