@@ -72,8 +72,8 @@ namespace Symbols
                             MsiData[mid].Idx[h].Add(comp[0].ToUpper());
                         else
                         {
-                            List<string> str = new List<string> { comp[0].ToUpper() };
-                            MsiData[mid].Idx.Add(h, str);
+                            List<string> members = new List<string> { comp[0].ToUpper() };
+                            MsiData[mid].Idx.Add(h, members);
                         }
                     }
                 }
