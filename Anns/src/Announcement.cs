@@ -323,9 +323,9 @@ namespace Anns
                 {
                     _cboindices.Items.Add("All Markets");
                 }
-                foreach (var i1 in (from t1 in res select new { t1, idxtokens = SIMap.MappedTokensList(_mid, t1) }).Where(e => (e.idxtokens != null) && !(e.idxtokens.Count > FeatureMaster.TotalSymbol)).Select(e => e.t1))
+                foreach (var indexName in (from t1 in res select new { t1, idxtokens = SIMap.MappedTokensList(_mid, t1) }).Where(e => (e.idxtokens != null) && !(e.idxtokens.Count > FeatureMaster.TotalSymbol)).Select(e => e.t1))
                 {
-                    _cboindices.Items.Add(i1);
+                    _cboindices.Items.Add(indexName);
                 }
 
                 count = Symbols.Symbols.CashInFO(_mid);
@@ -352,9 +352,9 @@ namespace Anns
                     _cboindices.Items.Add("All Markets");
                 }
 
-                foreach (var i1 in (from t in res1 select new { t, idxtokens = SIMap.MappedTokensList(_mid, t) }).Where(e => (e.idxtokens != null) && !(e.idxtokens.Count > FeatureMaster.TotalSymbol)).Select(e => e.t))
+                foreach (var indexName in (from t in res1 select new { t, idxtokens = SIMap.MappedTokensList(_mid, t) }).Where(e => (e.idxtokens != null) && !(e.idxtokens.Count > FeatureMaster.TotalSymbol)).Select(e => e.t))
                 {
-                    _cboindices.Items.Add(i1);
+                    _cboindices.Items.Add(indexName);
                 }
             }
         }
@@ -861,11 +861,11 @@ namespace Anns
                     second = _annsData1[y].HeadLine;
                     break;
                 case "SYMBOL_TIME":
-                    string str1, str2;
-                    str1 = _annsData1[x].ADate + " " + _annsData1[x].ATime;
-                    str2 = _annsData1[y].ADate + " " + _annsData1[y].ATime;
-                    DateTime dt1 = DateTime.ParseExact(str1, "yyyyMMdd HH:mm", null);
-                    DateTime dt2 = DateTime.ParseExact(str2, "yyyyMMdd HH:mm", null);
+                    string firstTime, secondTime;
+                    firstTime = _annsData1[x].ADate + " " + _annsData1[x].ATime;
+                    secondTime = _annsData1[y].ADate + " " + _annsData1[y].ATime;
+                    DateTime dt1 = DateTime.ParseExact(firstTime, "yyyyMMdd HH:mm", null);
+                    DateTime dt2 = DateTime.ParseExact(secondTime, "yyyyMMdd HH:mm", null);
                     return int.Parse(_so >= 0 ? dt2.CompareTo(dt1).ToString() : dt1.CompareTo(dt2).ToString());
             }
             // A _so of 0 or above sorts descending. The price column has no case, so both keys
