@@ -69,7 +69,7 @@ namespace Anns
     /// </summary>
     public class Announcements
     {
-        private static readonly Announcements obj = new Announcements();
+        private static readonly Announcements instance = new Announcements();
         private static readonly Thread        annThread;
         private static readonly string        aurl;
         private static readonly string        rurl;
@@ -449,11 +449,11 @@ namespace Anns
                     var mid = Core.MarketInfo.GetAciveMktID(i);
 
                     var     url = aurl + "/dataservice/imservice.aspx?cmd=anseq&m="+ mid;
-                    var     str = Get(url, true);
-                    if (!string.IsNullOrEmpty(str) && str != "!")
+                    var     reply = Get(url, true);
+                    if (!string.IsNullOrEmpty(reply) && reply != "!")
                     {
                         // we are taking 15 seq no's back, bacause it might get missed due to prablem we facing with oprocess.
-                        sNo = int.Parse(str); sNo -=  15;
+                        sNo = int.Parse(reply); sNo -=  15;
                     }
 
                     if (!seqNo.ContainsKey(mid))
