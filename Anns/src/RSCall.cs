@@ -22,7 +22,7 @@ namespace Anns
         };
 
         private readonly Core.Table.TableManager tm;
-        private RCallStrut                       obj;
+        private RCallStrut                       rsCall;
 
         private System.ComponentModel.IContainer components;
         private TableLayoutPanel                 tableLayoutPanel1;
@@ -99,25 +99,25 @@ namespace Anns
 
         private void tbl_PaintCell(Core.Table.PaintCellArgs e)
         {
-            var   str    = "";
+            var   cellText    = "";
 
             if (Announcements.RSData == null || Announcements.RSData.Count == 0) return;
 
             var  rcts    = Announcements.RSData.Count;
-                 obj     = Announcements.RSData[rcts - e.Row - 1];
+                 rsCall     = Announcements.RSData[rcts - e.Row - 1];
            
             if (e.ID == "Cat")
             {
-                if (string.IsNullOrEmpty(obj.Category)) return;
+                if (string.IsNullOrEmpty(rsCall.Category)) return;
 
-                var i = Int32.Parse(obj.Category);
+                var i = Int32.Parse(rsCall.Category);
 
-                if (i == 1) str = cat[i - 1];
-                else str = cat[i - 1];
+                if (i == 1) cellText = cat[i - 1];
+                else cellText = cat[i - 1];
             }
             else if (e.ID == "DATETIME")
             {
-                var st = obj.UDate;
+                var st = rsCall.UDate;
                 // Characters 0–3 are treated as the year, 4–5 as the month and the rest as the
                 // day, giving "DD-MM-YYYY". Shorter values are shown unchanged.
                 if (st.Length > 7)
@@ -129,21 +129,21 @@ namespace Anns
                     st = dd + "-" + mm + "-" + yy;
                 }
 
-                str = st + " " + obj.UTime;
+                cellText = st + " " + rsCall.UTime;
             }
             else if (e.ID == "MESSAGE")
             {
-                int.TryParse(obj.IMlevl, out var j);
+                int.TryParse(rsCall.IMlevl, out var j);
                 // A level that can't be parsed counts as 0 and is drawn red. Levels other than 0,
                 // 1 and 9 keep the default colour.
                 if (j == 0) e.TextColor = System.Drawing.Color.FromArgb(238, 0, 0);
                 else if (j ==1) e.TextColor  = System.Drawing.Color.FromArgb(128, 0, 128);
                 else if (j ==9) e.TextColor  = System.Drawing.Color.Blue;
-                str          = obj.Message;
+                cellText          = rsCall.Message;
                 e.TextRegular= true;
             }
             
-            e.CellValue = str;
+            e.CellValue = cellText;
         }
 
         protected override void Dispose(bool disposing)
