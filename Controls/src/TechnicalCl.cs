@@ -195,7 +195,7 @@ namespace Controls
             if (rowIndex < 0 || OpData == null || OpData.Count <= 0 || rowIndex >= OpData.Count) return;
             TechClData tcl = OpData[rowIndex];
             // Rows whose token lookup gives 0 or less are ignored.
-            int ta = Symbols.Symbols.Token(1, tcl.Scrip, "EQ");
+            int ta = Symbols.Symbols.Token(ExchTyp.EQ, tcl.Scrip, "EQ");
             if (ta <= 0) return;
             ShowDetailQuote(ta);          
         }
@@ -203,7 +203,7 @@ namespace Controls
         {
             if (rowIndex < 0 || ClsData == null || ClsData.Count <= 0 || rowIndex >= ClsData.Count) return;
             TechClData tcl = ClsData[rowIndex];
-            int ta = Symbols.Symbols.Token(1, tcl.Scrip, "EQ");
+            int ta = Symbols.Symbols.Token(ExchTyp.EQ, tcl.Scrip, "EQ");
             if (ta <= 0) return;
             ShowDetailQuote(ta);           
         }
@@ -217,7 +217,7 @@ namespace Controls
         {
             if (rowIndex < 0 || OpData == null || OpData.Count <= 0 || rowIndex >= OpData.Count) return;
             TechClData tcl = OpData[rowIndex];
-            int ta = Symbols.Symbols.Token(1, tcl.Scrip, "EQ");
+            int ta = Symbols.Symbols.Token(ExchTyp.EQ, tcl.Scrip, "EQ");
             if (ta <= 0) return;
             this.cMenuSym.selectedToken = ta;
             tblOpenCl.selectedToken = ta;
@@ -227,7 +227,7 @@ namespace Controls
         {
             if (rowIndex < 0 || ClsData == null || ClsData.Count <= 0 || rowIndex >= ClsData.Count) return;
             TechClData tcl = ClsData[rowIndex];
-            int ta = Symbols.Symbols.Token(1, tcl.Scrip, "EQ");
+            int ta = Symbols.Symbols.Token(ExchTyp.EQ, tcl.Scrip, "EQ");
             if (ta <= 0) return;
             this.cMenuSym.selectedToken = ta;
             tblCloseCl.selectedToken = ta;
@@ -553,7 +553,7 @@ namespace Controls
                             // Record lines that come before any section line in their block are
                             // skipped.
                             if (split_Issue == "") { continue; }
-                            int t = Symbols.Symbols.Token(1, Call_data[1].Trim(), "EQ");
+                            int t = Symbols.Symbols.Token(ExchTyp.EQ, Call_data[1].Trim(), "EQ");
                             if (split_Issue == "OPCL")
                             {
                                 // Open records need at least 8 fields: 0 time, 1 scrip, 2 to 4
