@@ -605,7 +605,7 @@ namespace Controls
             MoneyMomentumData mmd = MoneyMomentum.EntryData[rowIndex];
             // The symbol is looked up again as market 1 "EQ" instead of using the stored token. A
             // lookup that returns 0 or less leaves the current selection as it was.
-            int index = Symbols.Symbols.Token(1, mmd.Scrip, "EQ");
+            int index = Symbols.Symbols.Token(ExchTyp.EQ, mmd.Scrip, "EQ");
             if (index <= 0)
                 return;
             this.cMenuSym.selectedToken = index;
@@ -617,7 +617,7 @@ namespace Controls
             if (rowIndex < 0 || MoneyMomentum.ExitData == null || MoneyMomentum.ExitData.Count <= 0 || rowIndex >= MoneyMomentum.ExitData.Count)
                 return;
             MoneyMomentumData mmd = MoneyMomentum.ExitData[rowIndex];
-            int index = Symbols.Symbols.Token(1, mmd.Scrip, "EQ");
+            int index = Symbols.Symbols.Token(ExchTyp.EQ, mmd.Scrip, "EQ");
             if (index <= 0)
                 return;
             this.cMenuSym.selectedToken = index;
@@ -629,7 +629,7 @@ namespace Controls
             if (rowIndex < 0 || MoneyMomentum.EntryData == null || MoneyMomentum.EntryData.Count <= 0 || rowIndex >= MoneyMomentum.EntryData.Count)
                 return;
             MoneyMomentumData mmd = MoneyMomentum.EntryData[rowIndex];
-            int index = Symbols.Symbols.Token(1, mmd.Scrip, "EQ");
+            int index = Symbols.Symbols.Token(ExchTyp.EQ, mmd.Scrip, "EQ");
             if (index <= 0)
                 return;
             this.ShowDetailQuote(index);
@@ -639,7 +639,7 @@ namespace Controls
             if (rowIndex < 0 || MoneyMomentum.ExitData == null || MoneyMomentum.ExitData.Count <= 0 || rowIndex >= MoneyMomentum.ExitData.Count)
                 return;
             MoneyMomentumData mmd = MoneyMomentum.ExitData[rowIndex];
-            int index = Symbols.Symbols.Token(1, mmd.Scrip, "EQ");
+            int index = Symbols.Symbols.Token(ExchTyp.EQ, mmd.Scrip, "EQ");
             this.ShowDetailQuote(index);
         }
         private void ShowDetailQuote(int t)
