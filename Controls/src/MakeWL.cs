@@ -54,14 +54,14 @@ namespace Controls
            // or adding enum members changes these captions.
            var j = Enum.GetNames(typeof(ChgWL)).Length - 3;
            
-           var s = Enum.Parse(typeof(ChgWL), j.ToString()).ToString();
-           menu.DropDownItems.Add(MakeMIndWL(s));
+           var indicesCaption = Enum.Parse(typeof(ChgWL), j.ToString()).ToString();
+           menu.DropDownItems.Add(MakeMIndWL(indicesCaption));
            int k = Enum.GetNames(typeof(ChgWL)).Length - 2;
-           var z = Enum.Parse(typeof(ChgWL), k.ToString()).ToString();
-           menu.DropDownItems.Add(MakeSectorWL(z));
+           var sectorsCaption = Enum.Parse(typeof(ChgWL), k.ToString()).ToString();
+           menu.DropDownItems.Add(MakeSectorWL(sectorsCaption));
            int l = Enum.GetNames(typeof(ChgWL)).Length - 1;
-           var y = Enum.Parse(typeof(ChgWL), l.ToString()).ToString();
-           menu.DropDownItems.Add(MakeOGWL(y));
+           var groupsCaption = Enum.Parse(typeof(ChgWL), l.ToString()).ToString();
+           menu.DropDownItems.Add(MakeOGWL(groupsCaption));
        }
 
        public static CMenu MakeMIndWL(string menuname)
