@@ -39,7 +39,7 @@ namespace Anns
             tbl.RowSelectionChanged      += tbl_RowSelectionChanged;
             tbl.AllowRowSelect            = true;
 
-            AddTableControl((Control)tbl.Grid);
+            AddTableControl(tbl.Grid);
 
             CaptionText                   = @"General Messages";
 
