@@ -724,7 +724,7 @@ namespace Controls
             var listofdecsymbol = new List<int>();
             var listofuchgsymbol = new List<int>();
 
-            int mxayi = 0;
+            int rowIndex = 0;
 
             foreach (var data in Indicesdata)
             {
@@ -732,7 +732,7 @@ namespace Controls
                 {
                     // Only Mid is read from this entry, and every entry was built with _mid. An
                     // out-of-range index is caught below and that sector is skipped.
-                    var i = permarketindices[mxayi];
+                    var i = permarketindices[rowIndex];
 
                     var toks = SIMap.MappedTokensList(i.Mid, data.SectorName);
                     // Sectors with no mapped tokens on this exchange get no row.
@@ -762,12 +762,12 @@ namespace Controls
                     perfData.DeclinedList = listofdecsymbol;
                     perfData.UnChangedList = listofuchgsymbol;
                     perfData.Achgpc = icp;
-                    // Keys are row positions, not symbol tokens. mxayi only advances for rows that
+                    // Keys are row positions, not symbol tokens. rowIndex only advances for rows that
                     // were added, so keys run 0..n-1 in insertion order, and the export loop
                     // relies on that.
-                    _toks.Add(mxayi);
-                    _indicesmap.Add(mxayi, perfData);
-                    mxayi++;
+                    _toks.Add(rowIndex);
+                    _indicesmap.Add(rowIndex, perfData);
+                    rowIndex++;
                 }
                 catch (Exception ex)
                 {
