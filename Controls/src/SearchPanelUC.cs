@@ -1344,8 +1344,7 @@ namespace Controls
 		private List<string> PopulateSymbols(string inst, string exchange, string series)
 		{
 			Stopwatch sp = Stopwatch.StartNew();
-			var ret = PopulateSymbolsByLamda(inst, exchange, series);
-			return ret;
+			return PopulateSymbolsByLamda(inst, exchange, series);
 		}
 
 		private List<string> PopulateSymbolsByLamda(string inst, string exchange, string series)
