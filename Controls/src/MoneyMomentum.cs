@@ -961,11 +961,11 @@ namespace Controls
                 this.lblDwd.Visible = false;
                 if (b == null || b.Length == 0)
                     return;
-                string s = X.Pack.Compression.Decompress(b);
-                if (s == null || s.Trim() == "")
+                string content = X.Pack.Compression.Decompress(b);
+                if (content == null || content.Trim() == "")
                     return;
-                string[] split = s.Split(new string[1] { "||" }, StringSplitOptions.RemoveEmptyEntries);
-                if (split == null || split.Length < 1)
+                string[] blocks = content.Split(new string[1] { "||" }, StringSplitOptions.RemoveEmptyEntries);
+                if (blocks == null || blocks.Length < 1)
                     return;
 
                 // Entry, exit and message lists and the flash prices are rebuilt on every
@@ -977,9 +977,9 @@ namespace Controls
 
                 FlashDataLTP.Clear();
                 FlashDataGL.Clear();
-                for (int n = 0; n < split.Length; ++n)
+                for (int n = 0; n < blocks.Length; ++n)
                 {
-                    string[] lines = split[n].Split(new string[1] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] lines = blocks[n].Split(new string[1] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     string section = "";
                     for (int lineIndex = 0; lineIndex < lines.Length; ++lineIndex)
                     {
