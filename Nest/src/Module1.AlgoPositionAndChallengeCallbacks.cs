@@ -9,7 +9,7 @@ internal partial class Module1
 	/// string(sbyte*), which reads up to the first zero byte and decodes with the system's default
 	/// ANSI code page.
 	/// </summary>
-	internal static unsafe int py(CNestCallBacks* t, sAlgoData* pAlgoData)
+	internal static unsafe int OnAlgoData(CNestCallBacks* t, sAlgoData* pAlgoData)
 	{
 		sAlgoDataResp sAlgoDataResp = new sAlgoDataResp();
 		string strBasketId = new string(pAlgoData->pStrBasketId);
@@ -75,7 +75,7 @@ internal partial class Module1
 	/// row's own fields come from pBasketHistory, and the script key, transaction type, algo type,
 	/// remarks, FIX tags and block/POV limits come from pAlgoData. Both pointers must be valid.
 	/// </summary>
-	internal static unsafe int pz(CNestCallBacks* t, void* pClntData, sBasketHistory* pBasketHistory, sAlgoData* pAlgoData)
+	internal static unsafe int OnBasketHistory(CNestCallBacks* t, void* pClntData, sBasketHistory* pBasketHistory, sAlgoData* pAlgoData)
 	{
 		sAlgoDataResp sAlgoDataResp;
 		sBsktHistoryResp sBsktHistoryResp = new sBsktHistoryResp();
@@ -180,7 +180,7 @@ internal partial class Module1
 	/// Closes a basket history sequence. Rows delivered between the start and end callbacks belong
 	/// to one batch.
 	/// </summary>
-	internal static unsafe int qa(CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnBasketHistoryEnd(CNestCallBacks* t, void* pClntData)
 	{
 		CNest.GetClientObject().BasketHistoryEnd();
 		return 1;
@@ -190,7 +190,7 @@ internal partial class Module1
 	/// Opens a basket history sequence. The client can reset its collection here before rows
 	/// arrive.
 	/// </summary>
-	internal static unsafe int qb(CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnBasketHistoryStart(CNestCallBacks* t, void* pClntData)
 	{
 		CNest.GetClientObject().BasketHistoryStart();
 		return 1;
@@ -200,7 +200,7 @@ internal partial class Module1
 	/// Same field mapping as the algo data handler, plus the basket indicator. The client call goes
 	/// to the validation entry point instead of the data one.
 	/// </summary>
-	internal static unsafe int qc(CNestCallBacks* t, sAlgoData* pAlgoData)
+	internal static unsafe int OnValidateAlgoData(CNestCallBacks* t, sAlgoData* pAlgoData)
 	{
 		sAlgoDataResp sAlgoDataResp = new sAlgoDataResp();
 		string strBasketId = new string(pAlgoData->pStrBasketId);
@@ -265,7 +265,7 @@ internal partial class Module1
 	/// <summary>
 	/// Opens a tick info sequence that the matching end callback closes.
 	/// </summary>
-	internal static unsafe int qd(CNestCallBacks* t)
+	internal static unsafe int OnTickInfoStart(CNestCallBacks* t)
 	{
 		CNest.GetClientObject().TickInfoStart();
 		return 1;
@@ -274,7 +274,7 @@ internal partial class Module1
 	/// <summary>
 	/// Closes the tick info sequence opened by the start callback.
 	/// </summary>
-	internal static unsafe int qe(CNestCallBacks* t)
+	internal static unsafe int OnTickInfoEnd(CNestCallBacks* t)
 	{
 		CNest.GetClientObject().TickInfoEnd();
 		return 1;
@@ -285,7 +285,7 @@ internal partial class Module1
 	/// price, buy size, sell price, sell size, timestamp. This differs from the struct field order,
 	/// where feed time comes first.
 	/// </summary>
-	internal static unsafe int qf(CNestCallBacks* t, void* pClntData, sTickInfo* pTickInfo)
+	internal static unsafe int OnTickInfo(CNestCallBacks* t, void* pClntData, sTickInfo* pTickInfo)
 	{
 		sTickInfoResp sTickInfoResp = new sTickInfoResp();
 		string strExchFeedTime = new string(pTickInfo->pStrExchFeedTime);
@@ -307,7 +307,7 @@ internal partial class Module1
 	/// Forwards an exchange broadcast. The struct is filled, but only the two strings are passed to
 	/// the client.
 	/// </summary>
-	internal static unsafe int qg(CNestCallBacks* t, sbyte* pExchange, sbyte* pMessage)
+	internal static unsafe int OnExchangeMessage(CNestCallBacks* t, sbyte* pExchange, sbyte* pMessage)
 	{
 		string pStrExchSeg = new string(pExchange);
 		sBroadcastMessage sBroadcastMessage = new sBroadcastMessage();
@@ -322,7 +322,7 @@ internal partial class Module1
 	/// <summary>
 	/// Closes a strategy-wise positions sequence.
 	/// </summary>
-	internal static unsafe int qh(CNestCallBacks* t)
+	internal static unsafe int OnStgWisePositionsEnd(CNestCallBacks* t)
 	{
 		CNest.GetClientObject().StgWisePositionsEnd();
 		return 1;
@@ -332,7 +332,7 @@ internal partial class Module1
 	/// Opens a strategy-wise positions sequence. The rows delivered by the positions handler follow
 	/// it.
 	/// </summary>
-	internal static unsafe int qi(CNestCallBacks* t)
+	internal static unsafe int OnStgWisePositionsStart(CNestCallBacks* t)
 	{
 		CNest.GetClientObject().StgWisePositionsStart();
 		return 1;
@@ -342,7 +342,7 @@ internal partial class Module1
 	/// Forwards one strategy position row inside a start/end sequence. The client receives symbol
 	/// before segment, while the struct is filled segment first.
 	/// </summary>
-	internal static unsafe int qj(CNestCallBacks* t, NestSpace.sStgPosData* pPostData)
+	internal static unsafe int OnStgWisePositions(CNestCallBacks* t, NestSpace.sStgPosData* pPostData)
 	{
 		Nest.sStgPosData sStgPosData = new Nest.sStgPosData();
 		string pStrExchSeg = new string(pPostData->pStrExchSeg);
@@ -375,7 +375,7 @@ internal partial class Module1
 	/// Forwards an admin broadcast text. The struct is filled, but only the string reaches the
 	/// client.
 	/// </summary>
-	internal static unsafe int qk(CNestCallBacks* t, sbyte* pAdminMessage)
+	internal static unsafe int OnAdminMessage(CNestCallBacks* t, sbyte* pAdminMessage)
 	{
 		sBroadcastMessage sBroadcastMessage = new sBroadcastMessage();
 		string str = new string(pAdminMessage);
@@ -388,7 +388,7 @@ internal partial class Module1
 	/// Forwards an update to one strategy position. Compared with the row handler, it adds the
 	/// trading symbol and product.
 	/// </summary>
-	internal static unsafe int ql(CNestCallBacks* t, NestSpace.sStgPosData* pStgPostData)
+	internal static unsafe int OnStgWisePositionsUpdate(CNestCallBacks* t, NestSpace.sStgPosData* pStgPostData)
 	{
 		Nest.sStgPosData sStgPosData = new Nest.sStgPosData();
 		// strExchange is read from the trading symbol field and is passed as the first client
@@ -423,7 +423,7 @@ internal partial class Module1
 	/// separate argument. Unlike the other handlers, it can return 0, and then the client is never
 	/// called.
 	/// </summary>
-	internal unsafe static int qm(CNestCallBacks* t, sbyte* pSymbol, sbyte* pExchange, sbyte* pExchTimeStamp, double* adAskPrice, double* adBidPrice, int* alAskSize, int* alBidSize, int* alAskNumOfOrders, int* alBidNumOfOrders)
+	internal unsafe static int OnDepthTwentySnapQuote(CNestCallBacks* t, sbyte* pSymbol, sbyte* pExchange, sbyte* pExchTimeStamp, double* adAskPrice, double* adBidPrice, int* alAskSize, int* alBidSize, int* alAskNumOfOrders, int* alBidNumOfOrders)
 	{
 		sBook sBook = new sBook();
 		// All six level arrays must be non-null before anything is read. If any one is missing,
@@ -501,7 +501,7 @@ internal partial class Module1
 	/// Forwards a two-question login challenge. The first question and first index are always
 	/// converted. The second question and second index are optional.
 	/// </summary>
-	internal static unsafe int qn(CNestCallBacks* t, void* pClntData, sbyte* pText, short siLoginStatus, sbyte* pQuestionOne, sbyte* pQuestionTwo, sbyte* pIndexOne, sbyte* pIndexTwo)
+	internal static unsafe int OnLoginTwoFactorResponse(CNestCallBacks* t, void* pClntData, sbyte* pText, short siLoginStatus, sbyte* pQuestionOne, sbyte* pQuestionTwo, sbyte* pIndexOne, sbyte* pIndexTwo)
 	{
 		sLoginTwoFactorResponse sLoginTwoFactorResponse = new sLoginTwoFactorResponse();
 		sLoginTwoFactorResponse.siLoginStatus = siLoginStatus;
@@ -530,7 +530,7 @@ internal partial class Module1
 	/// Forwards a login challenge of up to twenty questions, each paired with the index at the same
 	/// position. Only the first question and first index are required to be non-null.
 	/// </summary>
-	internal static unsafe int qo(CNestCallBacks* t, void* pClntData, sbyte* pText, short siLoginStatus, sbyte* pQuestion1, sbyte* pQuestion2, sbyte* pQuestion3, sbyte* pQuestion4, sbyte* pQuestion5, sbyte* pQuestion6, sbyte* pQuestion7, sbyte* pQuestion8, sbyte* pQuestion9, sbyte* pQuestion10, sbyte* pQuestion11, sbyte* pQuestion12, sbyte* pQuestion13, sbyte* pQuestion14, sbyte* pQuestion15, sbyte* pQuestion16, sbyte* pQuestion17, sbyte* pQuestion18, sbyte* pQuestion19, sbyte* pQuestion20, sbyte* pIndex1, sbyte* pIndex2, sbyte* pIndex3, sbyte* pIndex4, sbyte* pIndex5, sbyte* pIndex6, sbyte* pIndex7, sbyte* pIndex8, sbyte* pIndex9, sbyte* pIndex10, sbyte* pIndex11, sbyte* pIndex12, sbyte* pIndex13, sbyte* pIndex14, sbyte* pIndex15, sbyte* pIndex16, sbyte* pIndex17, sbyte* pIndex18, sbyte* pIndex19, sbyte* pIndex20)
+	internal static unsafe int OnLoginTwentyQuestionResponse(CNestCallBacks* t, void* pClntData, sbyte* pText, short siLoginStatus, sbyte* pQuestion1, sbyte* pQuestion2, sbyte* pQuestion3, sbyte* pQuestion4, sbyte* pQuestion5, sbyte* pQuestion6, sbyte* pQuestion7, sbyte* pQuestion8, sbyte* pQuestion9, sbyte* pQuestion10, sbyte* pQuestion11, sbyte* pQuestion12, sbyte* pQuestion13, sbyte* pQuestion14, sbyte* pQuestion15, sbyte* pQuestion16, sbyte* pQuestion17, sbyte* pQuestion18, sbyte* pQuestion19, sbyte* pQuestion20, sbyte* pIndex1, sbyte* pIndex2, sbyte* pIndex3, sbyte* pIndex4, sbyte* pIndex5, sbyte* pIndex6, sbyte* pIndex7, sbyte* pIndex8, sbyte* pIndex9, sbyte* pIndex10, sbyte* pIndex11, sbyte* pIndex12, sbyte* pIndex13, sbyte* pIndex14, sbyte* pIndex15, sbyte* pIndex16, sbyte* pIndex17, sbyte* pIndex18, sbyte* pIndex19, sbyte* pIndex20)
 	{
 		sLoginTwentyQuestionResponse sLoginTwentyQuestionResponse = new sLoginTwentyQuestionResponse();
 		sLoginTwentyQuestionResponse.siLoginStatus = siLoginStatus;
@@ -705,7 +705,7 @@ internal partial class Module1
 	/// Delivers one question with its index during an all-questions sequence bracketed by the start
 	/// and end callbacks.
 	/// </summary>
-	internal static unsafe int qp(CNestCallBacks* t, void* pClntData, sbyte* pQuestion, sbyte* pIndex)
+	internal static unsafe int OnGetAllQuestions(CNestCallBacks* t, void* pClntData, sbyte* pQuestion, sbyte* pIndex)
 	{
 		string str_Question = new string(pQuestion);
 		string str_Index = new string(pIndex);
@@ -717,7 +717,7 @@ internal partial class Module1
 	/// <summary>
 	/// Closes the all-questions sequence.
 	/// </summary>
-	internal static unsafe int qq(CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnGetAllQuestionsEnd(CNestCallBacks* t, void* pClntData)
 	{
 		CNest.GetClientObject().GetAllQuestionsEnd();
 		return 1;
@@ -726,7 +726,7 @@ internal partial class Module1
 	/// <summary>
 	/// Opens the all-questions sequence before any question rows.
 	/// </summary>
-	internal static unsafe int qr(CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnGetAllQuestionsStart(CNestCallBacks* t, void* pClntData)
 	{
 		CNest.GetClientObject().GetAllQuestionsStart();
 		return 1;
@@ -735,7 +735,7 @@ internal partial class Module1
 	/// <summary>
 	/// Passes the session id string to the client unchanged.
 	/// </summary>
-	internal static unsafe int qs(CNestCallBacks* t, void* pClntData, sbyte* pSessionId)
+	internal static unsafe int OnSendSessionId(CNestCallBacks* t, void* pClntData, sbyte* pSessionId)
 	{
 		string pSessionId2 = new string(pSessionId);
 		CNest.GetClientObject().SendSessionId(pSessionId2);
