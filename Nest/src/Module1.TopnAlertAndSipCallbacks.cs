@@ -6,7 +6,7 @@ unsafe partial class Module1
 	/// stored as uint, of a null-terminated byte string. new string(sbyte*) decodes it with the
 	/// system default ANSI code page up to the first zero byte. Returns 1 on every path.
 	/// </summary>
-	internal unsafe static int sq(Nest.CNestCallBacks *t, NestSpace.sTopnValues* pTopnValues)
+	internal unsafe static int OnSendTopnValues(Nest.CNestCallBacks *t, NestSpace.sTopnValues* pTopnValues)
 	{
 		var pTopnValuesResp = new Nest.sTopnValuesResp();
 		uint uiPtr;
@@ -364,12 +364,12 @@ unsafe partial class Module1
 	/// sr and ss wrap a stream of top/bottom-N callbacks with GetTopnValuesStart and
 	/// GetTopnValuesEnd. Neither inspects t. Each returns 1.
 	/// </summary>
-	internal unsafe static int sr(Nest.CNestCallBacks *t)
+	internal unsafe static int OnGetTopnValuesStart(Nest.CNestCallBacks *t)
 	{
 		Nest.CNest.GetClientObject().GetTopnValuesStart();
 		return 1;
 	}
-	internal unsafe static int ss(Nest.CNestCallBacks *t)
+	internal unsafe static int OnGetTopnValuesEnd(Nest.CNestCallBacks *t)
 	{
 		Nest.CNest.GetClientObject().GetTopnValuesEnd();
 		return 1;
@@ -380,7 +380,7 @@ unsafe partial class Module1
 	/// CancelOrderAlertResp. pClntData is accepted and ignored. Neither pointer is null-checked, so
 	/// both must be valid.
 	/// </summary>
-	internal unsafe static int st(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
+	internal unsafe static int OnSendAlertResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
 	{
 		string str1,str2;
 		str1 = new string(pComments);
@@ -388,7 +388,7 @@ unsafe partial class Module1
 		Nest.CNest.GetClientObject().SendAlertResp(str1,str2);
 		return 1;
 	}
-	internal unsafe static int su(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
+	internal unsafe static int OnCancelAlertResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
 	{
 		string str1,str2;
 		str1 = new string(pComments);
@@ -396,7 +396,7 @@ unsafe partial class Module1
 		Nest.CNest.GetClientObject().CancelAlertResp(str1,str2);
 		return 1;
 	}
-	internal unsafe static int sv(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
+	internal unsafe static int OnCancelOrderAlertResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
 	{
 		string str1,str2;
 		str1 = new string(pComments);
@@ -408,7 +408,7 @@ unsafe partial class Module1
 	/// Converts one alert record for SendAlertInfo. Exchange segment, symbol, order number, user,
 	/// validity, email and cell are optional: a zero address yields null for that field.
 	/// </summary>
-	internal unsafe static int sw(Nest.CNestCallBacks *t, NestSpace.sAlertInfo* pAlertInfo)
+	internal unsafe static int OnSendAlertInfo(Nest.CNestCallBacks *t, NestSpace.sAlertInfo* pAlertInfo)
 	{
 		var pAlertInfoResp = new Nest.sAlertInfoResp();
 		uint uiPtr;
@@ -483,12 +483,12 @@ unsafe partial class Module1
 	/// sx and sy mark the start and the end of a GetAlertInfo list. The records in between arrive
 	/// through sw.
 	/// </summary>
-	internal unsafe static int sx(Nest.CNestCallBacks *t)
+	internal unsafe static int OnGetAlertInfoStart(Nest.CNestCallBacks *t)
 	{
 		Nest.CNest.GetClientObject().GetAlertInfoStart();
 		return 1;
 	}
-	internal unsafe static int sy(Nest.CNestCallBacks *t)
+	internal unsafe static int OnGetAlertInfoEnd(Nest.CNestCallBacks *t)
 	{
 		Nest.CNest.GetClientObject().GetAlertInfoEnd();
 		return 1;
@@ -497,7 +497,7 @@ unsafe partial class Module1
 	/// Forwards an alert update as id, user and text. All three pointers must be valid, since none
 	/// is checked for null.
 	/// </summary>
-	internal unsafe static int sz(Nest.CNestCallBacks *t, void* pClntData, sbyte* pAlertId, sbyte* pUser, sbyte* pText)
+	internal unsafe static int OnSendAlertUpdate(Nest.CNestCallBacks *t, void* pClntData, sbyte* pAlertId, sbyte* pUser, sbyte* pText)
 	{
 		string str1,str2,str3;
 		str1 = new string(pAlertId);
@@ -511,12 +511,12 @@ unsafe partial class Module1
 	/// forward, so their order in the file has no effect. The native side decides the order in
 	/// which start and end are called.
 	/// </summary>
-	internal unsafe static int ta(Nest.CNestCallBacks *t, void* pClntData)
+	internal unsafe static int OnGetDefaultMwEnd(Nest.CNestCallBacks *t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().GetDefaultMwEnd();
 		return 1;
 	}
-	internal unsafe static int tb(Nest.CNestCallBacks *t, void* pClntData)
+	internal unsafe static int OnGetDefaultMwStart(Nest.CNestCallBacks *t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().GetDefaultMwStart();
 		return 1;
@@ -525,7 +525,7 @@ unsafe partial class Module1
 	/// Delivers one default market watch as a name and its scrip list, each a single string. The
 	/// list is passed through unparsed.
 	/// </summary>
-	internal unsafe static int tc(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch, sbyte* pMWScripList)
+	internal unsafe static int OnSendDefaultMw(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch, sbyte* pMWScripList)
 	{
 		string str1,str2;
 		str1 = new string(pMarketWatch);
@@ -537,7 +537,7 @@ unsafe partial class Module1
 	/// Unlike its neighbours, this callback takes no client-data argument. Its parameter list must
 	/// match the native delegate exactly, or the argument that lands in pText will be wrong.
 	/// </summary>
-	internal unsafe static int td(Nest.CNestCallBacks *t, sbyte* pText)
+	internal unsafe static int OnChangeTransPasswordResponse(Nest.CNestCallBacks *t, sbyte* pText)
 	{
 		string str1;
 		str1 = new string(pText);
@@ -548,28 +548,28 @@ unsafe partial class Module1
 	/// te and tg pass the raw text of the pMarketWatch argument to SendExchGroupSettings and
 	/// SendExchDefaultMw respectively. tf and th forward the comment returned by a set request.
 	/// </summary>
-	internal unsafe static int te(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch)
+	internal unsafe static int OnSendExchGroupSettings(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch)
 	{
 		string str1;
 		str1 = new string(pMarketWatch);
 		Nest.CNest.GetClientObject().SendExchGroupSettings(str1);
 		return 1;
 	}
-	internal unsafe static int tf(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments)
+	internal unsafe static int OnSetExchGroupSettingsResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments)
 	{
 		string str1;
 		str1 = new string(pComments);
 		Nest.CNest.GetClientObject().SetExchGroupSettingsResp(str1);
 		return 1;
 	}
-	internal unsafe static int tg(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch)
+	internal unsafe static int OnSendExchDefaultMw(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch)
 	{
 		string str1;
 		str1 = new string(pMarketWatch);
 		Nest.CNest.GetClientObject().SendExchDefaultMw(str1);
 		return 1;
 	}
-	internal unsafe static int th(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments)
+	internal unsafe static int OnSetExchDefaultMWResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments)
 	{
 		string str1;
 		str1 = new string(pComments);
@@ -582,7 +582,7 @@ unsafe partial class Module1
 	/// field is empty. Misspelled names such as Str_Qaunttofill and Str_SipTrachieNo must stay as
 	/// written, because they match the declarations of both structs.
 	/// </summary>
-	internal unsafe static int ti(Nest.CNestCallBacks *t, void* pClntData, NestSpace.sSipEnquiryResp* pSipEnquiryResp)
+	internal unsafe static int OnSipEnquiry(Nest.CNestCallBacks *t, void* pClntData, NestSpace.sSipEnquiryResp* pSipEnquiryResp)
 	{
 		var pSipEnquiryRespStruct = new Nest.sSipEnquiryResp();
 		string lpszString;
@@ -666,12 +666,12 @@ unsafe partial class Module1
 	/// <summary>
 	/// tj and tk close and open a SIP enquiry list, with the records delivered through ti.
 	/// </summary>
-	internal unsafe static int tj(Nest.CNestCallBacks *t, void* pClntData)
+	internal unsafe static int OnSipEnquiryEnd(Nest.CNestCallBacks *t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().SipEnquiryEnd();
 		return 1;
 	}
-	internal unsafe static int tk(Nest.CNestCallBacks *t, void* pClntData)
+	internal unsafe static int OnSipEnquiryStart(Nest.CNestCallBacks *t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().SipEnquiryStart();
 		return 1;
@@ -680,7 +680,7 @@ unsafe partial class Module1
 	/// Copies the twelve margin doubles from the span calculation as they are, with no scaling and
 	/// no check for NaN or sign. Whatever units the native side uses reach the client unchanged.
 	/// </summary>
-	internal unsafe static int tl(Nest.CNestCallBacks *t, void* pClntData, NestSpace.sSpanCalcResp* pSpanCalcResp)
+	internal unsafe static int OnSpanCalc(Nest.CNestCallBacks *t, void* pClntData, NestSpace.sSpanCalcResp* pSpanCalcResp)
 	{
 		var pSpanCalcRespStruct = new Nest.sSpanCalcResp();
 		pSpanCalcRespStruct.dTotalReq = pSpanCalcResp->dTotalReq;
@@ -704,12 +704,12 @@ unsafe partial class Module1
 	/// tn and to close and open a span calculation. They are named out of sequence with tl, with no
 	/// tm between them.
 	/// </summary>
-	internal unsafe static int tn(Nest.CNestCallBacks *t, void* pClntData)
+	internal unsafe static int OnSpanCalcEnd(Nest.CNestCallBacks *t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().SpanCalcEnd();
 		return 1;
 	}
-	internal unsafe static int to(Nest.CNestCallBacks *t, void* pClntData)
+	internal unsafe static int OnSpanCalcStart(Nest.CNestCallBacks *t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().SpanCalcStart();
 		return 1;
