@@ -7,7 +7,7 @@ internal partial class Module1
 	/// struct, which the engine owns. A null field pointer gives an empty string rather than an
 	/// exception.
 	/// </summary>
-	internal static unsafe int tp(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sIpoOrdBookResp* pIpoOrdBookResp)
+	internal static unsafe int OnIpoOrderBookResp(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sIpoOrdBookResp* pIpoOrdBookResp)
 	{
 		// This local struct gets every field, but only the separate string arguments reach the
 		// client.
@@ -190,7 +190,7 @@ internal partial class Module1
 	/// End notice for the IPO order book. Per-row data arrives through the row callback between the
 	/// start and end notices.
 	/// </summary>
-	internal static unsafe int tq(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnIpoOrderBookEnd(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().IpoOrderBookEnd();
 		return 1;
@@ -199,7 +199,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for the IPO order book. It carries no data and only forwards the call.
 	/// </summary>
-	internal static unsafe int tr(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnIpoOrderBookStart(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().IpoOrderBookStart();
 		return 1;
@@ -209,7 +209,7 @@ internal partial class Module1
 	/// Result of an IPO cancel request. The three native strings are copied before the client is
 	/// called.
 	/// </summary>
-	internal static unsafe int ts(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd, sbyte* pStatus, sbyte* pAppNum)
+	internal static unsafe int OnIpoCancelOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd, sbyte* pStatus, sbyte* pAppNum)
 	{
 		string ipoAppNum;
 		string ipoStatus;
@@ -225,7 +225,7 @@ internal partial class Module1
 	/// it stops at CompanyName and NestOrdNo and has no IssueType, DpAccNo, fill date or time,
 	/// CompanyId, ReleaseAmt, BuyQty or OrdGenType.
 	/// </summary>
-	internal static unsafe int tt(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sIpoHistoryResp* pIpoHistoryResp)
+	internal static unsafe int OnIpoHistoryResp(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sIpoHistoryResp* pIpoHistoryResp)
 	{
 		Nest.sIpoHistoryResp value = new Nest.sIpoHistoryResp();
 		string ipoNestOrdNo;
@@ -394,7 +394,7 @@ internal partial class Module1
 	/// <summary>
 	/// End notice for IPO history.
 	/// </summary>
-	internal static unsafe int tu(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnIpoHistoryEnd(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().IpoHistoryEnd();
 		return 1;
@@ -403,7 +403,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for IPO history.
 	/// </summary>
-	internal static unsafe int tv(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnIpoHistoryStart(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().IpoHistoryStart();
 		return 1;
@@ -413,7 +413,7 @@ internal partial class Module1
 	/// Result of an IPO modify request. It has the same shape as the cancel result but reaches
 	/// IpoModifyOrderResp.
 	/// </summary>
-	internal static unsafe int tw(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd, sbyte* pStatus, sbyte* pAppNum)
+	internal static unsafe int OnIpoModifyOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd, sbyte* pStatus, sbyte* pAppNum)
 	{
 		string ipoAppNum;
 		string ipoStatus;
@@ -428,7 +428,7 @@ internal partial class Module1
 	/// Result of an IPO place request. Unlike cancel and modify, it also carries a text and the
 	/// Nest order number.
 	/// </summary>
-	internal static unsafe int tx(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd, sbyte* pStatus, sbyte* pAppNum, sbyte* pText, sbyte* pNestOrdNum)
+	internal static unsafe int OnIpoPlaceOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd, sbyte* pStatus, sbyte* pAppNum, sbyte* pText, sbyte* pNestOrdNum)
 	{
 		string ipoNestOrdNum;
 		string ipoText;
@@ -447,7 +447,7 @@ internal partial class Module1
 	/// Result of an equity SIP place request. The engine's single text is passed on as one string
 	/// with no parsing.
 	/// </summary>
-	internal static unsafe int ty(Nest.CNestCallBacks* t, void* pClntData, sbyte* Text)
+	internal static unsafe int OnPlaceEquitySipOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* Text)
 	{
 		string text = new string(Text);
 		Nest.CNest.GetClientObject().PlaceEquitySipOrderResp(text);
@@ -457,7 +457,7 @@ internal partial class Module1
 	/// <summary>
 	/// Result of a SIP cancel request, passed on as one string.
 	/// </summary>
-	internal static unsafe int tz(Nest.CNestCallBacks* t, void* pClntData, sbyte* Text)
+	internal static unsafe int OnCancelSipOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* Text)
 	{
 		string text = new string(Text);
 		Nest.CNest.GetClientObject().CancelSipOrderResp(text);
@@ -468,7 +468,7 @@ internal partial class Module1
 	/// Converts one equity SIP order row. Here each field is declared where it is read, and the
 	/// call passes them in the same order they were read.
 	/// </summary>
-	internal static unsafe int ua(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sGetEqSipOrderResp* pGetEqSipOrderResp)
+	internal static unsafe int OnGetEqSipOrderResp(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sGetEqSipOrderResp* pGetEqSipOrderResp)
 	{
 		Nest.sGetEqSipOrderResp value = new Nest.sGetEqSipOrderResp();
 		string str_Text = new string(pGetEqSipOrderResp->Str_Text);
@@ -562,7 +562,7 @@ internal partial class Module1
 	/// <summary>
 	/// End notice for the SIP order list.
 	/// </summary>
-	internal static unsafe int ub(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnGetEqSipOrderEnd(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().GetEqSipOrderEnd();
 		return 1;
@@ -571,7 +571,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for the SIP order list.
 	/// </summary>
-	internal static unsafe int uc(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnGetEqSipOrderStart(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().GetEqSipOrderStart();
 		return 1;
@@ -581,7 +581,7 @@ internal partial class Module1
 	/// This callback takes no client-data pointer. Its signature differs from the pClntData
 	/// callbacks, so it cannot share their delegate type.
 	/// </summary>
-	internal static unsafe int ud(Nest.CNestCallBacks* t, sbyte* pText)
+	internal static unsafe int OnAddProductCodeResp(Nest.CNestCallBacks* t, sbyte* pText)
 	{
 		string text = new string(pText);
 		Nest.CNest.GetClientObject().AddProductCodeResp(text);
@@ -592,7 +592,7 @@ internal partial class Module1
 	/// Converts one IPO list entry. It mixes strings with numeric fields, which are taken as they
 	/// come from the native struct and are not parsed from text.
 	/// </summary>
-	internal static unsafe int ue(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sIpoList* pIpoList)
+	internal static unsafe int OnIpoListResp(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sIpoList* pIpoList)
 	{
 		Nest.sIpoListResp value = new Nest.sIpoListResp();
 		string ipoSequenceinfo;
@@ -663,7 +663,7 @@ internal partial class Module1
 	/// <summary>
 	/// End notice for the IPO list.
 	/// </summary>
-	internal static unsafe int uf(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnIpoListEnd(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().IpoListEnd();
 		return 1;
@@ -672,7 +672,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for the IPO list.
 	/// </summary>
-	internal static unsafe int ug(Nest.CNestCallBacks* t, void* pClntData)
+	internal static unsafe int OnIpoListStart(Nest.CNestCallBacks* t, void* pClntData)
 	{
 		Nest.CNest.GetClientObject().IpoListStart();
 		return 1;
@@ -682,7 +682,7 @@ internal partial class Module1
 	/// CompanyId is converted before StatusInd, but StatusInd is passed first. The conversion order
 	/// has no effect; the argument order does.
 	/// </summary>
-	internal static unsafe int uh(Nest.CNestCallBacks* t, sbyte* pStatusInd, sbyte* pCompanyId)
+	internal static unsafe int OnGetCompanyId(Nest.CNestCallBacks* t, sbyte* pStatusInd, sbyte* pCompanyId)
 	{
 		string companyId = new string(pCompanyId);
 		string statusInd = new string(pStatusInd);
@@ -695,7 +695,7 @@ internal partial class Module1
 	/// End notice for the company-id list. Like the other company notices, it takes only the
 	/// callbacks pointer.
 	/// </summary>
-	internal static unsafe int ui(Nest.CNestCallBacks* t)
+	internal static unsafe int OnGetCompanyIdsEnd(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().GetCompanyIdsEnd();
 		return 1;
@@ -704,7 +704,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for the company-id list.
 	/// </summary>
-	internal static unsafe int uj(Nest.CNestCallBacks* t)
+	internal static unsafe int OnGetCompanyIdsStart(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().GetCompanyIdsStart();
 		return 1;
@@ -714,7 +714,7 @@ internal partial class Module1
 	/// Converts one company record. The fields are read and passed in struct order, with AddrZip
 	/// last.
 	/// </summary>
-	internal static unsafe int uk(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sCompanyResp* pCompanyResp)
+	internal static unsafe int OnGetCompany(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sCompanyResp* pCompanyResp)
 	{
 		Nest.sCompanyResp value = new Nest.sCompanyResp();
 		string strPhoneRes = new string(pCompanyResp->StrPhoneRes);
@@ -756,7 +756,7 @@ internal partial class Module1
 	/// <summary>
 	/// End notice for company records.
 	/// </summary>
-	internal static unsafe int ul(Nest.CNestCallBacks* t)
+	internal static unsafe int OnGetCompanyEnd(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().GetCompanyEnd();
 		return 1;
@@ -765,7 +765,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for company records.
 	/// </summary>
-	internal static unsafe int um(Nest.CNestCallBacks* t)
+	internal static unsafe int OnGetCompanyStart(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().GetCompanyStart();
 		return 1;
@@ -774,7 +774,7 @@ internal partial class Module1
 	/// <summary>
 	/// Result of adding a company. Only a status indicator is passed on.
 	/// </summary>
-	internal static unsafe int un(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd)
+	internal static unsafe int OnAddCompany(Nest.CNestCallBacks* t, void* pClntData, sbyte* pStatusInd)
 	{
 		string statusInd = new string(pStatusInd);
 		Nest.CNest.GetClientObject().AddCompany(statusInd);
@@ -784,7 +784,7 @@ internal partial class Module1
 	/// <summary>
 	/// End notice for the add-company result.
 	/// </summary>
-	internal static unsafe int uo(Nest.CNestCallBacks* t)
+	internal static unsafe int OnAddCompanyEnd(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().AddCompanyEnd();
 		return 1;
@@ -793,7 +793,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for the add-company result.
 	/// </summary>
-	internal static unsafe int up(Nest.CNestCallBacks* t)
+	internal static unsafe int OnAddCompanyStart(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().AddCompanyStart();
 		return 1;
@@ -802,7 +802,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same pattern as the company-id callback: IssueId is read first but passed second.
 	/// </summary>
-	internal static unsafe int uq(Nest.CNestCallBacks* t, sbyte* pStatusInd, sbyte* pIssueId)
+	internal static unsafe int OnGetAllCompanyIssues(Nest.CNestCallBacks* t, sbyte* pStatusInd, sbyte* pIssueId)
 	{
 		string issueId = new string(pIssueId);
 		string statusInd = new string(pStatusInd);
@@ -813,7 +813,7 @@ internal partial class Module1
 	/// <summary>
 	/// End notice for company issues.
 	/// </summary>
-	internal static unsafe int ur(Nest.CNestCallBacks* t)
+	internal static unsafe int OnGetAllCompanyIssuesEnd(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().GetAllCompanyIssuesEnd();
 		return 1;
@@ -822,7 +822,7 @@ internal partial class Module1
 	/// <summary>
 	/// Start notice for company issues.
 	/// </summary>
-	internal static unsafe int us(Nest.CNestCallBacks* t)
+	internal static unsafe int OnGetAllCompanyIssuesStart(Nest.CNestCallBacks* t)
 	{
 		Nest.CNest.GetClientObject().GetAllCompanyIssuesStart();
 		return 1;
