@@ -15,7 +15,7 @@ partial class Module1
     // Return:        int, always 1
 
     //------------------------------------------------------------------------
-    internal static unsafe int PiOrderUpdate(Nest.CNestCallBacks* t, NestSpace.sOrderUpdate* pOrderUpdate)
+    internal static unsafe int OnOrderUpdate(Nest.CNestCallBacks* t, NestSpace.sOrderUpdate* pOrderUpdate)
     {
         // Every field is copied into the managed struct before the client is called. The client
         // then never reads native memory, which the caller owns and which may not outlive this
@@ -96,7 +96,7 @@ partial class Module1
     //
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PjTradeHistory(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sFillReport* pFillReport)
+    internal static unsafe int OnTradeHistory(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sFillReport* pFillReport)
     {
         // One call carries one fill. The client receives these calls between TradeHistoryStart and
         // TradeHistoryEnd.
@@ -155,7 +155,7 @@ partial class Module1
     //
     // Return:     int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PkTradeHistoryEnd(Nest.CNestCallBacks* t, void* pClntData)
+    internal static unsafe int OnTradeHistoryEnd(Nest.CNestCallBacks* t, void* pClntData)
     {
         // This closes the batch opened by TradeHistoryStart. The client may rely on it to know
         // that every fill has been delivered.
@@ -173,7 +173,7 @@ partial class Module1
     //
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PlTradeHistoryStart(Nest.CNestCallBacks* t, void* pClntData)
+    internal static unsafe int OnTradeHistoryStart(Nest.CNestCallBacks* t, void* pClntData)
     {
         // This opens a batch of PjTradeHistory calls, one per fill, which ends with
         // PkTradeHistoryEnd.
@@ -193,7 +193,7 @@ partial class Module1
 
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PmGetOrderHistoryFinalState(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sOrderHistory* pOrderHistory)
+    internal static unsafe int OnGetOrderHistoryFinalState(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sOrderHistory* pOrderHistory)
     {
         // The order history response nests three levels. The overall struct holds the multi-leg
         // part, and the multi-leg part holds the general order part. The two locals below are
@@ -296,7 +296,7 @@ partial class Module1
     //
     // Return:    int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PnGetOrderHistoryFinalStateEnd(Nest.CNestCallBacks* t, void* pClntData)
+    internal static unsafe int OnGetOrderHistoryFinalStateEnd(Nest.CNestCallBacks* t, void* pClntData)
     {
         // This closes the batch of PmGetOrderHistoryFinalState calls opened by the start
         // notification.
@@ -313,7 +313,7 @@ partial class Module1
     // Input:        CNestCallBacks* t
     //
     // Return:        int, always 1
-    internal static unsafe int PoGetOrderHistoryFinalStateStart(Nest.CNestCallBacks* t, void* pClntData)
+    internal static unsafe int OnGetOrderHistoryFinalStateStart(Nest.CNestCallBacks* t, void* pClntData)
     {
         // This opens a batch of order history calls, one per order, which ends with
         // PnGetOrderHistoryFinalStateEnd.
@@ -331,7 +331,7 @@ partial class Module1
     // Return:    int, always 1
 
     //------------------------------------------------------------------------
-    internal static unsafe int PpGetDealerDetailsWithFilterOut(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sDealerDetails* pDealerDetails)
+    internal static unsafe int OnGetDealerDetailsWithFilterOut(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sDealerDetails* pDealerDetails)
     {
         // The three dealer fields are passed on as raw strings. The firm order enable flag and the
         // order types are not parsed here.
@@ -357,7 +357,7 @@ partial class Module1
 
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PqProcessStrategyData(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sStrategyData* sStrategyData)
+    internal static unsafe int OnProcessStrategyData(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sStrategyData* sStrategyData)
     {
         // The response struct is filled for consistency with the other callbacks. The client
         // itself is called with the two local strings.
@@ -386,7 +386,7 @@ partial class Module1
     //
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PrGetStrategiesEnd(Nest.CNestCallBacks* t)
+    internal static unsafe int OnGetStrategiesEnd(Nest.CNestCallBacks* t)
     {
         // This closes the strategy list batch that began with PsGetStrategiesStart.
         Nest.CNest.GetClientObject().GetStrategiesEnd();
@@ -402,7 +402,7 @@ partial class Module1
     // Input:        CNestCallBacks* t
     //
     // Return:        int, always 1
-    internal static unsafe int PsGetStrategiesStart(Nest.CNestCallBacks* t)
+    internal static unsafe int OnGetStrategiesStart(Nest.CNestCallBacks* t)
     {
         // This opens a batch of PqProcessStrategyData calls, one per strategy, which ends with
         // PrGetStrategiesEnd.
@@ -421,7 +421,7 @@ partial class Module1
 
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PtGetSymbolDetailsWithFilterOut(Nest.CNestCallBacks* t, NestSpace.sSymbolDetails* pSymbolDetails)
+    internal static unsafe int OnGetSymbolDetailsWithFilterOut(Nest.CNestCallBacks* t, NestSpace.sSymbolDetails* pSymbolDetails)
     {
         // This callback takes no client data pointer, unlike the fill, order history and dealer
         // callbacks. Its signature must match the native callback type it is registered for.
@@ -469,7 +469,7 @@ partial class Module1
 
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PuGetRmsLimitsWithFilterOut(Nest.CNestCallBacks* t, NestSpace.sRmsLimits* pRmsLimits)
+    internal static unsafe int OnGetRmsLimitsWithFilterOut(Nest.CNestCallBacks* t, NestSpace.sRmsLimits* pRmsLimits)
     {
         // One call carries the limits for one category. The calls arrive between GetRmsLimitsStart
         // and GetRmsLimitsEnd.
@@ -522,7 +522,7 @@ partial class Module1
     //
     // Return:    int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PvGetRmsLimitsStart(Nest.CNestCallBacks* t)
+    internal static unsafe int OnGetRmsLimitsStart(Nest.CNestCallBacks* t)
     {
         // This opens a batch of PuGetRmsLimitsWithFilterOut calls, which ends with
         // PwGetRmsLimitsEnd.
@@ -540,7 +540,7 @@ partial class Module1
     //
     // Return:    int, always 1
     //-------------------------------------------------------
-    internal static unsafe int PwGetRmsLimitsEnd(Nest.CNestCallBacks* t)
+    internal static unsafe int OnGetRmsLimitsEnd(Nest.CNestCallBacks* t)
     {
         // This closes the RMS limits batch opened by PvGetRmsLimitsStart.
         Nest.CNest.GetClientObject().GetRmsLimitsEnd();
@@ -557,7 +557,7 @@ partial class Module1
     //
     // Return:        int, always 1
     //------------------------------------------------------------------------
-    internal static unsafe int PxBWLUpdates(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sBWLUpdate* pBWLUpdate)
+    internal static unsafe int OnBWLUpdates(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sBWLUpdate* pBWLUpdate)
     {
         // One call carries one basket, wave and line update. The basket, wave and line ids match
         // the Str_BasketId, Str_WaveId and Str_LineId values delivered in order updates and fills.
