@@ -118,9 +118,9 @@ internal partial class Module1
 	internal static bool NeedsInitialization()
 	{
 		int result;
-		// Initialization is needed when ky() holds and fw is clear, or when kz() holds, fy is
+		// Initialization is needed when HasPerProcess() holds and InitializedPerProcess is clear, or when HasNative() holds, InitializedNative is
 		// clear and native start-up has not begun.
-		if ((ky() && (!fw)) || (kz() && (!fy) && (__native_startup_state == __enative_startup_state.__uninitialized)))
+		if ((HasPerProcess() && (!InitializedPerProcess)) || (HasNative() && (!InitializedNative) && (__native_startup_state == __enative_startup_state.__uninitialized)))
 		{
 			result = 1;
 		}
@@ -134,17 +134,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsUninitialization()
 	{
-		return fx;
+		return UninitializationNeeded;
 	}
 
 	internal static void ResetInitialized()
 	{
-		fo = 0;
+		Initialized = 0;
 	}
 
 	internal static void ResetUninitialized()
 	{
-		fe = 0;
+		Uninitialized = 0;
 	}
 
 	internal static void ResetModuleFlag()
@@ -154,22 +154,22 @@ internal partial class Module1
 
 	internal static void ResetVtablesProgress()
 	{
-		fr = global::b.Progress.State.NotStarted;
+		VtablesProgress = global::b.Progress.State.NotStarted;
 	}
 
 	internal static void ResetNativesProgress()
 	{
-		fm = global::b.Progress.State.NotStarted;
+		NativesProgress = global::b.Progress.State.NotStarted;
 	}
 
 	internal static void ResetPerProcessProgress()
 	{
-		fu = global::b.Progress.State.NotStarted;
+		PerProcessProgress = global::b.Progress.State.NotStarted;
 	}
 
 	internal static void ResetPerAppDomainProgress()
 	{
-		fh = global::b.Progress.State.NotStarted;
+		PerAppDomainProgress = global::b.Progress.State.NotStarted;
 	}
 
 	internal unsafe static void InitializeDefaultAppDomain(global::b.LanguageSupport* t)
@@ -182,7 +182,7 @@ internal partial class Module1
 	internal unsafe static void InitializeUninitializer(global::b.LanguageSupport* t)
 	{
 		Module1.GcRootAssign((global::e*)t, "The C++ module failed to load during registration for the unload events.\n");
-		Module1.ve(new EventHandler(Module1.DomainUnload));
+		Module1.RegisterDomainUnload(new EventHandler(Module1.DomainUnload));
 	}
 
 	internal static void UninitializeAppDomain()
@@ -193,16 +193,16 @@ internal partial class Module1
 	internal unsafe static int UninitializeDefaultDomain(void* cookie)
 	{
 		Module1._exit_callback();
-		Module1.fw = false;
-		// _cexit and the reset of the start-up state happen only when gh is set. After the reset,
+		Module1.InitializedPerProcess = false;
+		// _cexit and the reset of the start-up state happen only when NativeRuntimeStarted is set. After the reset,
 		// NeedsInitialization can see __uninitialized again.
-		if (Module1.gh)
+		if (Module1.NativeRuntimeStarted)
 		{
 			Module1._cexit();
 			Module1.__native_startup_state = __enative_startup_state.__uninitialized;
-			Module1.gh = false;
+			Module1.NativeRuntimeStarted = false;
 		}
-		Module1.fy = false;
+		Module1.InitializedNative = false;
 		return 0;
 	}
 
@@ -210,18 +210,18 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal static void DomainUnload(object source, EventArgs arguments)
 	{
-		// fo must be set, meaning initialization completed, and the exchange on fe lets only the
+		// Initialized must be set, meaning initialization completed, and the exchange on Uninitialized lets only the
 		// first unload event through. Repeated events do nothing until ResetUninitialized clears
-		// fe.
-		if (Module1.fo != 0 && Interlocked.Exchange(ref Module1.fe, 1) == 0)
+		// Uninitialized.
+		if (Module1.Initialized != 0 && Interlocked.Exchange(ref Module1.Uninitialized, 1) == 0)
 		{
-			// The decision is taken before _app_exit_callback runs, so lt keys off this domain's
+			// The decision is taken before _app_exit_callback runs, so CleanupLastDomain keys off this domain's
 			// own decrement.
-			bool flag = Interlocked.Decrement(ref Module1.fz) == 0;
+			bool flag = Interlocked.Decrement(ref Module1.DomainCount) == 0;
 			Module1._app_exit_callback();
 			if (flag)
 			{
-				Module1.lt();
+				Module1.CleanupLastDomain();
 			}
 		}
 	}
@@ -232,22 +232,22 @@ internal partial class Module1
 	{
 		try
 		{
-			// The caller that brings fz down to zero is the only one that runs lt. With two
-			// domains loaded, the first unload takes the count from 2 to 1 and skips lt.
-			bool flag = Interlocked.Decrement(ref Module1.fz) == 0;
+			// The caller that brings DomainCount down to zero is the only one that runs CleanupLastDomain. With two
+			// domains loaded, the first unload takes the count from 2 to 1 and skips CleanupLastDomain.
+			bool flag = Interlocked.Decrement(ref Module1.DomainCount) == 0;
 			Module1.UninitializeAppDomain();
 			if (flag)
 			{
-				Module1.lt();
+				Module1.CleanupLastDomain();
 			}
 		}
 		catch (Exception ex)
 		{
-			Module1.vd(innerException, ex);
+			Module1.ThrowModuleCleanupException(innerException, ex);
 		}
 		catch
 		{
-			Module1.vd(innerException, null);
+			Module1.ThrowModuleCleanupException(innerException, null);
 		}
 	}
 
@@ -268,7 +268,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref Module1.fz);
+				Interlocked.Increment(ref Module1.DomainCount);
 				flag = true;
 			}
 			// This runs only after the count is held, so a failure inside lq is unwound by
@@ -281,9 +281,9 @@ internal partial class Module1
 			{
 				Module1.Cleanup(t, ex);
 			}
-			// Reports the stage text together with the exception. If Cleanup also failed, vd has
+			// Reports the stage text together with the exception. If Cleanup also failed, ThrowModuleCleanupException has
 			// already received both exceptions.
-			Module1.vb(Module1.GcRootGetTarget((global::e*)t), ex);
+			Module1.ThrowModuleLoadException(Module1.GcRootGetTarget((global::e*)t), ex);
 		}
 		catch
 		{
@@ -291,7 +291,7 @@ internal partial class Module1
 			{
 				Module1.Cleanup(t, null);
 			}
-			Module1.vb(Module1.GcRootGetTarget((global::e*)t), null);
+			Module1.ThrowModuleLoadException(Module1.GcRootGetTarget((global::e*)t), null);
 		}
 	}
 
@@ -353,12 +353,12 @@ internal partial class Module1
 	{
 		// The message object is taken to start 12 bytes into the exception object.
 		// RuntimeErrorWhat uses the same offset.
-		return Module1.vj((std.aa*)((IntPtr)t + 12));
+		return Module1.MessageCStr((std.aa*)((IntPtr)t + 12));
 	}
 
 	internal unsafe static sbyte* RuntimeErrorWhat(std.runtime_error* t)
 	{
-		return Module1.vj((std.aa*)((IntPtr)t + 12));
+		return Module1.MessageCStr((std.aa*)((IntPtr)t + 12));
 	}
 
 	/// <summary>
@@ -395,15 +395,15 @@ internal partial class Module1
 			}
 			finally
 			{
-				Module1.vl(num);
+				Module1.EnterRuntimeLock(num);
 				flag = true;
 			}
-			while (Module1.ie != null)
+			while (Module1.FacetListHead != null)
 			{
 				// The head is advanced before its node is deleted, so the list never points at
 				// freed memory.
-				ptr = Module1.ie;
-				Module1.ie = (global::std._Fac_node*)(*(int*)Module1.ie);
+				ptr = Module1.FacetListHead;
+				Module1.FacetListHead = (global::std._Fac_node*)(*(int*)Module1.FacetListHead);
 				Module1.FacNodeDelete(ptr, 1u);
 			}
 		}
@@ -411,14 +411,14 @@ internal partial class Module1
 		{
 			if (flag)
 			{
-				Module1.vm(num);
+				Module1.ExitRuntimeLock(num);
 			}
 		}
 	}
 
 	internal unsafe static void* FacNodeDelete(global::std._Fac_node* t, uint _Flags)
 	{
-		Module1.mw(t);
+		Module1.FacNodeDestruct(t);
 		if ((_Flags & 1u) != 0u)
 		{
 			Module1.delete((void*)t);
@@ -430,7 +430,7 @@ internal partial class Module1
 	{
 		// The tidy routine is registered only when the list is empty, which is at the first
 		// registration or after a tidy has emptied it, so it is registered once per filled list.
-		if (Module1.ie == null)
+		if (Module1.FacetListHead == null)
 		{
 			Module1._AtModuleExit_m((delegate*<void>)(&Module1._Fac_tidy_m));
 		}
@@ -442,7 +442,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)ptr = (int)Module1.ie;
+				*(int*)ptr = (int)Module1.FacetListHead;
 				*(int*)((IntPtr)ptr + 4) = (int)t;
 				value = ptr;
 			}
@@ -461,7 +461,7 @@ internal partial class Module1
 				Module1.delete((void*)ptr);
 			}
 		}
-		Module1.ie = value;
+		Module1.FacetListHead = value;
 	}
 
 	[SpecialName]
@@ -473,10 +473,10 @@ internal partial class Module1
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal unsafe static ValueType GetLockHandle()
 	{
-		// A zero jv means no handle is stored, and null is returned instead of a GCHandle.
-		if (Module1.jv != null)
+		// A zero LockHandle means no handle is stored, and null is returned instead of a GCHandle.
+		if (Module1.LockHandle != null)
 		{
-			IntPtr handle = new IntPtr(Module1.jv);
+			IntPtr handle = new IntPtr(Module1.LockHandle);
 			return (ValueType)GCHandle.FromIntPtr(handle);
 		}
 		return null;
@@ -485,8 +485,8 @@ internal partial class Module1
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal unsafe static void ResetLock(object value)
 	{
-		Module1.jv = 0;
-		Module1.nd(value);
+		Module1.LockHandle = 0;
+		Module1.SetLockObject(value);
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
@@ -494,7 +494,7 @@ internal partial class Module1
 	internal static bool IsLockInitialized()
 	{
 		int result;
-		if (Module1.ne() == null)
+		if (Module1.GetLockObject() == null)
 		{
 			result = 0;
 		}
@@ -509,39 +509,39 @@ internal partial class Module1
 	internal unsafe static void AddLockReference()
 	{
 		// The first reference creates the lock object and resets the count to 0 before
-		// incrementing, so after the first call jw is 1.
+		// incrementing, so after the first call LockReferenceCount is 1.
 		if (!Module1.IsLockInitialized())
 		{
 			object value = new object();
-			Module1.jv = 0;
-			Module1.nd(value);
-			Module1.jw = 0;
+			Module1.LockHandle = 0;
+			Module1.SetLockObject(value);
+			Module1.LockReferenceCount = 0;
 		}
-		Module1.jw = Module1.jw + 1;
+		Module1.LockReferenceCount = Module1.LockReferenceCount + 1;
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal static void RemoveLockReference()
 	{
-		// The lock object is dropped through nf only when the last reference goes, meaning jw
-		// reaches 0. Unbalanced calls would drive jw below zero and skip the release.
-		Module1.jw = Module1.jw - 1;
-		if (Module1.jw == 0)
+		// The lock object is dropped through ReleaseLockObject only when the last reference goes, meaning LockReferenceCount
+		// reaches 0. Unbalanced calls would drive LockReferenceCount below zero and skip the release.
+		Module1.LockReferenceCount = Module1.LockReferenceCount - 1;
+		if (Module1.LockReferenceCount == 0)
 		{
-			Module1.nf();
+			Module1.ReleaseLockObject();
 		}
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(Module1.ne());
+		Monitor.Enter(Module1.GetLockObject());
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(Module1.ne());
+		Monitor.Exit(Module1.GetLockObject());
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
@@ -553,7 +553,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.IsLockInitialized())
 		{
-			Monitor.Enter(Module1.ne());
+			Monitor.Enter(Module1.GetLockObject());
 			result = true;
 		}
 		return result;
@@ -566,7 +566,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.IsLockInitialized())
 		{
-			Monitor.Exit(Module1.ne());
+			Monitor.Exit(Module1.GetLockObject());
 			result = true;
 		}
 		return result;
@@ -584,11 +584,11 @@ internal partial class Module1
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal static void DestructLock()
 	{
-		// Same release rule as RemoveLockReference: nf runs only when the count reaches 0.
-		Module1.jw = Module1.jw - 1;
-		if (Module1.jw == 0)
+		// Same release rule as RemoveLockReference: ReleaseLockObject runs only when the count reaches 0.
+		Module1.LockReferenceCount = Module1.LockReferenceCount - 1;
+		if (Module1.LockReferenceCount == 0)
 		{
-			Module1.nf();
+			Module1.ReleaseLockObject();
 		}
 	}
 
@@ -600,13 +600,13 @@ internal partial class Module1
 		if (Module1.InitializeLock() == value)
 		{
 			// 128 bytes give room for 32 four-byte function pointers, which matches the size
-			// stored in js.
+			// stored in __exit_list_size.
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			// The table pointer is stored encoded. Begin and end start out equal, which means the
 			// exit list is empty.
-			Module1.jt = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
-			Module1.ju = Module1.jt;
-			Module1.js = 32u;
+			Module1.__onexitbegin_m = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;

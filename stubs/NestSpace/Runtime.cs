@@ -76,29 +76,29 @@ internal partial class Module1
 
 	internal static __enative_startup_state __native_startup_state;
 
-	internal static bool fw, fx, fy, fj, gh;
+	internal static bool InitializedPerProcess, UninitializationNeeded, InitializedNative, fj, NativeRuntimeStarted;
 
-	internal static int fo, fe, fz, jw;
+	internal static int Initialized, Uninitialized, DomainCount, LockReferenceCount;
 
 	/// <summary>The module lock object's GCHandle, 0 while there is none.</summary>
-	internal static long jv;
+	internal static long LockHandle;
 
-	internal static global::b.Progress.State fr, fm, fu, fh;
+	internal static global::b.Progress.State VtablesProgress, NativesProgress, PerProcessProgress, PerAppDomainProgress;
 
-	internal static uint js, __exit_list_size_app_domain;
+	internal static uint __exit_list_size, __exit_list_size_app_domain;
 
-	internal unsafe static delegate*<void>* jt, ju, __onexitbegin_app_domain, __onexitend_app_domain;
+	internal unsafe static delegate*<void>* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain;
 
-	internal unsafe static global::std._Fac_node* ie;
+	internal unsafe static global::std._Fac_node* FacetListHead;
 
 	private static readonly List<IntPtr> appDomainExits = new List<IntPtr>();
 
 	private static readonly object locks = new object();
 
 	// The stand-in has no native part to start.
-	internal static bool ky() => false;
+	internal static bool HasPerProcess() => false;
 
-	internal static bool kz() => false;
+	internal static bool HasNative() => false;
 
 	internal static void lc()
 	{
@@ -108,7 +108,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static void lt()
+	internal static void CleanupLastDomain()
 	{
 	}
 
@@ -139,56 +139,56 @@ internal partial class Module1
 
 	internal unsafe static void* _encode_pointer(void* p) => p;
 
-	internal static void ve(EventHandler handler)
+	internal static void RegisterDomainUnload(EventHandler handler)
 	{
 		AppDomain.CurrentDomain.DomainUnload += handler;
 	}
 
-	internal static void vb(string message, Exception innerException)
+	internal static void ThrowModuleLoadException(string message, Exception innerException)
 	{
 		throw new InvalidOperationException(message, innerException);
 	}
 
-	internal static void vd(Exception innerException, Exception nestedException)
+	internal static void ThrowModuleCleanupException(Exception innerException, Exception nestedException)
 	{
 		throw new InvalidOperationException("The C++ module failed to clean up after a failed load.", innerException ?? nestedException);
 	}
 
-	internal unsafe static sbyte* vj(global::std.aa* t) => *(sbyte**)t;
+	internal unsafe static sbyte* MessageCStr(global::std.aa* t) => *(sbyte**)t;
 
-	internal static void vl(int kind)
+	internal static void EnterRuntimeLock(int kind)
 	{
 		Monitor.Enter(locks);
 	}
 
-	internal static void vm(int kind)
+	internal static void ExitRuntimeLock(int kind)
 	{
 		Monitor.Exit(locks);
 	}
 
 	// A node holds no facet of its own in the stand-in, so there is nothing to release.
-	internal unsafe static void mw(global::std._Fac_node* t)
+	internal unsafe static void FacNodeDestruct(global::std._Fac_node* t)
 	{
 	}
 
-	internal unsafe static void mz(global::std.vector* destination, global::std.vector* source)
+	internal unsafe static void VectorAssign(global::std.vector* destination, global::std.vector* source)
 	{
 		*destination = *source;
 	}
 
-	internal static void nd(object value)
+	internal static void SetLockObject(object value)
 	{
-		jv = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
+		LockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
 	}
 
-	internal static object ne() => jv == 0 ? null : GCHandle.FromIntPtr(new IntPtr(jv)).Target;
+	internal static object GetLockObject() => LockHandle == 0 ? null : GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target;
 
-	internal static void nf()
+	internal static void ReleaseLockObject()
 	{
-		if (jv != 0)
+		if (LockHandle != 0)
 		{
-			GCHandle.FromIntPtr(new IntPtr(jv)).Free();
-			jv = 0;
+			GCHandle.FromIntPtr(new IntPtr(LockHandle)).Free();
+			LockHandle = 0;
 		}
 	}
 

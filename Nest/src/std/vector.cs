@@ -14,7 +14,7 @@ namespace std
 		[SpecialName]
 		public unsafe static void Copy(vector* destination, vector* source)
 		{
-			Module1.mz(destination, source);
+			Module1.VectorAssign(destination, source);
 		}
 	}
 }
