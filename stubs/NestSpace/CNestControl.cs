@@ -61,55 +61,55 @@ namespace NestSpace
 
 internal partial class Module1
 {
-	internal unsafe static int xz(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("CheckTokenValidity");
+	internal unsafe static int CheckTokenValidity(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("CheckTokenValidity");
 
-	internal unsafe static int wo(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAccounts");
+	internal unsafe static int GetAccounts(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAccounts");
 
-	internal unsafe static int xp(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAdminMessages");
+	internal unsafe static int GetAdminMessages(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAdminMessages");
 
-	internal unsafe static int zb(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAlertInfo");
+	internal unsafe static int GetAlertInfo(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAlertInfo");
 
-	internal unsafe static int yh(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAllImages");
+	internal unsafe static int GetAllImages(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAllImages");
 
-	internal unsafe static int xd(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAllQuestions");
+	internal unsafe static int GetAllQuestions(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAllQuestions");
 
-	internal unsafe static int xf(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAllStrategies");
+	internal unsafe static int GetAllStrategies(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetAllStrategies");
 
-	internal unsafe static int wu(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetBasketHistory");
+	internal unsafe static int GetBasketHistory(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetBasketHistory");
 
-	internal unsafe static int zy(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetCompanyIds");
+	internal unsafe static int GetCompanyIds(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetCompanyIds");
 
-	internal unsafe static int xe(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetDealerDetails");
+	internal unsafe static int GetDealerDetails(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetDealerDetails");
 
-	internal unsafe static int zd(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetDefaultMw");
+	internal unsafe static int GetDefaultMw(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetDefaultMw");
 
-	internal unsafe static int zv(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetEquitySipOrder");
+	internal unsafe static int GetEquitySipOrder(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetEquitySipOrder");
 
-	internal unsafe static int xn(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetExchangeMessages");
+	internal unsafe static int GetExchangeMessages(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetExchangeMessages");
 
-	internal unsafe static int vt(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetExchanges");
+	internal unsafe static int GetExchanges(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetExchanges");
 
-	internal unsafe static int yr(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetGroupSettings");
+	internal unsafe static int GetGroupSettings(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetGroupSettings");
 
-	internal unsafe static int vx(NestSpace.CNestControl* t) => NestSpace.CNestControl.Request("GetIndexConstituents");
+	internal unsafe static int GetIndexConstituents(NestSpace.CNestControl* t) => NestSpace.CNestControl.Request("GetIndexConstituents");
 
-	internal unsafe static int xc(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetOrderHistoryFinalState");
+	internal unsafe static int GetOrderHistoryFinalState(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetOrderHistoryFinalState");
 
-	internal unsafe static int wc(NestSpace.CNestControl* t) => NestSpace.CNestControl.Request("GetRefreshTime");
+	internal unsafe static int GetRefreshTime(NestSpace.CNestControl* t) => NestSpace.CNestControl.Request("GetRefreshTime");
 
-	internal unsafe static int xs(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetSessionId");
+	internal unsafe static int GetSessionId(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetSessionId");
 
-	internal unsafe static int xo(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetStgWisePositions");
+	internal unsafe static int GetStgWisePositions(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetStgWisePositions");
 
-	internal unsafe static int yt(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetTopnKeys");
+	internal unsafe static int GetTopnKeys(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetTopnKeys");
 
-	internal unsafe static int xb(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetTradeHistory");
+	internal unsafe static int GetTradeHistory(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetTradeHistory");
 
-	internal unsafe static int yb(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetUserDetails");
+	internal unsafe static int GetUserDetails(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("GetUserDetails");
 
-	internal unsafe static int wh(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("Logout");
+	internal unsafe static int Logout(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("Logout");
 
-	internal unsafe static int zc(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("SubscribeAlertMsg");
+	internal unsafe static int SubscribeAlertMsg(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("SubscribeAlertMsg");
 
-	internal unsafe static int xq(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("SubscribeStgWisePositions");
+	internal unsafe static int SubscribeStgWisePositions(NestSpace.CNestControl* t, int pClntData) => NestSpace.CNestControl.Request("SubscribeStgWisePositions");
 }

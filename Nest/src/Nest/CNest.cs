@@ -42,7 +42,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xz(this.m_pNestControl, 0) != 0)
+			if (Module1.CheckTokenValidity(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -69,7 +69,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.wo(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAccounts(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -87,7 +87,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xp(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAdminMessages(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -105,7 +105,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.zb(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAlertInfo(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -123,7 +123,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.yh(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAllImages(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -141,7 +141,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xd(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAllQuestions(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -159,7 +159,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xf(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAllStrategies(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -177,7 +177,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.wu(this.m_pNestControl, 0) != 0)
+			if (Module1.GetBasketHistory(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -195,7 +195,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.zy(this.m_pNestControl, 0) != 0)
+			if (Module1.GetCompanyIds(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -213,7 +213,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xe(this.m_pNestControl, 0) != 0)
+			if (Module1.GetDealerDetails(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -231,7 +231,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.zd(this.m_pNestControl, 0) != 0)
+			if (Module1.GetDefaultMw(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -249,7 +249,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.zv(this.m_pNestControl, 0) != 0)
+			if (Module1.GetEquitySipOrder(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -267,7 +267,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xn(this.m_pNestControl, 0) != 0)
+			if (Module1.GetExchangeMessages(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -285,7 +285,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.vt(this.m_pNestControl, 0) != 0)
+			if (Module1.GetExchanges(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -303,7 +303,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.yr(this.m_pNestControl, 0) != 0)
+			if (Module1.GetGroupSettings(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -322,7 +322,7 @@ namespace Nest
 				return 0;
 			}
 			// Unlike most requests here, this native call takes no second argument.
-			if (Module1.vx(this.m_pNestControl) != 0)
+			if (Module1.GetIndexConstituents(this.m_pNestControl) != 0)
 			{
 				num = 1;
 			}
@@ -340,7 +340,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xc(this.m_pNestControl, 0) != 0)
+			if (Module1.GetOrderHistoryFinalState(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -359,7 +359,7 @@ namespace Nest
 				return 0;
 			}
 			// This native call also takes only the control pointer.
-			if (Module1.wc(this.m_pNestControl) != 0)
+			if (Module1.GetRefreshTime(this.m_pNestControl) != 0)
 			{
 				num = 1;
 			}
@@ -377,7 +377,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xs(this.m_pNestControl, 0) != 0)
+			if (Module1.GetSessionId(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -395,7 +395,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xo(this.m_pNestControl, 0) != 0)
+			if (Module1.GetStgWisePositions(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -413,7 +413,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.yt(this.m_pNestControl, 0) != 0)
+			if (Module1.GetTopnKeys(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -431,7 +431,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xb(this.m_pNestControl, 0) != 0)
+			if (Module1.GetTradeHistory(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -451,7 +451,7 @@ namespace Nest
 				{
 					return 0;
 				}
-				if (Module1.yb(this.m_pNestControl, 0) != 0)
+				if (Module1.GetUserDetails(this.m_pNestControl, 0) != 0)
 				{
 					num = 1;
 				}
@@ -474,7 +474,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.wh(this.m_pNestControl, 0) != 0)
+			if (Module1.Logout(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -492,7 +492,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.zc(this.m_pNestControl, 0) != 0)
+			if (Module1.SubscribeAlertMsg(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
@@ -510,7 +510,7 @@ namespace Nest
 			{
 				return 0;
 			}
-			if (Module1.xq(this.m_pNestControl, 0) != 0)
+			if (Module1.SubscribeStgWisePositions(this.m_pNestControl, 0) != 0)
 			{
 				num = 1;
 			}
