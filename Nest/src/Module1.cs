@@ -64,31 +64,31 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsSafeForManagedCode()
 	{
-		int num;
+		int inDllMain;
 		// Outside DllMain, managed code is always allowed.
 		if (__native_dllmain_reason == uint.MaxValue)
 		{
-			num = 0;
+			inDllMain = 0;
 		}
 		else
 		{
-			num = 1;
+			inDllMain = 1;
 		}
-		if ((byte)num == 0)
+		if ((byte)inDllMain == 0)
 		{
 			return true;
 		}
-		int num2;
+		int inVcclrit;
 		// Within the vcclrit phase, managed code is allowed even while inside DllMain.
 		if (__native_vcclrit_reason == uint.MaxValue)
 		{
-			num2 = 0;
+			inVcclrit = 0;
 		}
 		else
 		{
-			num2 = 1;
+			inVcclrit = 1;
 		}
-		if ((byte)num2 != 0)
+		if ((byte)inVcclrit != 0)
 		{
 			return true;
 		}
@@ -217,9 +217,9 @@ internal partial class Module1
 		{
 			// The decision is taken before _app_exit_callback runs, so CleanupLastDomain keys off this domain's
 			// own decrement.
-			bool flag = Interlocked.Decrement(ref Module1.DomainCount) == 0;
+			bool lastDomain = Interlocked.Decrement(ref Module1.DomainCount) == 0;
 			Module1._app_exit_callback();
-			if (flag)
+			if (lastDomain)
 			{
 				Module1.CleanupLastDomain();
 			}
@@ -234,9 +234,9 @@ internal partial class Module1
 		{
 			// The caller that brings DomainCount down to zero is the only one that runs CleanupLastDomain. With two
 			// domains loaded, the first unload takes the count from 2 to 1 and skips CleanupLastDomain.
-			bool flag = Interlocked.Decrement(ref Module1.DomainCount) == 0;
+			bool lastDomain = Interlocked.Decrement(ref Module1.DomainCount) == 0;
 			Module1.UninitializeAppDomain();
-			if (flag)
+			if (lastDomain)
 			{
 				Module1.CleanupLastDomain();
 			}
@@ -255,7 +255,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal unsafe static void LanguageSupportInitialize(global::b.LanguageSupport* t)
 	{
-		bool flag = false;
+		bool countTaken = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -269,7 +269,7 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref Module1.DomainCount);
-				flag = true;
+				countTaken = true;
 			}
 			// This runs only after the count is held, so a failure inside lq is unwound by
 			// Cleanup.
@@ -277,7 +277,7 @@ internal partial class Module1
 		}
 		catch (Exception ex)
 		{
-			if (flag)
+			if (countTaken)
 			{
 				Module1.Cleanup(t, ex);
 			}
@@ -287,7 +287,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (flag)
+			if (countTaken)
 			{
 				Module1.Cleanup(t, null);
 			}
@@ -383,9 +383,9 @@ internal partial class Module1
 	internal unsafe static void _Fac_tidy_m()
 	{
 		global::std._Fac_node* ptr = null;
-		int num = 0;
-		bool flag = false;
-		num = 0;
+		int lockKind = 0;
+		bool lockTaken = false;
+		lockKind = 0;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -395,8 +395,8 @@ internal partial class Module1
 			}
 			finally
 			{
-				Module1.EnterRuntimeLock(num);
-				flag = true;
+				Module1.EnterRuntimeLock(lockKind);
+				lockTaken = true;
 			}
 			while (Module1.FacetListHead != null)
 			{
@@ -409,9 +409,9 @@ internal partial class Module1
 		}
 		finally
 		{
-			if (flag)
+			if (lockTaken)
 			{
-				Module1.ExitRuntimeLock(num);
+				Module1.ExitRuntimeLock(lockKind);
 			}
 		}
 	}
@@ -436,7 +436,7 @@ internal partial class Module1
 		}
 		// A new node is pushed at the head, so the list holds facets newest first.
 		global::std._Fac_node* ptr = (global::std._Fac_node*)Module1.@new(8u);
-		bool flag = false;
+		bool constructed = false;
 		global::std._Fac_node* value;
 		try
 		{
@@ -450,13 +450,13 @@ internal partial class Module1
 			{
 				value = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			// flag stays false only if the try body threw, and in that case the unlinked node is
+			// constructed stays false only if the try body threw, and in that case the unlinked node is
 			// released here.
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete((void*)ptr);
 			}
@@ -651,12 +651,12 @@ internal partial class Module1
 	internal unsafe static int OnSnapQuote(global::Nest.CNestCallBacks* t, sbyte* pSymbol, sbyte* pExchange, double dAskPrice, double dBidPrice, int lAskSize, int lBidSize, int lAskNumOfOrders, int lBidNumOfOrders, sbyte* pExchTimeStamp)
 	{
 		global::Nest.sOBQuote sOBQuote = new global::Nest.sOBQuote();
-		string obj = new string(pSymbol);
-		sOBQuote.Str_Symbol = obj;
-		string obj2 = new string(pExchange);
-		sOBQuote.Str_Exchange = obj2;
-		string obj3 = new string(pExchTimeStamp);
-		sOBQuote.Str_ExchTimeStamp = obj3;
+		string strSymbol = new string(pSymbol);
+		sOBQuote.Str_Symbol = strSymbol;
+		string strExchange = new string(pExchange);
+		sOBQuote.Str_Exchange = strExchange;
+		string strExchTimeStamp = new string(pExchTimeStamp);
+		sOBQuote.Str_ExchTimeStamp = strExchTimeStamp;
 		sOBQuote.dAskPrice = dAskPrice;
 		sOBQuote.lAskSize = lAskSize;
 		sOBQuote.dBidPrice = dBidPrice;
@@ -664,14 +664,14 @@ internal partial class Module1
 		sOBQuote.lAskNoOfOrders = lAskNumOfOrders;
 		sOBQuote.lBidNoOfOrders = lBidNumOfOrders;
 		// The client receives the raw arguments. sOBQuote is filled but not passed on.
-		global::Nest.CNest.GetClientObject().SnapQuote(obj2, obj, dAskPrice, dBidPrice, lAskSize, lBidSize, lAskNumOfOrders, lBidNumOfOrders, obj3);
+		global::Nest.CNest.GetClientObject().SnapQuote(strExchange, strSymbol, dAskPrice, dBidPrice, lAskSize, lBidSize, lAskNumOfOrders, lBidNumOfOrders, strExchTimeStamp);
 		return 1;
 	}
 
 	internal unsafe static int OnChangePasswordResponse(global::Nest.CNestCallBacks* t, sbyte* pText)
 	{
-		string text = new string(pText);
-		global::Nest.CNest.GetClientObject().ChangePasswordResponse(text);
+		string strText = new string(pText);
+		global::Nest.CNest.GetClientObject().ChangePasswordResponse(strText);
 		return 1;
 	}
 
@@ -684,13 +684,13 @@ internal partial class Module1
 	internal unsafe static int OnErrorNotify(global::Nest.CNestCallBacks* t, void* pClntData, global::NestSpace.ErrorCode eErrorCode, sbyte* acErrorMsg, void* pData)
 	{
 		global::Nest.sError sError = new global::Nest.sError();
-		string text = new string(acErrorMsg);
-		sError.Str_ErrorMsg = text;
+		string strErrorMsg = new string(acErrorMsg);
+		sError.Str_ErrorMsg = strErrorMsg;
 		// The enum is narrowed to short, which is the type both the stored copy and the client
 		// call take.
 		short siErrorCode = (short)eErrorCode;
 		sError.siErrorCode = siErrorCode;
-		global::Nest.CNest.GetClientObject().ErrorNotify(siErrorCode, text);
+		global::Nest.CNest.GetClientObject().ErrorNotify(siErrorCode, strErrorMsg);
 		return 1;
 	}
 
@@ -705,105 +705,105 @@ internal partial class Module1
 		sFillParams.lFillSize = lFillSize;
 		short siFillLeg = *(short*)((IntPtr)pFillReport + 8);
 		sFillParams.siFillLeg = siFillLeg;
-		string obj = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 20)));
-		sFillParams.Str_FillId = obj;
-		string obj2 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 80)));
-		sFillParams.Str_ReportType = obj2;
-		string obj3 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 40)));
-		sFillParams.Str_AccountId = obj3;
-		string obj4 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 44)));
-		sFillParams.Str_CustomerFirm = obj4;
-		string obj5 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 72)));
-		sFillParams.Str_ExchOrdId = obj5;
-		string obj6 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 32)));
-		sFillParams.Str_ExchSeg = obj6;
-		string obj7 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 28)));
-		sFillParams.Str_ExchTime = obj7;
-		string obj8 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 60)));
-		sFillParams.Str_FillDate = obj8;
-		string obj9 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 92)));
-		sFillParams.Str_FillStatus = obj9;
-		string obj10 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 64)));
-		sFillParams.Str_FillTime = obj10;
-		string obj11 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 96)));
-		sFillParams.Str_FromAccId = obj11;
-		string obj12 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 36)));
-		sFillParams.Str_GuiOrdId = obj12;
-		string obj13 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 56)));
-		sFillParams.Str_GuiOrgOrdId = obj13;
-		string obj14 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 68)));
-		sFillParams.Str_NestOrdNum = obj14;
-		string obj15 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 48)));
-		sFillParams.Str_Product = obj15;
-		string obj16 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 16)));
-		sFillParams.Str_Status = obj16;
-		string obj17 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 84)));
-		sFillParams.Str_StrategyCode = obj17;
-		string obj18 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 24)));
-		sFillParams.Str_Symbol = obj18;
-		string obj19 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 76)));
-		sFillParams.Str_TransType = obj19;
-		string obj20 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 52)));
-		sFillParams.Str_TrdSymbol = obj20;
-		string obj21 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 88)));
-		sFillParams.Str_WarehouseLoc = obj21;
-		string obj22 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 100)));
-		sFillParams.Str_BasketId = obj22;
-		string obj23 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 104)));
-		sFillParams.Str_WaveId = obj23;
-		string obj24 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 108)));
-		sFillParams.Str_LineId = obj24;
-		string obj25 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 124)));
-		sFillParams.Str_SyomOrderId = obj25;
-		string obj26 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 128)));
-		sFillParams.Str_LoginSrc = obj26;
-		string obj27 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 132)));
-		sFillParams.Str_GTDValidity = obj27;
-		string obj28 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 136)));
-		sFillParams.Str_StrategyId = obj28;
-		string obj29 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 140)));
-		sFillParams.Str_StrategyCategory = obj29;
-		string obj30 = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 144)));
-		sFillParams.Str_PanNo = obj30;
+		string strFillId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 20)));
+		sFillParams.Str_FillId = strFillId;
+		string strReportType = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 80)));
+		sFillParams.Str_ReportType = strReportType;
+		string strAccountId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 40)));
+		sFillParams.Str_AccountId = strAccountId;
+		string strCustomerFirm = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 44)));
+		sFillParams.Str_CustomerFirm = strCustomerFirm;
+		string strExchOrdId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 72)));
+		sFillParams.Str_ExchOrdId = strExchOrdId;
+		string strExchSeg = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 32)));
+		sFillParams.Str_ExchSeg = strExchSeg;
+		string strExchTime = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 28)));
+		sFillParams.Str_ExchTime = strExchTime;
+		string strFillDate = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 60)));
+		sFillParams.Str_FillDate = strFillDate;
+		string strFillStatus = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 92)));
+		sFillParams.Str_FillStatus = strFillStatus;
+		string strFillTime = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 64)));
+		sFillParams.Str_FillTime = strFillTime;
+		string strFromAccId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 96)));
+		sFillParams.Str_FromAccId = strFromAccId;
+		string strGuiOrdId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 36)));
+		sFillParams.Str_GuiOrdId = strGuiOrdId;
+		string strGuiOrgOrdId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 56)));
+		sFillParams.Str_GuiOrgOrdId = strGuiOrgOrdId;
+		string strNestOrdNum = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 68)));
+		sFillParams.Str_NestOrdNum = strNestOrdNum;
+		string strProduct = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 48)));
+		sFillParams.Str_Product = strProduct;
+		string strStatus = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 16)));
+		sFillParams.Str_Status = strStatus;
+		string strStrategyCode = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 84)));
+		sFillParams.Str_StrategyCode = strStrategyCode;
+		string strSymbol = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 24)));
+		sFillParams.Str_Symbol = strSymbol;
+		string strTransType = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 76)));
+		sFillParams.Str_TransType = strTransType;
+		string strTrdSymbol = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 52)));
+		sFillParams.Str_TrdSymbol = strTrdSymbol;
+		string strWarehouseLoc = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 88)));
+		sFillParams.Str_WarehouseLoc = strWarehouseLoc;
+		string strBasketId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 100)));
+		sFillParams.Str_BasketId = strBasketId;
+		string strWaveId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 104)));
+		sFillParams.Str_WaveId = strWaveId;
+		string strLineId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 108)));
+		sFillParams.Str_LineId = strLineId;
+		string strSyomOrderId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 124)));
+		sFillParams.Str_SyomOrderId = strSyomOrderId;
+		string strLoginSrc = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 128)));
+		sFillParams.Str_LoginSrc = strLoginSrc;
+		string strGTDValidity = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 132)));
+		sFillParams.Str_GTDValidity = strGTDValidity;
+		string strStrategyId = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 136)));
+		sFillParams.Str_StrategyId = strStrategyId;
+		string strStrategyCategory = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 140)));
+		sFillParams.Str_StrategyCategory = strStrategyCategory;
+		string strPanNo = new string((sbyte*)(*(int*)((IntPtr)pFillReport + 144)));
+		sFillParams.Str_PanNo = strPanNo;
 		// The client argument order differs from the read order, so moving an argument shifts the
 		// values of every field after it.
-		global::Nest.CNest.GetClientObject().FillReport(obj14, sFillParams.lFillSize, sFillParams.dFillPrice, obj, obj8, obj10, obj5, obj12, obj13, sFillParams.siFillLeg, obj19, obj2, obj6, obj20, obj17, obj21, obj18, obj16, obj15, obj3, obj4, obj7, obj9, obj11, obj22, obj23, obj24, obj25, obj26, obj27, obj28, obj29, obj30);
+		global::Nest.CNest.GetClientObject().FillReport(strNestOrdNum, sFillParams.lFillSize, sFillParams.dFillPrice, strFillId, strFillDate, strFillTime, strExchOrdId, strGuiOrdId, strGuiOrgOrdId, sFillParams.siFillLeg, strTransType, strReportType, strExchSeg, strTrdSymbol, strStrategyCode, strWarehouseLoc, strSymbol, strStatus, strProduct, strAccountId, strCustomerFirm, strExchTime, strFillStatus, strFromAccId, strBasketId, strWaveId, strLineId, strSyomOrderId, strLoginSrc, strGTDValidity, strStrategyId, strStrategyCategory, strPanNo);
 		return 1;
 	}
 
 	internal unsafe static int OnGetAllSymbols(global::Nest.CNestCallBacks* t, void* pClntData, global::NestSpace.sSymbolData* pSymbolData)
 	{
 		global::Nest.sSymbolInfo sSymbolInfo = new global::Nest.sSymbolInfo();
-		string obj = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 8)));
-		sSymbolInfo.Str_Exchange = obj;
-		string obj2 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 12)));
-		sSymbolInfo.Str_InstType = obj2;
-		string obj3 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 24)));
-		sSymbolInfo.Str_OptionType = obj3;
-		string obj4 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 4)));
-		sSymbolInfo.Str_Series = obj4;
+		string strExchange = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 8)));
+		sSymbolInfo.Str_Exchange = strExchange;
+		string strInstType = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 12)));
+		sSymbolInfo.Str_InstType = strInstType;
+		string strOptionType = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 24)));
+		sSymbolInfo.Str_OptionType = strOptionType;
+		string strSeries = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 4)));
+		sSymbolInfo.Str_Series = strSeries;
 		// The symbol pointer sits at offset 0. Reordering these reads does not matter, but each
 		// offset has to match the native sSymbolData layout.
-		string obj5 = new string((sbyte*)(*(int*)pSymbolData));
-		sSymbolInfo.Str_Symbol = obj5;
-		string obj6 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 16)));
-		sSymbolInfo.Str_SymbolName = obj6;
-		string obj7 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 20)));
-		sSymbolInfo.Str_TrdSymbol = obj7;
-		string obj8 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 28)));
-		sSymbolInfo.Str_ScripRefKey = obj8;
-		string obj9 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 32)));
-		sSymbolInfo.Str_ISIN = obj9;
-		string obj10 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 36)));
-		sSymbolInfo.Str_AssetCode = obj10;
-		string obj11 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 72)));
-		sSymbolInfo.Str_Desc = obj11;
-		string obj12 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 76)));
-		sSymbolInfo.Str_SubGroup = obj12;
-		string obj13 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 80)));
-		sSymbolInfo.Str_AmcCode = obj13;
-		string obj14 = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 84)));
-		sSymbolInfo.Str_ContractId = obj14;
+		string strSymbol = new string((sbyte*)(*(int*)pSymbolData));
+		sSymbolInfo.Str_Symbol = strSymbol;
+		string strSymbolName = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 16)));
+		sSymbolInfo.Str_SymbolName = strSymbolName;
+		string strTrdSymbol = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 20)));
+		sSymbolInfo.Str_TrdSymbol = strTrdSymbol;
+		string strScripRefKey = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 28)));
+		sSymbolInfo.Str_ScripRefKey = strScripRefKey;
+		string strISIN = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 32)));
+		sSymbolInfo.Str_ISIN = strISIN;
+		string strAssetCode = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 36)));
+		sSymbolInfo.Str_AssetCode = strAssetCode;
+		string strDesc = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 72)));
+		sSymbolInfo.Str_Desc = strDesc;
+		string strSubGroup = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 76)));
+		sSymbolInfo.Str_SubGroup = strSubGroup;
+		string strAmcCode = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 80)));
+		sSymbolInfo.Str_AmcCode = strAmcCode;
+		string strContractId = new string((sbyte*)(*(int*)((IntPtr)pSymbolData + 84)));
+		sSymbolInfo.Str_ContractId = strContractId;
 		double dStrikePrice = *(double*)((IntPtr)pSymbolData + 64);
 		sSymbolInfo.dStrikePrice = dStrikePrice;
 		int lLotSize = *(int*)((IntPtr)pSymbolData + 40);
@@ -817,75 +817,75 @@ internal partial class Module1
 		sSymbolInfo.lMultiplier = lMultiplier;
 		int lPrecision = *(int*)((IntPtr)pSymbolData + 60);
 		sSymbolInfo.lPrecision = lPrecision;
-		global::Nest.CNest.GetClientObject().GetAllSymbols(obj, obj5, obj4, obj7, obj6, obj3, obj2, sSymbolInfo.dStrikePrice, sSymbolInfo.lLotSize, sSymbolInfo.lTickSize, sSymbolInfo.lMultiplier, sSymbolInfo.lPrecision, (int)sSymbolInfo.lExpiryDate, obj8, obj9, obj10, obj11, obj12, obj13, obj14);
+		global::Nest.CNest.GetClientObject().GetAllSymbols(strExchange, strSymbol, strSeries, strTrdSymbol, strSymbolName, strOptionType, strInstType, sSymbolInfo.dStrikePrice, sSymbolInfo.lLotSize, sSymbolInfo.lTickSize, sSymbolInfo.lMultiplier, sSymbolInfo.lPrecision, (int)sSymbolInfo.lExpiryDate, strScripRefKey, strISIN, strAssetCode, strDesc, strSubGroup, strAmcCode, strContractId);
 		return 1;
 	}
 
 	internal unsafe static int OnGetAllSymbolsEnd(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pExchange)
 	{
-		string text = new string(pExchange);
-		global::Nest.CNest.GetClientObject().GetAllSymbolsEnd(text);
+		string strExchange = new string(pExchange);
+		global::Nest.CNest.GetClientObject().GetAllSymbolsEnd(strExchange);
 		return 1;
 	}
 
 	internal unsafe static int OnGetAllSymbolsStart(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pExchange)
 	{
-		string text = new string(pExchange);
-		global::Nest.CNest.GetClientObject().GetAllSymbolsStart(text);
+		string strExchange = new string(pExchange);
+		global::Nest.CNest.GetClientObject().GetAllSymbolsStart(strExchange);
 		return 1;
 	}
 
 	internal unsafe static int OnViewHoldingsStart(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pAccountId)
 	{
-		string text = new string(pAccountId);
-		global::Nest.CNest.GetClientObject().ViewHoldingsStart(text);
+		string strAccountId = new string(pAccountId);
+		global::Nest.CNest.GetClientObject().ViewHoldingsStart(strAccountId);
 		return 1;
 	}
 
 	internal unsafe static int OnViewHoldingsEnd(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pAccountId)
 	{
-		string text = new string(pAccountId);
-		global::Nest.CNest.GetClientObject().ViewHoldingsEnd(text);
+		string strAccountId = new string(pAccountId);
+		global::Nest.CNest.GetClientObject().ViewHoldingsEnd(strAccountId);
 		return 1;
 	}
 
 	internal unsafe static int OnViewHoldings(global::Nest.CNestCallBacks* t, void* pClntData, global::NestSpace.sViewHoldings* pViewHoldings)
 	{
 		global::Nest.sViewHoldingsInfo sViewHoldingsInfo = new global::Nest.sViewHoldingsInfo();
-		string obj = new string((sbyte*)(*(int*)pViewHoldings));
-		sViewHoldingsInfo.Str_Exchange1 = obj;
+		string strExchange1 = new string((sbyte*)(*(int*)pViewHoldings));
+		sViewHoldingsInfo.Str_Exchange1 = strExchange1;
 		// Exchanges 2 and 3 and tokens 2 and 3 are optional. A zero pointer leaves the field null,
 		// while exchange 1 and token 1 are always converted.
-		uint num = (uint)(*(int*)((IntPtr)pViewHoldings + 4));
-		if (num != 0u)
+		uint uiExchange2 = (uint)(*(int*)((IntPtr)pViewHoldings + 4));
+		if (uiExchange2 != 0u)
 		{
-			sViewHoldingsInfo.Str_Exchange2 = new string((sbyte*)num);
+			sViewHoldingsInfo.Str_Exchange2 = new string((sbyte*)uiExchange2);
 		}
-		uint num2 = (uint)(*(int*)((IntPtr)pViewHoldings + 8));
-		if (num2 != 0u)
+		uint uiExchange3 = (uint)(*(int*)((IntPtr)pViewHoldings + 8));
+		if (uiExchange3 != 0u)
 		{
-			sViewHoldingsInfo.Str_Exchange3 = new string((sbyte*)num2);
+			sViewHoldingsInfo.Str_Exchange3 = new string((sbyte*)uiExchange3);
 		}
-		string obj2 = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 12)));
-		sViewHoldingsInfo.Str_Token1 = obj2;
-		uint num3 = (uint)(*(int*)((IntPtr)pViewHoldings + 16));
-		if (num3 != 0u)
+		string strToken1 = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 12)));
+		sViewHoldingsInfo.Str_Token1 = strToken1;
+		uint uiToken2 = (uint)(*(int*)((IntPtr)pViewHoldings + 16));
+		if (uiToken2 != 0u)
 		{
-			sViewHoldingsInfo.Str_Token2 = new string((sbyte*)num3);
+			sViewHoldingsInfo.Str_Token2 = new string((sbyte*)uiToken2);
 		}
-		uint num4 = (uint)(*(int*)((IntPtr)pViewHoldings + 20));
-		if (num4 != 0u)
+		uint uiToken3 = (uint)(*(int*)((IntPtr)pViewHoldings + 20));
+		if (uiToken3 != 0u)
 		{
-			sViewHoldingsInfo.Str_Token3 = new string((sbyte*)num4);
+			sViewHoldingsInfo.Str_Token3 = new string((sbyte*)uiToken3);
 		}
-		string obj3 = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 24)));
-		sViewHoldingsInfo.Str_AccountId = obj3;
-		string obj4 = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 28)));
-		sViewHoldingsInfo.Str_Product = obj4;
-		string obj5 = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 32)));
-		sViewHoldingsInfo.Str_ColType = obj5;
-		string obj6 = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 80)));
-		sViewHoldingsInfo.Str_TargetProduct = obj6;
+		string strAccountId = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 24)));
+		sViewHoldingsInfo.Str_AccountId = strAccountId;
+		string strProduct = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 28)));
+		sViewHoldingsInfo.Str_Product = strProduct;
+		string strColType = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 32)));
+		sViewHoldingsInfo.Str_ColType = strColType;
+		string strTargetProduct = new string((sbyte*)(*(int*)((IntPtr)pViewHoldings + 80)));
+		sViewHoldingsInfo.Str_TargetProduct = strTargetProduct;
 		// The doubles start at offset 40. The 8-byte slot at 80 holds the target product pointer,
 		// so the next double is at 88.
 		double dQty = *(double*)((IntPtr)pViewHoldings + 40);
@@ -910,33 +910,33 @@ internal partial class Module1
 		sViewHoldingsInfo.dWithheldColQty = dWithheldColQty;
 		double dMaxCollValue = *(double*)((IntPtr)pViewHoldings + 128);
 		sViewHoldingsInfo.dMaxCollValue = dMaxCollValue;
-		global::Nest.CNest.GetClientObject().ViewHoldings(obj, sViewHoldingsInfo.Str_Exchange2, sViewHoldingsInfo.Str_Exchange3, obj2, sViewHoldingsInfo.Str_Token2, sViewHoldingsInfo.Str_Token3, obj3, obj4, obj5, obj6, sViewHoldingsInfo.dQty, sViewHoldingsInfo.dUsedQty, sViewHoldingsInfo.dT1Qty, sViewHoldingsInfo.dPrice, sViewHoldingsInfo.dHairCut, sViewHoldingsInfo.dCollateralQty, sViewHoldingsInfo.dCollUpdateQty, sViewHoldingsInfo.dHoldUpdateQty, sViewHoldingsInfo.dWithheldHoldQty, sViewHoldingsInfo.dWithheldColQty, sViewHoldingsInfo.dMaxCollValue);
+		global::Nest.CNest.GetClientObject().ViewHoldings(strExchange1, sViewHoldingsInfo.Str_Exchange2, sViewHoldingsInfo.Str_Exchange3, strToken1, sViewHoldingsInfo.Str_Token2, sViewHoldingsInfo.Str_Token3, strAccountId, strProduct, strColType, strTargetProduct, sViewHoldingsInfo.dQty, sViewHoldingsInfo.dUsedQty, sViewHoldingsInfo.dT1Qty, sViewHoldingsInfo.dPrice, sViewHoldingsInfo.dHairCut, sViewHoldingsInfo.dCollateralQty, sViewHoldingsInfo.dCollUpdateQty, sViewHoldingsInfo.dHoldUpdateQty, sViewHoldingsInfo.dWithheldHoldQty, sViewHoldingsInfo.dWithheldColQty, sViewHoldingsInfo.dMaxCollValue);
 		return 1;
 	}
 
 	internal unsafe static int OnNexusEodVwapStart(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pExchange)
 	{
-		string text = new string(pExchange);
-		global::Nest.CNest.GetClientObject().NexusEodVwapStart(text);
+		string strExchange = new string(pExchange);
+		global::Nest.CNest.GetClientObject().NexusEodVwapStart(strExchange);
 		return 1;
 	}
 
 	internal unsafe static int OnNexusEodVwapEnd(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pExchange)
 	{
-		string text = new string(pExchange);
-		global::Nest.CNest.GetClientObject().NexusEodVwapEnd(text);
+		string strExchange = new string(pExchange);
+		global::Nest.CNest.GetClientObject().NexusEodVwapEnd(strExchange);
 		return 1;
 	}
 
 	internal unsafe static int OnNexusEodVwap(global::Nest.CNestCallBacks* t, void* pClntData, global::NestSpace.sNexusEodVwap* pNexusEodVwap)
 	{
 		global::Nest.sNexusEodVwapInfo sNexusEodVwapInfo = new global::Nest.sNexusEodVwapInfo();
-		string obj = new string((sbyte*)(*(int*)pNexusEodVwap));
-		sNexusEodVwapInfo.Str_Exchange = obj;
-		string obj2 = new string((sbyte*)(*(int*)((IntPtr)pNexusEodVwap + 4)));
-		sNexusEodVwapInfo.Str_TrdSymbol = obj2;
-		string obj3 = new string((sbyte*)(*(int*)((IntPtr)pNexusEodVwap + 8)));
-		sNexusEodVwapInfo.Str_EndTime = obj3;
+		string strExchange = new string((sbyte*)(*(int*)pNexusEodVwap));
+		sNexusEodVwapInfo.Str_Exchange = strExchange;
+		string strTrdSymbol = new string((sbyte*)(*(int*)((IntPtr)pNexusEodVwap + 4)));
+		sNexusEodVwapInfo.Str_TrdSymbol = strTrdSymbol;
+		string strEndTime = new string((sbyte*)(*(int*)((IntPtr)pNexusEodVwap + 8)));
+		sNexusEodVwapInfo.Str_EndTime = strEndTime;
 		// The rates follow the three string pointers, starting at offset 16 in 8-byte steps.
 		double dVwapOpenRate = *(double*)((IntPtr)pNexusEodVwap + 16);
 		sNexusEodVwapInfo.dVwapOpenRate = dVwapOpenRate;
@@ -950,24 +950,24 @@ internal partial class Module1
 		sNexusEodVwapInfo.dVwapVolChange = dVwapVolChange;
 		double dVwapOpenInt = *(double*)((IntPtr)pNexusEodVwap + 56);
 		sNexusEodVwapInfo.dVwapOpenInt = dVwapOpenInt;
-		global::Nest.CNest.GetClientObject().NexusEodVwap(obj, obj2, obj3, sNexusEodVwapInfo.dVwapOpenRate, sNexusEodVwapInfo.dVwapHighRate, sNexusEodVwapInfo.dVwapLowRate, sNexusEodVwapInfo.dVwapCloseRate, sNexusEodVwapInfo.dVwapVolChange, sNexusEodVwapInfo.dVwapOpenInt);
+		global::Nest.CNest.GetClientObject().NexusEodVwap(strExchange, strTrdSymbol, strEndTime, sNexusEodVwapInfo.dVwapOpenRate, sNexusEodVwapInfo.dVwapHighRate, sNexusEodVwapInfo.dVwapLowRate, sNexusEodVwapInfo.dVwapCloseRate, sNexusEodVwapInfo.dVwapVolChange, sNexusEodVwapInfo.dVwapOpenInt);
 		return 1;
 	}
 
 	internal unsafe static int OnGetAllAccounts(global::Nest.CNestCallBacks* t, void* pClntData, global::NestSpace.sClientData* pClientData)
 	{
 		global::Nest.sAccDetails sAccDetails = new global::Nest.sAccDetails();
-		string obj = new string((sbyte*)(*(int*)pClientData));
-		sAccDetails.Str_AccountId = obj;
-		string obj2 = new string((sbyte*)(*(int*)((IntPtr)pClientData + 4)));
-		sAccDetails.Str_AccountName = obj2;
-		string obj3 = new string((sbyte*)(*(int*)((IntPtr)pClientData + 12)));
-		sAccDetails.Str_ClientContext = obj3;
+		string strAccountId = new string((sbyte*)(*(int*)pClientData));
+		sAccDetails.Str_AccountId = strAccountId;
+		string strAccountName = new string((sbyte*)(*(int*)((IntPtr)pClientData + 4)));
+		sAccDetails.Str_AccountName = strAccountName;
+		string strClientContext = new string((sbyte*)(*(int*)((IntPtr)pClientData + 12)));
+		sAccDetails.Str_ClientContext = strClientContext;
 		// The client status is at offset 8 and the context at 12. The client call takes them in
 		// that order, even though the struct fields are assigned the other way round.
-		string obj4 = new string((sbyte*)(*(int*)((IntPtr)pClientData + 8)));
-		sAccDetails.Str_ClientStatus = obj4;
-		global::Nest.CNest.GetClientObject().GetAllAccounts(obj, obj2, obj4, obj3);
+		string strClientStatus = new string((sbyte*)(*(int*)((IntPtr)pClientData + 8)));
+		sAccDetails.Str_ClientStatus = strClientStatus;
+		global::Nest.CNest.GetClientObject().GetAllAccounts(strAccountId, strAccountName, strClientStatus, strClientContext);
 		return 1;
 	}
 
@@ -985,8 +985,8 @@ internal partial class Module1
 
 	internal unsafe static int OnGetExchanges(global::Nest.CNestCallBacks* t, void* pClntData, sbyte* pExchange)
 	{
-		string text = new string(pExchange);
-		global::Nest.CNest.GetClientObject().GetExchanges(text);
+		string strExchange = new string(pExchange);
+		global::Nest.CNest.GetClientObject().GetExchanges(strExchange);
 		return 1;
 	}
 
@@ -1005,14 +1005,14 @@ internal partial class Module1
 	internal unsafe static int OnGetIndexConstituents(global::Nest.CNestCallBacks* t, global::NestSpace.sIndexConstituents* pIndexConstituents)
 	{
 		global::Nest.sIndexNameResp sIndexNameResp = new global::Nest.sIndexNameResp();
-		string obj = new string((sbyte*)(*(int*)pIndexConstituents));
-		sIndexNameResp.Str_ExchSeg = obj;
-		string obj2 = new string((sbyte*)(*(int*)((IntPtr)pIndexConstituents + 4)));
-		sIndexNameResp.Str_IndexName = obj2;
+		string strExchSeg = new string((sbyte*)(*(int*)pIndexConstituents));
+		sIndexNameResp.Str_ExchSeg = strExchSeg;
+		string strIndexName = new string((sbyte*)(*(int*)((IntPtr)pIndexConstituents + 4)));
+		sIndexNameResp.Str_IndexName = strIndexName;
 		// The free-float value is read as a double at offset 8, after the two string pointers.
 		double dFreeFloatCapt = *(double*)((IntPtr)pIndexConstituents + 8);
 		sIndexNameResp.dFreeFloatCapt = dFreeFloatCapt;
-		global::Nest.CNest.GetClientObject().GetIndexConstituents(obj, obj2, sIndexNameResp.dFreeFloatCapt);
+		global::Nest.CNest.GetClientObject().GetIndexConstituents(strExchSeg, strIndexName, sIndexNameResp.dFreeFloatCapt);
 		return 1;
 	}
 
