@@ -50,64 +50,63 @@ internal partial class Module1
 	internal unsafe static int OnGetCompanyIssue(Nest.CNestCallBacks* pNestCallBacks, void* pClntData, NestSpace.sGetCompanyIssueResp* pGetCompanyIssueResp)
 	{
 		Nest.sGetCompanyIssueResp csGetCompanyIssueResp = new Nest.sGetCompanyIssueResp();
-		// Offset 0 holds the status indicator, whatever the local variable name says.
-		string str_Symbol = new string(*(sbyte**)pGetCompanyIssueResp);
-		csGetCompanyIssueResp.StrStatusInd = str_Symbol;
-		string str_ExchTimeStamp = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 4));
-		csGetCompanyIssueResp.StrCompany_Id = str_ExchTimeStamp;
-		string str_Symbol1 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 8));
-		csGetCompanyIssueResp.StrIssueId = str_Symbol1;
-		string str_Symbol2 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 12));
-		csGetCompanyIssueResp.StrIssueType = str_Symbol2;
-		string str_Symbol3 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 16));
-		csGetCompanyIssueResp.StrInstrumentType = str_Symbol3;
-		string str_Symbol4 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 20));
-		csGetCompanyIssueResp.StrFaceValue = str_Symbol4;
-		string str_Symbol5 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 24));
-		csGetCompanyIssueResp.StrIssueOpenDate = str_Symbol5;
-		string str_Symbol6 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 28));
-		csGetCompanyIssueResp.StrIssueCloseDate = str_Symbol6;
-		string str_Symbol7 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 32));
-		csGetCompanyIssueResp.StrIssueFinalModDate = str_Symbol7;
-		string str_Symbol8 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 36));
-		csGetCompanyIssueResp.StrBidLot = str_Symbol8;
-		string str_Symbol9 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 40));
-		csGetCompanyIssueResp.StrIssueSize = str_Symbol9;
-		string str_Symbol10 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 44));
-		csGetCompanyIssueResp.StrMinBidAmt = str_Symbol10;
-		string str_Symbol11 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 48));
-		csGetCompanyIssueResp.StrMultQty = str_Symbol11;
-		string str_Symbol12 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 52));
-		csGetCompanyIssueResp.StrIsEnamCert = str_Symbol12;
-		string str_Symbol13 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 56));
-		csGetCompanyIssueResp.StrIssueNotes = str_Symbol13;
-		string str_Symbol14 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 60));
-		csGetCompanyIssueResp.StrProspectusURL = str_Symbol14;
-		string str_Symbol15 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 64));
-		csGetCompanyIssueResp.StrSymbol = str_Symbol15;
-		string str_Symbol16 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 68));
-		csGetCompanyIssueResp.StrSymbolName = str_Symbol16;
-		string str_Symbol17 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 72));
-		csGetCompanyIssueResp.StrGroup = str_Symbol17;
-		string str_Symbol18 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 76));
-		csGetCompanyIssueResp.StrAppNoRangeStart = str_Symbol18;
-		string str_Symbol19 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 80));
-		csGetCompanyIssueResp.StrAppNoRangeEnd = str_Symbol19;
-		string str_Symbol20 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 84));
-		csGetCompanyIssueResp.StrCloseTime = str_Symbol20;
-		string str_Symbol21 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 88));
-		csGetCompanyIssueResp.StrRetailLimit = str_Symbol21;
-		string str_Symbol22 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 92));
-		csGetCompanyIssueResp.StrNonInstLimit = str_Symbol22;
-		string str_Symbol23 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 96));
-		csGetCompanyIssueResp.StrPartialPrice = str_Symbol23;
-		string str_Symbol24 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 100));
-		csGetCompanyIssueResp.StrDiscount = str_Symbol24;
-		string str_Symbol25 = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 104));
-		csGetCompanyIssueResp.StrDiscVP = str_Symbol25;
+		string strStatusInd = new string(*(sbyte**)pGetCompanyIssueResp);
+		csGetCompanyIssueResp.StrStatusInd = strStatusInd;
+		string strCompanyId = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 4));
+		csGetCompanyIssueResp.StrCompany_Id = strCompanyId;
+		string strIssueId = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 8));
+		csGetCompanyIssueResp.StrIssueId = strIssueId;
+		string strIssueType = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 12));
+		csGetCompanyIssueResp.StrIssueType = strIssueType;
+		string strInstrumentType = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 16));
+		csGetCompanyIssueResp.StrInstrumentType = strInstrumentType;
+		string strFaceValue = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 20));
+		csGetCompanyIssueResp.StrFaceValue = strFaceValue;
+		string strIssueOpenDate = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 24));
+		csGetCompanyIssueResp.StrIssueOpenDate = strIssueOpenDate;
+		string strIssueCloseDate = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 28));
+		csGetCompanyIssueResp.StrIssueCloseDate = strIssueCloseDate;
+		string strIssueFinalModDate = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 32));
+		csGetCompanyIssueResp.StrIssueFinalModDate = strIssueFinalModDate;
+		string strBidLot = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 36));
+		csGetCompanyIssueResp.StrBidLot = strBidLot;
+		string strIssueSize = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 40));
+		csGetCompanyIssueResp.StrIssueSize = strIssueSize;
+		string strMinBidAmt = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 44));
+		csGetCompanyIssueResp.StrMinBidAmt = strMinBidAmt;
+		string strMultQty = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 48));
+		csGetCompanyIssueResp.StrMultQty = strMultQty;
+		string strIsEnamCert = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 52));
+		csGetCompanyIssueResp.StrIsEnamCert = strIsEnamCert;
+		string strIssueNotes = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 56));
+		csGetCompanyIssueResp.StrIssueNotes = strIssueNotes;
+		string strProspectusURL = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 60));
+		csGetCompanyIssueResp.StrProspectusURL = strProspectusURL;
+		string strSymbol = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 64));
+		csGetCompanyIssueResp.StrSymbol = strSymbol;
+		string strSymbolName = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 68));
+		csGetCompanyIssueResp.StrSymbolName = strSymbolName;
+		string strGroup = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 72));
+		csGetCompanyIssueResp.StrGroup = strGroup;
+		string strAppNoRangeStart = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 76));
+		csGetCompanyIssueResp.StrAppNoRangeStart = strAppNoRangeStart;
+		string strAppNoRangeEnd = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 80));
+		csGetCompanyIssueResp.StrAppNoRangeEnd = strAppNoRangeEnd;
+		string strCloseTime = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 84));
+		csGetCompanyIssueResp.StrCloseTime = strCloseTime;
+		string strRetailLimit = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 88));
+		csGetCompanyIssueResp.StrRetailLimit = strRetailLimit;
+		string strNonInstLimit = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 92));
+		csGetCompanyIssueResp.StrNonInstLimit = strNonInstLimit;
+		string strPartialPrice = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 96));
+		csGetCompanyIssueResp.StrPartialPrice = strPartialPrice;
+		string strDiscount = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 100));
+		csGetCompanyIssueResp.StrDiscount = strDiscount;
+		string strDiscVP = new string(*(sbyte**)((byte*)pGetCompanyIssueResp + 104));
+		csGetCompanyIssueResp.StrDiscVP = strDiscVP;
 		// The arguments follow the offset order from 0 to 104. Reordering them would swap fields
 		// in the handler.
-		CNest.GetClientObject().GetCompanyIssue(str_Symbol, str_ExchTimeStamp, str_Symbol1, str_Symbol2, str_Symbol3, str_Symbol4, str_Symbol5, str_Symbol6, str_Symbol7, str_Symbol8, str_Symbol9, str_Symbol10, str_Symbol11, str_Symbol12, str_Symbol13, str_Symbol14, str_Symbol15, str_Symbol16, str_Symbol17, str_Symbol18, str_Symbol19, str_Symbol20, str_Symbol21, str_Symbol22, str_Symbol23, str_Symbol24, str_Symbol25);
+		CNest.GetClientObject().GetCompanyIssue(strStatusInd, strCompanyId, strIssueId, strIssueType, strInstrumentType, strFaceValue, strIssueOpenDate, strIssueCloseDate, strIssueFinalModDate, strBidLot, strIssueSize, strMinBidAmt, strMultQty, strIsEnamCert, strIssueNotes, strProspectusURL, strSymbol, strSymbolName, strGroup, strAppNoRangeStart, strAppNoRangeEnd, strCloseTime, strRetailLimit, strNonInstLimit, strPartialPrice, strDiscount, strDiscVP);
 		return 1;
 	}
 
@@ -117,7 +116,6 @@ internal partial class Module1
 	internal unsafe static int AnsiToString(sbyte* pAnsi, string pString)
 	{
 		string str = new string(pAnsi);
-		int num = 1;
-		return num;
+		return 1;
 	}
 }
