@@ -312,10 +312,10 @@ internal partial class Module1
 		string pStrExchSeg = new string(pExchange);
 		sBroadcastMessage sBroadcastMessage = new sBroadcastMessage();
 		sBroadcastMessage.StrExchSeg = pStrExchSeg;
-		string str = new string(pMessage);
-		sBroadcastMessage.StrMessage = str;
+		string strMessage = new string(pMessage);
+		sBroadcastMessage.StrMessage = strMessage;
 		CNestResp clientObject = CNest.GetClientObject();
-		clientObject.ExchangeMessage(pStrExchSeg, str);
+		clientObject.ExchangeMessage(pStrExchSeg, strMessage);
 		return 1;
 	}
 
@@ -378,9 +378,9 @@ internal partial class Module1
 	internal static unsafe int OnAdminMessage(CNestCallBacks* t, sbyte* pAdminMessage)
 	{
 		sBroadcastMessage sBroadcastMessage = new sBroadcastMessage();
-		string str = new string(pAdminMessage);
-		sBroadcastMessage.StrMessage = str;
-		CNest.GetClientObject().AdminMessage(str);
+		string strMessage = new string(pAdminMessage);
+		sBroadcastMessage.StrMessage = strMessage;
+		CNest.GetClientObject().AdminMessage(strMessage);
 		return 1;
 	}
 
@@ -443,32 +443,32 @@ internal partial class Module1
 								// The fixed size 20 is the number of levels read from each native
 								// array. Each native array must therefore hold at least 20
 								// entries; nothing here checks its real length.
-								double[] array = new double[20];
-								sBook.dAskPrice = array;
-								int[] array2 = new int[20];
-								sBook.lAskSize = array2;
-								int[] array3 = new int[20];
+								double[] askPrices = new double[20];
+								sBook.dAskPrice = askPrices;
+								int[] askSizes = new int[20];
+								sBook.lAskSize = askSizes;
+								int[] askOrders = new int[20];
 								// lAskQuan and lBidQuan are filled from the ask and bid
 								// order-count arrays, not from sizes. Keep that pairing if these
 								// fields are read elsewhere.
-								sBook.lAskQuan = array3;
-								double[] array4 = new double[20];
-								sBook.dBidPrice = array4;
-								int[] array5 = new int[20];
-								sBook.lBidSize = array5;
-								int[] array6 = new int[20];
-								sBook.lBidQuan = array6;
+								sBook.lAskQuan = askOrders;
+								double[] bidPrices = new double[20];
+								sBook.dBidPrice = bidPrices;
+								int[] bidSizes = new int[20];
+								sBook.lBidSize = bidSizes;
+								int[] bidOrders = new int[20];
+								sBook.lBidQuan = bidOrders;
 								// Index 0 of each side is copied to argument position 0 of that
 								// side's group, so the client receives levels in the same order
 								// the native arrays hold them.
-								for (int num = 0; num < 20; num++)
+								for (int level = 0; level < 20; level++)
 								{
-									array[num] = adAskPrice[num];
-									array2[num] = alAskSize[num];
-									array3[num] = alAskNumOfOrders[num];
-									array4[num] = adBidPrice[num];
-									array5[num] = alBidSize[num];
-									array6[num] = alBidNumOfOrders[num];
+									askPrices[level] = adAskPrice[level];
+									askSizes[level] = alAskSize[level];
+									askOrders[level] = alAskNumOfOrders[level];
+									bidPrices[level] = adBidPrice[level];
+									bidSizes[level] = alBidSize[level];
+									bidOrders[level] = alBidNumOfOrders[level];
 								}
 								// The symbol, timestamp and exchange pointers are not null-checked
 								// like the arrays are. They are converted only after the arrays
@@ -485,7 +485,7 @@ internal partial class Module1
 								// twenty ask sizes, twenty bid sizes, twenty ask order counts and
 								// twenty bid order counts: 3 + 6 × 20 = 123 values. Swapping any
 								// group silently misassigns the book.
-								clientObject.DepthTwentySnapQuote(str_Exchange, strSymbol, str_ExchTimeStamp, array[0], array[1], array[2], array[3], array[4], array[5], array[6], array[7], array[8], array[9], array[10], array[11], array[12], array[13], array[14], array[15], array[16], array[17], array[18], array[19], array4[0], array4[1], array4[2], array4[3], array4[4], array4[5], array4[6], array4[7], array4[8], array4[9], array4[10], array4[11], array4[12], array4[13], array4[14], array4[15], array4[16], array4[17], array4[18], array4[19], array2[0], array2[1], array2[2], array2[3], array2[4], array2[5], array2[6], array2[7], array2[8], array2[9], array2[10], array2[11], array2[12], array2[13], array2[14], array2[15], array2[16], array2[17], array2[18], array2[19], array5[0], array5[1], array5[2], array5[3], array5[4], array5[5], array5[6], array5[7], array5[8], array5[9], array5[10], array5[11], array5[12], array5[13], array5[14], array5[15], array5[16], array5[17], array5[18], array5[19], array3[0], array3[1], array3[2], array3[3], array3[4], array3[5], array3[6], array3[7], array3[8], array3[9], array3[10], array3[11], array3[12], array3[13], array3[14], array3[15], array3[16], array3[17], array3[18], array3[19], array6[0], array6[1], array6[2], array6[3], array6[4], array6[5], array6[6], array6[7], array6[8], array6[9], array6[10], array6[11], array6[12], array6[13], array6[14], array6[15], array6[16], array6[17], array6[18], array6[19]);
+								clientObject.DepthTwentySnapQuote(str_Exchange, strSymbol, str_ExchTimeStamp, askPrices[0], askPrices[1], askPrices[2], askPrices[3], askPrices[4], askPrices[5], askPrices[6], askPrices[7], askPrices[8], askPrices[9], askPrices[10], askPrices[11], askPrices[12], askPrices[13], askPrices[14], askPrices[15], askPrices[16], askPrices[17], askPrices[18], askPrices[19], bidPrices[0], bidPrices[1], bidPrices[2], bidPrices[3], bidPrices[4], bidPrices[5], bidPrices[6], bidPrices[7], bidPrices[8], bidPrices[9], bidPrices[10], bidPrices[11], bidPrices[12], bidPrices[13], bidPrices[14], bidPrices[15], bidPrices[16], bidPrices[17], bidPrices[18], bidPrices[19], askSizes[0], askSizes[1], askSizes[2], askSizes[3], askSizes[4], askSizes[5], askSizes[6], askSizes[7], askSizes[8], askSizes[9], askSizes[10], askSizes[11], askSizes[12], askSizes[13], askSizes[14], askSizes[15], askSizes[16], askSizes[17], askSizes[18], askSizes[19], bidSizes[0], bidSizes[1], bidSizes[2], bidSizes[3], bidSizes[4], bidSizes[5], bidSizes[6], bidSizes[7], bidSizes[8], bidSizes[9], bidSizes[10], bidSizes[11], bidSizes[12], bidSizes[13], bidSizes[14], bidSizes[15], bidSizes[16], bidSizes[17], bidSizes[18], bidSizes[19], askOrders[0], askOrders[1], askOrders[2], askOrders[3], askOrders[4], askOrders[5], askOrders[6], askOrders[7], askOrders[8], askOrders[9], askOrders[10], askOrders[11], askOrders[12], askOrders[13], askOrders[14], askOrders[15], askOrders[16], askOrders[17], askOrders[18], askOrders[19], bidOrders[0], bidOrders[1], bidOrders[2], bidOrders[3], bidOrders[4], bidOrders[5], bidOrders[6], bidOrders[7], bidOrders[8], bidOrders[9], bidOrders[10], bidOrders[11], bidOrders[12], bidOrders[13], bidOrders[14], bidOrders[15], bidOrders[16], bidOrders[17], bidOrders[18], bidOrders[19]);
 								return 1;
 							}
 						}
