@@ -382,26 +382,26 @@ unsafe partial class Module1
 	/// </summary>
 	internal unsafe static int OnSendAlertResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
 	{
-		string str1,str2;
-		str1 = new string(pComments);
-		str2 = new string(pAlertId);
-		Nest.CNest.GetClientObject().SendAlertResp(str1,str2);
+		string strComments,strAlertId;
+		strComments = new string(pComments);
+		strAlertId = new string(pAlertId);
+		Nest.CNest.GetClientObject().SendAlertResp(strComments,strAlertId);
 		return 1;
 	}
 	internal unsafe static int OnCancelAlertResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
 	{
-		string str1,str2;
-		str1 = new string(pComments);
-		str2 = new string(pAlertId);
-		Nest.CNest.GetClientObject().CancelAlertResp(str1,str2);
+		string strComments,strAlertId;
+		strComments = new string(pComments);
+		strAlertId = new string(pAlertId);
+		Nest.CNest.GetClientObject().CancelAlertResp(strComments,strAlertId);
 		return 1;
 	}
 	internal unsafe static int OnCancelOrderAlertResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments, sbyte* pAlertId)
 	{
-		string str1,str2;
-		str1 = new string(pComments);
-		str2 = new string(pAlertId);
-		Nest.CNest.GetClientObject().CancelOrderAlertResp(str1,str2);
+		string strComments,strAlertId;
+		strComments = new string(pComments);
+		strAlertId = new string(pAlertId);
+		Nest.CNest.GetClientObject().CancelOrderAlertResp(strComments,strAlertId);
 		return 1;
 	}
 	/// <summary>
@@ -499,11 +499,11 @@ unsafe partial class Module1
 	/// </summary>
 	internal unsafe static int OnSendAlertUpdate(Nest.CNestCallBacks *t, void* pClntData, sbyte* pAlertId, sbyte* pUser, sbyte* pText)
 	{
-		string str1,str2,str3;
-		str1 = new string(pAlertId);
-		str2 = new string(pUser);
-		str3 = new string(pText);
-		Nest.CNest.GetClientObject().SendAlertUpdate(str1,str2,str3);
+		string strAlertId,strUser,strText;
+		strAlertId = new string(pAlertId);
+		strUser = new string(pUser);
+		strText = new string(pText);
+		Nest.CNest.GetClientObject().SendAlertUpdate(strAlertId,strUser,strText);
 		return 1;
 	}
 	/// <summary>
@@ -527,10 +527,10 @@ unsafe partial class Module1
 	/// </summary>
 	internal unsafe static int OnSendDefaultMw(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch, sbyte* pMWScripList)
 	{
-		string str1,str2;
-		str1 = new string(pMarketWatch);
-		str2 = new string(pMWScripList);
-		Nest.CNest.GetClientObject().SendDefaultMw(str1,str2);
+		string strMarketWatch,strMWScripList;
+		strMarketWatch = new string(pMarketWatch);
+		strMWScripList = new string(pMWScripList);
+		Nest.CNest.GetClientObject().SendDefaultMw(strMarketWatch,strMWScripList);
 		return 1;
 	}
 	/// <summary>
@@ -539,9 +539,9 @@ unsafe partial class Module1
 	/// </summary>
 	internal unsafe static int OnChangeTransPasswordResponse(Nest.CNestCallBacks *t, sbyte* pText)
 	{
-		string str1;
-		str1 = new string(pText);
-		Nest.CNest.GetClientObject().ChangeTransPasswordResponse(str1);
+		string strText;
+		strText = new string(pText);
+		Nest.CNest.GetClientObject().ChangeTransPasswordResponse(strText);
 		return 1;
 	}
 	/// <summary>
@@ -550,30 +550,30 @@ unsafe partial class Module1
 	/// </summary>
 	internal unsafe static int OnSendExchGroupSettings(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch)
 	{
-		string str1;
-		str1 = new string(pMarketWatch);
-		Nest.CNest.GetClientObject().SendExchGroupSettings(str1);
+		string strMarketWatch;
+		strMarketWatch = new string(pMarketWatch);
+		Nest.CNest.GetClientObject().SendExchGroupSettings(strMarketWatch);
 		return 1;
 	}
 	internal unsafe static int OnSetExchGroupSettingsResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments)
 	{
-		string str1;
-		str1 = new string(pComments);
-		Nest.CNest.GetClientObject().SetExchGroupSettingsResp(str1);
+		string strComments;
+		strComments = new string(pComments);
+		Nest.CNest.GetClientObject().SetExchGroupSettingsResp(strComments);
 		return 1;
 	}
 	internal unsafe static int OnSendExchDefaultMw(Nest.CNestCallBacks *t, void* pClntData, sbyte* pMarketWatch)
 	{
-		string str1;
-		str1 = new string(pMarketWatch);
-		Nest.CNest.GetClientObject().SendExchDefaultMw(str1);
+		string strMarketWatch;
+		strMarketWatch = new string(pMarketWatch);
+		Nest.CNest.GetClientObject().SendExchDefaultMw(strMarketWatch);
 		return 1;
 	}
 	internal unsafe static int OnSetExchDefaultMWResp(Nest.CNestCallBacks *t, void* pClntData, sbyte* pComments)
 	{
-		string str1;
-		str1 = new string(pComments);
-		Nest.CNest.GetClientObject().SetExchDefaultMWResp(str1);
+		string strComments;
+		strComments = new string(pComments);
+		Nest.CNest.GetClientObject().SetExchDefaultMWResp(strComments);
 		return 1;
 	}
 	/// <summary>
