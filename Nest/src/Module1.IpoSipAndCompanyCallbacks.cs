@@ -449,8 +449,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnPlaceEquitySipOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* Text)
 	{
-		string text = new string(Text);
-		Nest.CNest.GetClientObject().PlaceEquitySipOrderResp(text);
+		string strText = new string(Text);
+		Nest.CNest.GetClientObject().PlaceEquitySipOrderResp(strText);
 		return 1;
 	}
 
@@ -459,8 +459,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnCancelSipOrderResp(Nest.CNestCallBacks* t, void* pClntData, sbyte* Text)
 	{
-		string text = new string(Text);
-		Nest.CNest.GetClientObject().CancelSipOrderResp(text);
+		string strText = new string(Text);
+		Nest.CNest.GetClientObject().CancelSipOrderResp(strText);
 		return 1;
 	}
 
@@ -583,8 +583,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnAddProductCodeResp(Nest.CNestCallBacks* t, sbyte* pText)
 	{
-		string text = new string(pText);
-		Nest.CNest.GetClientObject().AddProductCodeResp(text);
+		string strText = new string(pText);
+		Nest.CNest.GetClientObject().AddProductCodeResp(strText);
 		return 1;
 	}
 
