@@ -36,7 +36,7 @@ namespace Nest
 
 		public unsafe int CheckTokenValidity()
 		{
-			int num;
+			int result;
 			// This guard keeps requests from reaching native code without a control pointer.
 			if (this.m_pNestControl == null)
 			{
@@ -44,13 +44,13 @@ namespace Nest
 			}
 			if (Module1.CheckTokenValidity(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -64,259 +64,259 @@ namespace Nest
 
 		public unsafe int GetAccounts()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetAccounts(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAdminMessages()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetAdminMessages(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAlertInfo()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetAlertInfo(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAllImages()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetAllImages(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAllQuestions()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetAllQuestions(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAllStrategies()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetAllStrategies(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetBasketHistory()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetBasketHistory(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetCompanyIds()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetCompanyIds(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetDealerDetails()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetDealerDetails(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetDefaultMw()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetDefaultMw(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetEquitySipOrder()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetEquitySipOrder(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetExchangeMessages()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetExchangeMessages(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetExchanges()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetExchanges(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetGroupSettings()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetGroupSettings(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetIndexConstituents()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
@@ -324,36 +324,36 @@ namespace Nest
 			// Unlike most requests here, this native call takes no second argument.
 			if (Module1.GetIndexConstituents(this.m_pNestControl) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetOrderHistoryFinalState()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetOrderHistoryFinalState(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetRefreshTime()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
@@ -361,90 +361,90 @@ namespace Nest
 			// This native call also takes only the control pointer.
 			if (Module1.GetRefreshTime(this.m_pNestControl) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetSessionId()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetSessionId(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetStgWisePositions()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetStgWisePositions(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetTopnKeys()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetTopnKeys(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetTradeHistory()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.GetTradeHistory(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public int GetUserDetails()
 		{
-			int num;
+			int result;
 			unsafe
 			{
 				if (this.m_pNestControl == null)
@@ -453,14 +453,14 @@ namespace Nest
 				}
 				if (Module1.GetUserDetails(this.m_pNestControl, 0) != 0)
 				{
-					num = 1;
+					result = 1;
 				}
 				else
 				{
-					num = 0;
+					result = 0;
 				}
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -469,56 +469,56 @@ namespace Nest
 		/// </summary>
 		public unsafe int Logout()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.Logout(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int SubscribeAlertMsg()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.SubscribeAlertMsg(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int SubscribeStgWisePositions()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			if (Module1.SubscribeStgWisePositions(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 	}
 }
