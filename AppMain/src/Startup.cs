@@ -262,7 +262,7 @@ namespace AppMain
         /// Set on the splash thread, so it stays null until ShowSplash runs and messages sent
         /// before then are dropped.
         /// </summary>
-        static Splash obj;
+        static Splash instance;
         /// <summary>
         /// Specify the minimum value for the progress bar control.
         /// </summary>
@@ -304,29 +304,29 @@ namespace AppMain
 
         private static void SplashMsg(object m)
         {
-            if (m == null || obj == null)
+            if (m == null || instance == null)
                 return;
 
            
 
             // Updates only from another thread. A call made on the splash thread itself changes
             // nothing, and Invoke blocks the caller until the label is set.
-            if (obj.InvokeRequired)
-                obj.Invoke(new MethodInvoker(delegate() { obj.lblMsg.Text = m.ToString(); }));
+            if (instance.InvokeRequired)
+                instance.Invoke(new MethodInvoker(delegate() { instance.lblMsg.Text = m.ToString(); }));
         }
 
         private static void SplashPercentage(object m)
         {
-            if (m == null || obj == null) return;
+            if (m == null || instance == null) return;
             
 
-            if (obj.InvokeRequired)
-                obj.Invoke(new MethodInvoker(delegate()
+            if (instance.InvokeRequired)
+                instance.Invoke(new MethodInvoker(delegate()
                 {
-                    obj.lblStatus.Text = m.ToString() + "%";
+                    instance.lblStatus.Text = m.ToString() + "%";
                     // m must be a boxed int in 0..100. Other types or values throw inside Invoke,
                     // and that exception reaches the caller.
-                    obj.prgSplash.Value = (int)m;
+                    instance.prgSplash.Value = (int)m;
                 }));
         }
 
@@ -352,8 +352,8 @@ namespace AppMain
         /// </summary>
         private static void ShowSplash()
         {//Start the splash screen using this method in a new thread
-            obj = new Splash();
-            obj.ShowDialog();
+            instance = new Splash();
+            instance.ShowDialog();
         }
 
         public static DialogResult StopSplash()
@@ -363,7 +363,7 @@ namespace AppMain
             EventManager.Remove("SPLASHPERCENTAGE", SplashPercentage);
 
             // Setting DialogResult ends ShowDialog on the splash thread, which then ends.
-            obj.DialogResult = DialogResult.OK;
+            instance.DialogResult = DialogResult.OK;
 
             return DialogResult.OK;
         }
