@@ -148,25 +148,25 @@ namespace Core
 			{
 				return;
 			}
-			string[] array = value.Split(new char[] { ',' });
-			if (array.Length < 2)
+			string[] parts = value.Split(new char[] { ',' });
+			if (parts.Length < 2)
 			{
 				return;
 			}
-			if (array.Length == 3)
+			if (parts.Length == 3)
 			{
 				if (LoginManager.Entitlement > FeatureMaster.UserGold)
 				{
-					WorkSpace.Manager.Create(array[0].Trim(), array[1].Trim(), null, WindowsBound.Get(array[1].Trim()));
+					WorkSpace.Manager.Create(parts[0].Trim(), parts[1].Trim(), null, WindowsBound.Get(parts[1].Trim()));
 				}
 				else
 				{
-					WorkSpace.Manager.Create(array[0].Trim(), array[2].Trim(), null, WindowsBound.Get(array[2].Trim()));
+					WorkSpace.Manager.Create(parts[0].Trim(), parts[2].Trim(), null, WindowsBound.Get(parts[2].Trim()));
 				}
 			}
 			else
 			{
-				WorkSpace.Manager.Create(array[0].Trim(), array[1].Trim(), null, WindowsBound.Get(array[1].Trim()));
+				WorkSpace.Manager.Create(parts[0].Trim(), parts[1].Trim(), null, WindowsBound.Get(parts[1].Trim()));
 			}
 		}
 	}
