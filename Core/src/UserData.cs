@@ -11,7 +11,7 @@ namespace Core
  public class UserData
  {
  private static string Url => "https://" + LoginManager.DataServerIP + "/Instrument/";
- private static readonly string Foldername = (string)Res.Strings.Get("APPTITLE");
+ private static readonly string Foldername = Res.Strings.Get("APPTITLE");
  private static string _downloadfn = LoginManager.UserName;
  private static String _filepath = LoginManager.UserPath;
  private static string _upfilename = LoginManager.UserName;
