@@ -81,7 +81,7 @@ namespace Core
 
 		void txtInput_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			int n = (int)Convert.ToInt32(e.KeyChar);
+			int n = Convert.ToInt32(e.KeyChar);
 			if (n == 8) return;
 
 			if (!IsAllowSpecialchar)
