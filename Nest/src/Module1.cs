@@ -154,34 +154,34 @@ internal partial class Module1
 
 	internal static void ResetVtablesProgress()
 	{
-		VtablesProgress = global::b.Progress.State.NotStarted;
+		VtablesProgress = global::CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetNativesProgress()
 	{
-		NativesProgress = global::b.Progress.State.NotStarted;
+		NativesProgress = global::CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetPerProcessProgress()
 	{
-		PerProcessProgress = global::b.Progress.State.NotStarted;
+		PerProcessProgress = global::CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetPerAppDomainProgress()
 	{
-		PerAppDomainProgress = global::b.Progress.State.NotStarted;
+		PerAppDomainProgress = global::CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
-	internal unsafe static void InitializeDefaultAppDomain(global::b.LanguageSupport* t)
+	internal unsafe static void InitializeDefaultAppDomain(global::CrtImplementationDetails.LanguageSupport* t)
 	{
-		Module1.GcRootAssign((global::e*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		Module1.GcRootAssign((global::GcRoot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.lc();
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static void InitializeUninitializer(global::b.LanguageSupport* t)
+	internal unsafe static void InitializeUninitializer(global::CrtImplementationDetails.LanguageSupport* t)
 	{
-		Module1.GcRootAssign((global::e*)t, "The C++ module failed to load during registration for the unload events.\n");
+		Module1.GcRootAssign((global::GcRoot*)t, "The C++ module failed to load during registration for the unload events.\n");
 		Module1.RegisterDomainUnload(new EventHandler(Module1.DomainUnload));
 	}
 
@@ -228,7 +228,7 @@ internal partial class Module1
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[global::System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static void Cleanup(global::b.LanguageSupport* t, Exception innerException)
+	internal unsafe static void Cleanup(global::CrtImplementationDetails.LanguageSupport* t, Exception innerException)
 	{
 		try
 		{
@@ -253,7 +253,7 @@ internal partial class Module1
 
 	[global::System.Diagnostics.DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void LanguageSupportInitialize(global::b.LanguageSupport* t)
+	internal unsafe static void LanguageSupportInitialize(global::CrtImplementationDetails.LanguageSupport* t)
 	{
 		bool countTaken = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -261,7 +261,7 @@ internal partial class Module1
 		{
 			// Each start-up stage stores its own failure text in the root, so the error reported
 			// in the catch names the stage that was last reached.
-			Module1.GcRootAssign((global::e*)t, "The C++ module failed to load.\n");
+			Module1.GcRootAssign((global::GcRoot*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -283,7 +283,7 @@ internal partial class Module1
 			}
 			// Reports the stage text together with the exception. If Cleanup also failed, ThrowModuleCleanupException has
 			// already received both exceptions.
-			Module1.ThrowModuleLoadException(Module1.GcRootGetTarget((global::e*)t), ex);
+			Module1.ThrowModuleLoadException(Module1.GcRootGetTarget((global::GcRoot*)t), ex);
 		}
 		catch
 		{
@@ -291,23 +291,23 @@ internal partial class Module1
 			{
 				Module1.Cleanup(t, null);
 			}
-			Module1.ThrowModuleLoadException(Module1.GcRootGetTarget((global::e*)t), null);
+			Module1.ThrowModuleLoadException(Module1.GcRootGetTarget((global::GcRoot*)t), null);
 		}
 	}
 
-	internal unsafe static global::b.LanguageSupport* LanguageSupportConstruct(global::b.LanguageSupport* t)
+	internal unsafe static global::CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(global::CrtImplementationDetails.LanguageSupport* t)
 	{
-		Module1.GcRootConstruct((global::e*)t);
+		Module1.GcRootConstruct((global::GcRoot*)t);
 		return t;
 	}
 
-	internal unsafe static void LanguageSupportDestruct(global::b.LanguageSupport* t)
+	internal unsafe static void LanguageSupportDestruct(global::CrtImplementationDetails.LanguageSupport* t)
 	{
-		Module1.GcRootDestruct((global::e*)t);
+		Module1.GcRootDestruct((global::GcRoot*)t);
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static global::e* GcRootConstruct(global::e* t)
+	internal unsafe static global::GcRoot* GcRootConstruct(global::GcRoot* t)
 	{
 		// The handle starts with no target; GcRootAssign fills it in later. It is stored as a
 		// 32-bit int in the first four bytes of t, so this layout only holds in a 32-bit process.
@@ -317,7 +317,7 @@ internal partial class Module1
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static void GcRootDestruct(global::e* t)
+	internal unsafe static void GcRootDestruct(global::GcRoot* t)
 	{
 		// Reads back the handle written by GcRootConstruct. Calling this twice on the same t, or
 		// after the slot was zeroed, would free a handle that is no longer valid.
@@ -328,15 +328,15 @@ internal partial class Module1
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
-	internal unsafe static global::e* GcRootAssign(global::e* t, string obj)
+	internal unsafe static global::GcRoot* GcRootAssign(global::GcRoot* t, string target)
 	{
 		IntPtr handle = new IntPtr(*(int*)t);
 		GCHandle gchandle = (GCHandle)handle;
-		gchandle.Target = obj;
+		gchandle.Target = target;
 		return t;
 	}
 
-	internal unsafe static string GcRootGetTarget(global::e* t)
+	internal unsafe static string GcRootGetTarget(global::GcRoot* t)
 	{
 		IntPtr handle = new IntPtr(*(int*)t);
 		GCHandle gchandle = (GCHandle)handle;
@@ -630,7 +630,7 @@ internal partial class Module1
 	[global::System.Diagnostics.DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(global::b.ThisModule).Module.ModuleHandle;
+		return typeof(global::CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]

@@ -1,5 +1,5 @@
 // Stand-in for the C++/CLI runtime linked into Module1 (start-up and shut-down state, exit lists, the
-// module lock, new and delete) and for the std, b and e helper types it names. Nothing in the
+// module lock, new and delete) and for the std, CrtImplementationDetails and GcRoot helper types it names. Nothing in the
 // wrapper starts this machinery, so it only keeps plain state.
 using System;
 using System.Collections.Generic;
@@ -11,11 +11,11 @@ internal enum __enative_startup_state
 	__uninitialized
 }
 
-internal struct e
+internal struct GcRoot
 {
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal struct LanguageSupport
 	{
@@ -83,7 +83,7 @@ internal partial class Module1
 	/// <summary>The module lock object's GCHandle, 0 while there is none.</summary>
 	internal static long LockHandle;
 
-	internal static global::b.Progress.State VtablesProgress, NativesProgress, PerProcessProgress, PerAppDomainProgress;
+	internal static global::CrtImplementationDetails.Progress.State VtablesProgress, NativesProgress, PerProcessProgress, PerAppDomainProgress;
 
 	internal static uint __exit_list_size, __exit_list_size_app_domain;
 
@@ -104,7 +104,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void lq(global::b.LanguageSupport* t)
+	internal unsafe static void lq(global::CrtImplementationDetails.LanguageSupport* t)
 	{
 	}
 
