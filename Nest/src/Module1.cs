@@ -31,7 +31,7 @@ internal partial class Module1
 		{
 			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -58,7 +58,7 @@ internal partial class Module1
 		{
 			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -74,7 +74,7 @@ internal partial class Module1
 		{
 			inDllMain = 1;
 		}
-		if ((byte)inDllMain == 0)
+		if (inDllMain == 0)
 		{
 			return true;
 		}
@@ -88,7 +88,7 @@ internal partial class Module1
 		{
 			inVcclrit = 1;
 		}
-		if ((byte)inVcclrit != 0)
+		if (inVcclrit != 0)
 		{
 			return true;
 		}
@@ -103,7 +103,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	internal unsafe static int DoNothing(void* cookie)
@@ -128,7 +128,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -502,7 +502,7 @@ internal partial class Module1
 		{
 			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[global::System.Diagnostics.DebuggerStepThrough]
