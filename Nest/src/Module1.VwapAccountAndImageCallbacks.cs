@@ -12,26 +12,26 @@ internal partial class Module1
     {
         // The response object only gathers the converted fields. Its values are passed on one by
         // one, so the order of arguments in the client call matters, not this object.
-        Nest.sVwapResp Obj_sToken = new Nest.sVwapResp();
+        Nest.sVwapResp sVwapResp = new Nest.sVwapResp();
 
-        Obj_sToken.Str_Exchange = new string(pVwapData->pExchCode);
-        Obj_sToken.Str_Symbol = new string(pVwapData->pSymbol);
-        Obj_sToken.Str_Echo = new string(pVwapData->pEcho);
-        Obj_sToken.lDateTime = pVwapData->lDateTime;
-        Obj_sToken.dPrice = pVwapData->dPrice;
-        Obj_sToken.dOpen = pVwapData->dOpen;
-        Obj_sToken.dHigh = pVwapData->dHigh;
-        Obj_sToken.dLow = pVwapData->dLow;
-        Obj_sToken.dVolume = pVwapData->dVolume;
-        Obj_sToken.dOpenInterest = pVwapData->dOpenInterest;
-        Obj_sToken.iPeriodicity = pVwapData->iPeriodicity;
-        Obj_sToken.dVwapCloseRate = pVwapData->dVwapCloseRate;
-        Obj_sToken.dVwap = pVwapData->dVwap;
+        sVwapResp.Str_Exchange = new string(pVwapData->pExchCode);
+        sVwapResp.Str_Symbol = new string(pVwapData->pSymbol);
+        sVwapResp.Str_Echo = new string(pVwapData->pEcho);
+        sVwapResp.lDateTime = pVwapData->lDateTime;
+        sVwapResp.dPrice = pVwapData->dPrice;
+        sVwapResp.dOpen = pVwapData->dOpen;
+        sVwapResp.dHigh = pVwapData->dHigh;
+        sVwapResp.dLow = pVwapData->dLow;
+        sVwapResp.dVolume = pVwapData->dVolume;
+        sVwapResp.dOpenInterest = pVwapData->dOpenInterest;
+        sVwapResp.iPeriodicity = pVwapData->iPeriodicity;
+        sVwapResp.dVwapCloseRate = pVwapData->dVwapCloseRate;
+        sVwapResp.dVwap = pVwapData->dVwap;
 
         // lStartTime and lEndTime are placed between Str_Echo and dVwapCloseRate in this argument
         // list, which does not match the order of the callback's own parameters. Keep this order
         // in line with the client method's signature.
-        Nest.CNest.GetClientObject().GetAllVwapData(Obj_sToken.Str_Exchange, Obj_sToken.Str_Symbol, Obj_sToken.lDateTime, Obj_sToken.dPrice, Obj_sToken.dOpen, Obj_sToken.dHigh, Obj_sToken.dLow, Obj_sToken.dVolume, Obj_sToken.dOpenInterest, Obj_sToken.iPeriodicity, Obj_sToken.Str_Echo, lStartTime, lEndTime, Obj_sToken.dVwapCloseRate, Obj_sToken.dVwap);
+        Nest.CNest.GetClientObject().GetAllVwapData(sVwapResp.Str_Exchange, sVwapResp.Str_Symbol, sVwapResp.lDateTime, sVwapResp.dPrice, sVwapResp.dOpen, sVwapResp.dHigh, sVwapResp.dLow, sVwapResp.dVolume, sVwapResp.dOpenInterest, sVwapResp.iPeriodicity, sVwapResp.Str_Echo, lStartTime, lEndTime, sVwapResp.dVwapCloseRate, sVwapResp.dVwap);
 
         // Every callback in this class returns 1 unconditionally. No path reports a failure code
         // back to the native library.
@@ -63,21 +63,21 @@ internal partial class Module1
     {
         // Echo, VWAP close rate and VWAP are not read here, so those fields of the response stay
         // at their defaults and are not forwarded.
-        Nest.sVwapResp Obj_sToken = new Nest.sVwapResp();
-        Obj_sToken.Str_Exchange = new string(pVwapData->pExchCode);
-        Obj_sToken.Str_Symbol = new string(pVwapData->pSymbol);
-        Obj_sToken.lDateTime = pVwapData->lDateTime;
-        Obj_sToken.dPrice = pVwapData->dPrice;
-        Obj_sToken.dOpen = pVwapData->dOpen;
-        Obj_sToken.dHigh = pVwapData->dHigh;
-        Obj_sToken.dLow = pVwapData->dLow;
-        Obj_sToken.dVolume = pVwapData->dVolume;
-        Obj_sToken.dOpenInterest = pVwapData->dOpenInterest;
-        Obj_sToken.iPeriodicity = pVwapData->iPeriodicity;
+        Nest.sVwapResp sVwapResp = new Nest.sVwapResp();
+        sVwapResp.Str_Exchange = new string(pVwapData->pExchCode);
+        sVwapResp.Str_Symbol = new string(pVwapData->pSymbol);
+        sVwapResp.lDateTime = pVwapData->lDateTime;
+        sVwapResp.dPrice = pVwapData->dPrice;
+        sVwapResp.dOpen = pVwapData->dOpen;
+        sVwapResp.dHigh = pVwapData->dHigh;
+        sVwapResp.dLow = pVwapData->dLow;
+        sVwapResp.dVolume = pVwapData->dVolume;
+        sVwapResp.dOpenInterest = pVwapData->dOpenInterest;
+        sVwapResp.iPeriodicity = pVwapData->iPeriodicity;
 
         // Unlike the VWAP forwarders, this call has no echo argument, and the time window is
         // placed last.
-        Nest.CNest.GetClientObject().GetHistoricalData(Obj_sToken.Str_Exchange, Obj_sToken.Str_Symbol, Obj_sToken.lDateTime, Obj_sToken.dPrice, Obj_sToken.dOpen, Obj_sToken.dHigh, Obj_sToken.dLow, Obj_sToken.dVolume, Obj_sToken.dOpenInterest, Obj_sToken.iPeriodicity, lStartTime, lEndTime);
+        Nest.CNest.GetClientObject().GetHistoricalData(sVwapResp.Str_Exchange, sVwapResp.Str_Symbol, sVwapResp.lDateTime, sVwapResp.dPrice, sVwapResp.dOpen, sVwapResp.dHigh, sVwapResp.dLow, sVwapResp.dVolume, sVwapResp.dOpenInterest, sVwapResp.iPeriodicity, lStartTime, lEndTime);
 
         return 1;
     }
@@ -101,21 +101,21 @@ internal partial class Module1
     internal static unsafe int GetAllVwapDataLocalCallBack(Nest.CNestCallBacks* t, void* pClntData, int lStartTime, int lEndTime, NestSpace.sVwapData* pVwapData)
     {
 
-        Nest.sVwapResp Obj_sToken = new Nest.sVwapResp();
-        Obj_sToken.Str_Exchange = new string(pVwapData->pExchCode);
-        Obj_sToken.Str_Symbol = new string(pVwapData->pSymbol);
-        Obj_sToken.Str_Echo = new string(pVwapData->pEcho);
-        Obj_sToken.lDateTime = pVwapData->lDateTime;
-        Obj_sToken.dPrice = pVwapData->dPrice;
-        Obj_sToken.dOpen = pVwapData->dOpen;
-        Obj_sToken.dHigh = pVwapData->dHigh;
-        Obj_sToken.dLow = pVwapData->dLow;
-        Obj_sToken.dVolume = pVwapData->dVolume;
-        Obj_sToken.dOpenInterest = pVwapData->dOpenInterest;
-        Obj_sToken.iPeriodicity = pVwapData->iPeriodicity;
+        Nest.sVwapResp sVwapResp = new Nest.sVwapResp();
+        sVwapResp.Str_Exchange = new string(pVwapData->pExchCode);
+        sVwapResp.Str_Symbol = new string(pVwapData->pSymbol);
+        sVwapResp.Str_Echo = new string(pVwapData->pEcho);
+        sVwapResp.lDateTime = pVwapData->lDateTime;
+        sVwapResp.dPrice = pVwapData->dPrice;
+        sVwapResp.dOpen = pVwapData->dOpen;
+        sVwapResp.dHigh = pVwapData->dHigh;
+        sVwapResp.dLow = pVwapData->dLow;
+        sVwapResp.dVolume = pVwapData->dVolume;
+        sVwapResp.dOpenInterest = pVwapData->dOpenInterest;
+        sVwapResp.iPeriodicity = pVwapData->iPeriodicity;
 
         // The argument order matches GetAllVwapData up to lEndTime, and the call ends there.
-        Nest.CNest.GetClientObject().GetAllVwapDataLocal(Obj_sToken.Str_Exchange, Obj_sToken.Str_Symbol, Obj_sToken.lDateTime, Obj_sToken.dPrice, Obj_sToken.dOpen, Obj_sToken.dHigh, Obj_sToken.dLow, Obj_sToken.dVolume, Obj_sToken.dOpenInterest, Obj_sToken.iPeriodicity, Obj_sToken.Str_Echo, lStartTime, lEndTime);
+        Nest.CNest.GetClientObject().GetAllVwapDataLocal(sVwapResp.Str_Exchange, sVwapResp.Str_Symbol, sVwapResp.lDateTime, sVwapResp.dPrice, sVwapResp.dOpen, sVwapResp.dHigh, sVwapResp.dLow, sVwapResp.dVolume, sVwapResp.dOpenInterest, sVwapResp.iPeriodicity, sVwapResp.Str_Echo, lStartTime, lEndTime);
         return 1;
     }
 
@@ -178,37 +178,37 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SendUserProfileCallBack(Nest.CNestCallBacks* t, NestSpace.sUserProfile* pUserProfile)
     {
-        Nest.sUserProfileResp Obj_sToken = new Nest.sUserProfileResp();
-        Obj_sToken.Str_EmailAddress = new string(pUserProfile->pEmailAddr);
-        Obj_sToken.Str_CellAddress = new string(pUserProfile->pCellNo);
-        Obj_sToken.Str_AccountId = new string(pUserProfile->pAccountId);
-        Obj_sToken.Str_BankName = new string(pUserProfile->pBankName);
-        Obj_sToken.Str_BankAcctNo = new string(pUserProfile->pBankAcctNo);
-        Obj_sToken.Str_BankBranchName = new string(pUserProfile->pBankBranchName);
-        Obj_sToken.Str_BankName2 = new string(pUserProfile->pBankName2);
-        Obj_sToken.Str_BankAcctNo2 = new string(pUserProfile->pBankAcctNo2);
-        Obj_sToken.Str_BankBranchName2 = new string(pUserProfile->pBankBranchName2);
-        Obj_sToken.Str_BankName3 = new string(pUserProfile->pBankName3);
-        Obj_sToken.Str_BankAcctNo3 = new string(pUserProfile->pBankAcctNo3);
-        Obj_sToken.Str_BankBranchName3 = new string(pUserProfile->pBankBranchName3);
-        Obj_sToken.Str_BankName4 = new string(pUserProfile->pBankName4);
-        Obj_sToken.Str_BankAcctNo4 = new string(pUserProfile->pBankAcctNo4);
-        Obj_sToken.Str_BankBranchName4 = new string(pUserProfile->pBankBranchName4);
-        Obj_sToken.Str_BankName5 = new string(pUserProfile->pBankName5);
-        Obj_sToken.Str_BankAcctNo5 = new string(pUserProfile->pBankAcctNo5);
-        Obj_sToken.Str_BankBranchName5 = new string(pUserProfile->pBankBranchName5);
-        Obj_sToken.Str_BankName6 = new string(pUserProfile->pBankName6);
-        Obj_sToken.Str_BankAcctNo6 = new string(pUserProfile->pBankAcctNo6);
-        Obj_sToken.Str_BankBranchName6 = new string(pUserProfile->pBankBranchName6);
-        Obj_sToken.Str_DpAcctNo = new string(pUserProfile->pDpAcctNo);
-        Obj_sToken.Str_DpAcctNo2 = new string(pUserProfile->pDpAcctNo2);
-        Obj_sToken.Str_DpAcctNo3 = new string(pUserProfile->pDpAcctNo3);
-        Obj_sToken.Str_Broker = new string(pUserProfile->pBroker);
-        Obj_sToken.Str_PanNo = new string(pUserProfile->pPan);
+        Nest.sUserProfileResp sUserProfileResp = new Nest.sUserProfileResp();
+        sUserProfileResp.Str_EmailAddress = new string(pUserProfile->pEmailAddr);
+        sUserProfileResp.Str_CellAddress = new string(pUserProfile->pCellNo);
+        sUserProfileResp.Str_AccountId = new string(pUserProfile->pAccountId);
+        sUserProfileResp.Str_BankName = new string(pUserProfile->pBankName);
+        sUserProfileResp.Str_BankAcctNo = new string(pUserProfile->pBankAcctNo);
+        sUserProfileResp.Str_BankBranchName = new string(pUserProfile->pBankBranchName);
+        sUserProfileResp.Str_BankName2 = new string(pUserProfile->pBankName2);
+        sUserProfileResp.Str_BankAcctNo2 = new string(pUserProfile->pBankAcctNo2);
+        sUserProfileResp.Str_BankBranchName2 = new string(pUserProfile->pBankBranchName2);
+        sUserProfileResp.Str_BankName3 = new string(pUserProfile->pBankName3);
+        sUserProfileResp.Str_BankAcctNo3 = new string(pUserProfile->pBankAcctNo3);
+        sUserProfileResp.Str_BankBranchName3 = new string(pUserProfile->pBankBranchName3);
+        sUserProfileResp.Str_BankName4 = new string(pUserProfile->pBankName4);
+        sUserProfileResp.Str_BankAcctNo4 = new string(pUserProfile->pBankAcctNo4);
+        sUserProfileResp.Str_BankBranchName4 = new string(pUserProfile->pBankBranchName4);
+        sUserProfileResp.Str_BankName5 = new string(pUserProfile->pBankName5);
+        sUserProfileResp.Str_BankAcctNo5 = new string(pUserProfile->pBankAcctNo5);
+        sUserProfileResp.Str_BankBranchName5 = new string(pUserProfile->pBankBranchName5);
+        sUserProfileResp.Str_BankName6 = new string(pUserProfile->pBankName6);
+        sUserProfileResp.Str_BankAcctNo6 = new string(pUserProfile->pBankAcctNo6);
+        sUserProfileResp.Str_BankBranchName6 = new string(pUserProfile->pBankBranchName6);
+        sUserProfileResp.Str_DpAcctNo = new string(pUserProfile->pDpAcctNo);
+        sUserProfileResp.Str_DpAcctNo2 = new string(pUserProfile->pDpAcctNo2);
+        sUserProfileResp.Str_DpAcctNo3 = new string(pUserProfile->pDpAcctNo3);
+        sUserProfileResp.Str_Broker = new string(pUserProfile->pBroker);
+        sUserProfileResp.Str_PanNo = new string(pUserProfile->pPan);
 
         // This call has 26 positional string arguments of the same type. A swapped pair would
         // still compile, so keep the order in line with SendUserProfile's parameters.
-        Nest.CNest.GetClientObject().SendUserProfile(Obj_sToken.Str_EmailAddress, Obj_sToken.Str_CellAddress, Obj_sToken.Str_AccountId, Obj_sToken.Str_BankName, Obj_sToken.Str_BankAcctNo, Obj_sToken.Str_BankBranchName, Obj_sToken.Str_BankName2, Obj_sToken.Str_BankAcctNo2, Obj_sToken.Str_BankBranchName2, Obj_sToken.Str_BankName3, Obj_sToken.Str_BankAcctNo3, Obj_sToken.Str_BankBranchName3, Obj_sToken.Str_BankName4, Obj_sToken.Str_BankAcctNo4, Obj_sToken.Str_BankBranchName4, Obj_sToken.Str_BankName5, Obj_sToken.Str_BankAcctNo5, Obj_sToken.Str_BankBranchName5, Obj_sToken.Str_BankName6, Obj_sToken.Str_BankAcctNo6, Obj_sToken.Str_BankBranchName6, Obj_sToken.Str_DpAcctNo, Obj_sToken.Str_DpAcctNo2, Obj_sToken.Str_DpAcctNo3, Obj_sToken.Str_Broker, Obj_sToken.Str_PanNo);
+        Nest.CNest.GetClientObject().SendUserProfile(sUserProfileResp.Str_EmailAddress, sUserProfileResp.Str_CellAddress, sUserProfileResp.Str_AccountId, sUserProfileResp.Str_BankName, sUserProfileResp.Str_BankAcctNo, sUserProfileResp.Str_BankBranchName, sUserProfileResp.Str_BankName2, sUserProfileResp.Str_BankAcctNo2, sUserProfileResp.Str_BankBranchName2, sUserProfileResp.Str_BankName3, sUserProfileResp.Str_BankAcctNo3, sUserProfileResp.Str_BankBranchName3, sUserProfileResp.Str_BankName4, sUserProfileResp.Str_BankAcctNo4, sUserProfileResp.Str_BankBranchName4, sUserProfileResp.Str_BankName5, sUserProfileResp.Str_BankAcctNo5, sUserProfileResp.Str_BankBranchName5, sUserProfileResp.Str_BankName6, sUserProfileResp.Str_BankAcctNo6, sUserProfileResp.Str_BankBranchName6, sUserProfileResp.Str_DpAcctNo, sUserProfileResp.Str_DpAcctNo2, sUserProfileResp.Str_DpAcctNo3, sUserProfileResp.Str_Broker, sUserProfileResp.Str_PanNo);
         
         return 1;
     }
@@ -259,13 +259,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SendUserDetailsCallBack(Nest.CNestCallBacks* t, NestSpace.sUserDetails* pUserDetails)
     {
-        Nest.sUserDetailsResp Obj_sToken = new Nest.sUserDetailsResp();
-        Obj_sToken.Str_Branch = new string(pUserDetails->pBranch);
-        Obj_sToken.Str_Broker = new string(pUserDetails->pBroker);
-        Obj_sToken.Str_UserType = new string(pUserDetails->pUserType);
-        Obj_sToken.Str_Product = new string(pUserDetails->pProduct);
+        Nest.sUserDetailsResp sUserDetailsResp = new Nest.sUserDetailsResp();
+        sUserDetailsResp.Str_Branch = new string(pUserDetails->pBranch);
+        sUserDetailsResp.Str_Broker = new string(pUserDetails->pBroker);
+        sUserDetailsResp.Str_UserType = new string(pUserDetails->pUserType);
+        sUserDetailsResp.Str_Product = new string(pUserDetails->pProduct);
 
-        Nest.CNest.GetClientObject().SendUserDetails(Obj_sToken.Str_Branch, Obj_sToken.Str_Broker, Obj_sToken.Str_UserType, Obj_sToken.Str_Product);
+        Nest.CNest.GetClientObject().SendUserDetails(sUserDetailsResp.Str_Branch, sUserDetailsResp.Str_Broker, sUserDetailsResp.Str_UserType, sUserDetailsResp.Str_Product);
         
         return 1;
     }
@@ -288,25 +288,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SendTransferStatusCallBack(Nest.CNestCallBacks* t, NestSpace.sTransferStatus* pTransferStatus)
     {
-        Nest.sTransferStatusResp Obj_sToken = new Nest.sTransferStatusResp();
-        Obj_sToken.Str_AccountId = new string(pTransferStatus->pAccountId);
-        Obj_sToken.Str_MerchantRefNo = new string(pTransferStatus->pMerchantRefNo);
-        Obj_sToken.Str_BankRefNo = new string(pTransferStatus->pBankRefNo);
-        Obj_sToken.Str_Status = new string(pTransferStatus->pStatus);
-        Obj_sToken.Str_Comment = new string(pTransferStatus->pComment);
-        Obj_sToken.Str_Exchange = new string(pTransferStatus->pExchange);
-        Obj_sToken.Str_BankName = new string(pTransferStatus->pBankName);
-        Obj_sToken.Str_ReportType = new string(pTransferStatus->pReportType);
-        Obj_sToken.Str_Segment = new string(pTransferStatus->pSegment);
-        Obj_sToken.Str_RequestType = new string(pTransferStatus->pRequestType);
-        Obj_sToken.Str_Text = new string(pTransferStatus->pText);
-        Obj_sToken.dTransactionAmount = pTransferStatus->dTransactionAmount;
-        Obj_sToken.iReqDate = pTransferStatus->iReqDate;
+        Nest.sTransferStatusResp sTransferStatusResp = new Nest.sTransferStatusResp();
+        sTransferStatusResp.Str_AccountId = new string(pTransferStatus->pAccountId);
+        sTransferStatusResp.Str_MerchantRefNo = new string(pTransferStatus->pMerchantRefNo);
+        sTransferStatusResp.Str_BankRefNo = new string(pTransferStatus->pBankRefNo);
+        sTransferStatusResp.Str_Status = new string(pTransferStatus->pStatus);
+        sTransferStatusResp.Str_Comment = new string(pTransferStatus->pComment);
+        sTransferStatusResp.Str_Exchange = new string(pTransferStatus->pExchange);
+        sTransferStatusResp.Str_BankName = new string(pTransferStatus->pBankName);
+        sTransferStatusResp.Str_ReportType = new string(pTransferStatus->pReportType);
+        sTransferStatusResp.Str_Segment = new string(pTransferStatus->pSegment);
+        sTransferStatusResp.Str_RequestType = new string(pTransferStatus->pRequestType);
+        sTransferStatusResp.Str_Text = new string(pTransferStatus->pText);
+        sTransferStatusResp.dTransactionAmount = pTransferStatus->dTransactionAmount;
+        sTransferStatusResp.iReqDate = pTransferStatus->iReqDate;
             
             
         // This call has eleven string arguments followed by the amount and the date. The order
         // must match SendTransferStatus.
-        Nest.CNest.GetClientObject().SendTransferStatus(Obj_sToken.Str_AccountId, Obj_sToken.Str_MerchantRefNo, Obj_sToken.Str_BankRefNo, Obj_sToken.Str_Status, Obj_sToken.Str_Comment, Obj_sToken.Str_Exchange, Obj_sToken.Str_BankName, Obj_sToken.Str_ReportType, Obj_sToken.Str_Segment, Obj_sToken.Str_RequestType, Obj_sToken.Str_Text, Obj_sToken.dTransactionAmount, Obj_sToken.iReqDate);
+        Nest.CNest.GetClientObject().SendTransferStatus(sTransferStatusResp.Str_AccountId, sTransferStatusResp.Str_MerchantRefNo, sTransferStatusResp.Str_BankRefNo, sTransferStatusResp.Str_Status, sTransferStatusResp.Str_Comment, sTransferStatusResp.Str_Exchange, sTransferStatusResp.Str_BankName, sTransferStatusResp.Str_ReportType, sTransferStatusResp.Str_Segment, sTransferStatusResp.Str_RequestType, sTransferStatusResp.Str_Text, sTransferStatusResp.dTransactionAmount, sTransferStatusResp.iReqDate);
          return 1;
     }
 
@@ -328,65 +328,65 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SendSecurityInfoCallBack(Nest.CNestCallBacks* t, NestSpace.sSecurityInfo* pSecurityInfo)
     {
-        Nest.sSecurityInfoResp Obj_sToken = new Nest.sSecurityInfoResp();
-        Obj_sToken.Str_Symbol = new string(pSecurityInfo->pSymbol);
-        Obj_sToken.Str_Exchange = new string(pSecurityInfo->pExchange);
-        Obj_sToken.Str_ExchSeg = new string(pSecurityInfo->pExchSeg);
-        Obj_sToken.Str_Group = new string(pSecurityInfo->pGroup);
-        Obj_sToken.Str_InstName = new string(pSecurityInfo->pInstName);
-        Obj_sToken.Str_ExpiryDate = new string(pSecurityInfo->pExpiryDate);
-        Obj_sToken.Str_IssueDate = new string(pSecurityInfo->pIssueDate);
-        Obj_sToken.Str_MaturityDate = new string(pSecurityInfo->pMaturityDate);
-        Obj_sToken.Str_ListingDate = new string(pSecurityInfo->pListingDate);
-        Obj_sToken.Str_NoDelStartDate = new string(pSecurityInfo->pNoDelStartDate);
-        Obj_sToken.Str_NoDelEndDate = new string(pSecurityInfo->pNoDelEndDate);
-        Obj_sToken.Str_BookClsStartDate = new string(pSecurityInfo->pBookClsStartDate);
-        Obj_sToken.Str_BookClsEndDate = new string(pSecurityInfo->pBookClsEndDate);
-        Obj_sToken.Str_RecordDate = new string(pSecurityInfo->pRecordDate);
-        Obj_sToken.Str_CreditRating = new string(pSecurityInfo->pCreditRating);
-        Obj_sToken.Str_ReAdminDate = new string(pSecurityInfo->pReAdminDate);
-        Obj_sToken.Str_ExpulsionDate = new string(pSecurityInfo->pExpulsionDate);
-        Obj_sToken.Str_LocalUpdateTime = new string(pSecurityInfo->pLocalUpdateTime);
-        Obj_sToken.Str_DeliveryUnits = new string(pSecurityInfo->pDeliveryUnits);
-        Obj_sToken.Str_PriceUnits = new string(pSecurityInfo->pPriceUnits);
-        Obj_sToken.Str_LastTradingDate = new string(pSecurityInfo->pLastTradingDate);
-        Obj_sToken.Str_TenderPeridEndDate = new string(pSecurityInfo->pTenderPeridEndDate);
-        Obj_sToken.Str_TenderPeridStartDate = new string(pSecurityInfo->pTenderPeridStartDate);
-        Obj_sToken.Str_SellVarMargin = new string(pSecurityInfo->pSellVarMargin);
-        Obj_sToken.Str_BuyVarMargin = new string(pSecurityInfo->pBuyVarMargin);
-        Obj_sToken.Str_InstrumentInfo = new string(pSecurityInfo->pInstrumentInfo);
-        Obj_sToken.Str_RemarksText = new string(pSecurityInfo->pRemarksText);
-        Obj_sToken.iPermittedToTrade = pSecurityInfo->iPermittedToTrade;
-        Obj_sToken.iBoardLotQty = pSecurityInfo->iBoardLotQty;
-        Obj_sToken.iIssuerate = pSecurityInfo->iIssuerate;
-        Obj_sToken.iOpenInterest = pSecurityInfo->iOpenInterest;
-        Obj_sToken.iHighPriceRange = pSecurityInfo->iHighPriceRange;
-        Obj_sToken.iLowPriceRange = pSecurityInfo->iLowPriceRange;
-        Obj_sToken.iTickSize = pSecurityInfo->iTickSize;
-        Obj_sToken.dPriceDen = pSecurityInfo->dPriceDen;
-        Obj_sToken.dPriceNum = pSecurityInfo->dPriceNum;
-        Obj_sToken.dGenDen = pSecurityInfo->dGenDen;
-        Obj_sToken.dGenNum = pSecurityInfo->dGenNum;
-        Obj_sToken.iPriceQuatation = pSecurityInfo->iPriceQuatation;
-        Obj_sToken.dMaxOrderSize = pSecurityInfo->dMaxOrderSize;
-        Obj_sToken.dWarningQty = pSecurityInfo->dWarningQty;
-        Obj_sToken.dFreezeQty = pSecurityInfo->dFreezeQty;
-        Obj_sToken.dIssueCapital = pSecurityInfo->dIssueCapital;
-        Obj_sToken.dExposureMargin = pSecurityInfo->dExposureMargin;
-        Obj_sToken.Str_MarketSector = new string(pSecurityInfo->pMarketSector);
-        Obj_sToken.Str_ExerciseStartDate = new string(pSecurityInfo->pExerciseStartDate);
-        Obj_sToken.Str_ExerciseEndDate = new string(pSecurityInfo->pExerciseEndDate);
-        Obj_sToken.iLotSize = pSecurityInfo->iLotSize;
-        Obj_sToken.Str_Segment = new string(pSecurityInfo->pSegment);
-        Obj_sToken.Str_Nav = new string(pSecurityInfo->pNav);
-        Obj_sToken.Str_NavDate = new string(pSecurityInfo->pNavDate);
-        Obj_sToken.Str_MfAmt = new string(pSecurityInfo->pMfAmt);
-        Obj_sToken.Str_SipSecurity = new string(pSecurityInfo->pSipSecurity);
-        Obj_sToken.dMinRedemptionQty = pSecurityInfo->dMinRedemptionQty;
+        Nest.sSecurityInfoResp sSecurityInfoResp = new Nest.sSecurityInfoResp();
+        sSecurityInfoResp.Str_Symbol = new string(pSecurityInfo->pSymbol);
+        sSecurityInfoResp.Str_Exchange = new string(pSecurityInfo->pExchange);
+        sSecurityInfoResp.Str_ExchSeg = new string(pSecurityInfo->pExchSeg);
+        sSecurityInfoResp.Str_Group = new string(pSecurityInfo->pGroup);
+        sSecurityInfoResp.Str_InstName = new string(pSecurityInfo->pInstName);
+        sSecurityInfoResp.Str_ExpiryDate = new string(pSecurityInfo->pExpiryDate);
+        sSecurityInfoResp.Str_IssueDate = new string(pSecurityInfo->pIssueDate);
+        sSecurityInfoResp.Str_MaturityDate = new string(pSecurityInfo->pMaturityDate);
+        sSecurityInfoResp.Str_ListingDate = new string(pSecurityInfo->pListingDate);
+        sSecurityInfoResp.Str_NoDelStartDate = new string(pSecurityInfo->pNoDelStartDate);
+        sSecurityInfoResp.Str_NoDelEndDate = new string(pSecurityInfo->pNoDelEndDate);
+        sSecurityInfoResp.Str_BookClsStartDate = new string(pSecurityInfo->pBookClsStartDate);
+        sSecurityInfoResp.Str_BookClsEndDate = new string(pSecurityInfo->pBookClsEndDate);
+        sSecurityInfoResp.Str_RecordDate = new string(pSecurityInfo->pRecordDate);
+        sSecurityInfoResp.Str_CreditRating = new string(pSecurityInfo->pCreditRating);
+        sSecurityInfoResp.Str_ReAdminDate = new string(pSecurityInfo->pReAdminDate);
+        sSecurityInfoResp.Str_ExpulsionDate = new string(pSecurityInfo->pExpulsionDate);
+        sSecurityInfoResp.Str_LocalUpdateTime = new string(pSecurityInfo->pLocalUpdateTime);
+        sSecurityInfoResp.Str_DeliveryUnits = new string(pSecurityInfo->pDeliveryUnits);
+        sSecurityInfoResp.Str_PriceUnits = new string(pSecurityInfo->pPriceUnits);
+        sSecurityInfoResp.Str_LastTradingDate = new string(pSecurityInfo->pLastTradingDate);
+        sSecurityInfoResp.Str_TenderPeridEndDate = new string(pSecurityInfo->pTenderPeridEndDate);
+        sSecurityInfoResp.Str_TenderPeridStartDate = new string(pSecurityInfo->pTenderPeridStartDate);
+        sSecurityInfoResp.Str_SellVarMargin = new string(pSecurityInfo->pSellVarMargin);
+        sSecurityInfoResp.Str_BuyVarMargin = new string(pSecurityInfo->pBuyVarMargin);
+        sSecurityInfoResp.Str_InstrumentInfo = new string(pSecurityInfo->pInstrumentInfo);
+        sSecurityInfoResp.Str_RemarksText = new string(pSecurityInfo->pRemarksText);
+        sSecurityInfoResp.iPermittedToTrade = pSecurityInfo->iPermittedToTrade;
+        sSecurityInfoResp.iBoardLotQty = pSecurityInfo->iBoardLotQty;
+        sSecurityInfoResp.iIssuerate = pSecurityInfo->iIssuerate;
+        sSecurityInfoResp.iOpenInterest = pSecurityInfo->iOpenInterest;
+        sSecurityInfoResp.iHighPriceRange = pSecurityInfo->iHighPriceRange;
+        sSecurityInfoResp.iLowPriceRange = pSecurityInfo->iLowPriceRange;
+        sSecurityInfoResp.iTickSize = pSecurityInfo->iTickSize;
+        sSecurityInfoResp.dPriceDen = pSecurityInfo->dPriceDen;
+        sSecurityInfoResp.dPriceNum = pSecurityInfo->dPriceNum;
+        sSecurityInfoResp.dGenDen = pSecurityInfo->dGenDen;
+        sSecurityInfoResp.dGenNum = pSecurityInfo->dGenNum;
+        sSecurityInfoResp.iPriceQuatation = pSecurityInfo->iPriceQuatation;
+        sSecurityInfoResp.dMaxOrderSize = pSecurityInfo->dMaxOrderSize;
+        sSecurityInfoResp.dWarningQty = pSecurityInfo->dWarningQty;
+        sSecurityInfoResp.dFreezeQty = pSecurityInfo->dFreezeQty;
+        sSecurityInfoResp.dIssueCapital = pSecurityInfo->dIssueCapital;
+        sSecurityInfoResp.dExposureMargin = pSecurityInfo->dExposureMargin;
+        sSecurityInfoResp.Str_MarketSector = new string(pSecurityInfo->pMarketSector);
+        sSecurityInfoResp.Str_ExerciseStartDate = new string(pSecurityInfo->pExerciseStartDate);
+        sSecurityInfoResp.Str_ExerciseEndDate = new string(pSecurityInfo->pExerciseEndDate);
+        sSecurityInfoResp.iLotSize = pSecurityInfo->iLotSize;
+        sSecurityInfoResp.Str_Segment = new string(pSecurityInfo->pSegment);
+        sSecurityInfoResp.Str_Nav = new string(pSecurityInfo->pNav);
+        sSecurityInfoResp.Str_NavDate = new string(pSecurityInfo->pNavDate);
+        sSecurityInfoResp.Str_MfAmt = new string(pSecurityInfo->pMfAmt);
+        sSecurityInfoResp.Str_SipSecurity = new string(pSecurityInfo->pSipSecurity);
+        sSecurityInfoResp.dMinRedemptionQty = pSecurityInfo->dMinRedemptionQty;
 
         // This call has 54 positional arguments, with the strings and numbers interleaved. Any new
         // field must be added at the same position here and in SendSecurityInfo.
-        Nest.CNest.GetClientObject().SendSecurityInfo(Obj_sToken.Str_Symbol, Obj_sToken.Str_Exchange, Obj_sToken.Str_ExchSeg, Obj_sToken.Str_Group, Obj_sToken.Str_InstName, Obj_sToken.Str_ExpiryDate, Obj_sToken.Str_IssueDate, Obj_sToken.Str_MaturityDate, Obj_sToken.Str_ListingDate, Obj_sToken.Str_NoDelStartDate, Obj_sToken.Str_NoDelEndDate, Obj_sToken.Str_BookClsStartDate, Obj_sToken.Str_BookClsEndDate, Obj_sToken.Str_RecordDate, Obj_sToken.Str_CreditRating, Obj_sToken.Str_ReAdminDate, Obj_sToken.Str_ExpulsionDate, Obj_sToken.Str_LocalUpdateTime, Obj_sToken.Str_DeliveryUnits, Obj_sToken.Str_PriceUnits, Obj_sToken.Str_LastTradingDate, Obj_sToken.Str_TenderPeridEndDate, Obj_sToken.Str_TenderPeridStartDate, Obj_sToken.Str_SellVarMargin, Obj_sToken.Str_BuyVarMargin, Obj_sToken.Str_InstrumentInfo, Obj_sToken.Str_RemarksText, Obj_sToken.iPermittedToTrade, Obj_sToken.iBoardLotQty, Obj_sToken.iIssuerate, Obj_sToken.iOpenInterest, Obj_sToken.iHighPriceRange, Obj_sToken.iLowPriceRange, Obj_sToken.iTickSize, Obj_sToken.dPriceDen, Obj_sToken.dPriceNum, Obj_sToken.dGenDen, Obj_sToken.dGenNum, Obj_sToken.iPriceQuatation, Obj_sToken.dMaxOrderSize, Obj_sToken.dWarningQty, Obj_sToken.dFreezeQty, Obj_sToken.dIssueCapital, Obj_sToken.dExposureMargin, Obj_sToken.Str_MarketSector, Obj_sToken.Str_ExerciseStartDate, Obj_sToken.Str_ExerciseEndDate, Obj_sToken.iLotSize, Obj_sToken.Str_Segment, Obj_sToken.Str_Nav, Obj_sToken.Str_NavDate, Obj_sToken.Str_MfAmt, Obj_sToken.Str_SipSecurity, Obj_sToken.dMinRedemptionQty);
+        Nest.CNest.GetClientObject().SendSecurityInfo(sSecurityInfoResp.Str_Symbol, sSecurityInfoResp.Str_Exchange, sSecurityInfoResp.Str_ExchSeg, sSecurityInfoResp.Str_Group, sSecurityInfoResp.Str_InstName, sSecurityInfoResp.Str_ExpiryDate, sSecurityInfoResp.Str_IssueDate, sSecurityInfoResp.Str_MaturityDate, sSecurityInfoResp.Str_ListingDate, sSecurityInfoResp.Str_NoDelStartDate, sSecurityInfoResp.Str_NoDelEndDate, sSecurityInfoResp.Str_BookClsStartDate, sSecurityInfoResp.Str_BookClsEndDate, sSecurityInfoResp.Str_RecordDate, sSecurityInfoResp.Str_CreditRating, sSecurityInfoResp.Str_ReAdminDate, sSecurityInfoResp.Str_ExpulsionDate, sSecurityInfoResp.Str_LocalUpdateTime, sSecurityInfoResp.Str_DeliveryUnits, sSecurityInfoResp.Str_PriceUnits, sSecurityInfoResp.Str_LastTradingDate, sSecurityInfoResp.Str_TenderPeridEndDate, sSecurityInfoResp.Str_TenderPeridStartDate, sSecurityInfoResp.Str_SellVarMargin, sSecurityInfoResp.Str_BuyVarMargin, sSecurityInfoResp.Str_InstrumentInfo, sSecurityInfoResp.Str_RemarksText, sSecurityInfoResp.iPermittedToTrade, sSecurityInfoResp.iBoardLotQty, sSecurityInfoResp.iIssuerate, sSecurityInfoResp.iOpenInterest, sSecurityInfoResp.iHighPriceRange, sSecurityInfoResp.iLowPriceRange, sSecurityInfoResp.iTickSize, sSecurityInfoResp.dPriceDen, sSecurityInfoResp.dPriceNum, sSecurityInfoResp.dGenDen, sSecurityInfoResp.dGenNum, sSecurityInfoResp.iPriceQuatation, sSecurityInfoResp.dMaxOrderSize, sSecurityInfoResp.dWarningQty, sSecurityInfoResp.dFreezeQty, sSecurityInfoResp.dIssueCapital, sSecurityInfoResp.dExposureMargin, sSecurityInfoResp.Str_MarketSector, sSecurityInfoResp.Str_ExerciseStartDate, sSecurityInfoResp.Str_ExerciseEndDate, sSecurityInfoResp.iLotSize, sSecurityInfoResp.Str_Segment, sSecurityInfoResp.Str_Nav, sSecurityInfoResp.Str_NavDate, sSecurityInfoResp.Str_MfAmt, sSecurityInfoResp.Str_SipSecurity, sSecurityInfoResp.dMinRedemptionQty);
         return 1;
     }
 
@@ -513,38 +513,38 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetExerciseOrdersCallBack(Nest.CNestCallBacks* t, void* pClntData, NestSpace.sExerciseOrderUpdate* pExerciseOrderUpdate)
     {
-        Nest.sExerciseOrderUpdateResp Obj_sToken = new Nest.sExerciseOrderUpdateResp();
+        Nest.sExerciseOrderUpdateResp sExerciseOrderUpdateResp = new Nest.sExerciseOrderUpdateResp();
 
-        Obj_sToken.Str_AccountId = new string(pExerciseOrderUpdate->pAccountId);
-        Obj_sToken.Str_CustomerFirm = new string(pExerciseOrderUpdate->pCustomerFirm);
-        Obj_sToken.Str_ExchSeg = new string(pExerciseOrderUpdate->pExchSeg);
-        Obj_sToken.Str_Product = new string(pExerciseOrderUpdate->pProduct);
-        Obj_sToken.Str_TrdSymbol = new string(pExerciseOrderUpdate->pTrdSymbol);
-        Obj_sToken.Str_TransType = new string(pExerciseOrderUpdate->pTransType);
-        Obj_sToken.Str_ExchOrdId = new string(pExerciseOrderUpdate->pExchOrdId);
-        Obj_sToken.Str_ExerciseDelNo = new string(pExerciseOrderUpdate->pExerciseDelNo);
-        Obj_sToken.Str_ReqId = new string(pExerciseOrderUpdate->pReqId);
-        Obj_sToken.Str_ConfirmedDate = new string(pExerciseOrderUpdate->pConfirmedDate);
-        Obj_sToken.Str_ExerciseType = new string(pExerciseOrderUpdate->pExerciseType);
-        Obj_sToken.Str_Demat = new string(pExerciseOrderUpdate->pDemat);
-        Obj_sToken.Str_Status = new string(pExerciseOrderUpdate->pStatus);
-        Obj_sToken.Str_NestUpdateTime = new string(pExerciseOrderUpdate->pNestUpdateTime);
-        Obj_sToken.Str_ConfirmedTime = new string(pExerciseOrderUpdate->pConfirmedTime);
-        Obj_sToken.Str_WarehouseLoc = new string(pExerciseOrderUpdate->pWarehouseLoc);
-        Obj_sToken.Str_Text = new string(pExerciseOrderUpdate->pText);
-        Obj_sToken.Str_Token = new string(pExerciseOrderUpdate->pToken);
-        Obj_sToken.Str_User = new string(pExerciseOrderUpdate->pUser);
-        Obj_sToken.Str_OrderGenType = new string(pExerciseOrderUpdate->pOrderGenType);
-        Obj_sToken.lFilledShares = pExerciseOrderUpdate->lFilledShares;
-        Obj_sToken.lUnFilledSize = pExerciseOrderUpdate->lUnFilledSize;
-        Obj_sToken.dAvgPrice = pExerciseOrderUpdate->dAvgPrice;
-        Obj_sToken.dStrikePrice = pExerciseOrderUpdate->dStrikePrice;
-        Obj_sToken.dPrice = pExerciseOrderUpdate->dPrice;
-        Obj_sToken.lQuantity = pExerciseOrderUpdate->lQuantity;
-        Obj_sToken.lDiscQuantity = pExerciseOrderUpdate->lDiscQuantity;
-        Obj_sToken.dTriggerPrice = pExerciseOrderUpdate->dTriggerPrice;
+        sExerciseOrderUpdateResp.Str_AccountId = new string(pExerciseOrderUpdate->pAccountId);
+        sExerciseOrderUpdateResp.Str_CustomerFirm = new string(pExerciseOrderUpdate->pCustomerFirm);
+        sExerciseOrderUpdateResp.Str_ExchSeg = new string(pExerciseOrderUpdate->pExchSeg);
+        sExerciseOrderUpdateResp.Str_Product = new string(pExerciseOrderUpdate->pProduct);
+        sExerciseOrderUpdateResp.Str_TrdSymbol = new string(pExerciseOrderUpdate->pTrdSymbol);
+        sExerciseOrderUpdateResp.Str_TransType = new string(pExerciseOrderUpdate->pTransType);
+        sExerciseOrderUpdateResp.Str_ExchOrdId = new string(pExerciseOrderUpdate->pExchOrdId);
+        sExerciseOrderUpdateResp.Str_ExerciseDelNo = new string(pExerciseOrderUpdate->pExerciseDelNo);
+        sExerciseOrderUpdateResp.Str_ReqId = new string(pExerciseOrderUpdate->pReqId);
+        sExerciseOrderUpdateResp.Str_ConfirmedDate = new string(pExerciseOrderUpdate->pConfirmedDate);
+        sExerciseOrderUpdateResp.Str_ExerciseType = new string(pExerciseOrderUpdate->pExerciseType);
+        sExerciseOrderUpdateResp.Str_Demat = new string(pExerciseOrderUpdate->pDemat);
+        sExerciseOrderUpdateResp.Str_Status = new string(pExerciseOrderUpdate->pStatus);
+        sExerciseOrderUpdateResp.Str_NestUpdateTime = new string(pExerciseOrderUpdate->pNestUpdateTime);
+        sExerciseOrderUpdateResp.Str_ConfirmedTime = new string(pExerciseOrderUpdate->pConfirmedTime);
+        sExerciseOrderUpdateResp.Str_WarehouseLoc = new string(pExerciseOrderUpdate->pWarehouseLoc);
+        sExerciseOrderUpdateResp.Str_Text = new string(pExerciseOrderUpdate->pText);
+        sExerciseOrderUpdateResp.Str_Token = new string(pExerciseOrderUpdate->pToken);
+        sExerciseOrderUpdateResp.Str_User = new string(pExerciseOrderUpdate->pUser);
+        sExerciseOrderUpdateResp.Str_OrderGenType = new string(pExerciseOrderUpdate->pOrderGenType);
+        sExerciseOrderUpdateResp.lFilledShares = pExerciseOrderUpdate->lFilledShares;
+        sExerciseOrderUpdateResp.lUnFilledSize = pExerciseOrderUpdate->lUnFilledSize;
+        sExerciseOrderUpdateResp.dAvgPrice = pExerciseOrderUpdate->dAvgPrice;
+        sExerciseOrderUpdateResp.dStrikePrice = pExerciseOrderUpdate->dStrikePrice;
+        sExerciseOrderUpdateResp.dPrice = pExerciseOrderUpdate->dPrice;
+        sExerciseOrderUpdateResp.lQuantity = pExerciseOrderUpdate->lQuantity;
+        sExerciseOrderUpdateResp.lDiscQuantity = pExerciseOrderUpdate->lDiscQuantity;
+        sExerciseOrderUpdateResp.dTriggerPrice = pExerciseOrderUpdate->dTriggerPrice;
 
-        Nest.CNest.GetClientObject().GetExerciseOrders(Obj_sToken.Str_AccountId, Obj_sToken.Str_CustomerFirm, Obj_sToken.Str_ExchSeg, Obj_sToken.Str_Product, Obj_sToken.Str_TrdSymbol, Obj_sToken.Str_TransType, Obj_sToken.Str_ExchOrdId, Obj_sToken.Str_ExerciseDelNo, Obj_sToken.Str_ReqId, Obj_sToken.Str_ConfirmedDate, Obj_sToken.Str_ExerciseType, Obj_sToken.Str_Demat, Obj_sToken.Str_Status, Obj_sToken.Str_NestUpdateTime, Obj_sToken.Str_ConfirmedTime, Obj_sToken.Str_WarehouseLoc, Obj_sToken.Str_Text, Obj_sToken.Str_Token, Obj_sToken.Str_User, Obj_sToken.Str_OrderGenType, Obj_sToken.lFilledShares, Obj_sToken.lUnFilledSize, Obj_sToken.dAvgPrice, Obj_sToken.dStrikePrice, Obj_sToken.dPrice, Obj_sToken.lQuantity, Obj_sToken.lDiscQuantity, Obj_sToken.dTriggerPrice);
+        Nest.CNest.GetClientObject().GetExerciseOrders(sExerciseOrderUpdateResp.Str_AccountId, sExerciseOrderUpdateResp.Str_CustomerFirm, sExerciseOrderUpdateResp.Str_ExchSeg, sExerciseOrderUpdateResp.Str_Product, sExerciseOrderUpdateResp.Str_TrdSymbol, sExerciseOrderUpdateResp.Str_TransType, sExerciseOrderUpdateResp.Str_ExchOrdId, sExerciseOrderUpdateResp.Str_ExerciseDelNo, sExerciseOrderUpdateResp.Str_ReqId, sExerciseOrderUpdateResp.Str_ConfirmedDate, sExerciseOrderUpdateResp.Str_ExerciseType, sExerciseOrderUpdateResp.Str_Demat, sExerciseOrderUpdateResp.Str_Status, sExerciseOrderUpdateResp.Str_NestUpdateTime, sExerciseOrderUpdateResp.Str_ConfirmedTime, sExerciseOrderUpdateResp.Str_WarehouseLoc, sExerciseOrderUpdateResp.Str_Text, sExerciseOrderUpdateResp.Str_Token, sExerciseOrderUpdateResp.Str_User, sExerciseOrderUpdateResp.Str_OrderGenType, sExerciseOrderUpdateResp.lFilledShares, sExerciseOrderUpdateResp.lUnFilledSize, sExerciseOrderUpdateResp.dAvgPrice, sExerciseOrderUpdateResp.dStrikePrice, sExerciseOrderUpdateResp.dPrice, sExerciseOrderUpdateResp.lQuantity, sExerciseOrderUpdateResp.lDiscQuantity, sExerciseOrderUpdateResp.dTriggerPrice);
         return 1;
     }
     internal static unsafe int GetExerciseOrdersEndCallBack(Nest.CNestCallBacks* t, void* pClntData)
