@@ -737,8 +737,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnSendSessionId(CNestCallBacks* t, void* pClntData, sbyte* pSessionId)
 	{
-		string pSessionId2 = new string(pSessionId);
-		CNest.GetClientObject().SendSessionId(pSessionId2);
+		string strSessionId = new string(pSessionId);
+		CNest.GetClientObject().SendSessionId(strSessionId);
 		return 1;
 	}
 }
