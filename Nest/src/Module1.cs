@@ -344,7 +344,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std._Container_base_aux* ContainerBaseAuxAssign(std._Container_base_aux* t, std._Container_base_aux* _Param_1)
+	internal unsafe static std._Container_base_aux* ContainerBaseAuxAssign(std._Container_base_aux* t, std._Container_base_aux* other)
 	{
 		return t;
 	}
@@ -465,7 +465,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static global::std.av* PassThroughAssign(global::std.av* t, global::std.av* _Param_1)
+	internal unsafe static global::std.av* PassThroughAssign(global::std.av* t, global::std.av* other)
 	{
 		return t;
 	}
