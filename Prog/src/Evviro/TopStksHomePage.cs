@@ -547,10 +547,10 @@ namespace Evviro
                         cboIndex.Items.Add("__________________________");
                     
                     var idxNames = from t in idxlist
-                                   select new z<string, List<int>>(t, SIMap.MappedTokensList(_mid, t)) into a
-                                   where a.idxTokens != null
-                                   where !(a.idxTokens.Count > FeatureMaster.TotalSymbol)
-                                   select a.t;
+                                   select new IndexEntry<string, List<int>>(t, SIMap.MappedTokensList(_mid, t)) into entry
+                                   where entry.idxTokens != null
+                                   where !(entry.idxTokens.Count > FeatureMaster.TotalSymbol)
+                                   select entry.name;
 
                     foreach (string i in idxNames)
                         cboIndex.Items.Add(i);

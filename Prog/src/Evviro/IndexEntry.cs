@@ -3,14 +3,14 @@ namespace Evviro
     /// <summary>
     /// An index name and its mapped tokens, as TopStksHomePage.BuildIndexList's query carries them.
     /// </summary>
-    internal class z<T1, T2>
+    internal class IndexEntry<TName, TTokens>
     {
-        public readonly T1 t;
-        public readonly T2 idxTokens;
+        public readonly TName name;
+        public readonly TTokens idxTokens;
 
-        public z(T1 t, T2 idxTokens)
+        public IndexEntry(TName name, TTokens idxTokens)
         {
-            this.t = t;
+            this.name = name;
             this.idxTokens = idxTokens;
         }
     }
