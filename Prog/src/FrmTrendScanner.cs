@@ -344,10 +344,10 @@ namespace Prog
 					// full rescan.
 					if (bullishCount != this._bullCount)
 					{
-						int num = this._bullCount;
-						while (num < bullishCount)
+						int feedIndex = this._bullCount;
+						while (feedIndex < bullishCount)
 						{
-							TrendData bullishData = TrendProcess.GetBullishData(num);
+							TrendData bullishData = TrendProcess.GetBullishData(feedIndex);
 							// Keeps a bullish entry only if its token is in the loaded list, it
 							// has not already fired for this token and code when show-once is on,
 							// and its code matches one of the enabled condition codes (each
@@ -361,9 +361,9 @@ namespace Prog
 								}
 								// Stores the feed index, not the data, so rows are resolved
 								// through TrendProcess.GetBullishData when drawn or copied.
-								_bullish.Add(num);
+								_bullish.Add(feedIndex);
 							}
-							num++;
+							feedIndex++;
 							this._bullCount++;
 						}
 						this._tblBullish.RowCount = _bullish.Count;
@@ -386,37 +386,37 @@ namespace Prog
 			}
 			// -2 is the starting value, so a code with no matching case never equals itself and
 			// counts as not yet seen.
-			int num = -2;
+			int firedCode = -2;
 			switch (code)
 			{
 			case 1:
-				num = trendScannerSingleEvent.BullOpenGapUp;
+				firedCode = trendScannerSingleEvent.BullOpenGapUp;
 				break;
 			case 3:
-				num = trendScannerSingleEvent.BullPDHigh;
+				firedCode = trendScannerSingleEvent.BullPDHigh;
 				break;
 			case 5:
-				num = trendScannerSingleEvent.BullAbovePDClose;
+				firedCode = trendScannerSingleEvent.BullAbovePDClose;
 				break;
 			case 7:
-				num = trendScannerSingleEvent.BullTradeAboveDMA;
+				firedCode = trendScannerSingleEvent.BullTradeAboveDMA;
 				break;
 			case 9:
-				num = trendScannerSingleEvent.BullResLevelDaily;
+				firedCode = trendScannerSingleEvent.BullResLevelDaily;
 				break;
 			case 13:
-				num = trendScannerSingleEvent.BullAboveAverage;
+				firedCode = trendScannerSingleEvent.BullAboveAverage;
 				break;
 			case 15:
-				num = trendScannerSingleEvent.BullResLevelweekly;
+				firedCode = trendScannerSingleEvent.BullResLevelweekly;
 				break;
 			case 17:
-				num = trendScannerSingleEvent.BullResLevelMontly;
+				firedCode = trendScannerSingleEvent.BullResLevelMontly;
 				break;
 			}
 			// A field equals its code only after AddBullSingleScandata has stamped it, so true
 			// means this condition already fired for this token.
-			return num == code;
+			return firedCode == code;
 		}
 
 		private void AddBullSingleScandata(int token, int code)
@@ -710,7 +710,7 @@ namespace Prog
 				if (this._wlBearToks != null)
 				{
 					int bearishCount = TrendProcess.GetBearishCount();
-					int num;
+					int feedIndex;
 					if (bearishCount == 0)
 					{
 						this._tblBearish.RowCount = 0;
@@ -718,10 +718,10 @@ namespace Prog
 					}
 					if (bearishCount != this._bearCount)
 					{
-						num = this._bearCount;
-						while (num < bearishCount)
+						feedIndex = this._bearCount;
+						while (feedIndex < bearishCount)
 						{
-							TrendData bearishData = TrendProcess.GetBearishData(num);
+							TrendData bearishData = TrendProcess.GetBearishData(feedIndex);
 							if (bearishData != null)
 							{
 								if (this._wlBearToks.Contains(bearishData.token))
@@ -743,13 +743,13 @@ namespace Prog
 												{
 													this.AddBearSingleScandata(bearishData.token, bearishData.con);
 												}
-												_bearish.Add(num);
+												_bearish.Add(feedIndex);
 											}
 										}
 									}
 								}
 							}
-							num++;
+							feedIndex++;
 							this._bearCount++;
 						}
 						this._tblBearish.RowCount = _bearish.Count;
@@ -770,35 +770,35 @@ namespace Prog
 			{
 				return false;
 			}
-			int num = -2;
+			int firedCode = -2;
 			switch (code)
 			{
 			case 2:
-				num = trendscannerbearishsingle.BearOpenGapDown;
+				firedCode = trendscannerbearishsingle.BearOpenGapDown;
 				break;
 			case 4:
-				num = trendscannerbearishsingle.BearPDLow;
+				firedCode = trendscannerbearishsingle.BearPDLow;
 				break;
 			case 6:
-				num = trendscannerbearishsingle.BearBelowPDClose;
+				firedCode = trendscannerbearishsingle.BearBelowPDClose;
 				break;
 			case 8:
-				num = trendscannerbearishsingle.BearTradeBelowDMA;
+				firedCode = trendscannerbearishsingle.BearTradeBelowDMA;
 				break;
 			case 10:
-				num = trendscannerbearishsingle.BearSupLevelDaily;
+				firedCode = trendscannerbearishsingle.BearSupLevelDaily;
 				break;
 			case 14:
-				num = trendscannerbearishsingle.BearBelowAverage;
+				firedCode = trendscannerbearishsingle.BearBelowAverage;
 				break;
 			case 16:
-				num = trendscannerbearishsingle.BearSupLevelweekly;
+				firedCode = trendscannerbearishsingle.BearSupLevelweekly;
 				break;
 			case 18:
-				num = trendscannerbearishsingle.BearSupLevelMontly;
+				firedCode = trendscannerbearishsingle.BearSupLevelMontly;
 				break;
 			}
-			return num == code;
+			return firedCode == code;
 		}
 
 		private void AddBearSingleScandata(int token, int code)
@@ -1069,37 +1069,37 @@ namespace Prog
 							{
 								// Entries whose change percent is at or above the upper bound, or
 								// below the lower bound, move on to the token check.
-								double num = double.Parse(oIData.oichgPer);
-								if (num >= TrendProcess.OTOIUp || num < TrendProcess.OTOIDown)
+								double oiChangePer = double.Parse(oIData.oichgPer);
+								if (oiChangePer >= TrendProcess.OTOIUp || oiChangePer < TrendProcess.OTOIDown)
 								{
 									// Single-event state for open interest is keyed by the
 									// underlying token, so each signal on a derivative counts once
 									// per underlying.
-									int num2 = int.Parse(Symbols.Symbols.UnderLyingToken(oIData.token));
-									string text = Symbols.Symbols.MarketName(oIData.token);
-									string text2 = Symbols.Symbols.SType(oIData.token);
-									if (text == this._selXchName)
+									int underlyingToken = int.Parse(Symbols.Symbols.UnderLyingToken(oIData.token));
+									string marketName = Symbols.Symbols.MarketName(oIData.token);
+									string symbolType = Symbols.Symbols.SType(oIData.token);
+									if (marketName == this._selXchName)
 									{
 										// For the selected exchange, only type "S" symbols must be
 										// listed themselves or through their underlying, and other
 										// types pass this check. For other exchanges, every entry
 										// must be listed.
-										if (text2 == "S" && !this._wlOtToks.Contains(num2) && !this._wlOtToks.Contains(oIData.token))
+										if (symbolType == "S" && !this._wlOtToks.Contains(underlyingToken) && !this._wlOtToks.Contains(oIData.token))
 										{
 											continue;
 										}
 									}
-									else if (!this._wlOtToks.Contains(num2) && !this._wlOtToks.Contains(oIData.token))
+									else if (!this._wlOtToks.Contains(underlyingToken) && !this._wlOtToks.Contains(oIData.token))
 									{
 										continue;
 									}
-									if (!this._firstsingleevent || !this.CheckOthersSingleevent(num2, oIData.con))
+									if (!this._firstsingleevent || !this.CheckOthersSingleevent(underlyingToken, oIData.con))
 									{
 										if (oIData.con == this._oih || oIData.con == this._oil)
 										{
 											if (this._firstsingleevent)
 											{
-												this.AddOthersSingleScandata(num2, oIData.con);
+												this.AddOthersSingleScandata(underlyingToken, oIData.con);
 											}
 											_others.Add(i);
 										}
@@ -1125,17 +1125,17 @@ namespace Prog
 			{
 				return false;
 			}
-			int num = -2;
+			int firedCode = -2;
 			switch (code)
 			{
 			case 11:
-				num = trendScannerSingleEvent.OIAbove;
+				firedCode = trendScannerSingleEvent.OIAbove;
 				break;
 			case 12:
-				num = trendScannerSingleEvent.OIBelow;
+				firedCode = trendScannerSingleEvent.OIBelow;
 				break;
 			}
-			return num == code;
+			return firedCode == code;
 		}
 
 		private void AddOthersSingleScandata(int token, int code)
@@ -1291,11 +1291,11 @@ namespace Prog
 		public List<int> LoadUniqueSymbolList()
 		{
 			UniToks.Clear();
-			int num;
+			int count;
 			if (this.tabCtrlTS != null && this.tabCtrlTS.SelectedIndex == 0)
 			{
-				num = TrendProcess.GetBullishCount();
-				if (num <= 0)
+				count = TrendProcess.GetBullishCount();
+				if (count <= 0)
 				{
 					ConfirmBox.Show(Strings.Strings.Get("NOSYMBOLTOWL"));
 					// Returns the cleared list, so the caller gets an empty list.
@@ -1303,7 +1303,7 @@ namespace Prog
 				}
 				// Loops up to the feed count but only reads indexes within the shown list, walking
 				// it from newest to oldest and skipping tokens already listed.
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < count; i++)
 				{
 					if (_bullish.Count > 0 && i < _bullish.Count)
 					{
@@ -1317,13 +1317,13 @@ namespace Prog
 			}
 			else if (this.tabCtrlTS != null && this.tabCtrlTS.SelectedIndex == 1)
 			{
-				num = TrendProcess.GetBearishCount();
-				if (num <= 0)
+				count = TrendProcess.GetBearishCount();
+				if (count <= 0)
 				{
 					ConfirmBox.Show(Strings.Strings.Get("NOSYMBOLTOWL"));
 					return UniToks;
 				}
-				for (int j = 0; j < num; j++)
+				for (int j = 0; j < count; j++)
 				{
 					if (_bearish.Count > 0 && j < _bearish.Count)
 					{
@@ -1337,13 +1337,13 @@ namespace Prog
 			}
 			else if (this.tabCtrlTS != null && this.tabCtrlTS.SelectedIndex == 2)
 			{
-				num = TrendProcess.GetOICount();
-				if (num <= 0)
+				count = TrendProcess.GetOICount();
+				if (count <= 0)
 				{
 					ConfirmBox.Show(Strings.Strings.Get("NOSYMBOLTOWL"));
 					return UniToks;
 				}
-				for (int k = 0; k < num; k++)
+				for (int k = 0; k < count; k++)
 				{
 					if (_others.Count > 0 && k < _others.Count)
 					{
@@ -1445,12 +1445,12 @@ namespace Prog
 					e.CellValue = data.oichgPer;
 					break;
 				case "SCANCONDITION":
-					string text = data.con > 0 && data.con < _conditions.Length ? _conditions[data.con] : "";
+					string condition = data.con > 0 && data.con < _conditions.Length ? _conditions[data.con] : "";
 					if (data.con == 7 || data.con == 8)
-						text += " (" + data.day + " DMA) " + data.price.ToString("N2") + "%";
+						condition += " (" + data.day + " DMA) " + data.price.ToString("N2") + "%";
 					else if (data.con >= 1 && data.con <= 6 && data.price != 0)
-						text += " " + data.price.ToString("N2") + "%";
-					e.CellValue = text;
+						condition += " " + data.price.ToString("N2") + "%";
+					e.CellValue = condition;
 					break;
 			}
 		}
