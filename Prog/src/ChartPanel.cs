@@ -112,8 +112,8 @@ namespace Prog
             int ht = Height - 50;
             float max = bv.getMax();
 
-            string text1 = "";
-            string text2;
+            string bandLabel = "";
+            string countLabel;
 
             for (int i = 0; i < 14; i++)
             {
@@ -140,20 +140,20 @@ namespace Prog
 
                         if (bv[i] != 0)
                         {
-                            text2 = bv[i].ToString();
+                            countLabel = bv[i].ToString();
                             y1 = x + Width / 20 - 10;
 
-                            if (text2.Length == 1)
+                            if (countLabel.Length == 1)
                             {
                                 y1 = y1 + 5;
                             }
 
-                            if (text2.Length == 2)
+                            if (countLabel.Length == 2)
                             {
                                 y1 = y1 + 2;
                             }
 
-                            g.DrawString(text2, new Font("Arial", (float)8), Brushes.DarkRed, (float)y1, (int)(ht - (bv[i] / max) * ht + 20));
+                            g.DrawString(countLabel, new Font("Arial", (float)8), Brushes.DarkRed, (float)y1, (int)(ht - (bv[i] / max) * ht + 20));
                         }
                     }
                     else
@@ -167,40 +167,40 @@ namespace Prog
                         y1 = 0;
                         if (bv[i] != 0)
                         {
-                            text2 = bv[i].ToString();
+                            countLabel = bv[i].ToString();
                             y1 = x + Width / 20 - 10;
 
-                            if (text2.Length == 1)
+                            if (countLabel.Length == 1)
                             {
                                 y1 = y1 + 5;
                             }
 
-                            if (text2.Length == 2)
+                            if (countLabel.Length == 2)
                             {
                                 y1 = y1 + 2;
                             }
 
-                            g.DrawString(text2, new Font("Arial", (float)8), Brushes.DarkRed, (float)y1, (int)(ht - (bv[i] / max) * ht + 20));
+                            g.DrawString(countLabel, new Font("Arial", (float)8), Brushes.DarkRed, (float)y1, (int)(ht - (bv[i] / max) * ht + 20));
                         }
                     }
                 }
 
-                text1 = perc.ToString();
+                bandLabel = perc.ToString();
 
                 // The first band (-14) is labelled "<<" as the open lower end. The ">>" after the
                 // loop marks the upper end.
                 if (perc < -12)
                 {
-                    text1 = "<<";
-                    g.DrawString(text1, new Font("Arial", 7), Brushes.Red, x, Height - 15);
+                    bandLabel = "<<";
+                    g.DrawString(bandLabel, new Font("Arial", 7), Brushes.Red, x, Height - 15);
                 }
                 else if (perc < 0)
                 {
-                    g.DrawString(text1, new Font("Arial", 7), new SolidBrush(TableDefaults.ItemsColor), x - 9, Height - 15);
+                    g.DrawString(bandLabel, new Font("Arial", 7), new SolidBrush(TableDefaults.ItemsColor), x - 9, Height - 15);
                 }
                 else
                 {
-                    g.DrawString(text1, new Font("Arial", 7), new SolidBrush(TableDefaults.ItemsColor), x - 7, Height - 15);
+                    g.DrawString(bandLabel, new Font("Arial", 7), new SolidBrush(TableDefaults.ItemsColor), x - 7, Height - 15);
                 }
 
                 if (perc == _chgPCtoDisplay)
