@@ -454,11 +454,11 @@ namespace Prog
         {
             // The caption reads "QUOTE - market.ticker" and is shown only when the control has a
             // parent.
-            var text = "QUOTE - ";
+            var caption = "QUOTE - ";
 
-            text = text + Symbols.Symbols.MarketName(Token) + ".";
-            text += Symbols.Symbols.Ticker(Token);
-            if (Parent != null) Parent.Text = text;
+            caption = caption + Symbols.Symbols.MarketName(Token) + ".";
+            caption += Symbols.Symbols.Ticker(Token);
+            if (Parent != null) Parent.Text = caption;
         }
 
         /// <summary>
@@ -610,12 +610,12 @@ namespace Prog
 
         private void txtSymbol_LostFocus(object sender, EventArgs e)
         {
-            string num = txtSymbol.Text.Trim().ToUpper();
-            if (String.IsNullOrEmpty(num)) return;
+            string symbol = txtSymbol.Text.Trim().ToUpper();
+            if (String.IsNullOrEmpty(symbol)) return;
             // Typed text is matched in upper case against the autocomplete keys.
-            if ((_allSymList != null) && _allSymList.ContainsKey(num))
+            if ((_allSymList != null) && _allSymList.ContainsKey(symbol))
             {
-                _temptok = _allSymList[num];
+                _temptok = _allSymList[symbol];
                 btnOK.Focus();
                 return;
             }
