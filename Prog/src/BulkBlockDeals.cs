@@ -742,14 +742,14 @@ namespace Prog
                 URL = "https://" + LoginManager.DataServerIP + "/dataservice/imservice.aspx?cmd=bb&m=" + _mid + "&frm=" + _fromdate + "&to=" + _todate;
             }
             CWC wc = new CWC();
-		    string text;
+		    string response;
             try
             {
-                text = wc.DownloadString(URL);
+                response = wc.DownloadString(URL);
             }
             catch
             {
-                text = "";
+                response = "";
             }
             MethodInvoker fill = delegate
             {
@@ -763,9 +763,9 @@ namespace Prog
             _detail1.Clear();
             _bulktoks.Clear();
             _blocktoks.Clear();
-            if (text == "") return;
+            if (response == "") return;
             CaptionText = Strings.Strings.Get("BULKBLOCKDEALS") + " - " + Symbols.Symbols.MarketName(_token) + "." + Symbols.Symbols.Name(_token);
-            string[] lines = text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = response.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             int j = 0;
             int k = 0;
             for (int i = 0; i < lines.Length; i++)
@@ -861,9 +861,9 @@ namespace Prog
 					Refreshtable();
 					return;
 				}
-                string text = Compression.Decompress(File.ReadAllBytes(bbfile));
-                if (text == null || text.Trim() == "") return;
-                string[] blot = text.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
+                string content = Compression.Decompress(File.ReadAllBytes(bbfile));
+                if (content == null || content.Trim() == "") return;
+                string[] blot = content.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
                 // Both sections must be present. A file with only one loads nothing, and the table
                 // keeps its current row count.
                 if (blot.Length < 2)
