@@ -279,7 +279,7 @@ namespace Prog
                         if (!IsInsideFolder(exchPath, filename))
                             continue;
 
-                        string text = "";
+                        string content = "";
                         if (File.Exists(filename))
                         {
                             if (!isAppend)
@@ -290,19 +290,19 @@ namespace Prog
                                 // In append mode the existing file is decrypted, the new block is
                                 // appended and the whole content is encrypted again, so the file
                                 // is always fully rewritten rather than appended in place.
-                                text = File.ReadAllText(filename);
-                                text = text.Decrypt();
+                                content = File.ReadAllText(filename);
+                                content = content.Decrypt();
                             }
 
                         }
                         // A line break is always added first, so even a new file starts with an
                         // empty line.
-                        text = text + "\r\n" + p.Value.ToString();
-                        text = text.Crypt();
+                        content = content + "\r\n" + p.Value.ToString();
+                        content = content.Crypt();
 
                         using (StreamWriter textWriter = new StreamWriter(exchPath + p.Key + ".dat", false))
                         {
-                            textWriter.Write(text);
+                            textWriter.Write(content);
                         }
                     }
                     catch (Exception ex)
