@@ -165,7 +165,7 @@ public partial class FII : Core.WndFrame
 		if(getfile.Trim() == "")
 			return;
 
-        string text = "";
+        string rows = "";
         string headings = "";
 
         if (tabControl1.SelectedIndex == 0)
@@ -180,9 +180,9 @@ public partial class FII : Core.WndFrame
                 // A Totals row is written as the word alone. Other rows follow the column order of
                 // col.
                 if (fiidata[j].Date == "Totals")
-                    text += "Totals \r\n";
+                    rows += "Totals \r\n";
                 else
-                    text = text + fiidata[j].Date + "\t" + fiidata[j].EquityDebt + "\t" + fiidata[j].GrossPurchase + "\t" + fiidata[j].GrossSale + "\t" + fiidata[j].Investment + "\t" + fiidata[j].InvestmentUs + "\t" + fiidata[j].Conversion + "\r\n";
+                    rows = rows + fiidata[j].Date + "\t" + fiidata[j].EquityDebt + "\t" + fiidata[j].GrossPurchase + "\t" + fiidata[j].GrossSale + "\t" + fiidata[j].Investment + "\t" + fiidata[j].InvestmentUs + "\t" + fiidata[j].Conversion + "\r\n";
             }
         }
         else if (tabControl1.SelectedIndex == 1)
@@ -195,14 +195,14 @@ public partial class FII : Core.WndFrame
             for (int j = 0; j < diidata.Count; j++)
             {
                 if (diidata[j].Date == "Totals")
-                    text += "Totals \r\n";
+                    rows += "Totals \r\n";
                 else
-                    text = text + diidata[j].Date + "\t" + diidata[j].EquityDebt + "\t" + diidata[j].GrossPurchase + "\t" + diidata[j].GrossSale + "\t" + diidata[j].Investment + "\r\n";
+                    rows = rows + diidata[j].Date + "\t" + diidata[j].EquityDebt + "\t" + diidata[j].GrossPurchase + "\t" + diidata[j].GrossSale + "\t" + diidata[j].Investment + "\r\n";
             }
         }
         // Output is tab-separated even when a .csv name is chosen. Each heading line ends with a
         // trailing tab.
-        string s = headings + "\r\n" + text;
+        string s = headings + "\r\n" + rows;
 
         try
         {
@@ -483,10 +483,10 @@ public partial class FII : Core.WndFrame
                 
                 // The file holds two sections split by "||". Rows in the first get their date
                 // reformatted, rows in the second do not and may include Totals markers. With
-                // fewer than two sections, text[1] throws, and the error is only logged.
-                string[] text = dcfile.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
+                // fewer than two sections, sections[1] throws, and the error is only logged.
+                string[] sections = dcfile.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
 
-                string[] input = text[0].Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] input = sections[0].Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string lines in input)
                 {
                     string[] items = lines.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
@@ -496,7 +496,7 @@ public partial class FII : Core.WndFrame
                     }
                 }
 
-                string[] input1 = text[1].Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] input1 = sections[1].Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string lines in input1)
                 {
                     string[] items = lines.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
