@@ -140,30 +140,30 @@ namespace Prog.Alertmanager
                 {
                     if (_alert.Type != AlertType.New52WeekHighLow)
                     {
-                        string text = null;
+                        string criteria = null;
                         switch (_alert.Criteria)
                         {
                             case AlertCriteria.GreaterThan:
-                                text = Strings.Strings.Get("GREATERTHAN");
+                                criteria = Strings.Strings.Get("GREATERTHAN");
                                 break;
                             case AlertCriteria.GreaterThanOrEqual:
-                                text = Strings.Strings.Get("GREATERTHANEQUAL");
+                                criteria = Strings.Strings.Get("GREATERTHANEQUAL");
                                 break;
                             case AlertCriteria.Equal:
-                                text = Strings.Strings.Get("EQUALTO");
+                                criteria = Strings.Strings.Get("EQUALTO");
                                 break;
                             case AlertCriteria.LessThanOrEqual:
-                                text = Strings.Strings.Get("LESSTHANEQUAL");
+                                criteria = Strings.Strings.Get("LESSTHANEQUAL");
                                 break;
                             case AlertCriteria.LessThan:
-                                text = Strings.Strings.Get("LESSERTHAN");
+                                criteria = Strings.Strings.Get("LESSERTHAN");
                                 break;
                             default:
                                 // An unlisted criterion shows its enum name.
-                                text = _alert.Criteria.ToString();
+                                criteria = _alert.Criteria.ToString();
                                 break;
                         }
-                        labelDesc.Text += " " + text + " " + _alert.Value.ToString(Symbols.Symbols.PriceFormatString(_alert.Token));
+                        labelDesc.Text += " " + criteria + " " + _alert.Value.ToString(Symbols.Symbols.PriceFormatString(_alert.Token));
                     }
                 }
 
