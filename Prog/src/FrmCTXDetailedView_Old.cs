@@ -163,8 +163,7 @@ namespace Prog
             int cindex = id/2; 
             if((id%2) == 0)
             {
-                string text = Strings.Strings.Get(Functions[row*2 + cindex]);
-                e.CellValue = text;
+                e.CellValue = Strings.Strings.Get(Functions[row*2 + cindex]);
             }
             else
             {
@@ -447,10 +446,10 @@ namespace Prog
 
         private void SetCaption()
         {
-            string text = Strings.Strings.Get("DETAILEDQUOTE") + " - ";
-            text = text + Symbols.Symbols.MarketName(token) + ".";
-            text += Symbols.Symbols.Name(token);
-            Text = text;
+            string caption = Strings.Strings.Get("DETAILEDQUOTE") + " - ";
+            caption = caption + Symbols.Symbols.MarketName(token) + ".";
+            caption += Symbols.Symbols.Name(token);
+            Text = caption;
         }
 
         /// <summary>
