@@ -72,8 +72,7 @@ namespace Prog
 
         private void SetCaption()
         {
-            string text = Strings.Strings.Get("TIMESALES") + " - ";
-            CaptionText = text;
+            CaptionText = Strings.Strings.Get("TIMESALES") + " - ";
         }
 
         private void UpdateTS(object obj)
