@@ -1209,8 +1209,7 @@ namespace Prog
         /// </summary>
         private void SetTextInterval()
         {
-            var text = _tc.DropDownItems[_plotinter].Text;
-            _tc.Text = text.Substring(0, (_period < 0) ? 2 : 1);
+            _tc.Text = _tc.DropDownItems[_plotinter].Text.Substring(0, (_period < 0) ? 2 : 1);
         }
 
         /// <summary>
