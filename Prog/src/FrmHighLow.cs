@@ -21,8 +21,8 @@ namespace Prog
         /// <summary>
         /// Counts matching updates between redraws. Only UpdateSTS and UpdateTable change it.
         /// </summary>
-        private int i;
-        LSDataStructute obj;
+        private int updateCount;
+        LSDataStructute lsItem;
         private Table tbl;
         private TableManager tm;
         public int tok1;
@@ -100,18 +100,18 @@ namespace Prog
             var tok = int.Parse(obj.ToString());
             if (!ftoken.Contains(tok))
                 return;
-            if(i==5)
+            if(updateCount==5)
             {
                 tbl.InvalidateTable();
-                i = 0;
+                updateCount = 0;
             }
             else
-                i++;
+                updateCount++;
         }  
         
         /// <summary>
         /// Redraws the whole table once every six updates for shown tokens. Calls one to five raise
-        /// i from 0 to 5, and the sixth repaints and resets it to 0. Updates for other tokens are
+        /// updateCount from 0 to 5, and the sixth repaints and resets it to 0. Updates for other tokens are
         /// ignored and do not count.
         /// </summary>
         private void UpdateSTS(object obj)
@@ -120,13 +120,13 @@ namespace Prog
             var tok = int.Parse(obj.ToString());
             if (!ftoken.Contains(tok))
                 return;
-            if(i==5)
+            if(updateCount==5)
             {
                 tbl.InvalidateTable();
-                i = 0;
+                updateCount = 0;
             }
             else
-                i++;
+                updateCount++;
         }  
         
         private void InitTable()
@@ -220,10 +220,10 @@ namespace Prog
             if (ftoken == null || ftoken.Count <= 0 || e.Row >= ftoken.Count)
                 return;
             int t = ftoken[e.Row];
-            obj = LiveScannerData.GetLSItems(t);
+            lsItem = LiveScannerData.GetLSItems(t);
             // Without scanner data the cell keeps its previous value, including the day high and
-            // low columns that do not read obj.
-            if (obj == null) 
+            // low columns that do not read lsItem.
+            if (lsItem == null) 
                 return;
             var strValue = "";
             // Exchange matches none of the branches below, so its value survives to the assignment
@@ -264,52 +264,52 @@ namespace Prog
             else if (e.ID == "1WKHIGH")
             {
                 
-                strValue = obj.fdhigh;
+                strValue = lsItem.fdhigh;
                 e.TextColor = TableDefaults.ChangeUpColor;
             }
             else if (e.ID == "1WKLOW")
             {
-                strValue = obj.fdlow;
+                strValue = lsItem.fdlow;
                 e.TextColor = TableDefaults.ChangeDownColor;
             }
             else if (e.ID == "2WKHIGH")
             {
-                strValue = obj.twhigh;
+                strValue = lsItem.twhigh;
                 e.TextColor = TableDefaults.ChangeUpColor;
             }
             else if (e.ID == "2WKLOW")
             {
-                strValue = obj.twlow;
+                strValue = lsItem.twlow;
                 e.TextColor = TableDefaults.ChangeDownColor;
             }
             else if (e.ID == "1MHIGH")
             {
-                strValue = obj.omhigh;
+                strValue = lsItem.omhigh;
                 e.TextColor = TableDefaults.ChangeUpColor;
             }
             else if (e.ID == "1MLOW")
             {
-                strValue = obj.omlow;
+                strValue = lsItem.omlow;
                 e.TextColor = TableDefaults.ChangeDownColor;
             }
             else if (e.ID == "1YRHIGH")
             {
-                strValue = obj.oyhigh;
+                strValue = lsItem.oyhigh;
                 e.TextColor = TableDefaults.ChangeUpColor;
             }
             else if (e.ID == "1YRLOW")
             {
-                strValue = obj.oylow;
+                strValue = lsItem.oylow;
                 e.TextColor = TableDefaults.ChangeDownColor;
             }
             else if (e.ID == "ALLTIMEHIGH")
             {
-                strValue = obj.athigh;
+                strValue = lsItem.athigh;
                 e.TextColor = TableDefaults.ChangeUpColor;
             }
             else if (e.ID == "ALLTIMELOW")
             {
-                strValue = obj.atlow;
+                strValue = lsItem.atlow;
                 e.TextColor = TableDefaults.ChangeDownColor;
             }
 
