@@ -8,7 +8,7 @@ namespace Prog
     public partial class FrmBlt : WSForm
     {
         private const int WM_KEYUP = 0x0101;
-        private BLTimeSales obj;
+        private BLTimeSales timeSales;
         private int token;
 
         public FrmBlt()
@@ -42,11 +42,11 @@ namespace Prog
             // Token must be set before the control is created, because the control builds its
             // request URL from it.
             Text = @"Tick Query - " + Symbols.Symbols.Name(token);
-            obj = new BLTimeSales(token)
+            timeSales = new BLTimeSales(token)
                 {
                     Dock = DockStyle.Fill
                 };
-            Controls.Add(obj);
+            Controls.Add(timeSales);
         }
     }
 }
