@@ -14,7 +14,7 @@ namespace Prog
     {
         const int WM_KEYUP = 0x0101;
 
-        MAContrats obj;
+        MAContrats contracts;
 
         public FrmMAContrats()
         {
@@ -91,9 +91,9 @@ namespace Prog
 
             Text = Strings.Strings.Get("ACTIVECONTRACTS");
 
-            obj = new MAContrats(true);
-            obj.Dock = DockStyle.Fill;
-            Controls.Add(obj);
+            contracts = new MAContrats(true);
+            contracts.Dock = DockStyle.Fill;
+            Controls.Add(contracts);
 
         }
 
