@@ -166,10 +166,10 @@ namespace Prog
             {
                 if (FeatureMaster.TsScripsData.Count < FeatureMaster.TotalBackLogTrades)
                 {
-                    TBStruct obj = new TBStruct();
-                    obj.symmove = true;
-                    obj.count = 1;
-                    FeatureMaster.TsScripsData.Add(token, obj);
+                    TBStruct scripData = new TBStruct();
+                    scripData.symmove = true;
+                    scripData.count = 1;
+                    FeatureMaster.TsScripsData.Add(token, scripData);
                 }
                 else
                 {
