@@ -80,8 +80,8 @@ namespace Prog
             _sellAvgPrice1 = 0;
             _netqty1 = 0;
             List<object[]> values = new List<object[]>();
-            object[] obj = { 0.00, 0.00, 0.00, 0.00, 0.00, 0.00, "" };
-            values.Add(obj);
+            object[] emptyRow = { 0.00, 0.00, 0.00, 0.00, 0.00, 0.00, "" };
+            values.Add(emptyRow);
 
             GetNetPosition(values);
 
