@@ -114,16 +114,16 @@ namespace Prog
             base.SetText();
             // A null Args clears the selection, while an empty array leaves the earlier value in
             // place.
-            object[] obj = Args as object[];
-            if (obj == null)
+            object[] args = Args as object[];
+            if (args == null)
             {
                 selectedindex = "";
                 return;
             }
-            if (obj.Length < 1)
+            if (args.Length < 1)
                 return;
 
-            selectedindex = obj[0].ToString();
+            selectedindex = args[0].ToString();
         }
 
         public override bool Accept(object args)
