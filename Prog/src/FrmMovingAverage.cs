@@ -63,15 +63,15 @@ namespace Prog
         /// </summary>
         protected override void SetText()
         {
-            Object[] obj = Args as Object[];
-            if (obj == null)
+            Object[] args = Args as Object[];
+            if (args == null)
                 return;
 
-            if (obj.Length < 2)
+            if (args.Length < 2)
                 return;
 
-            _wlName = obj[1].ToString();
-            _token = (List<Int32>)obj[0];
+            _wlName = args[1].ToString();
+            _token = (List<Int32>)args[0];
         }
 
         protected override void Dispose(bool disposing)
