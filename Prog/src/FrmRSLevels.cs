@@ -32,10 +32,10 @@ namespace Prog
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            var obj = this.Args as object[];
+            var args = this.Args as object[];
             // Without an object[] argument the default view is shown. Otherwise element 0 must be
             // a List<int> and element 1 a string or null; a shorter array throws.
-            MarketRSLevels mrsl = obj == null ? new MarketRSLevels() : new MarketRSLevels((List<int>)obj[0], obj[1] as string);
+            MarketRSLevels mrsl = args == null ? new MarketRSLevels() : new MarketRSLevels((List<int>)args[0], args[1] as string);
             mrsl.ToolBarVisible = false;
             mrsl.Dock = DockStyle.Fill;
             Controls.Add(mrsl);
