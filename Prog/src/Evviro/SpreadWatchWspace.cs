@@ -739,14 +739,14 @@ namespace Evviro
       {
         s = s + "SpreadWatch";
       }
-      var obj = _tbl.SortOrderColumn;
+      var sortOrder = _tbl.SortOrderColumn;
       if (s == "TickerSpreadWatch" || s == "NameSpreadWatch" || s == "Series" || s == "Exchange" || s == "SYMBOL_TIME")
       {
-        _rowVector.ASort(s, obj);
+        _rowVector.ASort(s, sortOrder);
       }
       else
       {
-        _rowVector.NSort(s, obj);
+        _rowVector.NSort(s, sortOrder);
       }
 
       _tbl.InvalidateTable();
