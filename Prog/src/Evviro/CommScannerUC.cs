@@ -542,8 +542,8 @@ namespace Evviro
         private void Populatesectors()
         {
             cboindices.Items.Clear();
-            var list = SIMap.Indices(_mid, "M");
-            var list1 = SIMap.Indices(_mid, "SR");
+            var mainIndices = SIMap.Indices(_mid, "M");
+            var sectorIndices = SIMap.Indices(_mid, "SR");
             List<int> temp = Symbols.Symbols.CashTokens(_mid);
             if (temp != null)
             {
@@ -553,11 +553,11 @@ namespace Evviro
                 }
             }
 
-            if (list != null)
+            if (mainIndices != null)
             {
-                if (list.Length != 0)
+                if (mainIndices.Length != 0)
                 {
-                    foreach (string t in list)
+                    foreach (string t in mainIndices)
                     {
 
                         temp = SIMap.MappedTokensList(_mid, t);
@@ -580,16 +580,16 @@ namespace Evviro
                 }
             }
 
-            if (list1 != null)
+            if (sectorIndices != null)
             {
-                if (list1.Length != 0)
+                if (sectorIndices.Length != 0)
                 {
-                    Array.Sort(list1);
+                    Array.Sort(sectorIndices);
                     if (cboindices.Items.Count > 1)
                     {
                         cboindices.Items.Add("__________________________");
                     }
-                    foreach (string t in list1)
+                    foreach (string t in sectorIndices)
                     {
 
                         temp = SIMap.MappedTokensList(_mid, t);
