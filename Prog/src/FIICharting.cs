@@ -143,10 +143,10 @@ namespace Prog
                     if (words.Length >= 5)
                     {
                         string value = words[4];
-                        float list;
-                        float.TryParse(value, out list);
-                        if (list != 0)
-                            eqdebtlist.Add(list);
+                        float amount;
+                        float.TryParse(value, out amount);
+                        if (amount != 0)
+                            eqdebtlist.Add(amount);
                         // A bracketed figure such as "(350.5)" fails the first parse and yields 0,
                         // so it is not added above. Here it becomes "-350.5" and is added as a
                         // negative, and this stripped form is what gets stored for the date.
@@ -155,9 +155,9 @@ namespace Prog
                             value = value.Replace("(", "");
                             value = value.Replace(")", "");
                             value = "-" + value;
-                            float.TryParse(value, out list);
-                            if (list != 0)
-                                eqdebtlist.Add(list);
+                            float.TryParse(value, out amount);
+                            if (amount != 0)
+                                eqdebtlist.Add(amount);
                         }
 
                         if (!DIIdata.ContainsKey(words[0]))
@@ -215,10 +215,10 @@ namespace Prog
                     if (words.Length >= 7)
                     {
                         string value = words[4];
-                        float list;
-                        float.TryParse(value,out list);
-                        if(list!=0)
-                            eqdebtlist.Add(list);
+                        float amount;
+                        float.TryParse(value,out amount);
+                        if(amount!=0)
+                            eqdebtlist.Add(amount);
                         // Same bracket-to-negative rule as in ReadDIIValues: "(350.5)" is added
                         // and stored as "-350.5".
                         if(value.Contains("("))
@@ -226,9 +226,9 @@ namespace Prog
                             value = value.Replace("(","");
                             value = value.Replace(")","");
                             value = "-"+value;
-                            float.TryParse(value,out list);
-                            if(list!=0)
-                            eqdebtlist.Add(list);
+                            float.TryParse(value,out amount);
+                            if(amount!=0)
+                            eqdebtlist.Add(amount);
                         }
                         // The value and its date are added together, so EQdate[i] stays paired
                         // with the i-th dictionary entry. The tooltip maps a bar index to a date
