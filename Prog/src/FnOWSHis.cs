@@ -345,14 +345,14 @@ namespace Prog
             {
                 // Keys are the symbol texts offered as autocomplete and looked up on LostFocus.
                 AllSymList = Symbols.Symbols.ScripTokenList;
-                string[] temp = new string[AllSymList.Count];
+                string[] keys = new string[AllSymList.Count];
                 int i = 0;
                 foreach (string key in AllSymList.Keys)
                 {
-                    temp[i] = key;
+                    keys[i] = key;
                     i++;
                 }
-                txtsymbol.AutoCompleteCustomSource.AddRange(temp);
+                txtsymbol.AutoCompleteCustomSource.AddRange(keys);
             }
             catch (Exception ex)
             {
