@@ -381,8 +381,7 @@ namespace Prog
                 return;
             var name = cc.SelectedWLName;
             if (string.IsNullOrEmpty(name)) return;
-            var obj1 = new SymbolsSelection(_futoken, name);
-            obj1.ShowDialog();
+            new SymbolsSelection(_futoken, name).ShowDialog();
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
