@@ -26,7 +26,7 @@ namespace Prog
 		/// </summary>
 		protected override void SetText()
 		{
-			object[] args = (object[])(object)Args;
+			object[] args = (object[])Args;
 			if (args == null) {
 				return;
 			}

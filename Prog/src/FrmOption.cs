@@ -26,7 +26,7 @@ namespace Prog
 		protected override void SetText()
 		{
 			// Args are strings here, so Int32.Parse throws on a non-numeric token or int.
-			string[] args = (string[])(object)Args;
+			string[] args = (string[])Args;
 			if (args == null) {
 				return;
 			}
