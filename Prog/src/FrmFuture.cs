@@ -150,9 +150,8 @@ namespace Prog
                     _tok = x;
                 Text = ("Futures for " + _fname);
             }
-            object o = _tok;
             if (_fut != null)
-                _fut.SymbolChanged(o);
+                _fut.SymbolChanged(_tok);
             return true;
         }
         protected override bool ProcessKeyPreview(ref Message m)
