@@ -44,11 +44,11 @@ namespace Prog
 
 		protected override void SetText()
 		{
-			object t = Args as object;
-			if (t != null)
+			object arg = Args;
+			if (arg != null)
 			{
 				// Args must be a boxed int here, since unboxing any other type throws.
-				token = (int)t;
+				token = (int)arg;
 			}
 		}
 
