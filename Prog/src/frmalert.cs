@@ -139,10 +139,10 @@ namespace Prog
         /// </summary>
         protected override void SetText()
         {
-            object a = this.Args;
-            if (a != null)
+            object arg = this.Args;
+            if (arg != null)
             {
-                this.token = (int)a;
+                this.token = (int)arg;
                 List<int> tokens = new List<int>();
                 tokens.Add(token);
                 DataParseSnap.AddOnDemandFnOTokens(tokens);
