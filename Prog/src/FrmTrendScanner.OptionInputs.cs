@@ -73,7 +73,7 @@ namespace Prog
             // below. Any other key marks the keystroke as rejected.
             if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9) && (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9))
             {
-                if (e.KeyCode != Keys.Back && e.KeyValue != 190 && e.KeyValue != 189 && e.KeyValue != 110 && e.KeyValue != 109)
+                if (e.KeyCode != Keys.Back && e.KeyValue != (int)Keys.OemPeriod && e.KeyValue != (int)Keys.OemMinus && e.KeyValue != (int)Keys.Decimal && e.KeyValue != (int)Keys.Subtract)
                 {
                     _nonNumber = true;
                 }
