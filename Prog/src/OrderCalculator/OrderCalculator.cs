@@ -463,11 +463,11 @@ namespace Prog.OrderCalculator {
         /// </summary>
         private void txtTAmount_KeyDown(object sender, KeyEventArgs e) {
             this.nonNumeric = false;
-            if (e.KeyValue == 190 && this.txtTAmount.Text.Contains(".")) {
+            if (e.KeyValue == (int)Keys.OemPeriod && this.txtTAmount.Text.Contains(".")) {
                 this.nonNumeric = true;
             }
 
-            else if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9) && (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9) && (e.KeyCode != Keys.Back) && e.KeyValue != 190)
+            else if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9) && (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9) && (e.KeyCode != Keys.Back) && e.KeyValue != (int)Keys.OemPeriod)
                 this.nonNumeric = true;
         }
 
