@@ -919,7 +919,7 @@ namespace Prog
 			{
 				// Letters A to Z, digits 1 to 9, and numpad 1 to 8 start a search. Zero is
 				// excluded in both ranges.
-				if ((e.KeyValue >= 65 && e.KeyValue <= 90) ||
+				if ((e.KeyValue >= (int)Keys.A && e.KeyValue <= (int)Keys.Z) ||
 					(e.KeyCode > Keys.D0 && e.KeyCode <= Keys.D9) ||
 					(e.KeyCode > Keys.NumPad0 && e.KeyCode < Keys.NumPad9))
 				{
