@@ -413,7 +413,7 @@ namespace Evviro
       {
         // Letters A–Z pass (KeyValue 65–90). The digit checks are strict, so only keys 1 through 8
         // on either row pass.
-        if ((e.KeyValue >= 65 && e.KeyValue <= 90) || ((e.KeyCode > Keys.D0 && e.KeyCode < Keys.D9) || (e.KeyCode > Keys.NumPad0 && e.KeyCode < Keys.NumPad9)))
+        if ((e.KeyValue >= (int)Keys.A && e.KeyValue <= (int)Keys.Z) || ((e.KeyCode > Keys.D0 && e.KeyCode < Keys.D9) || (e.KeyCode > Keys.NumPad0 && e.KeyCode < Keys.NumPad9)))
         {
           SearchWatchlistText(e);
         }
