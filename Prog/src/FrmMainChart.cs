@@ -15,7 +15,7 @@ public class FrmMainChart : WSForm
 
     private string _ldesc = "";
     public  string scripType;
-    private int    _t;
+    private int    _token;
 
     /// <summary>
     /// Returns true when this chart window should take the request. An already open symbol is
@@ -100,7 +100,7 @@ public class FrmMainChart : WSForm
     }
 
     /// <summary>
-    /// Sector/index charts have no token, so _t stays 0 and the caption uses market name 0.
+    /// Sector/index charts have no token, so _token stays 0 and the caption uses market name 0.
     /// </summary>
     private void Init(string iname)
     {
@@ -112,7 +112,7 @@ public class FrmMainChart : WSForm
 
     private void Init(int token)
     {
-        _t = token;
+        _token = token;
         _desc = Symbols.Symbols.Ticker(token);
         _ldesc = Symbols.Symbols.Name(token);
         UpdateScripType(token);
@@ -122,7 +122,7 @@ public class FrmMainChart : WSForm
 
     private void CInit()
     {
-        Text = Strings.Strings.Get("CHART") + " - " + Symbols.Symbols.MarketName(_t) + "." + _ldesc;
+        Text = Strings.Strings.Get("CHART") + " - " + Symbols.Symbols.MarketName(_token) + "." + _ldesc;
         SuspendLayout();
 
         _chart = new Charting.Graph.Chart();
@@ -207,16 +207,16 @@ public class FrmMainChart : WSForm
 
         // Registers the symbol so Accept can count open charts and spot duplicates; OnClosing
         // removes it with the same key.
-        FeatureMaster.UpdateChartSymbol(_isSector ? _desc : _t.ToString(), true);
+        FeatureMaster.UpdateChartSymbol(_isSector ? _desc : _token.ToString(), true);
 
-        _chart.SetMarketSymbol(_isSector, scripType, _desc, _t);
+        _chart.SetMarketSymbol(_isSector, scripType, _desc, _token);
 
 
     }
 
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
-        FeatureMaster.UpdateChartSymbol(_isSector ? _desc : _t.ToString(), false);
+        FeatureMaster.UpdateChartSymbol(_isSector ? _desc : _token.ToString(), false);
 
         base.OnClosing(e);
     }
