@@ -21,7 +21,7 @@ namespace Prog
         /// Tokens of the current selection, which are scanned on every pass.
         /// </summary>
         private readonly List<int> _ctok = new List<int>();
-        private readonly Thread _t;
+        private readonly Thread _thread;
         private readonly TableColumn[] col =
         {
             new TableColumn("Exchange", 15, 0, true, false),
@@ -76,7 +76,7 @@ namespace Prog
             lblnote.Text = Strings.Strings.Get("UPDATES");
 
             // The thread is created here but started only in OnLoad.
-            _t = new Thread(Start)
+            _thread = new Thread(Start)
             {
                 IsBackground = true,
                 Name = "Circuit Breakers Thread"
@@ -253,7 +253,7 @@ namespace Prog
                 cbmarket.SelectedIndex = LoginManager.SetDefaultExchangeID;
             SetControls();
             // Started after the selections are made, so the first pass already has tokens.
-            _t.Start();
+            _thread.Start();
             AppLogs.Logs.WriteFeatureCount("CIRCUITBRKRS");
         }
         private void SetControls()
