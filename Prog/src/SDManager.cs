@@ -137,24 +137,24 @@ namespace Prog
 					return;
 				}
 				var sb = new StringBuilder();
-				foreach (string str in LrawData.Keys)
+				foreach (string key in LrawData.Keys)
 				{
-					string str1 = Encode(str + "\t" + LrawData[str]);
-					if (!string.IsNullOrEmpty(str1))
+					string line = Encode(key + "\t" + LrawData[key]);
+					if (!string.IsNullOrEmpty(line))
 					{
-						sb.Append(str1 + "\r\n");
+						sb.Append(line + "\r\n");
 					}
 				}
-				string str2 = FPath + "vt.dat";
-				if (!File.Exists(str2))
+				string fileName = FPath + "vt.dat";
+				if (!File.Exists(fileName))
 				{
-					using (StreamWriter sw = File.CreateText(str2))
+					using (StreamWriter sw = File.CreateText(fileName))
 					{
 						sw.Write(sb);
 						return;
 					}
 				}
-				using (var streamWriter = new StreamWriter(str2))
+				using (var streamWriter = new StreamWriter(fileName))
 				{
 					streamWriter.Write(sb);
 				}
@@ -182,9 +182,9 @@ namespace Prog
 					for (int i = 0; i < activeMktCount; i++)
 					{
 						int aciveMktID = UC.GetAciveMktID(i);
-						string[] strArray = new string[1];
+						string[] groups = new string[1];
 						SIMap.IdxInit(aciveMktID, "!");
-						SIMap.UpdateAssociation(aciveMktID, strArray);
+						SIMap.UpdateAssociation(aciveMktID, groups);
 					}
 				}
 			}
@@ -272,17 +272,17 @@ namespace Prog
 					line = Decode(line.Trim());
 					if (!String.IsNullOrEmpty(line))
 					{
-						string[] str1 = line.Trim().Split('\t');
-						if (str1.Length >= 2)
+						string[] fields = line.Trim().Split('\t');
+						if (fields.Length >= 2)
 						{
-							string key = str1[0].Trim();
+							string key = fields[0].Trim();
 							if (!String.IsNullOrEmpty(key))
 							{
-								int num;
-								int.TryParse(str1[1].Trim(), out num);
+								int version;
+								int.TryParse(fields[1].Trim(), out version);
 								if (!LrawData.ContainsKey(key))
 								{
-									LrawData.Add(key, num);
+									LrawData.Add(key, version);
 								}
 							}
 						}
@@ -368,47 +368,47 @@ namespace Prog
 			{
 				if (!String.IsNullOrEmpty(vt) && DrawData != null)
 				{
-					var strArray = vt.Split(new[] {"||\r\n"}, StringSplitOptions.RemoveEmptyEntries);
-					if (strArray.Length < 1)
+					var sections = vt.Split(new[] {"||\r\n"}, StringSplitOptions.RemoveEmptyEntries);
+					if (sections.Length < 1)
 					{
 						return;
 					}
-					foreach (string str1 in strArray)
+					foreach (string section in sections)
 					{
-						if (!String.IsNullOrEmpty(str1) && !(str1.Trim() == "!"))
+						if (!String.IsNullOrEmpty(section) && !(section.Trim() == "!"))
 						{
-							var strArray1 = str1.Trim().Split('\n');
-							if (strArray1.Length >= 2)
+							var lines = section.Trim().Split('\n');
+							if (lines.Length >= 2)
 							{
-								string str2;
+								string prefix;
 								try
 								{
-									str2 = strArray1[0].Trim().Split('\t')[1];
+									prefix = lines[0].Trim().Split('\t')[1];
 								}
 								catch
 								{
-									str2 = "";
+									prefix = "";
 								}
-								if (!String.IsNullOrEmpty(str2))
+								if (!String.IsNullOrEmpty(prefix))
 								{
-									for (int i = 1; i < strArray1.Length; i++)
+									for (int i = 1; i < lines.Length; i++)
 									{
-										string[] strArray2 = strArray1[i].Trim().Split('\t');
-										if (strArray2.Length >= 2)
+										string[] fields = lines[i].Trim().Split('\t');
+										if (fields.Length >= 2)
 										{
-											string key = str2 + strArray2[0].Trim();
+											string key = prefix + fields[0].Trim();
 											if (!String.IsNullOrEmpty(key))
 											{
-												int num;
-												int.TryParse(strArray2[1].Trim(),
-													out num);
+												int version;
+												int.TryParse(fields[1].Trim(),
+													out version);
 												if (!DrawData.ContainsKey(key))
 												{
-													DrawData.Add(key, num);
+													DrawData.Add(key, version);
 												}
 												else
 												{
-													DrawData[key] = num;
+													DrawData[key] = version;
 												}
 											}
 										}
@@ -454,18 +454,18 @@ namespace Prog
 
 				foreach (string dkey in DrawData.Keys)
 				{
-					int num = DrawData[dkey];
+					int serverVersion = DrawData[dkey];
 					if (LrawData.ContainsKey(dkey))
 					{
 						if (!FData.ContainsKey(dkey))
 						{
-							int num1 = LrawData[dkey];
+							int localVersion = LrawData[dkey];
 							if (dkey.ToUpper().Contains("MASTER") && !dkey.Contains("_") && !String.IsNullOrEmpty(_omsKeyMaster))
 							{
 								string newKey = dkey + "_" + _omsKeyMaster.ToUpper();
 								if (LrawData.ContainsKey(newKey))
 								{
-									num1 = LrawData[newKey];
+									localVersion = LrawData[newKey];
 								}
 							}
 
@@ -482,21 +482,21 @@ namespace Prog
 											string newKey = dkey + "_" + _omsKeyMaster.ToUpper();
 											if (LrawData.ContainsKey(newKey))
 											{
-												num1 = LrawData[newKey];
-												LrawData[dkey] = num1;
+												localVersion = LrawData[newKey];
+												LrawData[dkey] = localVersion;
 											}
 										}
 									}
 								}
 							}
 
-							if ((num) > num1)
+							if ((serverVersion) > localVersion)
 							{
 								FData.Add(dkey, true);
 								continue;
 							}
 
-							if ((num1) > num)
+							if ((localVersion) > serverVersion)
 							{
 								LrawData[dkey] = DrawData[dkey];
 								if (LrawData.ContainsKey(dkey + "_" + _omsKeyMaster.ToUpper()))
@@ -646,7 +646,7 @@ namespace Prog
 				LoginManager.Entitlement = 5;
 				ConfirmBox.Show("Application is running under Safemode, All features may not work.\r\nPlease contact administrator");
 				var buffer = new string[4];
-				int num = 0;
+				int cmVersion = 0;
 				int activeMktCount = UC.GetActiveMktCount();
 				for (int i = 0; i < activeMktCount; i++)
 				{
@@ -656,7 +656,7 @@ namespace Prog
 					{
 						if (LrawData.ContainsKey(mktName + "CM"))
 						{
-							num = LrawData[mktName + "CM"];
+							cmVersion = LrawData[mktName + "CM"];
 						}
 						buffer[0] = buffer[0] + CheckSymbolInfo(mktName + "CM",
 							"cmd=cm&m=" + aciveMktID + "&omskey=" + _omsKeyMaster + "&v=", false) + "\r\n";
@@ -672,7 +672,7 @@ namespace Prog
 				}
 				LoginManager.LTDateFromServer = LtDateFromServer;
 				LoginManager.GetLTDateFromFM(UC.GetAciveMktID(0));
-				Symbols.Symbols.DoInit(buffer, num);
+				Symbols.Symbols.DoInit(buffer, cmVersion);
 			}
 			Localfileread();
 			EventManager.Invoke("SPLASH", "Initializing and starting up the application...");
@@ -1026,9 +1026,9 @@ namespace Prog
 		{
 			_curl = "https://" + LoginManager.DataServerIP;
 			var buffer = new string[4];
-			int num = 0;
-			bool flag = false;
-			bool flag1 = false;
+			int cmVersion = 0;
+			bool isCmVersionZero = false;
+			bool isReset = false;
 			int activeMktCount = UC.GetActiveMktCount();
 			for (int i = 0; i < activeMktCount; i++)
 			{
@@ -1038,12 +1038,12 @@ namespace Prog
 				{
 					if (FData.ContainsKey(mktName + "MASTER") && FData[mktName + "MASTER"])
 					{
-						if (!flag1)
+						if (!isReset)
 						{
-							ResetLocalMasterVer(out flag1);
+							ResetLocalMasterVer(out isReset);
 						}
 
-						if (flag1)
+						if (isReset)
 						{
 							if (DrawData.ContainsKey(mktName + "MASTER") && LrawData.ContainsKey(mktName + "MASTER"))
 							{
@@ -1066,30 +1066,30 @@ namespace Prog
 					}
 					if (FData.ContainsKey(mktName + "LTD") && DrawData.ContainsKey(mktName + "LTD"))
 					{
-						int num3 = DrawData[mktName + "LTD"];
-						DateTime t = GetTime(num3.ToString());
-						LtDateFromServer[aciveMktID] = t;
+						int ltd = DrawData[mktName + "LTD"];
+						DateTime ltDate = GetTime(ltd.ToString());
+						LtDateFromServer[aciveMktID] = ltDate;
 						LrawData[mktName + "LTD"] = DrawData[mktName + "LTD"];
 					}
 					else if (LrawData.ContainsKey(mktName + "LTD"))
 					{
-						int num3 = LrawData[mktName + "LTD"];
-						DateTime t1 = GetTime(num3.ToString());
-						LtDateFromServer[aciveMktID] = t1;
+						int ltd = LrawData[mktName + "LTD"];
+						DateTime ltDate = GetTime(ltd.ToString());
+						LtDateFromServer[aciveMktID] = ltDate;
 					}
 					if (FData.ContainsKey(mktName + "MUL") && FData[mktName + "MUL"])
 					{
-						bool flag3;
-						byte[] numArray = GetCompressData(string.Concat(new object[]
+						bool isMulDownload;
+						byte[] mulData = GetCompressData(string.Concat(new object[]
 						{
 							_curl,
 							"/IM/",
 							aciveMktID,
 							".MultiplierCmp.txt"
-						}), out flag3);
-						if (flag3)
+						}), out isMulDownload);
+						if (isMulDownload)
 						{
-							WriteMasterFile(numArray, string.Concat(aciveMktID, ".Multiplier.txt"));
+							WriteMasterFile(mulData, string.Concat(aciveMktID, ".Multiplier.txt"));
 							if (DrawData.ContainsKey(mktName + "MUL") && LrawData.ContainsKey(mktName + "MUL"))
 							{
 								LrawData[mktName + "MUL"] = DrawData[mktName + "MUL"];
@@ -1103,10 +1103,10 @@ namespace Prog
 					EventManager.Invoke("SPLASH", "Downloading master data updates...");
 					if (LrawData.ContainsKey(mktName + "CM"))
 					{
-						num = LrawData[mktName + "CM"];
-						if (num == 0)
+						cmVersion = LrawData[mktName + "CM"];
+						if (cmVersion == 0)
 						{
-							flag = true;
+							isCmVersionZero = true;
 						}
 					}
 					buffer[0] = buffer[0] + CheckSymbolInfo(mktName + "CM",
@@ -1140,11 +1140,11 @@ namespace Prog
 			LoginManager.LTDateFromServer = LtDateFromServer;
 			LoginManager.GetLTDateFromFM(UC.GetAciveMktID(0));
 			EventManager.Invoke("SPLASHPERCENTAGE", 15);
-			if (flag)
+			if (isCmVersionZero)
 			{
-				num = 0;
+				cmVersion = 0;
 			}
-			Symbols.Symbols.DoInit(buffer, num);
+			Symbols.Symbols.DoInit(buffer, cmVersion);
 			if ((buffer[0].Trim() == "!" || string.IsNullOrEmpty(buffer[0].Trim())) &&
 				(buffer[1].Trim() == "!" || string.IsNullOrEmpty(buffer[1].Trim())) &&
 				(buffer[2].Trim() == "!" || string.IsNullOrEmpty(buffer[2].Trim())) &&
@@ -1187,43 +1187,43 @@ namespace Prog
 					LoginManager.RiskDisclosure4 = arrinfo[3];
 				}
 			}
-			int num2 = 0;
-			int num6 = UC.GetActiveMktCount();
-			for (int j = 0; j < num6; j++)
+			int localVersion = 0;
+			int mktCount = UC.GetActiveMktCount();
+			for (int j = 0; j < mktCount; j++)
 			{
-				int num4 = UC.GetAciveMktID(j);
-				string str5 = UC.GetMarketName(num4);
-				if (!string.IsNullOrEmpty(str5))
+				int mktId = UC.GetAciveMktID(j);
+				string mktName = UC.GetMarketName(mktId);
+				if (!string.IsNullOrEmpty(mktName))
 				{
 					string corpserFile;
-					if (FData.ContainsKey(str5 + "HD") && FData[str5 + "HD"])
+					if (FData.ContainsKey(mktName + "HD") && FData[mktName + "HD"])
 					{
-						num2 = LrawData[str5 + "HD"];
-						string str8 = num2.ToString();
-						bool flag6;
+						localVersion = LrawData[mktName + "HD"];
+						string corpVersion = localVersion.ToString();
+						bool isCorpDownload;
 						corpserFile = GetData(
-							_curl + "/DataService/imservice.aspx?cmd=csl&m=" + num4 + "&v=" + str8, out flag6);
-						if (flag6)
+							_curl + "/DataService/imservice.aspx?cmd=csl&m=" + mktId + "&v=" + corpVersion, out isCorpDownload);
+						if (isCorpDownload)
 						{
-							string[] strArray1 =
+							string[] corpSymbols =
 								corpserFile.Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
-							if (strArray1.Length > 1)
+							if (corpSymbols.Length > 1)
 							{
-								List<int> numList = new List<int>();
-								foreach (string str11 in strArray1)
+								List<int> tokens = new List<int>();
+								foreach (string symbol in corpSymbols)
 								{
-									int num5 = Symbols.Symbols.Token(num4, str11, "EQ");
-									if (num5 > 0 && !numList.Contains(num5))
+									int token = Symbols.Symbols.Token(mktId, symbol, "EQ");
+									if (token > 0 && !tokens.Contains(token))
 									{
-										numList.Add(num5);
+										tokens.Add(token);
 									}
 								}
-								if (numList.Count > 0)
+								if (tokens.Count > 0)
 								{
 									HistDataDownload.DoCorpAction = true;
-									if (!HistDataDownload.CorpActionList.ContainsKey(num4))
+									if (!HistDataDownload.CorpActionList.ContainsKey(mktId))
 									{
-										HistDataDownload.CorpActionList.Add(num4, numList);
+										HistDataDownload.CorpActionList.Add(mktId, tokens);
 									}
 								}
 							}
@@ -1234,223 +1234,223 @@ namespace Prog
 						EventManager.Invoke("SPLASHPERCENTAGE", 40);
 					}
 					EventManager.Invoke("SPLASH", "Initializing indices data...");
-					corpserFile = CheckIndices(str5 + "IDX", num4, num4 + ".idx.txt");
-					SIMap.IdxInit(num4, corpserFile);
+					corpserFile = CheckIndices(mktName + "IDX", mktId, mktId + ".idx.txt");
+					SIMap.IdxInit(mktId, corpserFile);
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 42);
 					}
 					EventManager.Invoke("SPLASH", "Initializing scrip asssociation...");
-					string[] strArray = new string[4];
-					strArray[0] = CheckIndices(str5 + "IDXMSA", num4, num4 + ".mgroup.txt");
-					strArray[1] = CheckIndices(str5 + "IDXSSA", num4, num4 + ".sgroup.txt");
-					strArray[2] = CheckIndices(str5 + "IDXPSA", num4, num4 + ".pgroup.txt");
-					strArray[3] = CheckIndices(str5 + "OTHGP", num4, num4 + ".OGroup.txt");
-					SIMap.UpdateAssociation(num4, strArray);
+					string[] groups = new string[4];
+					groups[0] = CheckIndices(mktName + "IDXMSA", mktId, mktId + ".mgroup.txt");
+					groups[1] = CheckIndices(mktName + "IDXSSA", mktId, mktId + ".sgroup.txt");
+					groups[2] = CheckIndices(mktName + "IDXPSA", mktId, mktId + ".pgroup.txt");
+					groups[3] = CheckIndices(mktName + "OTHGP", mktId, mktId + ".OGroup.txt");
+					SIMap.UpdateAssociation(mktId, groups);
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 45);
 					}
 					EventManager.Invoke("SPLASH", "Downloading and updating other data...");
-					if (FData.ContainsKey(str5 + "LSCAN") && FData[str5 + "LSCAN"] &&
+					if (FData.ContainsKey(mktName + "LSCAN") && FData[mktName + "LSCAN"] &&
 						FeatureMaster.AcceptedSilent("LIVESCANNER"))
 					{
-						bool flag7;
+						bool isLsDownload;
 						byte[] lSData = GetCompressData(
-							_curl + "/" + num4 + "/LiveScanner/" + num4 + ".LSDataXc.txt", out flag7);
-						if (flag7 && lSData != null && lSData.Length != 0)
+							_curl + "/" + mktId + "/LiveScanner/" + mktId + ".LSDataXc.txt", out isLsDownload);
+						if (isLsDownload && lSData != null && lSData.Length != 0)
 						{
-							WriteBytes(lSData, num4 + ".LSData.txt");
-							LrawData[str5 + "LSCAN"] = DrawData[str5 + "LSCAN"];
+							WriteBytes(lSData, mktId + ".LSData.txt");
+							LrawData[mktName + "LSCAN"] = DrawData[mktName + "LSCAN"];
 						}
 						if (j == 0)
 						{
 							EventManager.Invoke("SPLASHPERCENTAGE", 52);
 						}
-						bool flag8;
+						bool isPerfDownload;
 						lSData = GetCompressData(
-							_curl + "/" + num4 + "/TSHistory/" + num4 + ".sidxpfxc.txt", out flag8);
-						if (flag8 && lSData != null && lSData.Length != 0)
+							_curl + "/" + mktId + "/TSHistory/" + mktId + ".sidxpfxc.txt", out isPerfDownload);
+						if (isPerfDownload && lSData != null && lSData.Length != 0)
 						{
-							WriteBytes(lSData, num4 + ".StkPerf.txt");
+							WriteBytes(lSData, mktId + ".StkPerf.txt");
 						}
 						if (j == 0)
 						{
 							EventManager.Invoke("SPLASHPERCENTAGE", 57);
 						}
 						lSData = GetCompressData(
-							_curl + "/" + num4 + "/TSHistory/" + num4 + ".idxpfxc.txt", out flag8);
-						if (flag8 && lSData != null && lSData.Length != 0)
+							_curl + "/" + mktId + "/TSHistory/" + mktId + ".idxpfxc.txt", out isPerfDownload);
+						if (isPerfDownload && lSData != null && lSData.Length != 0)
 						{
-							WriteBytes(lSData, num4 + ".Idxpf.txt");
+							WriteBytes(lSData, mktId + ".Idxpf.txt");
 						}
 					}
-					if (FData.ContainsKey(str5 + "SMV") && FData[str5 + "SMV"])
+					if (FData.ContainsKey(mktName + "SMV") && FData[mktName + "SMV"])
 					{
-						bool flag9;
-						byte[] numArray1 = GetCompressData(
-							_curl + "/IM/" + num4 + ".smXc.txt", out flag9);
-						if (flag9 && numArray1 != null && numArray1.Length != 0)
+						bool isSmDownload;
+						byte[] smData = GetCompressData(
+							_curl + "/IM/" + mktId + ".smXc.txt", out isSmDownload);
+						if (isSmDownload && smData != null && smData.Length != 0)
 						{
-							WriteBytes(numArray1, num4 + ".sm.txt");
-							LrawData[str5 + "SMV"] = DrawData[str5 + "SMV"];
+							WriteBytes(smData, mktId + ".sm.txt");
+							LrawData[mktName + "SMV"] = DrawData[mktName + "SMV"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 60);
 					}
-					if (FData.ContainsKey(str5 + "EOD") && FData[str5 + "EOD"])
+					if (FData.ContainsKey(mktName + "EOD") && FData[mktName + "EOD"])
 					{
-						bool flag10;
+						bool isEodDownload;
 						byte[] eodData = GetCompressData(
-							_curl + "/" + num4 + "/EOD/" + num4 + ".eodXc.txt", out flag10);
-						if (flag10 && eodData != null && eodData.Length != 0)
+							_curl + "/" + mktId + "/EOD/" + mktId + ".eodXc.txt", out isEodDownload);
+						if (isEodDownload && eodData != null && eodData.Length != 0)
 						{
-							WriteBytes(eodData, num4 + ".EOD.txt");
+							WriteBytes(eodData, mktId + ".EOD.txt");
 						}
 						if (j == 0)
 						{
 							EventManager.Invoke("SPLASHPERCENTAGE", 68);
 						}
-						bool flag11;
+						bool isEodOptionsDownload;
 						byte[] odData = GetCompressData(
-							_curl + "/" + num4 + "/EOD/" + num4 + ".eodoptionsXc.txt", out flag11);
-						if (flag11 && odData != null && odData.Length != 0)
+							_curl + "/" + mktId + "/EOD/" + mktId + ".eodoptionsXc.txt", out isEodOptionsDownload);
+						if (isEodOptionsDownload && odData != null && odData.Length != 0)
 						{
-							WriteBytes(odData, num4 + ".EODOptions.txt");
+							WriteBytes(odData, mktId + ".EODOptions.txt");
 						}
-						if (flag10 && eodData != null && eodData.Length != 0)
+						if (isEodDownload && eodData != null && eodData.Length != 0)
 						{
-							LrawData[str5 + "EOD"] = DrawData[str5 + "EOD"];
+							LrawData[mktName + "EOD"] = DrawData[mktName + "EOD"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 75);
 					}
-					if (FData.ContainsKey(str5 + "IDXTKNS") && FData[str5 + "IDXTKNS"])
+					if (FData.ContainsKey(mktName + "IDXTKNS") && FData[mktName + "IDXTKNS"])
 					{
 						bool isDownload2;
-						string idxTknsData = GetData(_curl + "/" + num4 + "/" + num4 + ".IDXTKNLST.txt", out isDownload2);
+						string idxTknsData = GetData(_curl + "/" + mktId + "/" + mktId + ".IDXTKNLST.txt", out isDownload2);
 						if (isDownload2 && !string.IsNullOrEmpty(idxTknsData))
 						{
-							WriteData(idxTknsData, num4 + ".Idxtknlst.txt", false);
-							LrawData[str5 + "IDXTKNS"] = DrawData[str5 + "IDXTKNS"];
+							WriteData(idxTknsData, mktId + ".Idxtknlst.txt", false);
+							LrawData[mktName + "IDXTKNS"] = DrawData[mktName + "IDXTKNS"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 77);
 					}
-					if (FData.ContainsKey(str5 + "IPO") && FData[str5 + "IPO"])
+					if (FData.ContainsKey(mktName + "IPO") && FData[mktName + "IPO"])
 					{
-						num2 = LrawData[str5 + "IPO"];
-						string str10 = num2.ToString();
-						bool flag12;
+						localVersion = LrawData[mktName + "IPO"];
+						string ipoVersion = localVersion.ToString();
+						bool isIpoDownload;
 						byte[] iPOData = GetCompressData(
-							_curl + "/DataService/imservice.aspx?cmd=ipoc&m=" + num4 + "&v=" + str10, out flag12);
-						if (flag12 && iPOData != null && (iPOData.Length != 0 && DownloadIpo(num4, iPOData, FPath)))
+							_curl + "/DataService/imservice.aspx?cmd=ipoc&m=" + mktId + "&v=" + ipoVersion, out isIpoDownload);
+						if (isIpoDownload && iPOData != null && (iPOData.Length != 0 && DownloadIpo(mktId, iPOData, FPath)))
 						{
-							LrawData[str5 + "IPO"] = DrawData[str5 + "IPO"];
+							LrawData[mktName + "IPO"] = DrawData[mktName + "IPO"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 78);
 					}
-					if (FData.ContainsKey(str5 + "BB") && FData[str5 + "BB"])
+					if (FData.ContainsKey(mktName + "BB") && FData[mktName + "BB"])
 					{
-						bool flag13;
+						bool isBbDownload;
 						byte[] bBData = GetCompressData(
-							_curl + "/" + num4 + "/" + num4 + ".bbXc.txt", out flag13);
-						if (flag13 && bBData != null && bBData.Length != 0)
+							_curl + "/" + mktId + "/" + mktId + ".bbXc.txt", out isBbDownload);
+						if (isBbDownload && bBData != null && bBData.Length != 0)
 						{
-							WriteBytes(bBData, num4 + ".bb.txt");
-							LrawData[str5 + "BB"] = DrawData[str5 + "BB"];
+							WriteBytes(bBData, mktId + ".bb.txt");
+							LrawData[mktName + "BB"] = DrawData[mktName + "BB"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 79);
 					}
-					if (FData.ContainsKey(str5 + "IDXWt") && FData[str5 + "IDXWt"])
+					if (FData.ContainsKey(mktName + "IDXWt") && FData[mktName + "IDXWt"])
 					{
-						bool flag14;
+						bool isIwDownload;
 						byte[] iWData = GetCompressData(
-							_curl + "/" + num4 + "/" + num4 + ".iw.txt", out flag14);
-						if (flag14 && iWData != null && iWData.Length != 0)
+							_curl + "/" + mktId + "/" + mktId + ".iw.txt", out isIwDownload);
+						if (isIwDownload && iWData != null && iWData.Length != 0)
 						{
-							WriteBytes(iWData, num4 + ".iw.txt");
-							LrawData[str5 + "IDXWt"] = DrawData[str5 + "IDXWt"];
+							WriteBytes(iWData, mktId + ".iw.txt");
+							LrawData[mktName + "IDXWt"] = DrawData[mktName + "IDXWt"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 80);
 					}
-					if (FData.ContainsKey(str5 + "EPS") && FData[str5 + "EPS"])
+					if (FData.ContainsKey(mktName + "EPS") && FData[mktName + "EPS"])
 					{
-						bool flag15;
+						bool isEpsDownload;
 						byte[] ePSData = GetCompressData(
-							_curl + "/" + num4 + "/" + num4 + ".EPSListCmp.txt", out flag15);
-						if (flag15 && ePSData != null && ePSData.Length != 0)
+							_curl + "/" + mktId + "/" + mktId + ".EPSListCmp.txt", out isEpsDownload);
+						if (isEpsDownload && ePSData != null && ePSData.Length != 0)
 						{
-							WriteBytes(ePSData, num4 + ".EPSList.txt");
-							LrawData[str5 + "EPS"] = DrawData[str5 + "EPS"];
+							WriteBytes(ePSData, mktId + ".EPSList.txt");
+							LrawData[mktName + "EPS"] = DrawData[mktName + "EPS"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 84);
 					}
-					if (FData != null && (FData.ContainsKey(str5 + "SCRIPMAP") && FData[str5 + "SCRIPMAP"]))
+					if (FData != null && (FData.ContainsKey(mktName + "SCRIPMAP") && FData[mktName + "SCRIPMAP"]))
 					{
-						bool flag16;
+						bool isScripMapDownload;
 						byte[] scripMapData = GetCompressData(
-							_curl + "/" + num4 + "/" + num4 + ".ScripMapXc.txt", out flag16);
-						if (flag16 && scripMapData != null && scripMapData.Length != 0)
+							_curl + "/" + mktId + "/" + mktId + ".ScripMapXc.txt", out isScripMapDownload);
+						if (isScripMapDownload && scripMapData != null && scripMapData.Length != 0)
 						{
-							string scripMapLocalPath = "Syms\\" + num4 + ".ScripMap.dat";
+							string scripMapLocalPath = "Syms\\" + mktId + ".ScripMap.dat";
 							WriteBytes(scripMapData, scripMapLocalPath);
-							LrawData[str5 + "SCRIPMAP"] = DrawData[str5 + "SCRIPMAP"];
+							LrawData[mktName + "SCRIPMAP"] = DrawData[mktName + "SCRIPMAP"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 89);
 					}
-					if (FData.ContainsKey(str5 + "RSWK") && FData[str5 + "RSWK"])
+					if (FData.ContainsKey(mktName + "RSWK") && FData[mktName + "RSWK"])
 					{
-						bool flag17;
-						byte[] numArray2 = GetCompressData(
-							_curl + "/" + num4 + "/" + num4 + ".WkRSLevelXc.txt", out flag17);
-						if (flag17 && numArray2 != null && numArray2.Length != 0)
+						bool isWkRsDownload;
+						byte[] wkRsData = GetCompressData(
+							_curl + "/" + mktId + "/" + mktId + ".WkRSLevelXc.txt", out isWkRsDownload);
+						if (isWkRsDownload && wkRsData != null && wkRsData.Length != 0)
 						{
-							WriteBytes(numArray2, num4 + ".WkRSLevel.txt");
-							LrawData[str5 + "RSWK"] = DrawData[str5 + "RSWK"];
+							WriteBytes(wkRsData, mktId + ".WkRSLevel.txt");
+							LrawData[mktName + "RSWK"] = DrawData[mktName + "RSWK"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 92);
 					}
-					if (FData.ContainsKey(str5 + "RSMN") && FData[str5 + "RSMN"])
+					if (FData.ContainsKey(mktName + "RSMN") && FData[mktName + "RSMN"])
 					{
-						bool flag18;
-						byte[] numArray3 = GetCompressData(
-							_curl + "/" + num4 + "/" + num4 + ".MnRSLevelXc.txt", out flag18);
-						if (flag18 && numArray3 != null && numArray3.Length != 0)
+						bool isMnRsDownload;
+						byte[] mnRsData = GetCompressData(
+							_curl + "/" + mktId + "/" + mktId + ".MnRSLevelXc.txt", out isMnRsDownload);
+						if (isMnRsDownload && mnRsData != null && mnRsData.Length != 0)
 						{
-							WriteBytes(numArray3, num4 + ".MnRSLevel.txt");
-							LrawData[str5 + "RSMN"] = DrawData[str5 + "RSMN"];
+							WriteBytes(mnRsData, mktId + ".MnRSLevel.txt");
+							LrawData[mktName + "RSMN"] = DrawData[mktName + "RSMN"];
 						}
 					}
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 94);
 					}
-					DownloadIpOperf(num4);
+					DownloadIpOperf(mktId);
 					if (j == 0)
 					{
 						EventManager.Invoke("SPLASHPERCENTAGE", 95);
@@ -1558,27 +1558,27 @@ namespace Prog
 		private static void DownloadDuk()
 		{
 			bool isLoad;
-			byte[] flag = GetCompressData(_curl + "/Commonservices/DUKMsgXc.txt", out isLoad);
-			if (isLoad && flag != null && flag.Length != 0)
+			byte[] dukData = GetCompressData(_curl + "/Commonservices/DUKMsgXc.txt", out isLoad);
+			if (isLoad && dukData != null && dukData.Length != 0)
 			{
-				WriteBytes(flag, "DUKMsgXc.txt");
+				WriteBytes(dukData, "DUKMsgXc.txt");
 			}
 		}
 
 		private static void DownloadMm()
 		{
-			bool flag;
-			byte[] numArray = GetCompressData(Burl + "/IM/BPXc.txt", out flag);
-			if (flag && numArray != null && numArray.Length != 0)
+			bool isDownload;
+			byte[] bpData = GetCompressData(Burl + "/IM/BPXc.txt", out isDownload);
+			if (isDownload && bpData != null && bpData.Length != 0)
 			{
-				WriteBytes(numArray, "BP.txt");
+				WriteBytes(bpData, "BP.txt");
 			}
 		}
 
 		private static bool DownloadIpo(int mid, byte[] data, string path)
 		{
-			string str = path + mid + ".IPOURL.txt";
-			if (!File.Exists(str))
+			string fileName = path + mid + ".IPOURL.txt";
+			if (!File.Exists(fileName))
 			{
 				WriteBytes(data, mid + ".IPOURL.txt");
 				return true;
@@ -1586,8 +1586,8 @@ namespace Prog
 			var ipoDic = new Dictionary<string, IPOData>();
 			try
 			{
-				byte[] array = File.ReadAllBytes(str);
-				string source = Compression.Decompress(array);
+				byte[] fileData = File.ReadAllBytes(fileName);
+				string source = Compression.Decompress(fileData);
 				if (string.IsNullOrEmpty(source))
 				{
 					return false;
@@ -1624,12 +1624,12 @@ namespace Prog
 			}
 			try
 			{
-				string str3 = Compression.Decompress(data);
-				if (ipoDic.Count <= 0 || string.IsNullOrEmpty(str3))
+				string updates = Compression.Decompress(data);
+				if (ipoDic.Count <= 0 || string.IsNullOrEmpty(updates))
 				{
 					return false;
 				}
-				using (var stringReader = new StringReader(str3))
+				using (var stringReader = new StringReader(updates))
 				{
 					string value;
 					while ((value = stringReader.ReadLine()) != null)
@@ -1696,10 +1696,10 @@ namespace Prog
 
 		private static void DownloadIpOperf(int mid)
 		{
-			bool flag;
+			bool isDownload;
 			byte[] ipOperfData = GetCompressData(
-				_curl + "/" + mid + "/" + mid + ".IPOPerfXc.txt", out flag);
-			if (flag && ipOperfData != null && ipOperfData.Length != 0)
+				_curl + "/" + mid + "/" + mid + ".IPOPerfXc.txt", out isDownload);
+			if (isDownload && ipOperfData != null && ipOperfData.Length != 0)
 			{
 				WriteBytes(ipOperfData, mid + ".IPO.txt");
 			}
@@ -1707,20 +1707,20 @@ namespace Prog
 
 		private static void DownloadFii()
 		{
-			bool flag;
-			byte[] flag1 = GetCompressData(_curl + "/Commonservices/fII/fIIXc.txt", out flag);
-			if (flag && flag1 != null && flag1.Length != 0)
+			bool isFiiDownload;
+			byte[] fiiData = GetCompressData(_curl + "/Commonservices/fII/fIIXc.txt", out isFiiDownload);
+			if (isFiiDownload && fiiData != null && fiiData.Length != 0)
 			{
-				WriteBytes(flag1, "FII.txt");
+				WriteBytes(fiiData, "FII.txt");
 			}
-			bool flag2;
-			byte[] fIIdata = GetCompressData(_curl + "/Commonservices/DII/DIIXc.txt", out flag2);
-			if (flag2 && fIIdata != null && fIIdata.Length != 0)
+			bool isDiiDownload;
+			byte[] diiData = GetCompressData(_curl + "/Commonservices/DII/DIIXc.txt", out isDiiDownload);
+			if (isDiiDownload && diiData != null && diiData.Length != 0)
 			{
-				WriteBytes(fIIdata, "DII.txt");
-				FlashDii(fIIdata);
+				WriteBytes(diiData, "DII.txt");
+				FlashDii(diiData);
 			}
-			NewFlash(flag1);
+			NewFlash(fiiData);
 		}
 
 		private static void DownloadEodVal()
@@ -1739,10 +1739,10 @@ namespace Prog
 			DwdWorldIndices();
 			_newflash = _newflash + "||\r\n";
 			KeyRatesVal();
-			byte[] numArray = Compression.Compress(_newflash);
-			if (numArray != null)
+			byte[] flashData = Compression.Compress(_newflash);
+			if (flashData != null)
 			{
-				WriteBytes(numArray, "FlashData.txt");
+				WriteBytes(flashData, "FlashData.txt");
 			}
 		}
 
@@ -1754,10 +1754,10 @@ namespace Prog
 			DwdWorldIndices();
 			_newflash = _newflash + "||\r\n";
 			KeyRatesVal();
-			byte[] numArray = Compression.Compress(_newflash);
-			if (numArray != null)
+			byte[] flashData = Compression.Compress(_newflash);
+			if (flashData != null)
 			{
-				WriteBytes(numArray, "FlashData.txt");
+				WriteBytes(flashData, "FlashData.txt");
 			}
 		}
 
@@ -1860,12 +1860,12 @@ namespace Prog
 		{
 			try
 			{
-				string foobar = Compression.Decompress(diIdata);
-				if (string.IsNullOrEmpty(foobar))
+				string source = Compression.Decompress(diIdata);
+				if (string.IsNullOrEmpty(source))
 				{
 					return;
 				}
-				string[] lineArry = foobar.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+				string[] lineArry = source.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 				if (lineArry.Length < 2)
 				{
 					return;
@@ -1917,8 +1917,8 @@ namespace Prog
 			{
 				return;
 			}
-			string str = Compression.Decompress(data);
-			if (string.IsNullOrEmpty(str))
+			string source = Compression.Decompress(data);
+			if (string.IsNullOrEmpty(source))
 			{
 				return;
 			}
@@ -1926,7 +1926,7 @@ namespace Prog
 			{
 				string[] separator1 = new string[] { "\r\n" };
 				string[] lineArry =
-					str.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
+					source.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
 				if (lineArry.Length < 1)
 				{
 					return;
@@ -1966,70 +1966,70 @@ namespace Prog
 
 		private static void DownloadTpf()
 		{
-			bool flag;
-			byte[] numArray = GetCompressData(_curl + "/Commonservices/newssource.txt", out flag);
-			if (flag && numArray != null && numArray.Length != 0)
+			bool isDownload;
+			byte[] newsSourceData = GetCompressData(_curl + "/Commonservices/newssource.txt", out isDownload);
+			if (isDownload && newsSourceData != null && newsSourceData.Length != 0)
 			{
-				WriteBytes(numArray, "NewsSource.txt");
+				WriteBytes(newsSourceData, "NewsSource.txt");
 			}
 		}
 
 		private static string CheckIndices(string key, int mid, string fname)
 		{
-			string str = "";
+			string data = "";
 			if (FData == null || DrawData == null || LrawData == null)
 			{
-				return str;
+				return data;
 			}
 			string fileName = _curl + "/" + mid + "/" + fname;
 			string oldFileName = SPath + mid + ".Idx.dat";
 			if (FData.ContainsKey(key) && FData[key] || !File.Exists(oldFileName))
 			{
 				bool isLoad;
-				str = GetData(fileName, out isLoad);
+				data = GetData(fileName, out isLoad);
 				if (isLoad)
 				{
 					LrawData[key] = DrawData[key];
 				}
 			}
-			return str;
+			return data;
 		}
 
 		private static string CheckSymbolInfo(string key, string fileurl, bool storeVer)
 		{
-			string str = "";
+			string data = "";
 			if (FData == null || DrawData == null || LrawData == null)
 			{
-				return str;
+				return data;
 			}
 			if (FData.ContainsKey(key) && FData[key])
 			{
 				if (!LrawData.ContainsKey(key))
 				{
-					return str;
+					return data;
 				}
-				bool flag;
+				bool isDownload;
 				if (LrawData[key] > 0)
 				{
-					string str1 = LrawData[key].ToString();
+					string version = LrawData[key].ToString();
 					
-					string fileName = _curl + "/DataService/bmserviceMx.aspx?" + fileurl + str1;
+					string fileName = _curl + "/DataService/bmserviceMx.aspx?" + fileurl + version;
 					Logs.Instance.Debug("/DataService/bmserviceMx.aspx?" + fileName);
-					str = GetData(fileName, out flag);
+					data = GetData(fileName, out isDownload);
 					
 				}
 				else
 				{
-					flag = true;
+					isDownload = true;
 				}
-				if (storeVer & flag)
+				if (storeVer & isDownload)
 				{
 					LrawData[key] = DrawData[key];
 					var newKey = key + "_" + _omsKeyMaster.ToUpper();
 					LrawData[newKey] = DrawData[key];
 				}
 			}
-			return str;
+			return data;
 		}
 
 		private static DateTime GetTime(string sdate)
@@ -2281,12 +2281,12 @@ namespace Prog
 									buffer.Append(arrinfo[4].Trim() + ",");
 									buffer.Append(arrinfo[8].Trim() + ",");
 									buffer.Append(arrinfo[9].Trim() + ",");
-									string str = arrinfo[10].Trim();
-									if (str == "XX")
+									string optionType = arrinfo[10].Trim();
+									if (optionType == "XX")
 									{
-										str = "FUT";
+										optionType = "FUT";
 									}
-									buffer.Append(str + ",");
+									buffer.Append(optionType + ",");
                                     buffer.Append(arrinfo[11].Trim() + "\r\n");
 									continue;
 								}
@@ -2323,30 +2323,30 @@ namespace Prog
 
 		public static string ReadBytes(string fname)
 		{
-			string str;
+			string firstSection;
 			try
 			{
 				if (!File.Exists(FPath + fname))
 				{
 					return "";
 				}
-                string[] strArray = Valrivia.Pack.Compression.DecompressEx(File.ReadAllBytes(FPath + fname)).Split(new string[]
+                string[] sections = Valrivia.Pack.Compression.DecompressEx(File.ReadAllBytes(FPath + fname)).Split(new string[]
                 {
                     "||",
                     "\r\n"
                 }, StringSplitOptions.RemoveEmptyEntries);
-				if (strArray.Length < 2)
+				if (sections.Length < 2)
 				{
 					return "";
 				}
-				str = strArray[0];
+				firstSection = sections[0];
 			}
 			catch (Exception ex)
 			{
 				Logs.Write(ex);
 				return "";
 			}
-			return str;
+			return firstSection;
 		}
 	}
 }
