@@ -907,66 +907,66 @@ namespace Prog
         /// <returns></returns>
         private bool ValidateText()
         {
-            // Every checked criterion needs both bounds. With nothing checked, flag stays false
+            // Every checked criterion needs both bounds. With nothing checked, isValid stays false
             // and the message is shown. Bounds are not checked as numbers, so btnScan_Click reads
             // unparseable text as 0.
-            bool flag = false;
+            bool isValid = false;
 
             if (chkR1.Checked && chkR2.Checked && chkR3.Checked)
             {
                 if (txtFrom1.Text.Trim() != "" && txtTo1.Text.Trim() != "" && txtFrom2.Text.Trim() != "" && txtTo2.Text.Trim() != "" && txtFrom3.Text.Trim() != "" && txtTo3.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
             else if (chkR1.Checked && chkR2.Checked)
             {
                 if (txtFrom1.Text.Trim() != "" && txtTo1.Text.Trim() != "" && txtFrom2.Text.Trim() != "" && txtTo2.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
             else if (chkR2.Checked && chkR3.Checked)
             {
                 if (txtFrom2.Text.Trim() != "" && txtTo2.Text.Trim() != "" && txtFrom3.Text.Trim() != "" && txtTo3.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
             else if (chkR1.Checked && chkR3.Checked)
             {
                 if (txtFrom1.Text.Trim() != "" && txtTo1.Text.Trim() != "" && txtFrom3.Text.Trim() != "" && txtTo3.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
             else if (chkR1.Checked)
             {
                 if (txtFrom1.Text.Trim() != "" && txtTo1.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
             else if (chkR2.Checked)
             {
                 if (txtFrom2.Text.Trim() != "" && txtTo2.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
             else if (chkR3.Checked)
             {
                 if (txtFrom3.Text.Trim() != "" && txtTo3.Text.Trim() != "")
-                    flag = true;
+                    isValid = true;
                 else
-                    flag = false;
+                    isValid = false;
             }
 
-            if (!flag)
+            if (!isValid)
             {
                 ConfirmBox.Show(Strings.Strings.Get("MSG_ENTERVALUE"));
             }
-            return flag;
+            return isValid;
         }
 
         #endregion
