@@ -177,58 +177,58 @@ namespace Prog
         int SortDerivative(int x, int y)
         {
             if (string.IsNullOrEmpty(_fieldId)) return 0;
-            double z, w;
-            z = w = 0;
-            string str1 = "", str2 = "";
+            double xValue, yValue;
+            xValue = yValue = 0;
+            string xText = "", yText = "";
             switch (_fieldId)
             { 
                 case "UNDERSYMBOLPRICE":
-                     z = _optPrem[x].Underprice;
-                     w = _optPrem[y].Underprice;
+                     xValue = _optPrem[x].Underprice;
+                     yValue = _optPrem[y].Underprice;
                      break;
                 case "StrikePrice":
                      // Strike is stored as text, so it is parsed back here to compare numerically.
                      // For example, "17500" becomes 17500, which sorts below "9000" as a number,
                      // not above it as a string.
-                     z = float.Parse (_optPrem[x].Strike);
-                     w = float.Parse (_optPrem[y].Strike);
+                     xValue = float.Parse (_optPrem[x].Strike);
+                     yValue = float.Parse (_optPrem[y].Strike);
                      break;
                 case "OPTPRICE":
-                     z = _optPrem[x].Optprice;
-                     w = _optPrem[y].Optprice;
+                     xValue = _optPrem[x].Optprice;
+                     yValue = _optPrem[y].Optprice;
                      break;
                 case "OPTPREMIUM":
-                     z = _optPrem[x].Premium;
-                     w = _optPrem[y].Premium;
+                     xValue = _optPrem[x].Premium;
+                     yValue = _optPrem[y].Premium;
                      break;
                 case "SYMBOL_TOTVOL":
-                     z = _optPrem[x].Volume;
-                     w = _optPrem[y].Volume;
+                     xValue = _optPrem[x].Volume;
+                     yValue = _optPrem[y].Volume;
                      break;
                 case "OPTIONTYPE":
                 case "Ticker":
-                     str1 = ""; str2 = "";
+                     xText = ""; yText = "";
                      switch (_fieldId)
                      {
                          case "Ticker": 
-                             str1 = Symbols.Symbols.Ticker(x);
-                             str2 = Symbols.Symbols.Ticker(y);
+                             xText = Symbols.Symbols.Ticker(x);
+                             yText = Symbols.Symbols.Ticker(y);
                              break;
                          case "OPTIONTYPE":
-                             str1 = Symbols.Symbols.OPType(x);
-                             str2 = Symbols.Symbols.OPType(y);
+                             xText = Symbols.Symbols.OPType(x);
+                             yText = Symbols.Symbols.OPType(y);
                              break;
                      }
                      // A positive _sortOrder means descending, which is done by swapping the
                      // operands.
                      if (_sortOrder > 0) 
-                         return string.Compare(str2, str1, StringComparison.Ordinal);
-                     else return string.Compare(str1, str2, StringComparison.Ordinal);
+                         return string.Compare(yText, xText, StringComparison.Ordinal);
+                     else return string.Compare(xText, yText, StringComparison.Ordinal);
             }
             // Numeric columns follow the same rule: positive means descending.
             if (_sortOrder > 0)
-                return w.CompareTo(z);
-            else return z.CompareTo(w);
+                return yValue.CompareTo(xValue);
+            else return xValue.CompareTo(yValue);
         }
 
         void tbl1_RowSelectionChanged(int rowIndex)
