@@ -730,9 +730,9 @@ namespace Prog
             double s1, s2;
             if (_sc == "Name")
             {
-                string str1 = Symbol.Value(x, _sc);
-                string str2 = Symbol.Value(y, _sc);
-                return _so == 1 ? str2.CompareTo(str1) : str1.CompareTo(str2);
+                string xName = Symbol.Value(x, _sc);
+                string yName = Symbol.Value(y, _sc);
+                return _so == 1 ? yName.CompareTo(xName) : xName.CompareTo(yName);
             }
             switch (_sc)
             {
