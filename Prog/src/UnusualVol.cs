@@ -524,9 +524,9 @@ namespace Prog
 
 			if (e.ID == "SYMBOL_TOTVOL")
 			{
-				long num;
-				long.TryParse(value, out num);
-				value = num.ToString("N0");
+				long volume;
+				long.TryParse(value, out volume);
+				value = volume.ToString("N0");
 			}
 			if (e.ID.StartsWith("SYMBOL_CHANGE"))
 			{
