@@ -101,14 +101,14 @@ namespace Prog.WorkSpaces
         {
             // Nine comma-separated tokens in panel order. A missing or unparsable entry gives
             // token 0, so "101,202" fills charts 1 and 2 and leaves the other seven at 0.
-            var strArray = Core.Store.Get("MultiChartToks").Split(new string[] { "," }, StringSplitOptions.None);
+            var savedToks = Core.Store.Get("MultiChartToks").Split(new string[] { "," }, StringSplitOptions.None);
             // Runs 0 to 8 so that every slot of _painttoks and every chart panel gets a chart.
             for (var i = 0; i <= 8; i++)
             {
                 var result = 0;
-                if (strArray.Length > i)
+                if (savedToks.Length > i)
                 {
-                    int.TryParse(strArray[i], out result);
+                    int.TryParse(savedToks[i], out result);
                 }
                 this._painttoks[i] = new FrmCTXChart("MultiCharts", result, 0, 0, ChartingStyle.MultiChart) {
                     Dock = DockStyle.Fill
