@@ -22,7 +22,7 @@ namespace Prog
     {
         private static List<PortfolioData> pdata;
         private int count;
-        private PortfolioData obj;
+        private PortfolioData rowData;
         private Table tbl;
         private TableManager tm;
         private IContainer components;
@@ -130,45 +130,45 @@ namespace Prog
         private void tbl_Paintcell(PaintCellArgs e)
         {
             if (e.Row < 0 || pdata == null || pdata.Count <= 0) return;
-            // obj is reused for each painted cell and holds only the current row.
-            obj = pdata[e.Row];
+            // rowData is reused for each painted cell and holds only the current row.
+            rowData = pdata[e.Row];
 
-            if (obj == null)
+            if (rowData == null)
                 return;
 
             double ltp = 0;
             double totalPrice = 0;
             switch (e.ID)
             {
-                case "SYMBOLNAME": e.CellValue = Symbols.Symbols.Ticker(obj.token); break;
-                case "SYMBOL_TPRICE": e.CellValue = Data.Symbol.Value(obj.token, e.ID); break;
+                case "SYMBOLNAME": e.CellValue = Symbols.Symbols.Ticker(rowData.token); break;
+                case "SYMBOL_TPRICE": e.CellValue = Data.Symbol.Value(rowData.token, e.ID); break;
                 case "SYMBOL_CHANGE": 
-                    var change = Data.Symbol.Value(obj.token, e.ID);
+                    var change = Data.Symbol.Value(rowData.token, e.ID);
                     PaintValue(e, change); e.CellValue = change; 
                     break;
                 case "SYMBOL_CHANGEPC": 
-                    var changepc = Data.Symbol.Value(obj.token, e.ID);
+                    var changepc = Data.Symbol.Value(rowData.token, e.ID);
                     PaintValue(e, changepc); e.CellValue = changepc; 
                     break;
-                case "HOLDINGQTY": e.CellValue = obj.holdingqty + ""; break;
-                case "AVGCOSTPRICE": e.CellValue = obj.Avgcostprice.ToString("N2"); break;
+                case "HOLDINGQTY": e.CellValue = rowData.holdingqty + ""; break;
+                case "AVGCOSTPRICE": e.CellValue = rowData.Avgcostprice.ToString("N2"); break;
                 // Worked example: 100 shares at 50.00 cost 5,000.00; at a last price of 55 the
                 // market value is 5,500.00, the gain 500.00 and 10.00%.
-                case "COSTVALUE": e.CellValue = (obj.holdingqty * obj.Avgcostprice).ToString("N2"); break;
+                case "COSTVALUE": e.CellValue = (rowData.holdingqty * rowData.Avgcostprice).ToString("N2"); break;
                 case "MARKETVAL":
                     // If the price text does not parse, ltp is 0 and the market value shows 0.00.
-                    double.TryParse(Data.Symbol.Value(obj.token, "SYMBOL_TPRICE"), out ltp);
-                    e.CellValue = (obj.holdingqty * ltp).ToString("N2");
+                    double.TryParse(Data.Symbol.Value(rowData.token, "SYMBOL_TPRICE"), out ltp);
+                    e.CellValue = (rowData.holdingqty * ltp).ToString("N2");
                     break;
                 case "GAINLOSS":
-                    double.TryParse(Data.Symbol.Value(obj.token, "SYMBOL_TPRICE"), out ltp);
-                    totalPrice = obj.holdingqty * obj.Avgcostprice;
-                    string gainloss = ((obj.holdingqty * ltp) - totalPrice).ToString("N2");
+                    double.TryParse(Data.Symbol.Value(rowData.token, "SYMBOL_TPRICE"), out ltp);
+                    totalPrice = rowData.holdingqty * rowData.Avgcostprice;
+                    string gainloss = ((rowData.holdingqty * ltp) - totalPrice).ToString("N2");
                     PaintValue(e, gainloss); e.CellValue = gainloss; break;
                 case "GAINLOSS%":
-                    double.TryParse(Data.Symbol.Value(obj.token, "SYMBOL_TPRICE"), out ltp);
-                    totalPrice = obj.holdingqty * obj.Avgcostprice;
-                    string gainlosspc = ((((obj.holdingqty * ltp) - totalPrice) / totalPrice) * 100).ToString("N2") + "%";
+                    double.TryParse(Data.Symbol.Value(rowData.token, "SYMBOL_TPRICE"), out ltp);
+                    totalPrice = rowData.holdingqty * rowData.Avgcostprice;
+                    string gainlosspc = ((((rowData.holdingqty * ltp) - totalPrice) / totalPrice) * 100).ToString("N2") + "%";
                     PaintValue(e, gainlosspc);e.CellValue = gainlosspc;
                     break;
             }
