@@ -33,7 +33,7 @@ namespace Prog
                 xprice = xpri;
                 sprice = spri;
                 irate = ir;
-                time2 = (double)time;
+                time2 = time;
                 // Days are converted to years, e.g. 30 days gives 30 / 365.25 = 0.0821.
                 time2 = time2 / 365.25;
                 div = d;
