@@ -859,9 +859,7 @@ namespace Prog
                     {
                         // Parse and get the response Token.
                         string content = await response.Content.ReadAsStringAsync();
-                        string responseData = JsonConvert.DeserializeObject<string>(content);
-
-                        responseToken = responseData;
+                        responseToken = JsonConvert.DeserializeObject<string>(content);
                         Logs.Debug($"Vendor Token API Request: {apiAuthenicateUrl}");
                         Logs.Trace("Vendor Token Response received");
                     }
@@ -889,8 +887,7 @@ namespace Prog
 					try
 					{
 						var task = httpClient.GetAsync("https://" + domain, source.Token);
-                        bool response = task.Result.IsSuccessStatusCode;
-						return response;
+						return task.Result.IsSuccessStatusCode;
 					}
 					catch (OperationCanceledException)
 					{
@@ -2311,9 +2308,7 @@ namespace Prog
 					}
 				}
 				string targetFileName = LoginManager.AllUsersPath + "\\Data\\NewlyUpdatedScrips.txt";
-				byte[] target = Compression.Compress(buffer.ToString());
-				
-				File.WriteAllBytes(targetFileName, target);
+				File.WriteAllBytes(targetFileName, Compression.Compress(buffer.ToString()));
 			}
 			catch (Exception ex)
 			{
