@@ -373,8 +373,7 @@ namespace Prog
             // average gives 0 instead of a division by zero.
             if (volume == 0 || volAvg == 0) return 0;
 
-            double res = ((volume - volAvg) / volAvg) * 100;
-            return res;
+            return ((volume - volAvg) / volAvg) * 100;
         }
 
         private int GetAvgDailyVolume(int token)
