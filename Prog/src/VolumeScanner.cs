@@ -619,9 +619,7 @@ namespace Prog
             var response = await _httpClient.PostAsync(url, null);
             response.EnsureSuccessStatusCode();
 
-            var responseResult = await response.Content.ReadAsStringAsync();
-
-            return responseResult;
+            return await response.Content.ReadAsStringAsync();
         }
         #endregion
 
