@@ -443,7 +443,7 @@ namespace Prog
                         cellValue = Symbols.Symbols.Ticker(_scid.Token);
                         if (_scid.IsSymbol) break;
                         cellValue = _scid.Symbol;
-                        if (Themes.CurrentThemeId() == 1)
+                        if (Themes.CurrentThemeId() == ThemeId.Light)
                         {
                             e.TextColor = Color.Blue;
                             break;
@@ -484,7 +484,7 @@ namespace Prog
                         cellValue = _scid.Volume;
                         if (_cMenuInd.isunusual(_scid.Token))
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.Blue;
                             }
@@ -537,7 +537,7 @@ namespace Prog
                                  e.TextColor = Core.Table.TableDefaults.ChangeUpColor;
                          if (_scid.IsSymbol) break;
                          cellValue = LiveScannerData.GetW52High(_scid.Symbol);
-                         if (Themes.CurrentThemeId() == 1)
+                         if (Themes.CurrentThemeId() == ThemeId.Light)
                          {
                              e.TextColor = Color.Blue;
                              break;
@@ -551,7 +551,7 @@ namespace Prog
                                  e.TextColor = Core.Table.TableDefaults.ChangeDownColor;
                          if (_scid.IsSymbol) break;
                          cellValue = LiveScannerData.GetW52Low(_scid.Symbol);
-                         if (Themes.CurrentThemeId() == 1)
+                         if (Themes.CurrentThemeId() == ThemeId.Light)
                          {
                              e.TextColor = Color.Blue;
                              break;
@@ -565,7 +565,7 @@ namespace Prog
                                  e.TextColor = Core.Table.TableDefaults.ChangeUpColor;
                          if (_scid.IsSymbol) break;
                          cellValue = LiveScannerData.GetW52High(_scid.Symbol);
-                         if (Themes.CurrentThemeId() == 1)
+                         if (Themes.CurrentThemeId() == ThemeId.Light)
                          {
                              e.TextColor = Color.Blue;
                              break;
@@ -579,7 +579,7 @@ namespace Prog
                                  e.TextColor = Core.Table.TableDefaults.ChangeDownColor;
                                  if (_scid.IsSymbol) break;
                                  cellValue = LiveScannerData.GetW52Low(_scid.Symbol);
-                                 if (Themes.CurrentThemeId() == 1)
+                                 if (Themes.CurrentThemeId() == ThemeId.Light)
                                  {
                                      e.TextColor = Color.Blue;
                                      break;
@@ -629,7 +629,7 @@ namespace Prog
                                {
                                    cellValue = "0";
                                }
-                                if (Themes.CurrentThemeId() == 1)
+                                if (Themes.CurrentThemeId() == ThemeId.Light)
                                 {
                                     e.TextColor = Color.Blue;
                                     break;
@@ -668,7 +668,7 @@ namespace Prog
                                     cellValue = "0";
                                 }
                                 
-                                if (Themes.CurrentThemeId() == 1)
+                                if (Themes.CurrentThemeId() == ThemeId.Light)
                                 {
                                     e.TextColor = Color.Blue;
                                     break;
@@ -706,7 +706,7 @@ namespace Prog
                                 {
                                     cellValue = "0";
                                 }
-                                if (Themes.CurrentThemeId() == 1)
+                                if (Themes.CurrentThemeId() == ThemeId.Light)
                                 {
                                     e.TextColor = Color.Blue;
                                     break;
@@ -744,7 +744,7 @@ namespace Prog
                                 {
                                     cellValue = "0";
                                 }
-                                if (Themes.CurrentThemeId() == 1)
+                                if (Themes.CurrentThemeId() == ThemeId.Light)
                                 {
                                     e.TextColor = Color.Blue;
                                     break;
@@ -765,7 +765,7 @@ namespace Prog
                 {
                     case 0:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.ForestGreen;
                             }
@@ -783,7 +783,7 @@ namespace Prog
                         }
                     case 2:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.Green;
                             }
@@ -802,7 +802,7 @@ namespace Prog
                         }
                     case 4:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.SeaGreen;
                             }
@@ -822,7 +822,7 @@ namespace Prog
                         }
                     case 6:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.DarkOliveGreen;
                             }
@@ -842,7 +842,7 @@ namespace Prog
                         }
                     case 8:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.Olive;
                             }
@@ -855,7 +855,7 @@ namespace Prog
                         }
                     case 9:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.FromArgb(100,0,0);
                             }
@@ -869,7 +869,7 @@ namespace Prog
                         }
                     case 10:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.DarkGreen;
                             }
@@ -888,7 +888,7 @@ namespace Prog
                         }
                     case 12:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.FromArgb(0, 70, 0);
                             }
@@ -901,7 +901,7 @@ namespace Prog
                         }
                     case 13:
                         {
-                            if (Themes.CurrentThemeId() == 1)
+                            if (Themes.CurrentThemeId() == ThemeId.Light)
                             {
                                 e.TextColor = Color.FromArgb(70, 0, 0);
                             }
