@@ -174,10 +174,10 @@ namespace Prog
 				mktto = MktTurnOverCalc.IndicesTurnOver(mid);
 				Thread.Sleep(1000);
 				// Theme 1 restores system colours. Any other theme uses white text on black.
-				this.lblcashtot.BackColor = Themes.CurrentThemeId() == 1 ? SystemColors.Control : Color.Black;
-				this.lblcashtot.ForeColor = Themes.CurrentThemeId() == 1 ? TableDefaults.ItemsColor : Color.White;
-				this.lblfotot.BackColor = Themes.CurrentThemeId() == 1 ? SystemColors.Control : Color.Black;
-				this.lblfotot.ForeColor = Themes.CurrentThemeId() == 1 ? TableDefaults.ItemsColor : Color.White;
+				this.lblcashtot.BackColor = Themes.CurrentThemeId() == ThemeId.Light ? SystemColors.Control : Color.Black;
+				this.lblcashtot.ForeColor = Themes.CurrentThemeId() == ThemeId.Light ? TableDefaults.ItemsColor : Color.White;
+				this.lblfotot.BackColor = Themes.CurrentThemeId() == ThemeId.Light ? SystemColors.Control : Color.Black;
+				this.lblfotot.ForeColor = Themes.CurrentThemeId() == ThemeId.Light ? TableDefaults.ItemsColor : Color.White;
 				lblfotot.Refresh();
 			}
 		}
