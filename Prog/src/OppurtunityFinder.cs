@@ -564,7 +564,7 @@ namespace Prog
                 // blue under theme 1.
                 if (_cMenuInd.isunusual(rowmod))
                 {
-                    if(Themes.CurrentThemeId() == 1)
+                    if(Themes.CurrentThemeId() == ThemeId.Light)
                       e.TextColor = Color.Blue;
                     else
                         e.TextColor = Color.FromArgb(0, 175, 240);
@@ -588,21 +588,21 @@ namespace Prog
                 // Matching is by localised caption. _cb1 is captured at the last successful scan,
                 // so the highlight follows that scan, not the current combo. It is dropped while
                 // the criterion is unchecked, because the combo is then disabled.
-                if (Themes.CurrentThemeId() == 1)
+                if (Themes.CurrentThemeId() == ThemeId.Light)
                     e.FillColor = rowmod == 0 ? Color.FromArgb(110, 210, 255) : Color.FromArgb(71, 184, 237);
                 else
                     e.FillColor = rowmod == 0 ? Color.FromArgb(2, 76, 109) : Color.FromArgb(3, 137, 196);
             }
             if (cboR2.Enabled && id == _cb2)
             {
-                if (Themes.CurrentThemeId() == 1)
+                if (Themes.CurrentThemeId() == ThemeId.Light)
                     e.FillColor = rowmod == 0 ? Color.FromArgb(110, 210, 255) : Color.FromArgb(71, 184, 237);
                 else
                     e.FillColor = rowmod == 0 ? Color.FromArgb(2, 76, 109) : Color.FromArgb(3, 137, 196);
             }
             if (cboR3.Enabled && id == _cb3)
             {
-                if (Themes.CurrentThemeId() == 1)
+                if (Themes.CurrentThemeId() == ThemeId.Light)
                     e.FillColor = rowmod == 0 ? Color.FromArgb(110, 210, 255) : Color.FromArgb(71, 184, 237);
                 else
                     e.FillColor = rowmod == 0 ? Color.FromArgb(2, 76, 109) : Color.FromArgb(3, 137, 196);
@@ -611,7 +611,7 @@ namespace Prog
             // any criterion is checked.
             if (id == _cb4)
             {
-                if (Themes.CurrentThemeId() == 1)
+                if (Themes.CurrentThemeId() == ThemeId.Light)
                     e.FillColor = rowmod == 0 ? Color.FromArgb(110, 210, 255) : Color.FromArgb(71, 184, 237);
                 else
                     e.FillColor = rowmod == 0 ? Color.FromArgb(2, 76, 109) : Color.FromArgb(3, 137, 196);
