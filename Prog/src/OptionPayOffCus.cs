@@ -148,7 +148,7 @@ namespace Prog
             l.Add(_favWatchlistLabel);
 
             // Theme 1 takes the plain arrow, and every other theme takes the dark one.
-            var strImg = Core.Table.Themes.CurrentThemeId() == 1 ? "ARROWUP" : "ARROWUPDARK";
+            var strImg = Core.Table.Themes.CurrentThemeId() == ThemeId.Light ? "ARROWUP" : "ARROWUPDARK";
 
             _favWatchlistIconButton
                 = new CToolButton(string.Empty, strImg, NullEventSource.Source, false);
