@@ -617,7 +617,7 @@ namespace Prog
                         // Tokens that isunusual reports get a volume color chosen by the current
                         // theme.
                         if (_cMenuInd.isunusual(tok))
-                            e.TextColor = Themes.CurrentThemeId() == 1 ? Color.Blue : Color.FromArgb(0, 175, 240);
+                            e.TextColor = Themes.CurrentThemeId() == ThemeId.Light ? Color.Blue : Color.FromArgb(0, 175, 240);
                     }
                     break;
             }
@@ -723,7 +723,7 @@ namespace Prog
                         val = vol.ToString("N0");
                         var tok = _suptoken.Token(row);
                         if (_cMenuInd.isunusual(tok))
-                            e.TextColor = Themes.CurrentThemeId() == 1 ? Color.Blue : Color.FromArgb(0, 175, 240);
+                            e.TextColor = Themes.CurrentThemeId() == ThemeId.Light ? Color.Blue : Color.FromArgb(0, 175, 240);
                     }
                     break;
             }
