@@ -1160,7 +1160,7 @@ namespace Prog
             // Apply resets its colours.
             if (!_isPageLoad)
             {
-                if (Themes.CurrentThemeId() == 0)
+                if (Themes.CurrentThemeId() == ThemeId.Dark)
                 {
                     btnApply.BackColor = Color.Red;
                     btnApply.ForeColor = Color.Black;
