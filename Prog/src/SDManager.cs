@@ -345,8 +345,8 @@ namespace Prog
 		{
 			try
 			{
-				bool g;
-				string data = GetData(commonurl, out g);
+				bool isDownload;
+				string data = GetData(commonurl, out isDownload);
 				if (!String.IsNullOrEmpty(data))
 				{
 					_iscom = true;
@@ -751,23 +751,23 @@ namespace Prog
 				FeatureMaster.Populate(str4);
 			}
 			WriteDataServerIpLog();
-			bool flag1;
-			byte[] brkgrpdata = GetCompressData(Burl + "/IM/brokergroup.txt", out flag1);
-			if (flag1)
+			bool isDownload;
+			byte[] brkgrpdata = GetCompressData(Burl + "/IM/brokergroup.txt", out isDownload);
+			if (isDownload)
 			{
 				WriteBytes(brkgrpdata, "BrokerGroup.txt");
 			}
-			string str7 = GetData(Burl + "/IM/HelpLinks.txt", out flag1);
-			if (flag1)
+			string helpLinks = GetData(Burl + "/IM/HelpLinks.txt", out isDownload);
+			if (isDownload)
 			{
-				WriteData(str7, "HelpLinks.txt", false);
+				WriteData(helpLinks, "HelpLinks.txt", false);
 			}
 			DownloadCommUnit();
 			if (LoginManager.IsOMSValid)
 			{
-				bool flag3;
-				byte[] data = GetCompressData(Burl + "/IM/COMXc.csv", out flag3);
-				if (flag3)
+				bool isCoDownload;
+				byte[] data = GetCompressData(Burl + "/IM/COMXc.csv", out isCoDownload);
+				if (isCoDownload)
 				{
 					COFileReadProcess(Compression.Decompress(data));
 				}
