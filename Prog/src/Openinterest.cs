@@ -415,15 +415,13 @@ namespace Prog {
 			// not painted.
 			if(_leaders != null && _leaders.Count > 0 && e.Row < _leaders.Count) {
 				int tk = _leaders[e.Row];
-				Openinterestgainersandlosers obj = _dicleaders[tk];
-				PaintValue(e, obj);
+				PaintValue(e, _dicleaders[tk]);
 			}
 		}
 		private void tblOILosers_PaintCell(PaintCellArgs e) {
 			if(_laggards != null && _laggards.Count > 0 && e.Row < _laggards.Count) {
 				int tk = _laggards[e.Row];
-				Openinterestgainersandlosers obj = _diclaggards[tk];
-				PaintValue(e, obj);
+				PaintValue(e, _diclaggards[tk]);
 			}
 		}
 
