@@ -172,33 +172,33 @@ namespace MeltaLor
                 if (holdingsList != null)
                 {
                     _onDemandHoldingssubsToken.Clear();
-                    foreach (Models.HoldingsModel obj in holdingsList)
+                    foreach (Models.HoldingsModel holding in holdingsList)
                     {
                         dr = _omsDataSet.Tables["ViewHolding"].NewRow();
-                        dr["Exchange"] = obj.exchange;
-                        dr["tradingsymbol"] = obj.tradingsymbol;
-                        dr["isin"] = obj.isin;
-                        dr["cnc_used_quantity"] = obj.cnc_used_quantity;
-                        dr["collateral_type"] = obj.collateral_quantity;
-                        dr["company_name"] = obj.company_name;
-                        dr["haircut"] = obj.haircut;
-                        dr["product"] = obj.product;
-                        dr["quantity"] = obj.quantity;
-                        int subscribeToken = Helper.GetTokenFromInstruemntToken(obj.instrument_token);
+                        dr["Exchange"] = holding.exchange;
+                        dr["tradingsymbol"] = holding.tradingsymbol;
+                        dr["isin"] = holding.isin;
+                        dr["cnc_used_quantity"] = holding.cnc_used_quantity;
+                        dr["collateral_type"] = holding.collateral_quantity;
+                        dr["company_name"] = holding.company_name;
+                        dr["haircut"] = holding.haircut;
+                        dr["product"] = holding.product;
+                        dr["quantity"] = holding.quantity;
+                        int subscribeToken = Helper.GetTokenFromInstruemntToken(holding.instrument_token);
                         // Unlike the TryParse calls below, this parse throws on non-numeric text
                         // and ends the whole mapping. With "####.00", 1234.5 becomes "1234.50" and
                         // 0.5 becomes ".50".
-                        dr["last_price"] = double.Parse(obj.last_price).ToString("####.00");
-                        dr["close_price"] = obj.close_price;
+                        dr["last_price"] = double.Parse(holding.last_price).ToString("####.00");
+                        dr["close_price"] = holding.close_price;
                         // This value is overwritten below with the computed P&L.
-                        dr["pnl"] = obj.pnl;
-                        dr["day_change"] = obj.day_change;
-                        dr["day_change_percentage"] = obj.day_change_percentage;
-                        dr["instrument_token"] = obj.instrument_token;
-                        dr["average_price"] = obj.average_price;
-                        dr["collateral_quantity"] = obj.collateral_quantity;
-                        dr["collateral_update_quantity"] = obj.collateral_update_quantity;
-                        dr["t1_quantity"] = obj.t1_quantity;
+                        dr["pnl"] = holding.pnl;
+                        dr["day_change"] = holding.day_change;
+                        dr["day_change_percentage"] = holding.day_change_percentage;
+                        dr["instrument_token"] = holding.instrument_token;
+                        dr["average_price"] = holding.average_price;
+                        dr["collateral_quantity"] = holding.collateral_quantity;
+                        dr["collateral_update_quantity"] = holding.collateral_update_quantity;
+                        dr["t1_quantity"] = holding.t1_quantity;
                         dr["Token"] = subscribeToken;
                         if (!_onDemandHoldingssubsToken.Contains(subscribeToken))
                         {
@@ -206,19 +206,19 @@ namespace MeltaLor
                         }
                         var qty = 0;
                         // A quantity that fails to parse counts as 0.
-                        int.TryParse(obj.quantity, out qty);
+                        int.TryParse(holding.quantity, out qty);
                         var cnc_qty = 0;
-                        int.TryParse(obj.cnc_used_quantity, out cnc_qty);
+                        int.TryParse(holding.cnc_used_quantity, out cnc_qty);
                         // Quantity already used in CNC is excluded. For example, 100 held with 30
                         // used gives 70.
                         var net_qty = qty - cnc_qty;
                         dr["NetQty"] = net_qty;
                         var ltp = 0.0f;
-                        float.TryParse(obj.last_price, out ltp);
+                        float.TryParse(holding.last_price, out ltp);
                         var apiPNL = 0f;
-                        float.TryParse(obj.pnl, out apiPNL);
+                        float.TryParse(holding.pnl, out apiPNL);
                         var avg_price = 0.0f;
-                        float.TryParse(obj.average_price, out avg_price);
+                        float.TryParse(holding.average_price, out avg_price);
 
                         var pnL = 0.0;
                         if (net_qty > 0)
@@ -273,48 +273,48 @@ namespace MeltaLor
                 {
                     netPositionList = netPositionList.OrderBy(o => o.tradingsymbol).ToList();
                     DataRow dr = null;
-                    foreach (Models.NetPositionModel obj in netPositionList)
+                    foreach (Models.NetPositionModel position in netPositionList)
                     {
                         dr = _omsDataSet.Tables["NetPosition"].NewRow();
-                        dr["exchange"] = obj.exchange;
-                        dr["tradingsymbol"] = obj.tradingsymbol;
-                        dr["multiplier"] = obj.multiplier;
+                        dr["exchange"] = position.exchange;
+                        dr["tradingsymbol"] = position.tradingsymbol;
+                        dr["multiplier"] = position.multiplier;
                         // The minus sign is stripped, so the table holds the absolute value.
-                        dr["value"] = obj.value.ToString().Replace("-", "");
-                        dr["product"] = obj.product;
-                        dr["instrument_token"] = obj.instrument_token;
-                        dr["buy_value"] = obj.buy_value;
-                        dr["overnight_qty"] = obj.overnight_qty;
-                        dr["day_buy_value"] = obj.day_buy_value;
-                        dr["day_buy_price"] = obj.day_buy_price;
-                        dr["overnight_buy_amount"] = obj.overnight_buy_amount;
-                        dr["overnight_buy_quantity"] = obj.overnight_buy_quantity;
-                        dr["day_buy_quantity"] = obj.day_buy_quantity;
-                        dr["day_sell_value"] = obj.day_sell_value;
-                        dr["day_sell_price"] = obj.day_sell_price;
-                        dr["overnight_sell_amount"] = obj.overnight_sell_amount;
-                        dr["overnight_sell_quantity"] = obj.overnight_sell_quantity;
-                        dr["day_sell_quantity"] = obj.day_sell_quantity;
-                        dr["quantity"] = obj.quantity;
-                        dr["last_price"] = obj.last_price;
-                        dr["unrealised"] = obj.unrealised;
-                        dr["realised"] = obj.realised;
-                        dr["sell_value"] = obj.sell_value;
-                        var Token = Helper.GetTokenFromInstruemntToken(obj.instrument_token);
+                        dr["value"] = position.value.ToString().Replace("-", "");
+                        dr["product"] = position.product;
+                        dr["instrument_token"] = position.instrument_token;
+                        dr["buy_value"] = position.buy_value;
+                        dr["overnight_qty"] = position.overnight_qty;
+                        dr["day_buy_value"] = position.day_buy_value;
+                        dr["day_buy_price"] = position.day_buy_price;
+                        dr["overnight_buy_amount"] = position.overnight_buy_amount;
+                        dr["overnight_buy_quantity"] = position.overnight_buy_quantity;
+                        dr["day_buy_quantity"] = position.day_buy_quantity;
+                        dr["day_sell_value"] = position.day_sell_value;
+                        dr["day_sell_price"] = position.day_sell_price;
+                        dr["overnight_sell_amount"] = position.overnight_sell_amount;
+                        dr["overnight_sell_quantity"] = position.overnight_sell_quantity;
+                        dr["day_sell_quantity"] = position.day_sell_quantity;
+                        dr["quantity"] = position.quantity;
+                        dr["last_price"] = position.last_price;
+                        dr["unrealised"] = position.unrealised;
+                        dr["realised"] = position.realised;
+                        dr["sell_value"] = position.sell_value;
+                        var Token = Helper.GetTokenFromInstruemntToken(position.instrument_token);
                         double dayTotalBuyValue = 0.0;
                         double dayTotalSellValue = 0.0;
-                        double.TryParse(obj.day_buy_value, out dayTotalBuyValue);
-                        double.TryParse(obj.day_sell_value, out dayTotalSellValue);
+                        double.TryParse(position.day_buy_value, out dayTotalBuyValue);
+                        double.TryParse(position.day_sell_value, out dayTotalSellValue);
 
                         int dayTotalBuyQty = 0;
-                        int.TryParse(obj.day_buy_quantity, out dayTotalBuyQty);
+                        int.TryParse(position.day_buy_quantity, out dayTotalBuyQty);
                         int dayTotalSellQty = 0;
-                        int.TryParse(obj.day_sell_quantity, out dayTotalSellQty);
+                        int.TryParse(position.day_sell_quantity, out dayTotalSellQty);
 
                         int overnight_buy_quantity = 0;
-                        int.TryParse(obj.overnight_buy_quantity, out overnight_buy_quantity);
+                        int.TryParse(position.overnight_buy_quantity, out overnight_buy_quantity);
                         int overnight_sell_quantity = 0;
-                        int.TryParse(obj.overnight_sell_quantity, out overnight_sell_quantity);
+                        int.TryParse(position.overnight_sell_quantity, out overnight_sell_quantity);
 
                         // Today's net quantity comes from day buys and sells. The carried-forward
                         // quantity comes from overnight buys and sells. Unparsed fields count as
@@ -323,7 +323,7 @@ namespace MeltaLor
                         int CFNetQuantity = overnight_buy_quantity - overnight_sell_quantity;
                         double AvgPrice = 0.0;
                         double multiplier = 0;
-                        double.TryParse(obj.multiplier, out multiplier);
+                        double.TryParse(position.multiplier, out multiplier);
                         // Long example: buy value 10500, sell value 5000, net quantity 50,
                         // multiplier 1 gives 5500 / 50 = 110. When NetQuantity is 0, the average
                         // stays 0.
@@ -345,13 +345,13 @@ namespace MeltaLor
                         }
 
                         dr["dayaverageprice"] = AvgPrice;
-                        dr["CFAverageprice"] = obj.average_price;
+                        dr["CFAverageprice"] = position.average_price;
                         dr["TdyNetQty"] = NetQuantity;
                         dr["CFNetQty"] = CFNetQuantity;
                         var qty = 0;
-                        int.TryParse(obj.quantity, out qty);
+                        int.TryParse(position.quantity, out qty);
                         var ltp = 0f;
-                        float.TryParse(obj.last_price, out ltp);
+                        float.TryParse(position.last_price, out ltp);
                         _omsDataSet.Tables["NetPosition"].Rows.Add(dr);
                         _omsDataSet.Tables["NetPosition"].AcceptChanges();
                     }
