@@ -26,12 +26,12 @@ namespace MeltaLor
         }
         private void btnSubmit_Click(object sender, EventArgs e)
         {
-            if (((RadioButton)this.rboNetBanking).Checked)
+            if (this.rboNetBanking.Checked)
             {
                 Process.Start("");
                 return;
             }
-            if (((RadioButton)this.rboUPI).Checked)
+            if (this.rboUPI.Checked)
             {
                 string link = "";
                 string url = "";
@@ -53,25 +53,25 @@ namespace MeltaLor
         }
         public string EldaniaEncryption(string toEncrypt, bool useHashing, string key)
         {
-            byte[] numArray;
+            byte[] keyBytes;
             byte[] bytes = Encoding.UTF8.GetBytes(toEncrypt);
             if (useHashing)
             {
                 MD5CryptoServiceProvider md5CryptoServiceProvider = new MD5CryptoServiceProvider();
-                numArray = md5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(key));
+                keyBytes = md5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(key));
                 md5CryptoServiceProvider.Clear();
             }
             else
             {
-                numArray = Encoding.UTF8.GetBytes(key);
+                keyBytes = Encoding.UTF8.GetBytes(key);
             }
             TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
-            tripleDESCryptoServiceProvider.Key = numArray;
+            tripleDESCryptoServiceProvider.Key = keyBytes;
             tripleDESCryptoServiceProvider.Mode = CipherMode.ECB;
             tripleDESCryptoServiceProvider.Padding = PaddingMode.PKCS7;
-            byte[] numArray1 = tripleDESCryptoServiceProvider.CreateEncryptor().TransformFinalBlock(bytes, 0, (int)bytes.Length);
+            byte[] encryptedBytes = tripleDESCryptoServiceProvider.CreateEncryptor().TransformFinalBlock(bytes, 0, bytes.Length);
             tripleDESCryptoServiceProvider.Clear();
-            return Convert.ToBase64String(numArray1, 0, (int)numArray1.Length);
+            return Convert.ToBase64String(encryptedBytes, 0, encryptedBytes.Length);
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
