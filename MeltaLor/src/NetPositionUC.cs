@@ -573,11 +573,11 @@ namespace MeltaLor
                     // averages are used only for day-only rows.
                     if (cfbuyqty > 0 || cfsellqty > 0)
                     {
-                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, (double)cfBuyAvgPriceBk, (double)cfSellAvgPriceBk, multiplier, avgprice) : 0;
+                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, cfBuyAvgPriceBk, cfSellAvgPriceBk, multiplier, avgprice) : 0;
                     }
                     else if (tdy_buyqty > 0 || tdy_sellqty > 0)
                     {
-                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, (double)daybuyAvgPrice, (double)daySellAvgPrice, multiplier, avgprice) : 0;
+                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, daybuyAvgPrice, daySellAvgPrice, multiplier, avgprice) : 0;
                     }
 
                     if (tdy_buyqty > 0 || tdy_sellqty > 0)
@@ -601,7 +601,7 @@ namespace MeltaLor
                     {
                         if (segment.ToUpper().StartsWith("OPT")) isPOfilePostion = CheckFileIsPosorBackoffice(row_tok, cfcosttoDisplay, cfSellAmountBeforeMarket, cfbuyqty, cfsellqty, multiplier, lotsize);
                         if (isPOfilePostion)
-                            realizedXpnl = (ltp > 0) ? CalculatePnL(ltp, netqty, (double)daybuyAvgPrice, (double)daySellAvgPrice, multiplier, avgprice) : 0;
+                            realizedXpnl = (ltp > 0) ? CalculatePnL(ltp, netqty, daybuyAvgPrice, daySellAvgPrice, multiplier, avgprice) : 0;
                         else
                             realizedXpnl = realisedmtm + unrealisedMtm;
 
@@ -628,7 +628,7 @@ namespace MeltaLor
                         productwisevalue = ltp * int.Parse(netqty.ToString().Replace("-", ""));
 
                     if (netqty != 0)
-                        CalculateOverallPnL(ltp, netqty, (double)avgprice, multiplier);
+                        CalculateOverallPnL(ltp, netqty, avgprice, multiplier);
 
                     _dtNetPositionTable.Rows[i]["last_price"] = ltp.ToString(Symbols.Symbols.PriceFormatString(row_tok));
                     _dtNetPositionTable.Rows[i]["unrealised"] = unrealisedmtmvalues;
