@@ -52,10 +52,10 @@ namespace MeltaLor
 			}
 			try
 			{
-				int num = 0;
-				while (num < _dtOrderDetailsTable.Rows.Count)
+				int rowIndex = 0;
+				while (rowIndex < _dtOrderDetailsTable.Rows.Count)
 				{
-					num++;
+					rowIndex++;
 				}
 			}
 			catch (System.Exception)
