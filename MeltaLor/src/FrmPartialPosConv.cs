@@ -90,8 +90,8 @@ namespace MeltaLor
             lblExcgSeg.Text = _selectedRow.Cells["exchange"].Value.ToString();
             lblInsName.Text = _selectedRow.Cells["instrument_token"].Value.ToString();
             lblSymbol.Text = _trdSymbol = _selectedRow.Cells["tradingsymbol"].Value.ToString();
-            int.TryParse(_selectedRow.Cells["Token"].Value.ToString(), out int s1);
-            lblStrike.Text= Symbols.Symbols.StrikePrice(s1);
+            int.TryParse(_selectedRow.Cells["Token"].Value.ToString(), out int token);
+            lblStrike.Text= Symbols.Symbols.StrikePrice(token);
             lblExpDt.Text = _selectedRow.Cells["ExpiryDate"].Value.ToString();
             lblOptionType.Text = _selectedRow.Cells["OptionType"].Value.ToString();
             
@@ -195,9 +195,9 @@ namespace MeltaLor
                     EventManager.Invoke("UpdateNetPosistion", "");
                 }
             }
-            catch (Exception r1)
+            catch (Exception ex)
             {
-                Logs.Instance.Error(r1);
+                Logs.Instance.Error(ex);
                 OmsConfirmBox.Show("Error to initiate convert position", OmsConfirmBox.Buttons.OK, OmsConfirmBox.Icons.Error);
             }
             btnConvert.Enabled = true;
