@@ -1411,16 +1411,16 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
                 _selItemInst,
                 "Pend/Mod",
                 Symbol, _selItemOptionType, _selItemExpiry, _textClientCode, "", "");
-            var dv1 = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
-            dataGridViewOrderBook.DataSource = dv1.ToTable();
+            var pendingView = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
+            dataGridViewOrderBook.DataSource = pendingView.ToTable();
             filter = GetValues.GetFiltervalue(_selItemExg,
                 seg,
                 _selItemProduct,
                 _selItemInst,
                 "Can/Rejected",
                 Symbol, _selItemOptionType, _selItemExpiry, _textClientCode, "", "");
-            var dv2 = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
-            datagridviewTraded.DataSource = dv2.ToTable();
+            var closedView = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
+            datagridviewTraded.DataSource = closedView.ToTable();
         }
         else
         {
@@ -1430,7 +1430,7 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
                 _selItemInst,
                 "Can/Rejected",
                 Symbol, _selItemOptionType, _selItemExpiry, _textClientCode, "", "");
-            var cl = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
+            var closedView = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
             // Statuses in this list belong to the lower grid, which gets the Can/Rejected rows
             // filtered again by that status.
             if (_selItemOrdersts.ToLower() == "cancelled" ||
@@ -1447,15 +1447,15 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
                     _selItemInst,
                     _selItemOrdersts.ToLower(),
                     Symbol, _selItemOptionType, _selItemExpiry, _textClientCode, "", "");
-                var oview = new DataView(cl.ToTable(), filter, "", DataViewRowState.CurrentRows);
+                var statusView = new DataView(closedView.ToTable(), filter, "", DataViewRowState.CurrentRows);
 
-                datagridviewTraded.DataSource = oview.ToTable();
+                datagridviewTraded.DataSource = statusView.ToTable();
             }
             else
             {
                 // The status belongs to the other group. This grid therefore gets an empty table
                 // that keeps its columns instead of a null source.
-                var dt = cl.ToTable();
+                var dt = closedView.ToTable();
                 dt.Clear();
                 datagridviewTraded.DataSource = dt;
             }
@@ -1466,7 +1466,7 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
                 _selItemInst,
                 "Pend/Mod",
                 Symbol, _selItemOptionType, _selItemExpiry, _textClientCode, "", "");
-            var cl1 = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
+            var pendingView = new DataView(_viewOrderbookTable, filter, "", DataViewRowState.CurrentRows);
             // Every status combo entry except "All" must appear in one of these two lists.
             // Otherwise both grids go empty for it.
             if (_selItemOrdersts.ToLower() == "modified" ||
@@ -1483,14 +1483,14 @@ public partial class OrderBookUC : UserControl, ISetParamsDataSet
                     _selItemInst,
                     _selItemOrdersts.ToLower(),
                     Symbol, _selItemOptionType, _selItemExpiry, _textClientCode, "", "");
-                var oview1 = new DataView(cl1.ToTable(), filter, "", DataViewRowState.CurrentRows);
+                var statusView = new DataView(pendingView.ToTable(), filter, "", DataViewRowState.CurrentRows);
 
-                dataGridViewOrderBook.DataSource = oview1.ToTable();
+                dataGridViewOrderBook.DataSource = statusView.ToTable();
             }
             else
             {
                 // Same as the lower grid: an empty table with the same columns keeps the layout.
-                var dt = cl1.ToTable();
+                var dt = pendingView.ToTable();
                 dt.Clear();
                 dataGridViewOrderBook.DataSource = dt;
             }
