@@ -661,17 +661,17 @@ namespace MeltaLor
             if (Symbols.Symbols.MarketID(_token) == 3)
             {
                 var unit = Symbols.Symbols.CommodityQuatationUnit(_token);
-                int.TryParse(txtQty.Text.Trim(), out var l);
+                int.TryParse(txtQty.Text.Trim(), out var lots);
                 lblQty.Text = @"Lots (Qty: " + unit + @")";
-                if (l >= 0) lblQty.Text = @"Lots (Qty: " + l * unit + ")";
+                if (lots >= 0) lblQty.Text = @"Lots (Qty: " + lots * unit + ")";
             }
             else if (_segment.ToUpper() != "EQUITY")
             {
                 var mktlot = Symbols.Symbols.MktLot(_token);
-                int.TryParse(mktlot, out var unit2);
-                int.TryParse(txtQty.Text.Trim(), out var l2);
-                lblQty.Text = @"Lots (Qty: " + unit2 + @")";
-                if (l2 >= 0) lblQty.Text = @"Lots (Qty: " + l2 * unit2 + ")";
+                int.TryParse(mktlot, out var marketLot);
+                int.TryParse(txtQty.Text.Trim(), out var lots);
+                lblQty.Text = @"Lots (Qty: " + marketLot + @")";
+                if (lots >= 0) lblQty.Text = @"Lots (Qty: " + lots * marketLot + ")";
             }
             else
             {
