@@ -658,7 +658,7 @@ namespace MeltaLor
         /// </summary>
         private void PopulateTotalWeitage()
         {
-            if (Symbols.Symbols.MarketID(_token) == 3)
+            if (Symbols.Symbols.MarketID(_token) == (int)MarketType.COMM)
             {
                 var unit = Symbols.Symbols.CommodityQuatationUnit(_token);
                 int.TryParse(txtQty.Text.Trim(), out var lots);

@@ -844,7 +844,7 @@ namespace MeltaLor
         /// </summary>
         private void PopulateTotalWeitage()
         {
-            if (Symbols.Symbols.MarketID(_token) == 3)
+            if (Symbols.Symbols.MarketID(_token) == (int)MarketType.COMM)
             {
                 int quotationLot;
                 int quotationQty = Symbols.Symbols.CommodityQuatationUnit(_token);
