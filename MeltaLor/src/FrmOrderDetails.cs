@@ -25,9 +25,9 @@ namespace MeltaLor
 
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
-			// 257 is the same value as WM_KEYUP and 27 is the Escape key code, so the form closes
-			// when Escape is released; the message is still passed to the base handler afterwards.
-			if (m.Msg == 257 && m.WParam.ToInt32() == 27)
+			// The form closes when Escape is released; the message is still passed to the base
+			// handler afterwards.
+			if (m.Msg == WM_KEYUP && m.WParam.ToInt32() == (int)Keys.Escape)
 			{
 				Close();
 			}
