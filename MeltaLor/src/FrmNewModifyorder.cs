@@ -204,7 +204,7 @@ namespace MeltaLor
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27) //Key Esc
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
             }
             return base.ProcessKeyPreview(ref m);
@@ -1189,7 +1189,7 @@ namespace MeltaLor
            
             var trgPriceToModify = txtTrgPrice.Price;
 
-            var qty1 = txtDQQty.Text;
+            var disclosedQtyText = txtDQQty.Text;
             string ordtype = _buyorSell.ToUpper().StartsWith("B") ? "Buy" : "Sell";
             // ShowConfirmBoxes is the constant "TRUE", so the confirmation is always shown, and
             // only an OK result sends the order.
@@ -1204,7 +1204,7 @@ namespace MeltaLor
             if (confirmOrder == "OK")
             {
 
-                int.TryParse(qty1, out int qtyDisclosed);
+                int.TryParse(disclosedQtyText, out int qtyDisclosed);
                 int qty = int.Parse(qtyToModify);
                 float price = float.Parse(trgPriceToModify.ToString());
                 var validity = Helper.GetValidity(cboValidity.SelectedItem.ToString().ToUpper());
