@@ -377,9 +377,9 @@ namespace MeltaLor
             // class. Pending 150 with lot 50 shows 3. Integer division truncates, so 170 also
             // shows 3.
             int.TryParse(_qtyRemaining, out var pending);
-            var seg1 = Symbols.Symbols.AssetClass(_token).ToUpper();
+            var assetClass = Symbols.Symbols.AssetClass(_token).ToUpper();
             var display = pending;
-            if (seg1 != "COM")
+            if (assetClass != "COM")
             {
                 display = pending/_mktlot;
             }
@@ -726,11 +726,11 @@ namespace MeltaLor
                 // first. The limits are rounded through the symbol's price format before
                 // comparing.
                 var fluctuation = ltp * (per/ 100f);
-                var price1 =(ltp + fluctuation).ToString(Symbols.Symbols.PriceFormatString(_token));
-                var price2 = (ltp - fluctuation).ToString(Symbols.Symbols.PriceFormatString(_token));
+                var upperPrice =(ltp + fluctuation).ToString(Symbols.Symbols.PriceFormatString(_token));
+                var lowerPrice = (ltp - fluctuation).ToString(Symbols.Symbols.PriceFormatString(_token));
                 if (_buyorSell.ToUpper().StartsWith("B"))
                 {
-                    if (price >= float.Parse(price1))
+                    if (price >= float.Parse(upperPrice))
                     {
                         var dialogResult = OmsConfirmBox.Show(
                             "Order price is significantly away from Last traded price.\r\n Please Exercise caution. Do you still want to continue with the order price",
@@ -744,7 +744,7 @@ namespace MeltaLor
                 }
                 else if (_buyorSell.ToUpper().StartsWith("S"))
                 {
-                    if (price <= float.Parse(price2))
+                    if (price <= float.Parse(lowerPrice))
                     {
                         var dialogResult = OmsConfirmBox.Show(
                             "Order price is significantly away from Last traded price.\r\nPlease Exercise caution. Do you still want to continue with the order price",
@@ -958,7 +958,7 @@ namespace MeltaLor
                     OmsConfirmBox.Show("Exchange segment is not allowed for the client", OmsConfirmBox.Buttons.OK, OmsConfirmBox.Icons.Error, this);
                     return;
                 }
-                var price3 = txtPrice.Price;
+                var orderPrice = txtPrice.Price;
                 var quantity = txtQty.Text;
                 var quantity2 = int.Parse(_qtyTraded) + int.Parse(_qtyRemaining) + (int.Parse(quantity) - int.Parse(_qtyRemaining));
                 var unit = Symbols.Symbols.CommodityQuatationUnit(_token);
@@ -971,23 +971,23 @@ namespace MeltaLor
                 string result;
                 // The API quantity is in units. 3 lots of 50 are sent as 150, while COM quantities
                 // go as entered.
-                var qtyy = int.Parse(txtQty.Text);
+                var orderQty = int.Parse(txtQty.Text);
                 if (assetclass != "COM")
-                    qtyy = int.Parse(txtQty.Text) * _mktlot;
+                    orderQty = int.Parse(txtQty.Text) * _mktlot;
                 var buysell= _buyorSell.ToUpper().StartsWith("B") ? "Buy" : "Sell";
                 
                 if ("true".ToUpper() == "TRUE")
                 {
-                    var dispPrice = price3.ToString();
+                    var dispPrice = orderPrice.ToString();
                     // A price of 0 shows as "MKT" in the confirmation.
-                    if (price3 == 0)
+                    if (orderPrice == 0)
                     {
                         dispPrice = "MKT";
                     }
                     result = OmsConfirmBox.Show(
                         string.Format("Do you want to modify {0} {1} ", orderType, buysell.ToUpper()) +
                         string.Format("order for \n {0} {1}  qty @ {2} in {3}",Symbols.Symbols.Name(_token),
-                          qtyy, dispPrice,
+                          orderQty, dispPrice,
                             Exchange), OmsConfirmBox.Buttons.OKCancel, OmsConfirmBox.Icons.Information,
                             ParentForm).ToString();
                 }
@@ -1024,7 +1024,7 @@ namespace MeltaLor
                     btnSubmit.Enabled = false;
                     Helper.IsManualActivity = true;
                     
-                    var request = new ModifyOrderRequest(qtyy, validiityType, (float)price3, _orderNumber,
+                    var request = new ModifyOrderRequest(orderQty, validiityType, (float)orderPrice, _orderNumber,
                         summaryOrderType, disclosedQuantity, trigger_price);
 
                     try
@@ -1145,17 +1145,17 @@ namespace MeltaLor
         private void ProcessBrokerageValues()
         {
             // Brokerage Changes
-            var param1 = cboOrderType.SelectedItem?.ToString() ?? "LIMIT";
+            var orderType = cboOrderType.SelectedItem?.ToString() ?? "LIMIT";
             var txtToken = Helper.GetInstruemntToken(_token);
-            var param2 = (float)txtPrice.Price;
-            if (param1.StartsWith("M") || (param1 == "SL" && param2 <= 0)) // SL, MARKET
-                param2 = float.Parse(Data.Symbol.Value(_token, "SYMBOL_TPRICE"));
-            else if (param1 == "SL-M")
-                param2 = (float)txtTrgPrice.Price;
-            int.TryParse(txtQty.Text, out var param3);//Quantity
+            var price = (float)txtPrice.Price;
+            if (orderType.StartsWith("M") || (orderType == "SL" && price <= 0)) // SL, MARKET
+                price = float.Parse(Data.Symbol.Value(_token, "SYMBOL_TPRICE"));
+            else if (orderType == "SL-M")
+                price = (float)txtTrgPrice.Price;
+            int.TryParse(txtQty.Text, out var quantity);
 
 
-            if (param2 <= 0 || param3 <= 0)
+            if (price <= 0 || quantity <= 0)
             {
                 AppLogs.Logs.Debug("Brokerage Request: Price/Trg Price and Qty should be > 0");
                 // Brokerage Changes
@@ -1164,14 +1164,14 @@ namespace MeltaLor
             }
 
 
-            var param4 = txtProduct.Text; //Product
-            string param5 = "";//Option Type
+            var product = txtProduct.Text;
+            string apiVersion = "";
 
             var diffTime = (DateTime.Now - _prevBrokerageApiCalTime).TotalSeconds;
             _prevBrokerageApiCalTime = DateTime.Now;
             
 
-            var response = BrokerageApiBridge.Instance.GetBrokerageDetails(txtToken, param3, param4, _buyorSell.ToUpper(), param2, param5);
+            var response = BrokerageApiBridge.Instance.GetBrokerageDetails(txtToken, quantity, product, _buyorSell.ToUpper(), price, apiVersion);
             if (response?.Data?.Charges == null)
             {
                 ClearBrokerageValues();
