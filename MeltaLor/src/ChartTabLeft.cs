@@ -471,7 +471,7 @@ namespace MeltaLor
                 // The first two letters of the instrument name form the segment suffix of an
                 // equity key; a name shorter than two letters throws, which the catch turns into
                 // an empty result.
-                string rt2 = instrumentName.Substring(0, 2);
+                string segmentSuffix = instrumentName.Substring(0, 2);
 
                 int utoken = Symbols.Symbols.TokenOriginal(token);
 
@@ -479,7 +479,7 @@ namespace MeltaLor
                 {
                     case "E":
                         //NSE_EQ|INE062A01020
-                        instrumentToken = string.Format("{0}_{1}|{2}", mktSegment, rt2, isin);
+                        instrumentToken = string.Format("{0}_{1}|{2}", mktSegment, segmentSuffix, isin);
                         break;
                     case "D":
                         //NSE_FO|35001
