@@ -998,7 +998,7 @@ namespace MeltaLor
             }
 
             if (_squareOffOrderRequests.Count == 0) { return; }
-            string strOrderDetail1 = "This will exit your selected holdings by placing orders";
+            string strOrderDetail = "This will exit your selected holdings by placing orders";
 
             if (DialogResult.Yes != OmsConfirmBox.Show("Do you want to square off all holdings?", OmsConfirmBox.Buttons.YesNo, OmsConfirmBox.Icons.Question))
             {
@@ -1006,7 +1006,7 @@ namespace MeltaLor
                 return;
             }
 
-            if (DialogResult.Yes != FrmSquareOffConfirmation.Show("", strOrderDetail1, _squareOffOrderRequests.Count, _squareOffOrderRequests, this.ParentForm))
+            if (DialogResult.Yes != FrmSquareOffConfirmation.Show("", strOrderDetail, _squareOffOrderRequests.Count, _squareOffOrderRequests, this.ParentForm))
             {
                 this.dataGridViewHolding.Rows[this._selectedRow].Selected = true;
                 return;
