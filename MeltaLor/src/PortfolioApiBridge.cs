@@ -79,10 +79,10 @@ namespace MeltaLor
             try
             {
                 _omsDataSet.ViewHolding.Clear();
-                var hsoms = portfolioApi.GetHoldings(apiVersion);
+                var holdingsResponse = portfolioApi.GetHoldings(apiVersion);
                 // The JSON round trip converts the SDK data into the app's HoldingsModel by
                 // matching property names.
-                var holdingsList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Models.HoldingsModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(hsoms.Data));
+                var holdingsList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Models.HoldingsModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(holdingsResponse.Data));
                 if (holdingsList != null) return [.. holdingsList.Select(s => s.tradingsymbol.ToUpper())];
             }
             catch (ApiException Ex)
@@ -105,10 +105,10 @@ namespace MeltaLor
                 // The table is cleared before the call, so a failed call leaves it empty rather
                 // than holding rows from the previous load.
                 _omsDataSet.ViewHolding.Clear();
-                var hsoms = portfolioApi.GetHoldings(apiVersion);
-                var holdingsList = JsonConvert.DeserializeObject<List<MeltaLor.Models.HoldingsModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(hsoms.Data));
+                var holdingsResponse = portfolioApi.GetHoldings(apiVersion);
+                var holdingsList = JsonConvert.DeserializeObject<List<MeltaLor.Models.HoldingsModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(holdingsResponse.Data));
                 Holdingdatamapping(holdingsList);
-                return hsoms;
+                return holdingsResponse;
             }
             catch (ApiException Ex)
             {
@@ -136,10 +136,10 @@ namespace MeltaLor
             {
                 // Cleared here because Positionsdatamapping only appends rows.
                 _omsDataSet.NetPosition.Clear();
-                var hsoms = portfolioApi.GetPositions(apiVersion);
-                var netPositionList = JsonConvert.DeserializeObject<List<MeltaLor.Models.NetPositionModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(hsoms.Data));
+                var positionsResponse = portfolioApi.GetPositions(apiVersion);
+                var netPositionList = JsonConvert.DeserializeObject<List<MeltaLor.Models.NetPositionModel>>(Newtonsoft.Json.JsonConvert.SerializeObject(positionsResponse.Data));
                 Positionsdatamapping(netPositionList);
-                return hsoms;
+                return positionsResponse;
             }
             catch (ApiException Ex)
             {
@@ -255,9 +255,9 @@ namespace MeltaLor
                     }
                 }
             }
-            catch (Exception exx)
+            catch (Exception ex)
             {
-                Logs.Write("Holdings Error:" + exx.ToString());
+                Logs.Write("Holdings Error:" + ex.ToString());
             }
         }
 
@@ -362,9 +362,9 @@ namespace MeltaLor
                     }
                 }
             }
-            catch (Exception exx)
+            catch (Exception ex)
             {
-                Logs.Write("Positions Error:" + exx.ToString());
+                Logs.Write("Positions Error:" + ex.ToString());
             }
         }
 
