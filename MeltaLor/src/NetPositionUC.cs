@@ -450,14 +450,14 @@ namespace MeltaLor
             int[] default_colwidth = { 30, 60, 120, 60, 60, 100, 120, 100, 80, 100, 80, 100 };
             int indexpos = 12;
             setcolumnIdex(default_columns, default_colwidth);
-            foreach (DataGridViewColumn column1 in dataGridViewNetPosition.Columns)
+            foreach (DataGridViewColumn column in dataGridViewNetPosition.Columns)
             {
-                if (default_columns.Contains(column1.Name))
-                    column1.Visible = default_columns.Contains(column1.Name);
+                if (default_columns.Contains(column.Name))
+                    column.Visible = default_columns.Contains(column.Name);
                 else
                 {
-                    column1.DisplayIndex = indexpos;
-                    column1.Visible = false;
+                    column.DisplayIndex = indexpos;
+                    column.Visible = false;
                     indexpos++;
                 }
             }
