@@ -1411,8 +1411,7 @@ namespace MeltaLor
             {
                 var backwardDirection = this._sortNonNumericdirection;
 
-                var getSortDirection = this._sortDirection;
-                switch (getSortDirection)
+                switch (this._sortDirection)
                 {
                     case "DESC":
                         OmsApi.HoldingSorterId = 1;
