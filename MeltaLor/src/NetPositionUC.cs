@@ -747,8 +747,7 @@ namespace MeltaLor
         {
             if ((_detailForm != null) && (!_detailForm.IsDisposed))
                 return;
-            DataGridView _gridView = dataGridViewNetPosition;
-            _detailForm = new FrmCustomizeColumn(_gridView, "NetPosition")
+            _detailForm = new FrmCustomizeColumn(dataGridViewNetPosition, "NetPosition")
             {
                 Height = 260,
                 Width = 390,
