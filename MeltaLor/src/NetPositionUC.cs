@@ -1661,8 +1661,8 @@ namespace MeltaLor
                     // CheckFileIsPosorBackoffice reads.
                     if (values[2].ToUpper().StartsWith("OPT"))
                     {
-                        var NULLToken = Symbols.Symbols.UnderLyingToken(tok);
-                        List<int> nearMonthTok = Symbols.Symbols.UnderlyingFutures(int.Parse(NULLToken));
+                        var underlyingToken = Symbols.Symbols.UnderLyingToken(tok);
+                        List<int> nearMonthTok = Symbols.Symbols.UnderlyingFutures(int.Parse(underlyingToken));
                         if (nearMonthTok!= null){
                             id = FindNeartoken(nearMonthTok);
                         }
