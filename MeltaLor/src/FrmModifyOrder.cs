@@ -333,7 +333,7 @@ namespace MeltaLor
             _token = int.Parse(ntoken);
             var orgtoken = Symbols.Symbols.TokenOriginal(_token);
             int.TryParse(Symbols.Symbols.MktLot(_token), out _mktlot);
-            var currenntoken = _instrumenttoken.ToString().Split('|')[0].ToString().ToLower();
+            var currenntoken = _instrumenttoken.Split('|')[0].ToLower();
             
             AppLogs.Logs.Instance.Trace("Modify Order form DPR api call initiated...");
             _orderstatus = selectedRow.Cells["status"].Value.ToString();
@@ -456,10 +456,10 @@ namespace MeltaLor
                     cboOrderType.Items.Add("LIMIT");
                     cboOrderType.Items.Add("MARKET");
                 }
-                else cboOrderType.DataSource = _orderDuration[txtExchange.Text.ToString()];
+                else cboOrderType.DataSource = _orderDuration[txtExchange.Text];
             }
             else
-                cboOrderType.DataSource = _orderDuration[txtExchange.Text.ToString()];
+                cboOrderType.DataSource = _orderDuration[txtExchange.Text];
 
             if (!string.IsNullOrEmpty(_oldordertype))
             {
@@ -472,11 +472,11 @@ namespace MeltaLor
                 cboOrderType.SelectedIndex = 0;
             }
 
-            if (txtExchange.Text.ToString().ToUpper() == "NSE" && txtProduct.Text.ToUpper() != "CO")
+            if (txtExchange.Text.ToUpper() == "NSE" && txtProduct.Text.ToUpper() != "CO")
             {
-                if (txtInstrument.Text.ToString().ToUpper().StartsWith("OPT"))
+                if (txtInstrument.Text.ToUpper().StartsWith("OPT"))
                     cboOrderType.DataSource = _orderDuration["nse_fopt"];
-                else cboOrderType.DataSource = _orderDuration[txtExchange.Text.ToString()];
+                else cboOrderType.DataSource = _orderDuration[txtExchange.Text];
 
             }
         }
@@ -735,7 +735,7 @@ namespace MeltaLor
                         var dialogResult = OmsConfirmBox.Show(
                             "Order price is significantly away from Last traded price.\r\n Please Exercise caution. Do you still want to continue with the order price",
                                 OmsConfirmBox.Buttons.YesNo, OmsConfirmBox.Icons.Information, ParentForm);
-                        if (dialogResult.ToString().ToString().ToUpper() == "NO")
+                        if (dialogResult.ToString().ToUpper() == "NO")
                         {
                             txtPrice.Focus();
                             return;
@@ -749,7 +749,7 @@ namespace MeltaLor
                         var dialogResult = OmsConfirmBox.Show(
                             "Order price is significantly away from Last traded price.\r\nPlease Exercise caution. Do you still want to continue with the order price",
                                 OmsConfirmBox.Buttons.YesNo, OmsConfirmBox.Icons.Information, ParentForm);
-                        if (dialogResult.ToString().ToString().ToUpper() == "NO")
+                        if (dialogResult.ToString().ToUpper() == "NO")
                         {
                             txtPrice.Focus();
                             return;
@@ -758,7 +758,7 @@ namespace MeltaLor
                 }
             }
 
-                if (!Array.Exists(_modifyOrdertypes[txtExchange.Text.ToString()][_oldordertype ?? cboOrderType.SelectedItem.ToString()],
+                if (!Array.Exists(_modifyOrdertypes[txtExchange.Text][_oldordertype ?? cboOrderType.SelectedItem.ToString()],
                     element => element == _newordertype))
             {
                 OmsConfirmBox.Show("Modifying " + _oldordertype + " to " + _newordertype + " is not allowed");
@@ -767,9 +767,9 @@ namespace MeltaLor
             }
 
             // Only original validities listed in _modifyOrderduration are checked; others pass.
-            if (_modifyOrderduration[txtExchange.Text.ToString()].ContainsKey(_oldvalidity))
+            if (_modifyOrderduration[txtExchange.Text].ContainsKey(_oldvalidity))
             {
-                if (!Array.Exists(_modifyOrderduration[txtExchange.Text.ToString()][_oldvalidity],
+                if (!Array.Exists(_modifyOrderduration[txtExchange.Text][_oldvalidity],
                     element => element == cboValidity.SelectedItem.ToString().ToUpper()))
                 {
                     OmsConfirmBox.Show("Modifying " + _oldvalidity + " to " +
@@ -781,7 +781,7 @@ namespace MeltaLor
 
             // Disclosed quantity must reach the exchange percent of the entered quantity. On NSE,
             // 40 × 10% = 4.00, so 3 is rejected. A disclosed quantity of 0 skips this check.
-            var dqqty = _dqqtyperc[txtExchange.Text.ToString()];
+            var dqqty = _dqqtyperc[txtExchange.Text];
             var minimumReqQty = (float.Parse(dqqty.ToString()) / 100);
             var minimumreq = float.Parse(txtQty.Text) * (minimumReqQty);
             if (int.TryParse(txtDQQty.Text, out var dqEntered) && dqEntered != 0 && Math.Round(minimumreq,2) > txtDQQty.Qty)
@@ -952,7 +952,7 @@ namespace MeltaLor
 
             try
             {
-                var currenntoken = _instrumenttoken.ToString().Split('|')[0].ToString().ToLower();
+                var currenntoken = _instrumenttoken.Split('|')[0].ToLower();
                 if (string.IsNullOrEmpty(Exchange))
                 {
                     OmsConfirmBox.Show("Exchange segment is not allowed for the client", OmsConfirmBox.Buttons.OK, OmsConfirmBox.Icons.Error, this);
@@ -1325,7 +1325,7 @@ namespace MeltaLor
             else
             {
                 txtPrice.CanShowError = true;
-                double.TryParse(txtPrice.Text.ToString(), out var price);
+                double.TryParse(txtPrice.Text, out var price);
                 if (price == 0)
                 {
                     // Only an exact "BUY" uses the ask. Any other side uses the bid.
