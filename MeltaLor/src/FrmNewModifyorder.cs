@@ -274,7 +274,7 @@ namespace MeltaLor
 
             _token = int.Parse(tokenstr);
             Symbols.Symbols.TokenOriginal(_token);
-            var instrumentToken = _instrumenttoken.ToString().Split('|')[0].ToString().ToLower();
+            var instrumentToken = _instrumenttoken.Split('|')[0].ToLower();
             Logs.Instance.Trace("New Order form DPR api call initiated......");
             _orderstatus = selectedRow.Cells["status"].Value.ToString();
             _ordertype = selectedRow.Cells["order_type"].Value.ToString();
@@ -936,7 +936,7 @@ namespace MeltaLor
                     return;
                 }
 
-                var priceChangeFraction = lastTradedPrice * ((float)percentageChange / 100f);
+                var priceChangeFraction = lastTradedPrice * (percentageChange / 100f);
                 var maxPrice = (lastTradedPrice + priceChangeFraction).ToString(Symbols.Symbols.PriceFormatString(_token));
                 var minPrice = (lastTradedPrice - priceChangeFraction).ToString(Symbols.Symbols.PriceFormatString(_token));
                 if (_buyorSell.ToUpper().StartsWith("B"))
@@ -947,7 +947,7 @@ namespace MeltaLor
                             "Order Price is significantly away from Last Traded price.\r\n Please Exercise caution. Do you still want to continue with the order price",
                             OmsConfirmBox.Buttons.YesNo, OmsConfirmBox.Icons.Information, ParentForm);
 
-                        if (diaresult.ToString().ToString().ToUpper() == "NO")
+                        if (diaresult.ToString().ToUpper() == "NO")
                         {
                             txtPrice.Focus();
                             return;
@@ -963,7 +963,7 @@ namespace MeltaLor
                             OmsConfirmBox.Buttons.YesNo, OmsConfirmBox.Icons.Information, this.ParentForm);
 
 
-                        if (diaresult.ToString().ToString().ToUpper() == "NO")
+                        if (diaresult.ToString().ToUpper() == "NO")
                         {
                             txtPrice.Focus();
                             return;
@@ -1169,7 +1169,7 @@ namespace MeltaLor
                 }
             }
 
-            var tokenString = _instrumenttoken.ToString().Split('|')[0].ToString().ToLower();
+            var tokenString = _instrumenttoken.Split('|')[0].ToLower();
 
             if (string.IsNullOrEmpty(Exchange))
             {
