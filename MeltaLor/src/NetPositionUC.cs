@@ -1703,7 +1703,7 @@ namespace MeltaLor
                     Data.DataParseSnap.AddOnDemandFnOTokens(_onDemandsubsToken);
                 for (int i = 0; i < _dtNetPositionTable.Rows.Count; i++)
                 {
-                    string key = _dtNetPositionTable.Rows[i]["instrument_token"].ToString().Split('|')[0].ToString().ToLower();
+                    string key = _dtNetPositionTable.Rows[i]["instrument_token"].ToString().Split('|')[0].ToLower();
                     int tok = 0;
                     int.TryParse(_dtNetPositionTable.Rows[i]["Token"] + "", out tok);
                     double ltp = 0;
