@@ -88,7 +88,7 @@ namespace Charting.Images
 			try {
 				Type myType = typeof (ChartImages);
 				// Runs once, before first use; any failure here exits the application.
-				stuff (new StreamReader (myType.Assembly.GetManifestResourceStream (myType, "Images.txt")).ReadToEnd ()); // static
+				LoadEntries (new StreamReader (myType.Assembly.GetManifestResourceStream (myType, "Images.txt")).ReadToEnd ()); // static
 			}
 			catch (Exception ex) {
 				MessageBox.Show ("Load error: Images:" + ex.Message);
@@ -101,7 +101,7 @@ namespace Charting.Images
 		/// used to register image ids and the filenames which they are from
 		/// </summary>
 		/// <param name="s"></param>
-		private static void stuff (string s)
+		private static void LoadEntries (string s)
 		{
 			// Only CRLF separates lines, so a list saved with bare LF line endings is read as one
 			// line. Empty lines are dropped, so the index below always has a first character to

@@ -78,7 +78,7 @@ namespace Images
 			}
 			return im;
 		}
-		private static void	stuff(string s)
+		private static void	LoadEntries(string s)
 		{
 			// Only CRLF separates lines; empty lines are dropped, so Substring below always has a
 			// character.
@@ -121,7 +121,7 @@ namespace Images
 				Type t = typeof(Images);
 				Stream stream = t.Assembly.GetManifestResourceStream(t, "Images.txt");
 				StreamReader sr = new StreamReader(stream);
-				stuff(sr.ReadToEnd());
+				LoadEntries(sr.ReadToEnd());
 			}
 			catch (Exception ex)
 			{

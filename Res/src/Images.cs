@@ -93,7 +93,7 @@ namespace Res {
 				Stream s = t.Assembly.GetManifestResourceStream(t, "Images.txt");
 				StreamReader sr = new StreamReader(s);
 				string z = sr.ReadToEnd();
-				stuff(z);
+				LoadEntries(z);
 			}
 			catch (Exception ex) {
 				MessageBox.Show("Load error: Images:" + ex.Message);
@@ -103,7 +103,7 @@ namespace Res {
 
 		// each line is
 		// key resource_name
-		private static void stuff(string s) {
+		private static void LoadEntries(string s) {
 			// Lines are split on CRLF only, with empty entries dropped, so a line ending in a bare
 			// LF stays joined to the next line and breaks the tab split.
 			string[] strs = s.Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
@@ -190,7 +190,7 @@ namespace Res {
 				StreamReader sr = new StreamReader(s);
 
 				string z = sr.ReadToEnd();
-				stuff(z);
+				LoadEntries(z);
 			}
 			catch (Exception ex) {
 				MessageBox.Show("Load error: BrokerInput:" + ex.Message);
@@ -199,7 +199,7 @@ namespace Res {
 		}
 		// each line is
 		// key text
-		private static void stuff(string s) {
+		private static void LoadEntries(string s) {
 			string[] strs = s.Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
 			for (int i = 0; i < strs.Length; i++) {
 				if (strs[i][0] == '-')
@@ -302,7 +302,7 @@ namespace Res {
 				StreamReader sr = new StreamReader(s);
 
 				string z = sr.ReadToEnd();
-				stuff(z);
+				LoadEntries(z);
 			}
 			catch (Exception ex) {
 				MessageBox.Show("Load error: Strings:" + ex.Message);
@@ -312,7 +312,7 @@ namespace Res {
 
 		// each line is
 		// key english_text arabic_char_codes
-		private static void stuff(string s) {
+		private static void LoadEntries(string s) {
 			string[] strs = s.Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
 			for (int i = 0; i < strs.Length; i++) {
 				if (strs[i][0] == '-')

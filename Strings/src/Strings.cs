@@ -52,7 +52,7 @@ namespace Strings
 				// be embedded as "Strings.Strings.txt".
 				StreamReader sr=new StreamReader(t.Assembly.GetManifestResourceStream(t, "Strings.txt"));
 				string s=sr.ReadToEnd();
-				stuff(s);
+				LoadEntries(s);
 			}
 			catch(Exception exc)
 			{
@@ -61,7 +61,7 @@ namespace Strings
 			}
 		}
 		
-		static void stuff(string s)
+		static void LoadEntries(string s)
 		{
 			string [] sa=s.Split(new string[]{"\r\n"},StringSplitOptions.RemoveEmptyEntries);
 			for(int i=0;i<sa.Length;i++)
