@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Login (015): the sign-in reply that Login hands to UsersControl.GetAuthentication once the
+    /// Login: the sign-in reply that Login hands to UsersControl.GetAuthentication once the
     /// broker's web sign-in has succeeded, and the refusals it explains.
     /// </summary>
     public class LoginTests
