@@ -450,14 +450,14 @@ namespace MeltaLor
             int[] default_colwidth = { 30, 60, 120, 60, 60, 100, 120, 100, 80, 100, 80, 100 };
             int indexpos = 12;
             setcolumnIdex(default_columns, default_colwidth);
-            foreach (DataGridViewColumn column1 in dataGridViewNetPosition.Columns)
+            foreach (DataGridViewColumn column in dataGridViewNetPosition.Columns)
             {
-                if (default_columns.Contains(column1.Name))
-                    column1.Visible = default_columns.Contains(column1.Name);
+                if (default_columns.Contains(column.Name))
+                    column.Visible = default_columns.Contains(column.Name);
                 else
                 {
-                    column1.DisplayIndex = indexpos;
-                    column1.Visible = false;
+                    column.DisplayIndex = indexpos;
+                    column.Visible = false;
                     indexpos++;
                 }
             }
@@ -573,11 +573,11 @@ namespace MeltaLor
                     // averages are used only for day-only rows.
                     if (cfbuyqty > 0 || cfsellqty > 0)
                     {
-                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, (double)cfBuyAvgPriceBk, (double)cfSellAvgPriceBk, multiplier, avgprice) : 0;
+                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, cfBuyAvgPriceBk, cfSellAvgPriceBk, multiplier, avgprice) : 0;
                     }
                     else if (tdy_buyqty > 0 || tdy_sellqty > 0)
                     {
-                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, (double)daybuyAvgPrice, (double)daySellAvgPrice, multiplier, avgprice) : 0;
+                        unrealisedMtm = ltp > 0 ? CalculateUnRealizeMtm(ltp, netqty, daybuyAvgPrice, daySellAvgPrice, multiplier, avgprice) : 0;
                     }
 
                     if (tdy_buyqty > 0 || tdy_sellqty > 0)
@@ -601,7 +601,7 @@ namespace MeltaLor
                     {
                         if (segment.ToUpper().StartsWith("OPT")) isPOfilePostion = CheckFileIsPosorBackoffice(row_tok, cfcosttoDisplay, cfSellAmountBeforeMarket, cfbuyqty, cfsellqty, multiplier, lotsize);
                         if (isPOfilePostion)
-                            realizedXpnl = (ltp > 0) ? CalculatePnL(ltp, netqty, (double)daybuyAvgPrice, (double)daySellAvgPrice, multiplier, avgprice) : 0;
+                            realizedXpnl = (ltp > 0) ? CalculatePnL(ltp, netqty, daybuyAvgPrice, daySellAvgPrice, multiplier, avgprice) : 0;
                         else
                             realizedXpnl = realisedmtm + unrealisedMtm;
 
@@ -628,7 +628,7 @@ namespace MeltaLor
                         productwisevalue = ltp * int.Parse(netqty.ToString().Replace("-", ""));
 
                     if (netqty != 0)
-                        CalculateOverallPnL(ltp, netqty, (double)avgprice, multiplier);
+                        CalculateOverallPnL(ltp, netqty, avgprice, multiplier);
 
                     _dtNetPositionTable.Rows[i]["last_price"] = ltp.ToString(Symbols.Symbols.PriceFormatString(row_tok));
                     _dtNetPositionTable.Rows[i]["unrealised"] = unrealisedmtmvalues;
@@ -747,8 +747,7 @@ namespace MeltaLor
         {
             if ((_detailForm != null) && (!_detailForm.IsDisposed))
                 return;
-            DataGridView _gridView = dataGridViewNetPosition;
-            _detailForm = new FrmCustomizeColumn(_gridView, "NetPosition")
+            _detailForm = new FrmCustomizeColumn(dataGridViewNetPosition, "NetPosition")
             {
                 Height = 260,
                 Width = 390,
@@ -1662,8 +1661,8 @@ namespace MeltaLor
                     // CheckFileIsPosorBackoffice reads.
                     if (values[2].ToUpper().StartsWith("OPT"))
                     {
-                        var NULLToken = Symbols.Symbols.UnderLyingToken(tok);
-                        List<int> nearMonthTok = Symbols.Symbols.UnderlyingFutures(int.Parse(NULLToken));
+                        var underlyingToken = Symbols.Symbols.UnderLyingToken(tok);
+                        List<int> nearMonthTok = Symbols.Symbols.UnderlyingFutures(int.Parse(underlyingToken));
                         if (nearMonthTok!= null){
                             id = FindNeartoken(nearMonthTok);
                         }
@@ -1704,7 +1703,7 @@ namespace MeltaLor
                     Data.DataParseSnap.AddOnDemandFnOTokens(_onDemandsubsToken);
                 for (int i = 0; i < _dtNetPositionTable.Rows.Count; i++)
                 {
-                    string key = _dtNetPositionTable.Rows[i]["instrument_token"].ToString().Split('|')[0].ToString().ToLower();
+                    string key = _dtNetPositionTable.Rows[i]["instrument_token"].ToString().Split('|')[0].ToLower();
                     int tok = 0;
                     int.TryParse(_dtNetPositionTable.Rows[i]["Token"] + "", out tok);
                     double ltp = 0;

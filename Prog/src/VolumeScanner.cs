@@ -619,9 +619,7 @@ namespace Prog
             var response = await _httpClient.PostAsync(url, null);
             response.EnsureSuccessStatusCode();
 
-            var responseResult = await response.Content.ReadAsStringAsync();
-
-            return responseResult;
+            return await response.Content.ReadAsStringAsync();
         }
         #endregion
 
@@ -1162,7 +1160,7 @@ namespace Prog
             // Apply resets its colours.
             if (!_isPageLoad)
             {
-                if (Themes.CurrentThemeId() == 0)
+                if (Themes.CurrentThemeId() == ThemeId.Dark)
                 {
                     btnApply.BackColor = Color.Red;
                     btnApply.ForeColor = Color.Black;

@@ -36,21 +36,21 @@ namespace Nest
 
 		public unsafe int CheckTokenValidity()
 		{
-			int num;
+			int result;
 			// This guard keeps requests from reaching native code without a control pointer.
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xz(this.m_pNestControl, 0) != 0)
+			if (Module1.CheckTokenValidity(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -64,403 +64,403 @@ namespace Nest
 
 		public unsafe int GetAccounts()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.wo(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAccounts(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAdminMessages()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xp(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAdminMessages(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAlertInfo()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.zb(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAlertInfo(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAllImages()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.yh(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAllImages(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAllQuestions()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xd(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAllQuestions(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetAllStrategies()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xf(this.m_pNestControl, 0) != 0)
+			if (Module1.GetAllStrategies(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetBasketHistory()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.wu(this.m_pNestControl, 0) != 0)
+			if (Module1.GetBasketHistory(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetCompanyIds()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.zy(this.m_pNestControl, 0) != 0)
+			if (Module1.GetCompanyIds(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetDealerDetails()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xe(this.m_pNestControl, 0) != 0)
+			if (Module1.GetDealerDetails(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetDefaultMw()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.zd(this.m_pNestControl, 0) != 0)
+			if (Module1.GetDefaultMw(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetEquitySipOrder()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.zv(this.m_pNestControl, 0) != 0)
+			if (Module1.GetEquitySipOrder(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetExchangeMessages()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xn(this.m_pNestControl, 0) != 0)
+			if (Module1.GetExchangeMessages(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetExchanges()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.vt(this.m_pNestControl, 0) != 0)
+			if (Module1.GetExchanges(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetGroupSettings()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.yr(this.m_pNestControl, 0) != 0)
+			if (Module1.GetGroupSettings(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetIndexConstituents()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			// Unlike most requests here, this native call takes no second argument.
-			if (Module1.vx(this.m_pNestControl) != 0)
+			if (Module1.GetIndexConstituents(this.m_pNestControl) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetOrderHistoryFinalState()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xc(this.m_pNestControl, 0) != 0)
+			if (Module1.GetOrderHistoryFinalState(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetRefreshTime()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
 			// This native call also takes only the control pointer.
-			if (Module1.wc(this.m_pNestControl) != 0)
+			if (Module1.GetRefreshTime(this.m_pNestControl) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetSessionId()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xs(this.m_pNestControl, 0) != 0)
+			if (Module1.GetSessionId(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetStgWisePositions()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xo(this.m_pNestControl, 0) != 0)
+			if (Module1.GetStgWisePositions(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetTopnKeys()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.yt(this.m_pNestControl, 0) != 0)
+			if (Module1.GetTopnKeys(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int GetTradeHistory()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xb(this.m_pNestControl, 0) != 0)
+			if (Module1.GetTradeHistory(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public int GetUserDetails()
 		{
-			int num;
+			int result;
 			unsafe
 			{
 				if (this.m_pNestControl == null)
 				{
 					return 0;
 				}
-				if (Module1.yb(this.m_pNestControl, 0) != 0)
+				if (Module1.GetUserDetails(this.m_pNestControl, 0) != 0)
 				{
-					num = 1;
+					result = 1;
 				}
 				else
 				{
-					num = 0;
+					result = 0;
 				}
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -469,56 +469,56 @@ namespace Nest
 		/// </summary>
 		public unsafe int Logout()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.wh(this.m_pNestControl, 0) != 0)
+			if (Module1.Logout(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int SubscribeAlertMsg()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.zc(this.m_pNestControl, 0) != 0)
+			if (Module1.SubscribeAlertMsg(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 
 		public unsafe int SubscribeStgWisePositions()
 		{
-			int num;
+			int result;
 			if (this.m_pNestControl == null)
 			{
 				return 0;
 			}
-			if (Module1.xq(this.m_pNestControl, 0) != 0)
+			if (Module1.SubscribeStgWisePositions(this.m_pNestControl, 0) != 0)
 			{
-				num = 1;
+				result = 1;
 			}
 			else
 			{
-				num = 0;
+				result = 0;
 			}
-			return num;
+			return result;
 		}
 	}
 }

@@ -41,8 +41,7 @@ namespace Charting.Graph
             }
             // Tag must hold the style's integer value. A missing or non-numeric Tag throws
             // FormatException.
-            int ps = int.Parse(tsmi.Tag + "");
-            SetPriceStyle(ps);
+            SetPriceStyle(int.Parse(tsmi.Tag + ""));
         }
 
         internal void SetPriceStyle(int ps)
@@ -134,16 +133,16 @@ namespace Charting.Graph
         {
             // Maps the chart's style value to the PriceType index. 8 becomes 1, any other positive
             // value moves up by one (3 becomes 4), and 0 stays 0.
-            if (ps == 8)
+            if (ps == (int)STOCKCHARTXLib.PriceStyle.psHEIKIN)
                 ps = 1;
             else if (ps > 0)
                 ps = ps + 1;
 
             // A number with no PriceType member still parses, leaves psName empty and keeps the
             // old label.
-            PriceStyle.PriceType _priceType = (PriceStyle.PriceType)(Enum.Parse(typeof(PriceStyle.PriceType), ps.ToString()));
+            PriceStyle.PriceType priceType = (PriceStyle.PriceType)(Enum.Parse(typeof(PriceStyle.PriceType), ps.ToString()));
             string psName = "";
-            switch (_priceType)
+            switch (priceType)
             {
                 case PriceStyle.PriceType.STANDARD:
                     psName = "Standard";
@@ -189,8 +188,7 @@ namespace Charting.Graph
             {
                 return;
             }
-            string btnTag = tsmi.Tag + "";
-            SetSeriesWeight(btnTag);
+            SetSeriesWeight(tsmi.Tag + "");
         }
 
         internal void SetSeriesWeight(string btnTag)
@@ -268,10 +266,9 @@ namespace Charting.Graph
 
         internal void ShowHideTitle(bool display)
         {
-            var c = _chart.Control;
             // One chained assignment keeps the control, menu item and toolbar button in the same
             // state.
-            c.DisplayTitles = tsmiDisplayTitleMain.Checked = tsbtnDisplayTitles.Checked = display;
+            _chart.Control.DisplayTitles = tsmiDisplayTitleMain.Checked = tsbtnDisplayTitles.Checked = display;
         }
 
 
@@ -289,8 +286,7 @@ namespace Charting.Graph
 
         internal void ShowHideTitleBorder(bool check)
         {
-            var c = _chart.Control;
-            c.DisplayTitleBorder = tsmiTitleBorders.Checked = tsbtnTitleBorders.Checked = check;
+            _chart.Control.DisplayTitleBorder = tsmiTitleBorders.Checked = tsbtnTitleBorders.Checked = check;
         }
         #endregion
 
@@ -308,8 +304,7 @@ namespace Charting.Graph
 
         internal void ShowHidePanelSeparator(bool check)
         {
-            var c = _chart.Control;
-            c.HorizontalSeparators = tsmiPanelSeparators.Checked = tsbtnPanelSeparator.Checked = check;
+            _chart.Control.HorizontalSeparators = tsmiPanelSeparators.Checked = tsbtnPanelSeparator.Checked = check;
         }
         #endregion
 
@@ -331,8 +326,7 @@ namespace Charting.Graph
 
         internal void VerticalGridShowHide(bool check)
         {
-            var c = _chart.Control;
-            c.XGrid = tsmiGridVertical.Checked = tsbtnVGrid.Checked = check;
+            _chart.Control.XGrid = tsmiGridVertical.Checked = tsbtnVGrid.Checked = check;
         }
 
         void OnGridHorizontalShowHide(object sender, EventArgs e)
@@ -352,16 +346,14 @@ namespace Charting.Graph
 
         internal void HorizontalGridShowHide(bool check)
         {
-            var c = _chart.Control;
-            c.YGrid = tsmiGridHorizontal.Checked = tsbtnHGrid.Checked = check;
+            _chart.Control.YGrid = tsmiGridHorizontal.Checked = tsbtnHGrid.Checked = check;
         }
         #endregion
 
         #region Set Alignment
         void OnScaleAlignChanged(object sender, EventArgs e)
         {
-            int alignemnt = int.Parse(((ToolStripItem)sender).Tag + "");
-            SetAlignment(alignemnt);
+            SetAlignment(int.Parse(((ToolStripItem)sender).Tag + ""));
         }
 
         internal void SetAlignment(int align)
@@ -386,8 +378,7 @@ namespace Charting.Graph
         #region Set Scale Type
         void OnScaleTypeChanged(object sender, EventArgs e)
         {
-            int scaletype = int.Parse(((ToolStripItem)sender).Tag + "");
-            SetScaleType(scaletype);
+            SetScaleType(int.Parse(((ToolStripItem)sender).Tag + ""));
         }
 
         internal void SetScaleType(int st)
@@ -549,8 +540,7 @@ namespace Charting.Graph
 
         internal void ShowHideDarvasBox(bool check)
         {
-            var c = _chart.Control;
-            c.DarvasBoxes = tsmiDarvaBoxes.Checked = tsbtnDarvaBoxes.Checked = check;
+            _chart.Control.DarvasBoxes = tsmiDarvaBoxes.Checked = tsbtnDarvaBoxes.Checked = check;
         }
         #endregion
 
@@ -887,8 +877,8 @@ namespace Charting.Graph
         /// </summary>
         private void GetMarketOpenTime()
         {
-             CWC _cwc = new CWC { RequestTimeout = 5000 };
-             string _url = string.Format("https://{0}/APIEXGINFO/api/MarketOpen", LoginManager.DataServerIP);
+             CWC cwc = new CWC { RequestTimeout = 5000 };
+             string url = string.Format("https://{0}/APIEXGINFO/api/MarketOpen", LoginManager.DataServerIP);
 
              try
              {
@@ -897,16 +887,16 @@ namespace Charting.Graph
                  // Expects a "Data" array of objects with "SegmentId" and "Open". If Data is
                  // missing, or an item lacks either field, the loop throws. The error is logged,
                  // and entries stored before it stay.
-                 foreach (JToken segInfo in (JArray)JToken.Parse(_cwc.DownloadString(new Uri(_url))).SelectToken("Data"))
+                 foreach (JToken segInfo in (JArray)JToken.Parse(cwc.DownloadString(new Uri(url))).SelectToken("Data"))
                  {
-                     string seg = ((object)segInfo["SegmentId"]).ToString();
-                     string openTime = ((object)segInfo["Open"]).ToString();
-                     int _segmentId;
-                     int.TryParse(seg, out _segmentId);
+                     string seg = segInfo["SegmentId"].ToString();
+                     string openTime = segInfo["Open"].ToString();
+                     int segmentId;
+                     int.TryParse(seg, out segmentId);
                      // Non-numeric and non-positive ids are skipped. A repeated id overwrites the
                      // earlier one, so the last entry wins.
-                     if (_segmentId > 0)
-                         SegmentOpenTime[_segmentId] = openTime;
+                     if (segmentId > 0)
+                         SegmentOpenTime[segmentId] = openTime;
                  }
              }
              catch (Exception ex)
@@ -920,12 +910,12 @@ namespace Charting.Graph
             {
                 if (File.Exists(_path + "CSet.dat"))
                 {
-                    string[] files = File.ReadAllLines(_path + "CSet.dat");
+                    string[] lines = File.ReadAllLines(_path + "CSet.dat");
 
-                    if (files.Length > 5)
+                    if (lines.Length > 5)
                     {
-                        tsmiToolbar.Checked = (files[0] == "1");
-                        _isHide = (files[1] == "1");
+                        tsmiToolbar.Checked = (lines[0] == "1");
+                        _isHide = (lines[1] == "1");
                         if (_isHide)
                         {
                             splitContainer1.Panel1Collapsed = true;
@@ -936,22 +926,22 @@ namespace Charting.Graph
                             splitContainer1.Panel1Collapsed = false;
                             splitContainer1.Panel1.Show();
                         }
-                        tspnlLeft.Visible = (files[2] == "1");
-                        IsPCls = (files[3] == "1");
-                        IsRsLevel = (files[4] == "1");
+                        tspnlLeft.Visible = (lines[2] == "1");
+                        IsPCls = (lines[3] == "1");
+                        IsRsLevel = (lines[4] == "1");
                     }
 
-                    if (files.Length > 7)
+                    if (lines.Length > 7)
                     {
-                        _isVerticalGrid = (files[6] == "1");
-                        _isHorizontalGrid = (files[7] == "1");
+                        _isVerticalGrid = (lines[6] == "1");
+                        _isHorizontalGrid = (lines[7] == "1");
                         VerticalGridShowHide(_isVerticalGrid);
                         HorizontalGridShowHide(_isHorizontalGrid);
                     }
 
-                    if (files.Length > 8)
+                    if (lines.Length > 8)
                     {
-                        int.TryParse(files[8], out _cstyle);
+                        int.TryParse(lines[8], out _cstyle);
                         // Values below 500, including an unparsable line that parses as 0, become
                         // 501.
                         if (_cstyle < 500)
@@ -961,9 +951,9 @@ namespace Charting.Graph
                         _selStyle = (ChartingStyle)_cstyle;
                     }
 
-                    if (files.Length > 9)
+                    if (lines.Length > 9)
                     {
-                        IsAutoDefaultTemplateSave = (files[9] == "1");
+                        IsAutoDefaultTemplateSave = (lines[9] == "1");
                     }
                 }
             }
