@@ -14,9 +14,9 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                // Key code 27 is Escape. ProcessKeyPreview sees keys sent to child controls, so
+                // ProcessKeyPreview sees keys sent to child controls, so
                 // this also works while the reports panel has focus.
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     this.Close();
 

@@ -27,7 +27,7 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27) //Escape
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     // Closes on Escape key-up, and the message still goes on to the base.
                     this.Close();

@@ -95,7 +95,7 @@ namespace Controls
             if (m.Msg == WM_KEYUP)
             {
                 // Handled on key-up, and the message is still passed on to the base afterwards.
-                if (m.WParam.ToInt32() == 27) //Escape
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     this.Close();
                 }

@@ -40,9 +40,9 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Windows virtual-key code for Escape; acting on key-up keeps the
+                // Acting on key-up keeps the
                 // key-down from reaching another window.
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
             }
 

@@ -33,9 +33,9 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Escape virtual-key code. The window closes on key-up, and the message
+                // The window closes on key-up, and the message
                 // still goes to the base handler.
-                if (((int)m.WParam) == 27)
+                if (((int)m.WParam) == (int)Keys.Escape)
                 {
                     this.Close();
                 }

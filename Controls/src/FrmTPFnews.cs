@@ -24,9 +24,9 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Escape key; the form closes on key release, and the message still goes
+                // The form closes on key release, and the message still goes
                 // to the base handler.
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     this.Close();
                 }

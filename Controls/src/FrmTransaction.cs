@@ -28,14 +28,14 @@ namespace Controls
         }
 
         /// <summary>
-        /// A key-up with code 27 closes the form. The message is still passed to the base handler
+        /// A key-up of Escape closes the form. The message is still passed to the base handler
         /// afterwards.
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

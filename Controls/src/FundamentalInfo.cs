@@ -211,7 +211,7 @@ namespace Controls
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
 
             return base.ProcessKeyPreview(ref m);
@@ -317,7 +317,7 @@ namespace Controls
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
 
             return base.ProcessKeyPreview(ref m);
@@ -422,7 +422,7 @@ namespace Controls
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
 
             return base.ProcessKeyPreview(ref m);

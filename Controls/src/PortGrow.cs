@@ -148,9 +148,9 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                // Virtual-key code 27 is Escape. It is acted on at key-up, so the matching
+                // Escape is acted on at key-up, so the matching
                 // key-down has already been handled.
-                if (m.WParam.ToInt32() == 27 /* ESC */)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

@@ -32,9 +32,9 @@ namespace Controls
 
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Escape (virtual key 27) closes the dialog on key release.
+            // Escape closes the dialog on key release.
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
 
             return base.ProcessKeyPreview(ref m);
@@ -257,7 +257,7 @@ namespace Controls
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
 
             return base.ProcessKeyPreview(ref m);

@@ -80,9 +80,9 @@ namespace Controls
         {
             if (m.Msg == WM_KEYUP)
             {
-                // Key code 27 is Escape; it closes the window on key release, and the key still
+                // Escape closes the window on key release, and the key still
                 // goes to base processing.
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

@@ -103,9 +103,9 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Escape virtual-key code. It acts on key up, and the message still goes
+                // Escape acts on key up, and the message still goes
                 // on to the base handler.
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     this.Close();
                 }

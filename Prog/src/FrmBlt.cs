@@ -20,8 +20,8 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Escape key code; the window closes on key release.
-                if (m.WParam.ToInt32() == 27)
+                // The window closes on key release.
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

@@ -103,14 +103,14 @@ namespace Prog
 		
 		/// <summary>
 		/// Called for key messages bound for child controls, so Escape closes the window whichever
-		/// control has focus. 27 is the Escape key code. The window closes on key up, and the
+		/// control has focus. The window closes on key up, and the
 		/// message still goes on to the base handler.
 		/// </summary>
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
 			if(m.Msg == WM_KEYUP)
 			{
-				if (m.WParam.ToInt32() == 27) 
+				if (m.WParam.ToInt32() == (int)Keys.Escape) 
 				{
 					this.Close();
 				}

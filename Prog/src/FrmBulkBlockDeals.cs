@@ -101,8 +101,7 @@ namespace Prog
 		{
 			if (m.Msg == WM_KEYUP)
 			{
-				// 27 is the Escape virtual-key code.
-				if (m.WParam.ToInt32() == 27)
+				if (m.WParam.ToInt32() == (int)Keys.Escape)
 				{
 					this.Close();
 				}

@@ -35,7 +35,7 @@ namespace Prog
         {
             if (m.Msg == FrmCTXSetAlert.WM_KEYUP)
             {
-                if ((int)m.WParam == (int)Keys.Escape || (int)m.WParam == 27) Close();
+                if ((int)m.WParam == (int)Keys.Escape) Close();
             }
             return base.ProcessKeyPreview(ref m);
         }

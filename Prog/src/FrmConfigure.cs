@@ -51,7 +51,7 @@ namespace Prog
 		{
 			if(m.Msg == WM_KEYUP)
 			{
-				if (m.WParam.ToInt32() == 27) 
+				if (m.WParam.ToInt32() == (int)Keys.Escape) 
 					this.Close();
 			}
 			return base.ProcessKeyPreview(ref m);

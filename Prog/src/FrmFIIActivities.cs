@@ -131,14 +131,14 @@ namespace Prog
         }
 
         /// <summary>
-        /// 27 is the Escape key code. The base call still runs after Close.
+        /// Escape closes the window. The base call still runs after Close.
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
                 //Keys
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

@@ -158,9 +158,9 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Escape virtual-key code. Key preview sees keys sent to child controls,
+                // Key preview sees keys sent to child controls,
                 // so Escape closes the window whatever control has focus.
-                if (m.WParam.ToInt32() == 27) // escape key
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

@@ -18,7 +18,7 @@ namespace Prog
     {
         #region Constants
         /// <summary>
-        /// Esc closes the window on key release (virtual-key 27 is VK_ESCAPE). The message is still
+        /// Esc closes the window on key release. The message is still
         /// passed on to the base handler.
         /// </summary>
         private const int WM_KEYUP = 0x0101;
@@ -41,7 +41,7 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

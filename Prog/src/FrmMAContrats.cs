@@ -27,7 +27,7 @@ namespace Prog
             // goes to the base handler after Close.
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == (int)Keys.Escape)  // "ESC" Key
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

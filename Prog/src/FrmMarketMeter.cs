@@ -62,8 +62,8 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                // Key code 27 is Escape, so releasing Escape closes the window.
-                if (m.WParam.ToInt32() == 27)
+                // Releasing Escape closes the window.
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
             }
             return base.ProcessKeyPreview(ref m);

@@ -100,8 +100,8 @@ namespace Prog
             if (m.Msg == WM_KEYUP)
             {
                 int x = m.WParam.ToInt32();
-                // Key code 27 is Escape, so releasing it closes the window.
-                if (x == 27) Close();
+                // Releasing Escape closes the window.
+                if (x == (int)Keys.Escape) Close();
             }
 
             return base.ProcessKeyPreview(ref m);

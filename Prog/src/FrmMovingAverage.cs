@@ -41,14 +41,14 @@ namespace Prog
         }
 
         /// <summary>
-        /// Key-preview sees keys meant for child controls, so Escape (virtual-key 27) closes the
+        /// Key-preview sees keys meant for child controls, so Escape closes the
         /// window even while the grid has focus.
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

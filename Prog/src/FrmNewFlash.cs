@@ -44,13 +44,13 @@ namespace Prog
         }
 
         /// <summary>
-        /// Key-preview catches Escape (virtual-key 27) even while a child control has focus.
+        /// Key-preview catches Escape even while a child control has focus.
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

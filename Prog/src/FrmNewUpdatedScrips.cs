@@ -22,8 +22,7 @@ namespace Prog
         /// </summary>
         private static readonly string Nupath = LoginManager.AllUsersPath + "\\Data\\NewlyUpdatedScrips.txt";
         /// <summary>
-        /// ProcessKeyPreview closes the form on key-up of code 27, which is the Windows virtual-key
-        /// code for Escape.
+        /// ProcessKeyPreview closes the form on key-up of Escape.
         /// </summary>
         private const int WM_KEYUP = 0x0101;
         private readonly SymCMenu _cMenuSym = new SymCMenu();
@@ -621,7 +620,7 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27) Close();
+                if (m.WParam.ToInt32() == (int)Keys.Escape) Close();
             }
             return base.ProcessKeyPreview(ref m);
         }

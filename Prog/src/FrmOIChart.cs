@@ -61,7 +61,7 @@ namespace Prog
 		{
 			// Escape closes the window on key-up. The message still goes on to the base handler.
 			if (m.Msg == WM_KEYUP) {
-				if (m.WParam.ToInt32() == 27) {
+				if (m.WParam.ToInt32() == (int)Keys.Escape) {
 					this.Close();
 				}
 			}

@@ -129,7 +129,7 @@ namespace Prog
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
 			if (m.Msg == WM_KEYUP) {
-				if (m.WParam.ToInt32() == 27) {
+				if (m.WParam.ToInt32() == (int)Keys.Escape) {
 					this.Close();
 				}
 			}

@@ -52,9 +52,9 @@ namespace Prog
 
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
-			// Escape (key code 27) closes on key-up, and the base handler still gets the message.
+			// Escape closes on key-up, and the base handler still gets the message.
 			if (m.Msg == WM_KEYUP) {
-				if (m.WParam.ToInt32() == 27) {
+				if (m.WParam.ToInt32() == (int)Keys.Escape) {
 					this.Close();
 				}
 			}

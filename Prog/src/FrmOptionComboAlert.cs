@@ -97,9 +97,9 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                // 27 is the Escape key code. The window closes when the key is released, and the
+                // The window closes when the key is released, and the
                 // message is still passed on to the base class.
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

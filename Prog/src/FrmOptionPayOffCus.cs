@@ -101,8 +101,8 @@ namespace Prog
 		{
 			if (m.Msg == WM_KEYUP)
 			{
-				// 27 is the Escape key, and the form closes when it is released.
-				if (m.WParam.ToInt32() == 27)
+				// The form closes when Escape is released.
+				if (m.WParam.ToInt32() == (int)Keys.Escape)
 				{
 					base.Close();
                 }

@@ -130,7 +130,7 @@ namespace Prog
             if (m.Msg == WM_KEYUP)
             {
                 //Keys
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

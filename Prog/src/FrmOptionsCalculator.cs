@@ -85,7 +85,7 @@ namespace Prog
 
             if (m.Msg == WM_KEYUP) // WM_KEYUP
             {
-                if (m.WParam.ToInt32() == (int)Keys.Escape) // ESC
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

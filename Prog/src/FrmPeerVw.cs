@@ -133,14 +133,14 @@ namespace Prog
         }
 		      
 		/// <summary>
-		/// Escape (key code 27) closes the window on key release.
+		/// Escape closes the window on key release.
 		/// </summary>
 		protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
                 //Keys
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                 {
                     Close();
                 }

@@ -120,7 +120,7 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27) // VK_ESCAPE (27 or Keys.Escape) works, too!
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
             }
             return base.ProcessKeyPreview(ref m);

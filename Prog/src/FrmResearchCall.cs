@@ -51,13 +51,13 @@ namespace Prog
         }
 
         /// <summary>
-        /// 27 is the Escape virtual-key code, and the form closes on key-up.
+        /// The form closes on key-up of Escape.
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27) Close();
+                if (m.WParam.ToInt32() == (int)Keys.Escape) Close();
             }
 
             return base.ProcessKeyPreview(ref m);

@@ -98,10 +98,10 @@ namespace Prog
         #region Overrides
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Escape (virtual key 27) on key-up closes the window. The message still goes on to
+            // Escape on key-up closes the window. The message still goes on to
             // the base handler.
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
             return base.ProcessKeyPreview(ref m);
         }

@@ -30,7 +30,7 @@ namespace Prog
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == 27) // VK_ESCAPE (27 or System.Windows.Forms.Keys.Escape) works, too!
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     Close();
             }
             return base.ProcessKeyPreview(ref m);

@@ -50,10 +50,10 @@ namespace Prog
         private const int WM_KEYUP = 0x101;
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Only key-up is handled, so Escape closes the window once per release; 27 is the
-            // Escape virtual-key code. Other keys and messages pass through unchanged.
+            // Only key-up is handled, so Escape closes the window once per release.
+            // Other keys and messages pass through unchanged.
             if (m.Msg == WM_KEYUP)
-                if (m.WParam.ToInt32() == 27)
+                if (m.WParam.ToInt32() == (int)Keys.Escape)
                     this.Close();
 
             return base.ProcessKeyPreview(ref m);
