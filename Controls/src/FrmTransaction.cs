@@ -459,7 +459,7 @@ namespace Controls
 
             if (e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9)
                 if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
-                    if (e.KeyCode != Keys.Back && e.KeyValue!=190 && e.KeyValue!=110)
+                    if (e.KeyCode != Keys.Back && e.KeyValue != (int)Keys.OemPeriod && e.KeyValue != (int)Keys.Decimal)
                         nonNumberEntered = true;
         }
 

@@ -66,7 +66,7 @@ namespace Core
 			{
 				if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
 				{
-					if (e.KeyCode != Keys.Back && e.KeyValue != 190 && e.KeyValue != 189 && e.KeyValue != 110 && e.KeyValue != 109)
+					if (e.KeyCode != Keys.Back && e.KeyValue != (int)Keys.OemPeriod && e.KeyValue != (int)Keys.OemMinus && e.KeyValue != (int)Keys.Decimal && e.KeyValue != (int)Keys.Subtract)
 					{
 						nonNumber = true;
 					}

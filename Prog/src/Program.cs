@@ -57,9 +57,9 @@ namespace Prog
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
-            // This check runs before the next one, so for 107 with a TextBox focused it returns
-            // false first. That means the true branch below is only ever reached for 189.
-            if ((int)m.WParam == 109 || (int)m.WParam == 107)
+            // This check runs before the next one, so for Keys.Add with a TextBox focused it returns
+            // false first. That means the true branch below is only ever reached for Keys.OemMinus.
+            if ((int)m.WParam == (int)Keys.Subtract || (int)m.WParam == (int)Keys.Add)
             {
                 // GetFocus returns the native focused handle. FromHandle yields null when that
                 // handle is not a WinForms control of this process, and in that case the key falls
@@ -70,7 +70,7 @@ namespace Prog
                     return false;
                 }
             }
-            if ((int)m.WParam == 189 || (int)m.WParam == 107)
+            if ((int)m.WParam == (int)Keys.OemMinus || (int)m.WParam == (int)Keys.Add)
             {
                 Control ctrl = Control.FromHandle(GetFocus());
                 if (null != ctrl && ctrl is TextBox)
