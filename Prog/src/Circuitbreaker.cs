@@ -217,7 +217,7 @@ namespace Prog
                 // Unusual volume is highlighted, in blue for theme 1 and light blue otherwise.
                 if (CMenuInd.isunusual(t))
                 {
-                    if (Themes.CurrentThemeId() == 1)
+                    if (Themes.CurrentThemeId() == ThemeId.Light)
                         e.TextColor = Color.Blue;
                     else
                         e.TextColor = Color.FromArgb(0, 175, 240);

@@ -385,7 +385,7 @@ namespace Prog
                 {
                     case 0:
                         // Theme 1 gets darker greens.
-                        if (Themes.CurrentThemeId() == 1)
+                        if (Themes.CurrentThemeId() == ThemeId.Light)
                             e.TextColor = Color.ForestGreen;
                         else e.TextColor = Color.FromArgb(0, 220, 0);
                         break;
@@ -393,7 +393,7 @@ namespace Prog
                         e.TextColor = TableDefaults.ChangeDownColor;
                         break;
                     case 2:
-                        if (Themes.CurrentThemeId() == 1)
+                        if (Themes.CurrentThemeId() == ThemeId.Light)
                             e.TextColor = Color.DarkGreen;
                         else e.TextColor = Color.LimeGreen;
                         break;

@@ -446,7 +446,7 @@ namespace Prog
                 switch (_dData.Scancod)
             {
                 case 0:
-                    if(Themes.CurrentThemeId()==1)
+                    if(Themes.CurrentThemeId() == ThemeId.Light)
                      e.TextColor = Color.ForestGreen;
                     else
                      e.TextColor = e.TextColor = Color.FromArgb(0, 220, 0);
@@ -455,7 +455,7 @@ namespace Prog
                         e.TextColor = TableDefaults.ChangeDownColor;
                     break;
                 case 2:
-                    if (Themes.CurrentThemeId() == 1)
+                    if (Themes.CurrentThemeId() == ThemeId.Light)
                         e.TextColor = Color.DarkGreen;
                     else
                         e.TextColor = Color.LimeGreen;

@@ -544,7 +544,7 @@ namespace Prog
             LChart.RightDrawingSpacePixels = 10;
             LChart.HorizontalSeparators = true;
             LChart.UseLineSeriesUpDownColors = true;
-            LChart.HorizontalSeparatorColor = Core.LoginManager.ThemeId == 1 ? Color.Black : Color.FromArgb(64, 64, 64);
+            LChart.HorizontalSeparatorColor = Core.LoginManager.ThemeId == ThemeId.Light ? Color.Black : Color.FromArgb(64, 64, 64);
         }
 
         /// <summary>

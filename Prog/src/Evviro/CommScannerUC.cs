@@ -438,7 +438,7 @@ namespace Evviro
                 switch (_dData.Scancod)
                 {
                     case 0:
-                        if (Themes.CurrentThemeId() == 1)
+                        if (Themes.CurrentThemeId() == ThemeId.Light)
                         {
                             e.TextColor = Color.ForestGreen;
 
@@ -453,7 +453,7 @@ namespace Evviro
                         e.TextColor = TableDefaults.ChangeDownColor;
                         break;
                     case 2:
-                        if (Themes.CurrentThemeId() == 1)
+                        if (Themes.CurrentThemeId() == ThemeId.Light)
                         {
 
                             e.TextColor = Color.DarkGreen;

@@ -818,7 +818,7 @@ namespace Evviro
             {
             }
 
-            if (Core.Table.Themes.CurrentThemeId() == 1)
+            if (Core.Table.Themes.CurrentThemeId() == ThemeId.Light)
             {
               e.TextColor = Color.Blue;
             }
