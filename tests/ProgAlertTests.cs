@@ -37,6 +37,29 @@ namespace Tests
             Assert.True(atOrBelow.CheckOccurance());
             Assert.Equal(2500, atOrBelow.LastTriggeredValue);
         }
+
+        /// <summary>
+        /// A loss% alert fires on a fall from the close larger than its value, and not on a rise.
+        /// </summary>
+        [Fact]
+        public void ALossPercentAlertFiresOnAFallAndNotOnARise()
+        {
+            TestMaster.Load();
+            int tok = TestMaster.Reliance;
+            int close = Data.Symbol.GetSymbolClose(tok);
+            var loss = new Alert(tok, AlertType.PriceLossPc, AlertCriteria.GreaterThan, 2, AlertExpiry.EndOfDay, "");
+            try
+            {
+                Data.Symbol.SymbolClose(tok, 250000);
+                Data.Symbol.PostTrades(tok, 34220, 257500, 10, 5040);
+                Assert.False(loss.CheckOccurance());
+
+                Data.Symbol.PostTrades(tok, 34221, 243750, 10, 5050);
+                Assert.True(loss.CheckOccurance());
+                Assert.Equal(2.5, loss.LastTriggeredValue);
+            }
+            finally { Data.Symbol.SymbolClose(tok, close); }
+        }
     
         /// <summary>
         /// The order calculator walks the open depth as the feed leaves it: a buy of a quantity is

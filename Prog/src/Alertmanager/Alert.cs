@@ -270,11 +270,15 @@ namespace Prog.Alertmanager
                         return false;
                     case AlertType.PriceLossPc:
                         newValue = Double.Parse(!_isIndices ? Symbol.Value(Token, "SYMBOL_CHANGEPC") : Index.Value(Token, "INDEX_CHANGE_PERCENT"));
-                        // The sign is dropped, so the magnitude is compared. A change of -2.5
-                        // against a value of 2 triggers.
+                        // Only a fall counts, and its magnitude is compared. A change of -2.5
+                        // against a value of 2 triggers; a rise of 2.5 does not.
                         if (newValue < 0.0)
                         {
                             newValue = -newValue;
+                        }
+                        else
+                        {
+                            return false;
                         }
                         if (newValue > value)
                         {
