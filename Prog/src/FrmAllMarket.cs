@@ -2204,21 +2204,25 @@ namespace Prog
 				{
 					d = Symbol.Value(k, "SYMBOL_TPRICE");
 				}
-				_iv = OptionVolatility.GetOptionVolatity(t, d);
-				// Only volatility above 0.001 is cached for display. The raw value is still
-				// returned.
-				if (_iv != 0 && _iv > 0.001)
+				// The paint and the background pass share _iv and the cache, so one holds them at a time.
+				lock (ImpliedVolatility)
 				{
-					if (!ImpliedVolatility.ContainsKey(t))
+					_iv = OptionVolatility.GetOptionVolatity(t, d);
+					// Only volatility above 0.001 is cached for display. The raw value is still
+					// returned.
+					if (_iv != 0 && _iv > 0.001)
 					{
-						ImpliedVolatility.Add(t, _iv.ToString("N2"));
+						if (!ImpliedVolatility.ContainsKey(t))
+						{
+							ImpliedVolatility.Add(t, _iv.ToString("N2"));
+						}
+						else
+						{
+							ImpliedVolatility[t] = _iv.ToString("N2");
+						}
 					}
-					else
-					{
-						ImpliedVolatility[t] = _iv.ToString("N2");
-					}
+					return _iv;
 				}
-				return _iv;
 			}
 			catch (Exception)
 			{
