@@ -166,8 +166,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A market watch, shown: its first paint subscribes the rows in view for best prices, on a
-        /// pool thread as the paint starts it (an exception there ends the process).
+        /// A market watch, shown: its first paint subscribes the rows in view for best prices, on the
+        /// UI thread after the paint.
         /// </summary>
         [Fact]
         public void AShownMarketWatchSubscribesTheRowsInView()

@@ -2238,10 +2238,10 @@ namespace Prog
 				var rwIndx = e.Row;
 				var tok = _rowVector.Token(rwIndx);
 				// On the first paint, and after symbols are added, visible-row subscriptions are
-				// started off the paint path.
+				// started off the paint path, on the UI thread that owns the grid.
 				if (_isfirstload)
 				{
-					Task.Factory.StartNew(() => { GetVisibleCells(Tbl.Grid); });
+					BeginInvoke(new MethodInvoker(() => GetVisibleCells(Tbl.Grid)));
 					_isfirstload = false;
 				}
 				// Placeholder rows are painted as blank grey or light bands and carry no value.
