@@ -57,8 +57,6 @@ namespace Prog
             Screen[] screens = Screen.AllScreens;
             for (int i = 0; i < screens.Length; ++i)
             {
-                // The loop body always ends in break, so only screens[0] is tested against the
-                // saved location.
                 if (screens[i].Bounds.Contains(Settings.Default.ArbitrageWinLocation))
                     break;
 
@@ -69,7 +67,6 @@ namespace Prog
                     // next load.
                     Settings.Default.Reset();
                 }
-                break;
             }
 			 
 			// args[0] is the token list and args[1] a watch-list name. The name appears in the
