@@ -191,6 +191,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// An open snap quote that the layout asks about another symbol's token declines it and
+        /// leaves the count of open MBP windows as it was (each ask raised it).
+        /// </summary>
+        [Fact]
+        public void ASnapQuoteAskedAboutAnotherTokenLeavesTheMbpCount()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                using (var snap = new FrmCTXSnapQuote())
+                    AppDomain.CurrentDomain.SetData("found", new object[] { snap.Accept(TestMaster.Reliance), FeatureMaster.MBPCount });
+            });
+            Assert.Equal(new object[] { false, 0 }, (object[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// Put/Call Ratio: a refresh pass on the window's own thread hands the repaint to the UI
         /// thread and goes on, so a market chosen meanwhile on the UI thread gets the lock (the
         /// pass waited for the UI thread while it held the lock, and the window froze).

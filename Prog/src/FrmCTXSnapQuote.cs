@@ -436,7 +436,7 @@ namespace Prog
         #region LayoutView Support
         /// <summary>
         /// Returns true when the limit of open MBP windows is reached, after showing a message.
-        /// Otherwise the counter is incremented before the token check.
+        /// Otherwise this window matches only its own token; the count rises when a window loads.
         /// </summary>
         public override bool Accept(object args)
         {
@@ -445,7 +445,6 @@ namespace Prog
                 ConfirmBox.Show("You have exceeded maximum number of MBP's");
                 return true;
             }
-            FeatureMaster.MBPCount++;
                        
             int? tok = (int?)args;
             if (_token != tok) return false;
