@@ -208,6 +208,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// Option Premium made for a user at level 3, below the level that lists exchanges: it is
+        /// made with no exchange to choose (selecting the first one threw).
+        /// </summary>
+        [Fact]
+        public void OptionPremiumIsMadeWithNoExchangeBelowItsLevel()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                using (var premium = new OptionPremium())
+                    AppDomain.CurrentDomain.SetData("exchanges", ((ComboBox)premium.Controls.Find("cboXch", true)[0]).Items.Count);
+            });
+            Assert.Equal(0, (int)domain.GetData("exchanges"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// Put/Call Ratio: a refresh pass on the window's own thread hands the repaint to the UI
         /// thread and goes on, so a market chosen meanwhile on the UI thread gets the lock (the
         /// pass waited for the UI thread while it held the lock, and the window froze).

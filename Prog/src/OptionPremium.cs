@@ -136,10 +136,13 @@ namespace Prog
             }
             // This fires cboXch_SelectedIndexChanged, because InitializeComponent wired it
             // earlier. At this point the filter combo has no items yet, so the handler does not
-            // reset the filter.
-            cboXch.SelectedIndex = 0;
-            _xch = cboXch.SelectedItem.ToString();
-            _mid = UC.GetMarketID(_xch);
+            // reset the filter. With no exchange listed, none is selected.
+            if (cboXch.Items.Count > 0)
+            {
+                cboXch.SelectedIndex = 0;
+                _xch = cboXch.SelectedItem.ToString();
+                _mid = UC.GetMarketID(_xch);
+            }
 
             _tm = TableManagers.Get();
             _tbl1 = new Table(_tm, _col) { IsDragDropEnable = true };
