@@ -225,6 +225,15 @@ namespace Tests
         }
 
         /// <summary>
+        /// The markets menu is made under its name (it read the items of a menu it never made).
+        /// </summary>
+        [Fact]
+        public void TheMarketsMenuIsMadeUnderItsName()
+        {
+            Assert.Equal("ALLMARKET", MarketUtil.MarketsMenu("ALLMARKET", "W").Name);
+        }
+
+        /// <summary>
         /// Put/Call Ratio: a refresh pass on the window's own thread hands the repaint to the UI
         /// thread and goes on, so a market chosen meanwhile on the UI thread gets the lock (the
         /// pass waited for the UI thread while it held the lock, and the window froze).

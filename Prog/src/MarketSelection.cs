@@ -90,7 +90,7 @@ namespace Prog
 	{
 		public static Core.CMenu MarketsMenu(string menuName, string type) 
 		{
-			Core.CMenu menu = null; 
+			Core.CMenu menu = new Core.CMenu(menuName);
 			for(int i = 0, n = menu.DropDownItems.Count; i < n; i++) 
 			{
 				ToolStripMenuItem tmi = menu.DropDownItems[i] as ToolStripMenuItem;
