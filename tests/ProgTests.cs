@@ -166,8 +166,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A market watch, shown: its first paint subscribes the rows in view for best prices, on a
-        /// pool thread as the paint starts it (an exception there ends the process).
+        /// A market watch, shown: its first paint subscribes the rows in view for best prices, on the
+        /// UI thread after the paint.
         /// </summary>
         [Fact]
         public void AShownMarketWatchSubscribesTheRowsInView()
@@ -188,6 +188,49 @@ namespace Tests
             });
             Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("subscribed"));
             AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// An open snap quote that the layout asks about another symbol's token declines it and
+        /// leaves the count of open MBP windows as it was (each ask raised it).
+        /// </summary>
+        [Fact]
+        public void ASnapQuoteAskedAboutAnotherTokenLeavesTheMbpCount()
+        {
+            var domain = AppDomain.CreateDomain("ProgTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(() =>
+            {
+                using (var snap = new FrmCTXSnapQuote())
+                    AppDomain.CurrentDomain.SetData("found", new object[] { snap.Accept(TestMaster.Reliance), FeatureMaster.MBPCount });
+            });
+            Assert.Equal(new object[] { false, 0 }, (object[])domain.GetData("found"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// Option Premium made for a user at level 3, below the level that lists exchanges: it is
+        /// made with no exchange to choose (selecting the first one threw).
+        /// </summary>
+        [Fact]
+        public void OptionPremiumIsMadeWithNoExchangeBelowItsLevel()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                using (var premium = new OptionPremium())
+                    AppDomain.CurrentDomain.SetData("exchanges", ((ComboBox)premium.Controls.Find("cboXch", true)[0]).Items.Count);
+            });
+            Assert.Equal(0, (int)domain.GetData("exchanges"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// The markets menu is made under its name (it read the items of a menu it never made).
+        /// </summary>
+        [Fact]
+        public void TheMarketsMenuIsMadeUnderItsName()
+        {
+            Assert.Equal("ALLMARKET", MarketUtil.MarketsMenu("ALLMARKET", "W").Name);
         }
 
         /// <summary>
