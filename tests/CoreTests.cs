@@ -84,6 +84,25 @@ namespace Tests
             Assert.Equal("00:01:40", DTConverter.TradeTime(100));
         }
 
+        /// <summary>
+        /// The lock's OK with a wrong password keeps the workstation locked; the password unlocks it.
+        /// </summary>
+        [Fact]
+        public void UnlockWorkStationKeepsTheLockOnAWrongPassword()
+        {
+            LoginManager.TempNewPassword = "CoreTests pass";
+            WorkStation.IsWorkstationLocked = true;
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var password = (TextBox)typeof(UnlockWorkStation).GetField("txtPwd", flags).GetValue(UnlockWorkStation.Instance);
+            var ok = typeof(UnlockWorkStation).GetMethod("btnOK_Click", flags);
+            password.Text = "wrong";
+            ok.Invoke(UnlockWorkStation.Instance, new object[] { null, EventArgs.Empty });
+            bool afterWrong = WorkStation.IsWorkstationLocked;
+            password.Text = "CoreTests pass";
+            ok.Invoke(UnlockWorkStation.Instance, new object[] { null, EventArgs.Empty });
+            Assert.Equal("True,False", afterWrong + "," + WorkStation.IsWorkstationLocked);
+        }
+
         [Fact]
         public void WorkSpaceOpensThroughTheProgramsWorkSpaceAndReusesAnAcceptingWindow()
         {

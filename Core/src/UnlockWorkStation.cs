@@ -84,6 +84,7 @@ namespace Core
             if (txtPwd.Text.Trim() == LoginManager.TempNewPassword)
             {
                 DialogResult = DialogResult.OK;
+                Core.WorkStation.IsWorkstationLocked = false;
             }
             else
             {
@@ -92,7 +93,6 @@ namespace Core
                 txtPwd.Focus();
                 txtPwd.SelectAll();
             }
-            Core.WorkStation.IsWorkstationLocked = false;
         }
 
         void InitializeComponent()
