@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Core;
@@ -101,6 +102,38 @@ namespace Tests
             password.Text = "CoreTests pass";
             ok.Invoke(UnlockWorkStation.Instance, new object[] { null, EventArgs.Empty });
             Assert.Equal("True,False", afterWrong + "," + WorkStation.IsWorkstationLocked);
+        }
+
+        // A server's answer, from this test instead of the network.
+        internal class Answer : IWebRequestCreate
+        {
+            private readonly string _text;
+
+            public Answer(string text) => _text = text;
+
+            public WebRequest Create(Uri uri)
+            {
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, _text);
+                return WebRequest.Create(new Uri(file));
+            }
+        }
+
+        /// <summary>
+        /// The sign-in server's requests, which carry the user's name and password (here a
+        /// heartbeat), go over TLS.
+        /// </summary>
+        [Fact]
+        public void WebProcessSendsTheSignInRequestsOverTls()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.AuthenticationIP = "coretests.signin";
+                WebRequest.RegisterPrefix("https://coretests.signin/NAuth/", new Answer("OK"));
+                AppDomain.CurrentDomain.SetData("found", WebProcess.SendHeartbeat());
+            });
+            Assert.Equal("OK", (string)domain.GetData("found"));
         }
 
         [Fact]

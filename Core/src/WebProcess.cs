@@ -50,7 +50,7 @@ namespace Core
         var userdatabin = Encode(userName + ',' + password + ',' + authType + ','
                                  + LoginManager.SystemProduct + LoginManager.Version + ',' + pub + ',' +
                                  _macaddress);
-        var url = @"http://" + LoginManager.AuthenticationIP + @"/NAuth/NAuth.aspx?x=" + userdatabin;
+        var url = @"https://" + LoginManager.AuthenticationIP + @"/NAuth/NAuth.aspx?x=" + userdatabin;
         string result;
         var wc = new CWC {RequestTimeout = 40000};
         try
