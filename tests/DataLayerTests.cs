@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using AppLogs;
 using Core;
 using K4os.Compression.LZ4;
@@ -117,31 +120,48 @@ namespace Tests
             Assert.Equal(new[] { "RELIANCE", "" }, (string[])domain.GetData("found"));
         }
 
+        // The data server's snapshot: the address asked and the tokens it was sent, LZ4-packed.
+        private class SnapshotServer : HttpMessageHandler
+        {
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancel)
+            {
+                byte[] plain = Encoding.ASCII.GetBytes(request.RequestUri + " " + request.Content.ReadAsStringAsync().Result);
+                byte[] reply = new byte[LZ4Codec.MaximumOutputSize(plain.Length)];
+                Array.Resize(ref reply, LZ4Codec.Encode(plain, 0, plain.Length, reply, 0, reply.Length));
+                return Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = new ByteArrayContent(reply) });
+            }
+        }
+
+        /// <summary>
+        /// The snapshot request, which carries the stream's auth token, goes over TLS, and its
+        /// LZ4 reply is unpacked.
+        /// </summary>
         [Fact]
         public void SnapshotRequestUnpacksTheLZ4Reply()
         {
             var domain = Start();
             domain.DoCallBack(() =>
             {
-                LoginManager.CurrentPubIP = "127.0.0.1:" + FreePort();
-                // The data server's snapshot: the tokens it was sent, LZ4-packed.
-                var server = new HttpListener();
-                server.Prefixes.Add("http://" + LoginManager.CurrentPubIP + "/api/refs/");
-                server.Start();
-                server.GetContextAsync().ContinueWith(t =>
-                {
-                    var body = new StreamReader(t.Result.Request.InputStream).ReadToEnd();
-                    byte[] plain = Encoding.ASCII.GetBytes("snapshot " + body);
-                    byte[] reply = new byte[LZ4Codec.MaximumOutputSize(plain.Length)];
-                    Array.Resize(ref reply, LZ4Codec.Encode(plain, 0, plain.Length, reply, 0, reply.Length));
-                    t.Result.Response.OutputStream.Write(reply, 0, reply.Length);
-                    t.Result.Response.Close();
-                });
+                LoginManager.CurrentPubIP = "datalayertests.snap";
+                typeof(DataSubscribe).GetField("HttpClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new HttpClient(new SnapshotServer()));
                 DataSubscribe.CancellationTokenSource = new CancellationTokenSource();
                 AppDomain.CurrentDomain.SetData("found", DataSubscribe.GetSnapData(new List<int> { 1002885, 1011536 }, "CM").Result);
-                server.Stop();
             });
-            Assert.Equal("snapshot [1002885,1011536]", (string)domain.GetData("found"));
+            Assert.Equal("https://datalayertests.snap/api/refs/CM [1002885,1011536]", (string)domain.GetData("found"));
+        }
+
+        [Fact]
+        public void TheStreamsAuthTokenComesOverTls()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.CurrentPubIP = "datalayertests.authz";
+                WebRequest.RegisterPrefix("https://datalayertests.authz/api/authzgen/", new CoreTests.Answer("token"));
+                DataSubscribe.CreateAuthToken();
+                AppDomain.CurrentDomain.SetData("found", LoginManager.AuthKey);
+            });
+            Assert.Equal("token", (string)domain.GetData("found"));
         }
 
         [Fact]

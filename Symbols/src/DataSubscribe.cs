@@ -61,7 +61,7 @@ namespace Symbols
 
         public static void CreateAuthToken()
         {
-            var url = $"http://{LoginManager.CurrentPubIP}/api/authzgen/{UserName}";
+            var url = $"https://{LoginManager.CurrentPubIP}/api/authzgen/{UserName}";
             string response;
             using (var client = new CWC())
             {
@@ -87,7 +87,7 @@ namespace Symbols
 
         public static async Task Subscribe(string token, string key, bool isSub)
         {
-            var url = $"http://{LoginManager.CurrentPubIP}/api/Stream/{(isSub ? "SUB" : "UNSUB")}/{UserName}/{key}/{token}";
+            var url = $"https://{LoginManager.CurrentPubIP}/api/Stream/{(isSub ? "SUB" : "UNSUB")}/{UserName}/{key}/{token}";
             try
             {
                 if (CancellationTokenSource == null || CancellationTokenSource.IsCancellationRequested) return;
@@ -109,7 +109,7 @@ namespace Symbols
             if (tokens == null) return;
             Logs.Instance.Trace("{1} {2} (with snapshot): Token count: {0}", tokens.Count, key,
                 isSub ? "Subscribe" : "Unsubscribe");
-            var url = $"http://{LoginManager.CurrentPubIP}/api/{key}";
+            var url = $"https://{LoginManager.CurrentPubIP}/api/{key}";
             await PostUrl(tokens, url);
         }
 
@@ -133,7 +133,7 @@ namespace Symbols
         public static async Task IndexSubscribe(List<string> nameList, bool isSub)
         {
             if (nameList == null || nameList.Count <= 0) return;
-            var url = $"http://{LoginManager.CurrentPubIP}/api/Stream/{(isSub ? "SUB" : "UNSUB")}/{UserName}/Indices";
+            var url = $"https://{LoginManager.CurrentPubIP}/api/Stream/{(isSub ? "SUB" : "UNSUB")}/{UserName}/Indices";
             try
             {
                 var jsonString = JsonConvert.SerializeObject(nameList);
@@ -148,7 +148,7 @@ namespace Symbols
 
         private static async Task IndexSubscribe(string name, bool isSub)
         {
-            var url = $"http://{LoginManager.CurrentPubIP}/api/Stream/{(isSub ? "SUB" : "UNSUB")}/{UserName}/Indices/{name}";
+            var url = $"https://{LoginManager.CurrentPubIP}/api/Stream/{(isSub ? "SUB" : "UNSUB")}/{UserName}/Indices/{name}";
             try
             {
                 await HttpClient.SendAsync(new HttpRequestMessage(HttpMethod.Post, url)).ConfigureAwait(false);
@@ -176,7 +176,7 @@ namespace Symbols
         public static async Task<string> GetSnapData(List<int> tokens, string key)
         {
             Logs.Instance.Info("Snap Request: {1}, Token count: {0}", tokens.Count, key);
-            var url = $"http://{LoginManager.CurrentPubIP}/api/refs/{key}";
+            var url = $"https://{LoginManager.CurrentPubIP}/api/refs/{key}";
             try
             {
                 if (CancellationTokenSource == null || CancellationTokenSource.IsCancellationRequested) return "'";
