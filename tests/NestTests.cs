@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using Nest;
@@ -40,6 +41,24 @@ namespace Tests
             new CNest((CNestResp)recorder.GetTransparentProxy());
             CNestControl.MarketStatus("NSE_CM", "Open", "Normal market");
             Assert.Equal(new object[] { "MarketStatusNotify", "NSE_CM", "Open", "Normal market" }, recorder.Calls.Last());
+        }
+
+        /// <summary>
+        /// A native dealer record's and position record's strings are copied into the fields
+        /// that name them.
+        /// </summary>
+        [Fact]
+        public unsafe void CopyDataKeepsTheStringsOfANativeRecord()
+        {
+            sbyte* Ansi(string text) => (sbyte*)Marshal.StringToHGlobalAnsi(text);
+            var dealer = new sDealerDetails { szFirmId = Ansi("F1"), szFirmOrdEnb = Ansi("Y"), szOrderTypes = Ansi("LMT") };
+            var position = new sPosData { szExchSeg = Ansi("nse_cm"), szSymbol = Ansi("RELIANCE"), szAccId = Ansi("A1"), szProduct = Ansi("MIS"), szTrdSymbol = Ansi("RELIANCE-EQ") };
+            var dealerResp = new sDealerDetailsResp();
+            var positionResp = new sPosDataResp();
+            Assert.Equal(2, dealerResp.CopyData(&dealer) + positionResp.CopyData(&position));
+            Assert.Equal(new[] { "F1", "Y", "LMT", "nse_cm", "RELIANCE", "A1", "MIS", "RELIANCE-EQ" },
+                new[] { dealerResp.Str_FirmId, dealerResp.Str_FirmOrdEnb, dealerResp.Str_OrderTypes, positionResp.Str_ExchSeg,
+                    positionResp.Str_Symbol, positionResp.Str_AccId, positionResp.Str_Product, positionResp.Str_TrdSymbol });
         }
     }
 }

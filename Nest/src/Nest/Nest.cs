@@ -44,21 +44,21 @@ namespace Nest {
 		public string Str_OrderTypes;
 		
 		/// <summary>
-		/// Reads each native zero-terminated field in turn and returns 1 only when every read gets
-		/// through. A 0 return means the method stopped at the first field that failed, and the
-		/// fields after it were not read.
+		/// Copies each native zero-terminated field in turn into its Str_ field and returns 1 only
+		/// when every read gets through. A 0 return means the method stopped at the first field
+		/// that failed, and the fields after it were not read.
 		/// </summary>
 		public unsafe int CopyData(NestSpace.sDealerDetails* pDealerDetails)
 		{
 			// Building a string from an sbyte pointer reads bytes up to the first zero byte. A
 			// null pointer gives an empty string, not null.
-			if (new string(pDealerDetails->szFirmId) == null) {
+			if ((Str_FirmId = new string(pDealerDetails->szFirmId)) == null) {
 				return 0;
 			}
-			if (new string(pDealerDetails->szFirmOrdEnb) == null) {
+			if ((Str_FirmOrdEnb = new string(pDealerDetails->szFirmOrdEnb)) == null) {
 				return 0;
 			}
-			if (new string(pDealerDetails->szOrderTypes) == null) {
+			if ((Str_OrderTypes = new string(pDealerDetails->szOrderTypes)) == null) {
 				return 0;
 			}
 			return 1;
@@ -135,25 +135,25 @@ namespace Nest {
 	        public double dCfSellAmount;
 
 	        /// <summary>
-	        /// Returns 1 when all five native strings can be read and 0 at the first one that
-	        /// fails. The reads follow the field order of sPosData, so a failure on szSymbol means
-	        /// szAccId and the later fields were not reached.
+	        /// Copies the five native strings into their Str_ fields. Returns 1 when all five can be
+	        /// read and 0 at the first one that fails. The reads follow the field order of sPosData,
+	        /// so a failure on szSymbol means szAccId and the later fields were not reached.
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sPosData* pPosData)
 	        {
-	            if (new string(pPosData->szExchSeg) == null) {
+	            if ((Str_ExchSeg = new string(pPosData->szExchSeg)) == null) {
 	                return 0;
 	            }
-	            if (new string(pPosData->szSymbol) == null) {
+	            if ((Str_Symbol = new string(pPosData->szSymbol)) == null) {
 	                return 0;
 	            }
-	            if (new string(pPosData->szAccId) == null) {
+	            if ((Str_AccId = new string(pPosData->szAccId)) == null) {
 	                return 0;
 	            }
-	            if (new string(pPosData->szProduct) == null) {
+	            if ((Str_Product = new string(pPosData->szProduct)) == null) {
 	                return 0;
 	            }
-	            if (new string(pPosData->szTrdSymbol) == null) {
+	            if ((Str_TrdSymbol = new string(pPosData->szTrdSymbol)) == null) {
 	                return 0;
 	            }
 	            return 1;
