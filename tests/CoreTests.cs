@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Core;
@@ -82,6 +83,57 @@ namespace Tests
             Assert.Equal("20240315 09:15:30", t.DateTimeFromJulian());
             Assert.Equal("09:15:30", DTConverter.TradeTime(t));
             Assert.Equal("00:01:40", DTConverter.TradeTime(100));
+        }
+
+        /// <summary>
+        /// The lock's OK with a wrong password keeps the workstation locked; the password unlocks it.
+        /// </summary>
+        [Fact]
+        public void UnlockWorkStationKeepsTheLockOnAWrongPassword()
+        {
+            LoginManager.TempNewPassword = "CoreTests pass";
+            WorkStation.IsWorkstationLocked = true;
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var password = (TextBox)typeof(UnlockWorkStation).GetField("txtPwd", flags).GetValue(UnlockWorkStation.Instance);
+            var ok = typeof(UnlockWorkStation).GetMethod("btnOK_Click", flags);
+            password.Text = "wrong";
+            ok.Invoke(UnlockWorkStation.Instance, new object[] { null, EventArgs.Empty });
+            bool afterWrong = WorkStation.IsWorkstationLocked;
+            password.Text = "CoreTests pass";
+            ok.Invoke(UnlockWorkStation.Instance, new object[] { null, EventArgs.Empty });
+            Assert.Equal("True,False", afterWrong + "," + WorkStation.IsWorkstationLocked);
+        }
+
+        // A server's answer, from this test instead of the network.
+        internal class Answer : IWebRequestCreate
+        {
+            private readonly string _text;
+
+            public Answer(string text) => _text = text;
+
+            public WebRequest Create(Uri uri)
+            {
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, _text);
+                return WebRequest.Create(new Uri(file));
+            }
+        }
+
+        /// <summary>
+        /// The sign-in server's requests, which carry the user's name and password (here a
+        /// heartbeat), go over TLS.
+        /// </summary>
+        [Fact]
+        public void WebProcessSendsTheSignInRequestsOverTls()
+        {
+            var domain = DataLayerTests.Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.AuthenticationIP = "coretests.signin";
+                WebRequest.RegisterPrefix("https://coretests.signin/NAuth/", new Answer("OK"));
+                AppDomain.CurrentDomain.SetData("found", WebProcess.SendHeartbeat());
+            });
+            Assert.Equal("OK", (string)domain.GetData("found"));
         }
 
         [Fact]
