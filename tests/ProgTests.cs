@@ -440,6 +440,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// Edit Alert on a symbol's stored alert: the type box offers the symbol's four types and
+        /// shows the stored one, a loss% or a volume alert as itself.
+        /// </summary>
+        [Fact]
+        public void EditingASymbolsAlertShowsItsStoredType()
+        {
+            TestMaster.Load();
+            UC.BrokerMarket = new List<int> { 1 };
+            foreach (var (type, text) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL") })
+            {
+                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.GreaterThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "");
+                using (var window = new FrmAlert(alert))
+                    Assert.Equal(Strings.Strings.Get(text), ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedItem);
+            }
+        }
+
+        /// <summary>
         /// Market Meter's tiles, largest first: falls shade coral, zeros clear and rises green. A
         /// tile that moves from zero to a rise turns green, and a zero among more falls than rises
         /// is cleared.

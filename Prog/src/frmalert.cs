@@ -98,6 +98,9 @@ namespace Prog
             if (this.token.ToString().Length > 3)
             {
                 txtChooseSymbol.Text = Symbols.Symbols.Name(this.token);
+                // InitText built the list before the token was known, as the index list; the
+                // symbol's four types are built again here for the stored type to select.
+                CBinitilize();
                 cboType.SelectedIndex = (int)localAlert.Type;
             }
             else
