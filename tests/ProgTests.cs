@@ -408,8 +408,9 @@ namespace Tests
 
         /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
-        /// comes back, of its type and at its place and size, but one with no event source, which
-        /// is left out (in its own domain: Load starts the list of open windows afresh).
+        /// comes back, of its type and at its place and size, with its event source, so that it
+        /// saves again as before; one with no event source is left out (in its own domain: Load
+        /// starts the list of open windows afresh).
         /// </summary>
         [Fact]
         public void AWorkspaceSavedAndLoadedBackHoldsItsWindows()
@@ -420,7 +421,7 @@ namespace Tests
                 TestMaster.Load();
                 Themes.LoadTheme(0);
                 var ws = new MDIWorkSpace();
-                ws.Create("FrmMBLowEnd", NullEventSource.Source);
+                ws.Create("FrmMBLowEnd", new MarketSelection(1));
                 // Help > About opens its window with no event source: Save leaves it out whole.
                 ws.Create("FrmAbout", (IEventSource)null);
                 ws.Create("SubScriptionStatus", NullEventSource.Source);
@@ -432,10 +433,12 @@ namespace Tests
                 ws.Load(layout);
                 var loaded = WorkSpace.wsforms.Take(WorkSpace.nforms).ToList();
                 AppDomain.CurrentDomain.SetData("loaded", loaded.Select(f => f.GetType().Name + " " + f.Bounds).ToArray());
+                AppDomain.CurrentDomain.SetData("saved", ws.Save().Split('\r')[0]);
                 foreach (var f in loaded) f.Close();
             });
             Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "SubScriptionStatus {X=50,Y=60,Width=500,Height=350}" },
                 (string[])domain.GetData("loaded"));
+            Assert.Equal("FrmMBLowEnd\tMarketSelection:1\t10,20,400,300", (string)domain.GetData("saved"));
             AppDomain.Unload(domain);
         }
 

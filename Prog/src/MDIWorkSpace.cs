@@ -256,8 +256,10 @@ namespace Prog {
         // Bounds and create
         System.Drawing.Rectangle bounds = MkBounds(tok2[2]);
         // Each line goes through the eventSrc overload, so Accepted can skip a duplicate line
-        // instead of opening the form twice.
-        Create(tok2[0], es, bounds);
+        // instead of opening the form twice; the form it opens takes the saved bounds.
+        int n = nforms;
+        Create(tok2[0], es);
+        if (nforms > n) wsforms[nforms - 1].Bounds = bounds;
       }
     }
 
