@@ -90,10 +90,12 @@ namespace Prog
         /// </summary>
         public static int Tsexg = LoginManager.SetDefaultExchangeID + 1;
         public static int Tsindices;
+        /// <summary>
+        /// One lock for the open, tick and open-interest handlers and the market-open clear, as
+        /// they all write the same signal lists and maps.
+        /// </summary>
         private static readonly object Lk1 = new object();
-        private static readonly object Lk2 = new object();
         private static readonly CalOpenInterest Oi = new CalOpenInterest();
-        private static readonly object Lk3 = new object();
 
         /// <summary>
         /// Settings are loaded here, before any scan, so StartProcess and SetFilterValue see the
@@ -221,9 +223,12 @@ namespace Prog
         /// </summary>
         private static void MarketOpen(object obj)
         {
-            Bullish.Clear();
-            Bearish.Clear();
-            Others.Clear();
+            lock (Lk1)
+            {
+                Bullish.Clear();
+                Bearish.Clear();
+                Others.Clear();
+            }
           
             EventManager.Invoke("MarketOpenclr", null);
         }
@@ -489,7 +494,7 @@ namespace Prog
 
         private static void UpdateSTS(object obj)
         {
-            lock (Lk2)
+            lock (Lk1)
             {
                 int.TryParse(obj.ToString(), out int t);
                 if (t <= 0) return;
@@ -502,7 +507,7 @@ namespace Prog
         /// </summary>
         private static void UpdateOi(object obj)
         {
-            lock (Lk3)
+            lock (Lk1)
             {
                 int.TryParse(obj.ToString(), out int t);
                 if (t <= 0) return;
