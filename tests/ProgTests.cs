@@ -443,19 +443,24 @@ namespace Tests
         }
 
         /// <summary>
-        /// Edit Alert on a symbol's stored alert: the type box offers the symbol's four types and
-        /// shows the stored one, a loss% or a volume alert as itself.
+        /// Edit Alert on a symbol's stored alert: once the window shows, the type box offers the
+        /// symbol's four types and shows the stored one, a loss% or a volume alert as itself, and
+        /// the stored criterion.
         /// </summary>
         [Fact]
-        public void EditingASymbolsAlertShowsItsStoredType()
+        public void EditingASymbolsAlertShowsItsStoredTypeAndCriterion()
         {
             TestMaster.Load();
             UC.BrokerMarket = new List<int> { 1 };
             foreach (var (type, text) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL") })
             {
-                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.GreaterThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "");
-                using (var window = new FrmAlert(alert))
+                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "");
+                FrmAlert.ShowFrm(alert, true);
+                using (var window = Application.OpenForms.OfType<FrmAlert>().Single())
+                {
                     Assert.Equal(Strings.Strings.Get(text), ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedItem);
+                    Assert.Equal((int)Prog.Alertmanager.AlertCriteria.LessThan, ((ComboBox)window.Controls.Find("cboCriteria", true)[0]).SelectedIndex);
+                }
             }
         }
 

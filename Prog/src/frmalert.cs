@@ -150,7 +150,10 @@ namespace Prog
                 tokens.Add(token);
                 DataParseSnap.AddOnDemandFnOTokens(tokens);
             }
-            InitText();
+            // The edit window ran InitText before it applied the stored alert; running it again at
+            // load would clear the stored type, criterion and order pop-up.
+            if (!IsEdit)
+                InitText();
         }
 
         private void InitText()
