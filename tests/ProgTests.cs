@@ -454,7 +454,7 @@ namespace Tests
             UC.BrokerMarket = new List<int> { 1 };
             foreach (var (type, text) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL") })
             {
-                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "");
+                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "", "NA");
                 FrmAlert.ShowFrm(alert, true);
                 using (var window = Application.OpenForms.OfType<FrmAlert>().Single())
                 {
