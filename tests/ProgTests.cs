@@ -451,8 +451,9 @@ namespace Tests
 
         /// <summary>
         /// The workspace's layout, as Save writes it and Load reads it back: every open window
-        /// comes back, of its type and at its place and size, but one with no event source, which
-        /// is left out (in its own domain: Load starts the list of open windows afresh).
+        /// comes back, of its type and at its place and size, with its event source, so that it
+        /// saves again as before; one with no event source is left out (in its own domain: Load
+        /// starts the list of open windows afresh).
         /// </summary>
         [Fact]
         public void AWorkspaceSavedAndLoadedBackHoldsItsWindows()
@@ -463,7 +464,7 @@ namespace Tests
                 TestMaster.Load();
                 Themes.LoadTheme(0);
                 var ws = new MDIWorkSpace();
-                ws.Create("FrmMBLowEnd", NullEventSource.Source);
+                ws.Create("FrmMBLowEnd", new MarketSelection(1));
                 // Help > About opens its window with no event source: Save leaves it out whole.
                 ws.Create("FrmAbout", (IEventSource)null);
                 ws.Create("SubScriptionStatus", NullEventSource.Source);
@@ -475,11 +476,35 @@ namespace Tests
                 ws.Load(layout);
                 var loaded = WorkSpace.wsforms.Take(WorkSpace.nforms).ToList();
                 AppDomain.CurrentDomain.SetData("loaded", loaded.Select(f => f.GetType().Name + " " + f.Bounds).ToArray());
+                AppDomain.CurrentDomain.SetData("saved", ws.Save().Split('\r')[0]);
                 foreach (var f in loaded) f.Close();
             });
             Assert.Equal(new[] { "FrmMBLowEnd {X=10,Y=20,Width=400,Height=300}", "SubScriptionStatus {X=50,Y=60,Width=500,Height=350}" },
                 (string[])domain.GetData("loaded"));
+            Assert.Equal("FrmMBLowEnd\tMarketSelection:1\t10,20,400,300", (string)domain.GetData("saved"));
             AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// Edit Alert on a symbol's stored alert: once the window shows, the type box offers the
+        /// symbol's four types and shows the stored one, a loss% or a volume alert as itself, and
+        /// the stored criterion.
+        /// </summary>
+        [Fact]
+        public void EditingASymbolsAlertShowsItsStoredTypeAndCriterion()
+        {
+            TestMaster.Load();
+            UC.BrokerMarket = new List<int> { 1 };
+            foreach (var (type, text) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL") })
+            {
+                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "", "NA");
+                FrmAlert.ShowFrm(alert, true);
+                using (var window = Application.OpenForms.OfType<FrmAlert>().Single())
+                {
+                    Assert.Equal(Strings.Strings.Get(text), ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedItem);
+                    Assert.Equal((int)Prog.Alertmanager.AlertCriteria.LessThan, ((ComboBox)window.Controls.Find("cboCriteria", true)[0]).SelectedIndex);
+                }
+            }
         }
 
         /// <summary>
