@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Windows.Forms;
 using Anns;
 using Core;
 using Xunit;
@@ -10,8 +12,9 @@ namespace Tests
 {
     public class AnnsTests
     {
-        // Signed in to NSE with the symbol master loaded, as the program is when MainProg starts
-        // the poller; the poller's lists are static, so each test has its own application domain.
+        // Signed in to NSE with the symbol master and the theme loaded, as the program is when
+        // MainProg starts the poller; the poller's lists are static, so each test has its own
+        // application domain.
         private static AppDomain Start()
         {
             var domain = DataLayerTests.Start();
@@ -24,6 +27,7 @@ namespace Tests
                 // Safe mode: the poller asks the data server for no sequence numbers at its start.
                 LoginManager.IsSafeMode = true;
                 UIThreadSync.Init();
+                Core.Table.Themes.LoadTheme(0);
                 // No announcement sound: Mono's SoundPlayer plays on a pool thread, where the
                 // missing Windows sound file would end the test run.
                 Sound.AnnouncementSound = "";
@@ -95,6 +99,41 @@ namespace Tests
             });
             Assert.Equal(new object[] { 2, "Buy ABC above 100", "53", "20240105", "10:00", "Sell XYZ below 50", "0", "1", 1 },
                          (object[])domain.GetData("found"));
+        }
+
+        private const string RelianceAnn = "1\te\t1203\tA3\tRELIANCE\t20240105\t14:30\tBoard meeting\tY\thttps://localhost/1203\t3\r\n";
+
+        private static void Select(Ann ann, int row)
+        {
+            typeof(Ann).GetMethod("tbl_RowSelectionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ann, new object[] { row });
+        }
+
+        // A symbol's own announcements (Ann(token)) show its rows in order: selecting the first
+        // publishes its symbol. A blank row of the five-row landing page selects nothing.
+        [Fact]
+        public void SelectingARowPublishesItsAnnouncementsSymbolAndABlankRowNone()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                Poll("ProcessAnnData", new[] { RelianceAnn, "!" });
+                var selected = new List<int>();
+                using (var host = new Form())
+                {
+                    var symbol = new Ann(TestMaster.Reliance);
+                    host.Controls.Add(symbol);
+                    host.Show();
+                    EventManager.Invoke("UpdateSymAnn", TestMaster.Reliance);
+                    Select(symbol, 0);
+                    selected.Add(LoginManager.LastTokenSelected);
+                    var landing = new Ann(true, "");
+                    host.Controls.Add(landing);
+                    Select(landing, 3);
+                    selected.Add(LoginManager.LastTokenSelected);
+                }
+                AppDomain.CurrentDomain.SetData("selected", selected.ToArray());
+            });
+            Assert.Equal(new[] { TestMaster.Reliance, 0 }, (int[])domain.GetData("selected"));
         }
     }
 }

@@ -775,15 +775,18 @@ namespace Anns
             }
             int mid = 0;
 
-            // Grid rows run opposite to _annid: row n shows _annid[_count - n - 1]. With _count 5,
-            // row 0 maps to index 4 and row 4 to index 0. tbl_CellClick and tbl_PaintCell use the
-            // same mapping in list mode.
-            int r = _count - row - 1;
+            // In list mode grid rows run opposite to _annid: row n shows _annid[_count - n - 1].
+            // With _count 5, row 0 maps to index 4 and row 4 to index 0. Symbol-based and
+            // symbol-view modes use the row directly. tbl_CellClick and tbl_PaintCell use the
+            // same mapping.
+            int r = _issym || ISSYMBOLBASED ? row : _count - row - 1;
             RowIndex = r;
 
+            // A blank landing-page row beyond _count maps below 0 and selects no announcement.
             if (RowIndex < 0)
             {
                 LoginManager.LastTokenSelected = 0;
+                return;
             }
 
             // Only NSE and BSE map to market ids 1 and 2. Other markets are looked up with id 0.
