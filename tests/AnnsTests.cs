@@ -135,5 +135,30 @@ namespace Tests
             });
             Assert.Equal(new[] { TestMaster.Reliance, 0 }, (int[])domain.GetData("selected"));
         }
+
+        // Each refresh under on-demand subscription subscribes the tokens shown and releases those
+        // of the same view's refresh before, so a token shown throughout by two views keeps two
+        // uses.
+        [Fact]
+        public void ARefreshUnderOnDemandSubscriptionReleasesTheTokensOfTheViewsRefreshBefore()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.IsOnDemandSubscribe = true;
+                UC.SegmentSubscriptionList = new List<int> { 1 };
+                Poll("ProcessAnnData", new[] { RelianceAnn, "!" });
+                using (var host = new Form())
+                {
+                    host.Controls.Add(new Ann());
+                    host.Controls.Add(new Ann());
+                    EventManager.Invoke("UpdateAnnouncements");
+                    EventManager.Invoke("UpdateAnnouncements");
+                    var uses = (IDictionary<int, int>)typeof(WL.BList).GetField("OnDemandTokens", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    AppDomain.CurrentDomain.SetData("uses", uses[TestMaster.Reliance]);
+                }
+            });
+            Assert.Equal(2, (int)domain.GetData("uses"));
+        }
     }
 }

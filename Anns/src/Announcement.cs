@@ -1229,12 +1229,14 @@ namespace Anns
 
             if (AnnTokens.Count > 0)
             {
-                // Under on-demand subscription, the current tokens are added, and a copy is kept
-                // in _oldTokens so a later refresh can release them.
+                // Under on-demand subscription, the current tokens are added and those of the
+                // refresh before released, whatever their count, and a copy is kept in _oldTokens
+                // so a later refresh can release them. Uses are counted, so a token still shown
+                // stays subscribed.
                 if (LoginManager.IsOnDemandSubscribe)
                 {
                     Data.DataParseSnap.AddOnDemandFnOTokens(AnnTokens);
-                    if (_oldTokens != null && _oldTokens.Count > 0 && _oldTokens.Count != AnnTokens.Count)
+                    if (_oldTokens != null && _oldTokens.Count > 0)
                     {
                         BList.RemoveTradeFnOToken(_oldTokens);
                     }
@@ -1274,13 +1276,13 @@ namespace Anns
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            // Releases the live-price tokens and unregisters every event name, so EventManager
-            // stops calling into a destroyed control.
+            // Releases the live-price tokens this view subscribed and unregisters every event name,
+            // so EventManager stops calling into a destroyed control.
             if (_tbl != null)
             {
                 _tbl.RemoveTableList(_tbl);
             }
-            BList.RemoveTradeFnOToken(AnnTokens);
+            BList.RemoveTradeFnOToken(_oldTokens);
             BList.RemoveTradeFnOToken(_idxTokens);
 
 
@@ -1294,8 +1296,9 @@ namespace Anns
             base.OnHandleDestroyed(e);
         }
         /// <summary>
-        /// Static. It remembers the tokens kept by the most recent refresh of any instance.
+        /// The tokens this view's most recent refresh subscribed, released by its next refresh and
+        /// when its handle is destroyed.
         /// </summary>
-        private static List<int> _oldTokens = new List<int>();
+        private List<int> _oldTokens = new List<int>();
     }
 }
