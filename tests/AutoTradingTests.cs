@@ -18,16 +18,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// Condition 4, "sell when below the previous day's low (2460) and under the 14-day average
-        /// (2600)", over a watch list holding the symbol: 2470, below the previous high but above
-        /// the low, sells nothing; 2450 sells the entered quantity.
+        /// Auto trading over a watch list holding RELIANCE, with the previous day's EOD line given
+        /// and a 14-day average of 2600: the text boxes are filled, the condition activated and
+        /// trading started, and then the feed's open and close of the day (paise, when given) and
+        /// each trade (paise) come in. Gives the count of order lines holding order after each trade.
         /// </summary>
-        [Fact]
-        public void ConditionFourSellsOnlyBelowThePreviousDaysLow()
+        static int[] Orders(string eod, string[] boxes, string activate, int[] day, int[] paise, string order)
         {
             var domain = AppDomain.CreateDomain("AutoTradingTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("args", new object[] { eod, boxes, activate, day, paise, order });
             domain.DoCallBack(() =>
             {
+                var args = (object[])AppDomain.CurrentDomain.GetData("args");
                 LoginManager.UserName = "AutoTradingTests";
                 LoginManager.Entitlement = 3;
                 LoginManager.LoadAppData();
@@ -36,8 +38,7 @@ namespace Tests
                 FeatureMaster.Populate(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
                 Symbols.SIMap.IdxInit(1, "M\r\nNIFTY 50\r\n");
                 LoginManager.LTDateFromServer = new Dictionary<int, DateTime> { { 1, new DateTime(2024, 3, 14) } };
-                ExDataTests.WriteData("1.EOD.txt", X.Pack.Compression.Compress(
-                    "EOD,1,CASH\r\nEQ,RELIANCE,20240314,2480,2520,2460,2500.5,1000000,450000,20.5,0.83,0,0,40.1\r\n||"));
+                ExDataTests.WriteData("1.EOD.txt", X.Pack.Compression.Compress("EOD,1,CASH\r\n" + args[0] + "\r\n||"));
                 ExDataTests.WriteData("1.LSData.txt", X.Pack.Compression.Compress(
                     "20240314\nRELIANCE," + string.Join(",", Enumerable.Range(1, 30).Select(i => i == 21 ? "2600" : "0"))));
                 EODDatas.LoadData();
@@ -46,30 +47,62 @@ namespace Tests
                 WL.WList.UpdateWLItems("AutoTrade", new List<int> { TestMaster.Reliance });
                 string orders = LoginManager.AllUsersPath + "\\Data\\AlgoOrders.txt";
                 File.Delete(orders);
-                var sold = new List<int>();
+                var found = new List<int>();
                 using (var host = new Form())
                 {
                     var trading = new Controls.AutoTrading { Dock = DockStyle.Fill };
                     host.Controls.Add(trading);
                     host.Show();
-                    Private<TextBox>(trading, "txt41").Text = "5";
-                    Private<TextBox>(trading, "txt42").Text = "100";
-                    Private<Button>(trading, "btnActivateC4").PerformClick();
+                    var boxes = (string[])args[1];
+                    for (int i = 0; i < boxes.Length; i += 2)
+                        Private<TextBox>(trading, boxes[i]).Text = boxes[i + 1];
+                    Private<Button>(trading, (string)args[2]).PerformClick();
                     Private<Button>(trading, "btnSelWL").PerformClick();
                     Private<ComboBox>(trading, "cboExchange").SelectedItem = "AutoTrade";
                     Private<Button>(trading, "btnUpdate").PerformClick();
                     Private<Button>(trading, "btnStart").PerformClick();
-                    foreach (int paise in new[] { 247000, 245000 })
+                    var day = (int[])args[3];
+                    if (day.Length == 2)
+                    {
+                        Data.Symbol.SymbolOpen(TestMaster.Reliance, day[0]);
+                        Data.Symbol.SymbolClose(TestMaster.Reliance, day[1]);
+                    }
+                    foreach (int paise in (int[])args[4])
                     {
                         Data.Symbol.PostTrades(TestMaster.Reliance, 36000, paise, 10, 5000);
                         EventManager.Invoke("UpdateSTS", TestMaster.Reliance);
-                        sold.Add(File.ReadAllLines(orders).Count(l => l.Contains("SELL\t5\tRELIANCE")));
+                        found.Add(File.ReadAllLines(orders).Count(l => l.Contains((string)args[5])));
                     }
                 }
-                AppDomain.CurrentDomain.SetData("sold", sold.ToArray());
+                AppDomain.CurrentDomain.SetData("found", found.ToArray());
             });
-            Assert.Equal(new[] { 0, 1 }, (int[])domain.GetData("sold"));
+            var result = (int[])domain.GetData("found");
             AppDomain.Unload(domain);
+            return result;
+        }
+
+        /// <summary>
+        /// Condition 4, "sell when below the previous day's low (2460) and under the 14-day average
+        /// (2600)": 2470, below the previous high but above the low, sells nothing; 2450 sells the
+        /// entered quantity.
+        /// </summary>
+        [Fact]
+        public void ConditionFourSellsOnlyBelowThePreviousDaysLow()
+        {
+            Assert.Equal(new[] { 0, 1 }, Orders("EQ,RELIANCE,20240314,2480,2520,2460,2500.5,1000000,450000,20.5,0.83,0,0,40.1",
+                new[] { "txt41", "5", "txt42", "100" }, "btnActivateC4", new int[0], new[] { 247000, 245000 }, "SELL\t5\tRELIANCE"));
+        }
+
+        /// <summary>
+        /// Condition 1, "buy for 2 lakhs when the open gaps up over 5% and the change is above 0",
+        /// on a scrip that closed at 0.40 and opens at 0.45: a trade at 0.50, below one rupee,
+        /// buys nothing; one at 1.25 buys 2 lakhs' worth at the whole rupee, 200000.
+        /// </summary>
+        [Fact]
+        public void ConditionOneBuysNothingAtAPriceBelowOneRupee()
+        {
+            Assert.Equal(new[] { 0, 1 }, Orders("EQ,RELIANCE,20240314,0.45,0.5,0.4,0.4,1000000,450000,0,0,0,0,40.1",
+                new[] { "txt11", "2", "txt12", "5", "txt13", "0" }, "btnActivateC1", new[] { 45, 40 }, new[] { 50, 125 }, "BUY\t"));
         }
     }
 }

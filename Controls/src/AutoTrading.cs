@@ -220,10 +220,11 @@ namespace Controls
                     // dividing. For 2 lakhs (200000) at a price of 499.75 this gives 200000 / 499
                     // = 400.8, which WriteFile rounds to "401" through F0.
                     double qty = (cval11 / (int)ltp);
-                    // When the amount buys less than one share, nothing is logged and cond1 stays
-                    // false, so the token is checked again on the next update. The return also
-                    // ends this call, so C2 to C4 are not evaluated for this update.
-                    if (qty < 1) return;
+                    // When the amount buys less than one share, or the price is missing or below
+                    // one rupee so that the whole-rupee divisor is 0, nothing is logged and cond1
+                    // stays false, so the token is checked again on the next update. The return
+                    // also ends this call, so C2 to C4 are not evaluated for this update.
+                    if (qty < 1 || (int)ltp < 1) return;
 
                     WriteFile(tok, "BUY", qty, 1);
                     token[tok].cond1 = true;
@@ -246,7 +247,7 @@ namespace Controls
                 if (ltp > prevHigh && ltp > movAvg)
                 {
                     double qty = cval21 / (int)ltp;
-                    if (qty < 1) return;
+                    if (qty < 1 || (int)ltp < 1) return;
 
                     WriteFile(tok, "BUY", qty, 2);
                     token[tok].cond2 = true;
