@@ -340,17 +340,25 @@ namespace Tests
                 string.Join(" ", clients.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
         }
 
+        /// <summary>
+        /// Once closed, the window is no longer called by the program's shared events.
+        /// </summary>
         [Fact]
-        public void SecurityInformationShowsTheBrokersQuote()
+        public void SecurityInformationShowsTheBrokersQuoteAndLetsGoOfTheEventsWhenClosed()
         {
             SignIn();
             var scrip = MarketScrip();
             TradeFactory.SecurityInfo(scrip.Key);
-            var info = (DataGridView) Application.OpenForms.OfType<MeltaLor.FrmSecurityInfo>().Single().Controls[0];
+            var form = Application.OpenForms.OfType<MeltaLor.FrmSecurityInfo>().Single();
+            var info = (DataGridView) form.Controls[0];
             var values = info.Rows.Cast<DataGridViewRow>().ToDictionary(r => r.Cells["Desc"].Value + "", r => r.Cells["Value"].Value + "");
             Assert.Equal(scrip.Value, values["StrSymbol"]);
             Assert.Equal("NSE_EQ", values["StrExchSeg"]);
             Assert.True(double.Parse(values["dLastPrice"]) > 0);
+
+            form.Close();
+            var events = (System.Collections.IDictionary) typeof(EventManager).GetField("Events", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.DoesNotContain(events.Values.Cast<Delegate>().SelectMany(d => d.GetInvocationList()), d => d.Target == form);
         }
     }
 }

@@ -184,6 +184,13 @@ namespace MeltaLor
         }
         protected override void Dispose(bool disposing)
         {
+            // The shared events stop calling into the closed window and its disposed grid.
+            if (disposing)
+            {
+                EventManager.Remove("ThemeChanged", ThemeChanged);
+                EventManager.Remove("CustCol", OnCustCol);
+                EventManager.Remove("SpotPriceUpdate", OnSpotPriceUpdate);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
