@@ -136,6 +136,27 @@ namespace Tests
             Assert.Equal(new[] { TestMaster.Reliance, 0 }, (int[])domain.GetData("selected"));
         }
 
+        // The announcements list shows the newest first; focus coming back to it selects the row
+        // last selected again and publishes its symbol.
+        [Fact]
+        public void FocusOnTheListSelectsTheRowLastSelectedAgain()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                Poll("ProcessAnnData", new[] { "1\te\t1201\tA1\tTCS\t20240105\t09:15\tResults\tY\thttps://localhost/1201\t2\r\n" + RelianceAnn, "!" });
+                using (var host = new Form())
+                {
+                    var list = new Ann();
+                    host.Controls.Add(list);
+                    Select(list, 0);
+                    typeof(Ann).GetMethod("tbl_GridFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { null, EventArgs.Empty });
+                }
+                AppDomain.CurrentDomain.SetData("selected", LoginManager.LastTokenSelected);
+            });
+            Assert.Equal(TestMaster.Reliance, (int)domain.GetData("selected"));
+        }
+
         // Each refresh under on-demand subscription subscribes the tokens shown and releases those
         // of the same view's refresh before, so a token shown throughout by two views keeps two
         // uses.

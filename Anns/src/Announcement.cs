@@ -59,7 +59,8 @@ namespace Anns
         private int _tok;
         private int _r;
         /// <summary>
-        /// Static. It holds the data index last selected in any instance, not a grid row.
+        /// Static. It holds the grid row last selected in any instance, which tbl_GridFocus selects
+        /// again.
         /// </summary>
         private static int RowIndex = -1;
         private int _so;
@@ -780,10 +781,10 @@ namespace Anns
             // symbol-view modes use the row directly. tbl_CellClick and tbl_PaintCell use the
             // same mapping.
             int r = _issym || ISSYMBOLBASED ? row : _count - row - 1;
-            RowIndex = r;
+            RowIndex = row;
 
             // A blank landing-page row beyond _count maps below 0 and selects no announcement.
-            if (RowIndex < 0)
+            if (r < 0)
             {
                 LoginManager.LastTokenSelected = 0;
                 return;
