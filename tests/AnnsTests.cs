@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Windows.Forms;
 using Anns;
 using Core;
 using Xunit;
@@ -10,8 +12,9 @@ namespace Tests
 {
     public class AnnsTests
     {
-        // Signed in to NSE with the symbol master loaded, as the program is when MainProg starts
-        // the poller; the poller's lists are static, so each test has its own application domain.
+        // Signed in to NSE with the symbol master and the theme loaded, as the program is when
+        // MainProg starts the poller; the poller's lists are static, so each test has its own
+        // application domain.
         private static AppDomain Start()
         {
             var domain = DataLayerTests.Start();
@@ -24,6 +27,7 @@ namespace Tests
                 // Safe mode: the poller asks the data server for no sequence numbers at its start.
                 LoginManager.IsSafeMode = true;
                 UIThreadSync.Init();
+                Core.Table.Themes.LoadTheme(0);
                 // No announcement sound: Mono's SoundPlayer plays on a pool thread, where the
                 // missing Windows sound file would end the test run.
                 Sound.AnnouncementSound = "";
@@ -95,6 +99,87 @@ namespace Tests
             });
             Assert.Equal(new object[] { 2, "Buy ABC above 100", "53", "20240105", "10:00", "Sell XYZ below 50", "0", "1", 1 },
                          (object[])domain.GetData("found"));
+        }
+
+        private const string RelianceAnn = "1\te\t1203\tA3\tRELIANCE\t20240105\t14:30\tBoard meeting\tY\thttps://localhost/1203\t3\r\n";
+
+        private static void Select(Ann ann, int row)
+        {
+            typeof(Ann).GetMethod("tbl_RowSelectionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ann, new object[] { row });
+        }
+
+        // A symbol's own announcements (Ann(token)) show its rows in order: selecting the first
+        // publishes its symbol. A blank row of the five-row landing page selects nothing.
+        [Fact]
+        public void SelectingARowPublishesItsAnnouncementsSymbolAndABlankRowNone()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                Poll("ProcessAnnData", new[] { RelianceAnn, "!" });
+                var selected = new List<int>();
+                using (var host = new Form())
+                {
+                    var symbol = new Ann(TestMaster.Reliance);
+                    host.Controls.Add(symbol);
+                    host.Show();
+                    EventManager.Invoke("UpdateSymAnn", TestMaster.Reliance);
+                    Select(symbol, 0);
+                    selected.Add(LoginManager.LastTokenSelected);
+                    var landing = new Ann(true, "");
+                    host.Controls.Add(landing);
+                    Select(landing, 3);
+                    selected.Add(LoginManager.LastTokenSelected);
+                }
+                AppDomain.CurrentDomain.SetData("selected", selected.ToArray());
+            });
+            Assert.Equal(new[] { TestMaster.Reliance, 0 }, (int[])domain.GetData("selected"));
+        }
+
+        // The announcements list shows the newest first; focus coming back to it selects the row
+        // last selected again and publishes its symbol.
+        [Fact]
+        public void FocusOnTheListSelectsTheRowLastSelectedAgain()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                Poll("ProcessAnnData", new[] { "1\te\t1201\tA1\tTCS\t20240105\t09:15\tResults\tY\thttps://localhost/1201\t2\r\n" + RelianceAnn, "!" });
+                using (var host = new Form())
+                {
+                    var list = new Ann();
+                    host.Controls.Add(list);
+                    Select(list, 0);
+                    typeof(Ann).GetMethod("tbl_GridFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { null, EventArgs.Empty });
+                }
+                AppDomain.CurrentDomain.SetData("selected", LoginManager.LastTokenSelected);
+            });
+            Assert.Equal(TestMaster.Reliance, (int)domain.GetData("selected"));
+        }
+
+        // Each refresh under on-demand subscription subscribes the tokens shown and releases those
+        // of the same view's refresh before, so a token shown throughout by two views keeps two
+        // uses.
+        [Fact]
+        public void ARefreshUnderOnDemandSubscriptionReleasesTheTokensOfTheViewsRefreshBefore()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                LoginManager.IsOnDemandSubscribe = true;
+                UC.SegmentSubscriptionList = new List<int> { 1 };
+                Poll("ProcessAnnData", new[] { RelianceAnn, "!" });
+                using (var host = new Form())
+                {
+                    host.Controls.Add(new Ann());
+                    host.Controls.Add(new Ann());
+                    EventManager.Invoke("UpdateAnnouncements");
+                    EventManager.Invoke("UpdateAnnouncements");
+                    var uses = (IDictionary<int, int>)typeof(WL.BList).GetField("OnDemandTokens", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    AppDomain.CurrentDomain.SetData("uses", uses[TestMaster.Reliance]);
+                }
+            });
+            Assert.Equal(2, (int)domain.GetData("uses"));
         }
     }
 }

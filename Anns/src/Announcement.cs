@@ -59,7 +59,8 @@ namespace Anns
         private int _tok;
         private int _r;
         /// <summary>
-        /// Static. It holds the data index last selected in any instance, not a grid row.
+        /// Static. It holds the grid row last selected in any instance, which tbl_GridFocus selects
+        /// again.
         /// </summary>
         private static int RowIndex = -1;
         private int _so;
@@ -775,15 +776,18 @@ namespace Anns
             }
             int mid = 0;
 
-            // Grid rows run opposite to _annid: row n shows _annid[_count - n - 1]. With _count 5,
-            // row 0 maps to index 4 and row 4 to index 0. tbl_CellClick and tbl_PaintCell use the
-            // same mapping in list mode.
-            int r = _count - row - 1;
-            RowIndex = r;
+            // In list mode grid rows run opposite to _annid: row n shows _annid[_count - n - 1].
+            // With _count 5, row 0 maps to index 4 and row 4 to index 0. Symbol-based and
+            // symbol-view modes use the row directly. tbl_CellClick and tbl_PaintCell use the
+            // same mapping.
+            int r = _issym || ISSYMBOLBASED ? row : _count - row - 1;
+            RowIndex = row;
 
-            if (RowIndex < 0)
+            // A blank landing-page row beyond _count maps below 0 and selects no announcement.
+            if (r < 0)
             {
                 LoginManager.LastTokenSelected = 0;
+                return;
             }
 
             // Only NSE and BSE map to market ids 1 and 2. Other markets are looked up with id 0.
@@ -1226,12 +1230,14 @@ namespace Anns
 
             if (AnnTokens.Count > 0)
             {
-                // Under on-demand subscription, the current tokens are added, and a copy is kept
-                // in _oldTokens so a later refresh can release them.
+                // Under on-demand subscription, the current tokens are added and those of the
+                // refresh before released, whatever their count, and a copy is kept in _oldTokens
+                // so a later refresh can release them. Uses are counted, so a token still shown
+                // stays subscribed.
                 if (LoginManager.IsOnDemandSubscribe)
                 {
                     Data.DataParseSnap.AddOnDemandFnOTokens(AnnTokens);
-                    if (_oldTokens != null && _oldTokens.Count > 0 && _oldTokens.Count != AnnTokens.Count)
+                    if (_oldTokens != null && _oldTokens.Count > 0)
                     {
                         BList.RemoveTradeFnOToken(_oldTokens);
                     }
@@ -1271,13 +1277,13 @@ namespace Anns
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            // Releases the live-price tokens and unregisters every event name, so EventManager
-            // stops calling into a destroyed control.
+            // Releases the live-price tokens this view subscribed and unregisters every event name,
+            // so EventManager stops calling into a destroyed control.
             if (_tbl != null)
             {
                 _tbl.RemoveTableList(_tbl);
             }
-            BList.RemoveTradeFnOToken(AnnTokens);
+            BList.RemoveTradeFnOToken(_oldTokens);
             BList.RemoveTradeFnOToken(_idxTokens);
 
 
@@ -1291,8 +1297,9 @@ namespace Anns
             base.OnHandleDestroyed(e);
         }
         /// <summary>
-        /// Static. It remembers the tokens kept by the most recent refresh of any instance.
+        /// The tokens this view's most recent refresh subscribed, released by its next refresh and
+        /// when its handle is destroyed.
         /// </summary>
-        private static List<int> _oldTokens = new List<int>();
+        private List<int> _oldTokens = new List<int>();
     }
 }
