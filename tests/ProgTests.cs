@@ -495,9 +495,13 @@ namespace Tests
         {
             TestMaster.Load();
             UC.BrokerMarket = new List<int> { 1 };
-            foreach (var (type, text) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL") })
+            // The volume alert has no order side, as one saved while order entry was off; editing
+            // it with order entry on opens the window all the same.
+            var omsValid = LoginManager.IsOMSValid;
+            LoginManager.IsOMSValid = true;
+            foreach (var (type, text, side) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE", "NA"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL", null) })
             {
-                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "", "NA");
+                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "", side);
                 FrmAlert.ShowFrm(alert, true);
                 using (var window = Application.OpenForms.OfType<FrmAlert>().Single())
                 {
@@ -505,6 +509,7 @@ namespace Tests
                     Assert.Equal((int)Prog.Alertmanager.AlertCriteria.LessThan, ((ComboBox)window.Controls.Find("cboCriteria", true)[0]).SelectedIndex);
                 }
             }
+            LoginManager.IsOMSValid = omsValid;
         }
 
         /// <summary>

@@ -897,11 +897,12 @@ namespace Prog
 
         /// <summary>
         /// A "BUY" pop-up leaves Buy checked by the designer default. A "SELL" pop-up also checks
-        /// Sell. Any other value leaves the pop-up off.
+        /// Sell. Any other value, or none (an alert saved while order entry was off), leaves the
+        /// pop-up off.
         /// </summary>
         private void GetOrderPopUpValue()
         {
-            if (LoginManager.IsOMSValid)
+            if (LoginManager.IsOMSValid && localAlert.OrderPopUp != null)
             {
                 if (localAlert.OrderPopUp.Contains("BUY"))
                 {
