@@ -63,7 +63,8 @@ namespace Tests
     
         /// <summary>
         /// The order calculator walks the open depth as the feed leaves it: a buy of a quantity is
-        /// priced at the asks, a sell at the bids, whole levels first and the rest at the next.
+        /// priced at the asks, a sell at the bids, whole levels first and the rest at the next,
+        /// and a buy's quantity for an amount is counted at the asks.
         /// </summary>
         [Fact]
         public void TheOrderCalculatorPricesABuyAtTheAsksAndASellAtTheBids()
@@ -105,6 +106,14 @@ namespace Tests
                 ((Button)find("btnQCalculate")).PerformClick();
                 // 100 at 10.00 and 50 at 9.95.
                 Assert.Equal(1497.5.ToString("N2"), find("lblAmt").Text);
+
+                // A buy's quantity for an amount walks the asks too: 105 at 10.05 cost 1055.25,
+                // and the 454.50 left buys 45 at 10.10.
+                ((ComboBox)find("cboType")).SelectedIndex = 0;
+                ((RadioButton)find("rdoBuy")).Checked = true;
+                find("txtTAmount").Text = 1509.75.ToString();
+                ((Button)find("btnACalculate")).PerformClick();
+                Assert.Equal("150", find("lblQty").Text);
             }
         }
     }
