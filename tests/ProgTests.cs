@@ -499,17 +499,20 @@ namespace Tests
             // it with order entry on opens the window all the same.
             var omsValid = LoginManager.IsOMSValid;
             LoginManager.IsOMSValid = true;
-            foreach (var (type, text, side) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE", "NA"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL", null) })
+            try
             {
-                var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "", side);
-                FrmAlert.ShowFrm(alert, true);
-                using (var window = Application.OpenForms.OfType<FrmAlert>().Single())
+                foreach (var (type, text, side) in new[] { (Prog.Alertmanager.AlertType.PriceLossPc, "PRICELOSSPERCLASTCLOSE", "NA"), (Prog.Alertmanager.AlertType.TargetVolumn, "TARGETVOL", null) })
                 {
-                    Assert.Equal(Strings.Strings.Get(text), ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedItem);
-                    Assert.Equal((int)Prog.Alertmanager.AlertCriteria.LessThan, ((ComboBox)window.Controls.Find("cboCriteria", true)[0]).SelectedIndex);
+                    var alert = new Prog.Alertmanager.Alert(TestMaster.Reliance, type, Prog.Alertmanager.AlertCriteria.LessThan, 2, Prog.Alertmanager.AlertExpiry.EndOfDay, "", side);
+                    FrmAlert.ShowFrm(alert, true);
+                    using (var window = Application.OpenForms.OfType<FrmAlert>().Single())
+                    {
+                        Assert.Equal(Strings.Strings.Get(text), ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedItem);
+                        Assert.Equal((int)Prog.Alertmanager.AlertCriteria.LessThan, ((ComboBox)window.Controls.Find("cboCriteria", true)[0]).SelectedIndex);
+                    }
                 }
             }
-            LoginManager.IsOMSValid = omsValid;
+            finally { LoginManager.IsOMSValid = omsValid; }
         }
 
         /// <summary>
