@@ -14,7 +14,9 @@ namespace Tests
     {
         /// <summary>
         /// Set Alert: the symbol the window was opened for, with the type, criterion and value
-        /// chosen, is saved into the alert manager's list that the alert timer checks.
+        /// chosen, is saved into the alert manager's list that the alert timer checks. So is a
+        /// volume alert above the day's volume though its value has more digits, saved after the
+        /// index dialog was opened and cancelled.
         /// </summary>
         [Fact]
         public void AnAlertSavedInTheAlertWindowJoinsTheAlertManagerWithItsCondition()
@@ -38,6 +40,28 @@ namespace Tests
                 Assert.Equal(AlertType.TargetPrice, alert.Type);
                 Assert.Equal(AlertCriteria.LessThan, alert.Criteria);
                 Assert.Equal(2480.5, alert.Value);
+            }
+
+            Data.Symbol.PostTrades(TestMaster.Reliance, 34230, 251000, 10, 9000);
+            using (var window = new FrmAlert { Args = TestMaster.Reliance })
+            using (var cancel = new Timer { Interval = 50 })
+            {
+                window.Show();
+                // The index dialog, and any message box, is answered with Cancel.
+                cancel.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
+                cancel.Start();
+                ((Button)window.Controls.Find("btnChooseIndices", true)[0]).PerformClick();
+                ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedIndex = (int)AlertType.TargetVolumn;
+                window.Controls.Find("txtBoxAlertValue", true)[0].Text = "10000";
+                ((Button)window.Controls.Find("buttonSave", true)[0]).PerformClick();
+
+                var alerts = (List<Alert>)typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager").GetProperty("Alerts").GetValue(null);
+                var alert = window.localAlert;
+                Assert.Contains(alert, alerts);
+                alerts.Remove(alert);
+                Assert.Equal(TestMaster.Reliance, alert.Token);
+                Assert.Equal(AlertType.TargetVolumn, alert.Type);
+                Assert.Equal(10000, alert.Value);
             }
         }
 

@@ -436,7 +436,7 @@ namespace Prog
                         string strToCompare = txtBoxAlertValue.Text.Trim();
                         if (cboType.SelectedIndex == 1)
                         {
-                            if (strToCompare.CompareTo(Data.Symbol.Value(token, "SYMBOL_TOTVOL")) < 0)
+                            if (Convert.ToDouble(strToCompare) < Convert.ToDouble(Data.Symbol.Value(token, "SYMBOL_TOTVOL")))
                             {
                                 if (Strings.Strings.IsArabic)
                                 {
@@ -1018,20 +1018,19 @@ namespace Prog
 
         /// <summary>
         /// Cancelling the index dialog returns an empty name and leaves the current selection
-        /// unchanged. isIndices is already set by then.
+        /// unchanged, a symbol's included.
         /// </summary>
         private void btnChooseIndices_Click(object sender, EventArgs e)
         {
             try
             {
-                isIndices = true;
-
                 indName = SDlg.SelectIndicesDialog.Show();
 
                 if (String.IsNullOrEmpty(indName))
                 {
                     return;
                 }
+                isIndices = true;
 
                 _oldToken = Data.Index.IndexPosition(indName);
 
