@@ -516,6 +516,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// Spread watch opened on a user watch list whose name starts with S and a letter lists
+        /// that list's symbols (the name was read as a spread list's market digit, and threw).
+        /// </summary>
+        [Fact]
+        public void SpreadWatchOpensAUserWatchListWhoseNameStartsWithS()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                WL.WList.AddWL("Stocks");
+                WL.WList.UpdateWLItems("Stocks", new List<int> { TestMaster.Reliance });
+                using (var watch = new Evviro.SpreadWatchWspace("Spreadwatch", "Stocks"))
+                    AppDomain.CurrentDomain.SetData("rows", Private<Controls.RowVector>(watch, "_rowVector").Tokens.ToArray());
+            });
+            Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("rows"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// Market Meter's tiles, largest first: falls shade coral, zeros clear and rises green. A
         /// tile that moves from zero to a rise turns green, and a zero among more falls than rises
         /// is cleared.

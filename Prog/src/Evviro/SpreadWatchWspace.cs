@@ -152,11 +152,11 @@ namespace Evviro
       Init();
 
       // Is search index
-      if (watchListName.StartsWith("S"))
+      if (watchListName.StartsWith("S") && watchListName.Length > 1 && char.IsDigit(watchListName[1]))
       {
         // An index name has the form "S<digit><name>". For example, "S3Abc" gives _mid 3, _wlType
-        // "S" and _watchName "Abc". Only one digit is read, and a second character that is not a
-        // digit makes int.Parse throw.
+        // "S" and _watchName "Abc". Only one digit is read; a user watch list such as "Stocks"
+        // goes to the branch below.
         _mid = int.Parse(watchListName.Substring(1, 1));
         _wlType = watchListName.Substring(0, 1);
         _watchName = watchListName.Substring(2);
