@@ -309,6 +309,41 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A user below Gold, who may not show the total bid, moves the quantity column above it
+        /// in Customize, and the dialog reopened lists both columns in that order, where the total
+        /// bid kept its old order 0 and took the quantity's slot.
+        /// </summary>
+        [Fact]
+        public void CustomizeListsEveryColumnAgainAfterAUserBelowGoldReordersThem()
+        {
+            LoginManager.Entitlement = 3;
+            var manager = new Core.Table.TableManager { ColumnsList = new[] { new Core.Table.TableColumn("SYMBOL_TOTBID", 60, 0, false), new Core.Table.TableColumn("SYMBOL_VOLUME", 60, 1) } };
+            var listed = new List<string>();
+            Form seen = null;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<Core.Table.Customize>().SingleOrDefault();
+                    if (dialog == null || dialog == seen)
+                    {
+                        return;
+                    }
+                    seen = dialog;
+                    var list = (ListView)dialog.Controls.Find("_lstColor", true).Single();
+                    listed.Add(string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text)));
+                    list.Items[list.Items.Count - 1].Selected = true;
+                    ((Button)dialog.Controls.Find("_btnUp", true).Single()).PerformClick();
+                    ((Button)dialog.Controls.Find("_btnOk", true).Single()).PerformClick();
+                };
+                timer.Start();
+                manager.CustomizeTable();
+                manager.CustomizeTable();
+            }
+            Assert.Equal(new[] { "Total Bid,Qty.", "Qty.,Total Bid" }, listed);
+        }
+
         private class TestWindow : WSForm
         {
             public object Shown;

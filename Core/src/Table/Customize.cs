@@ -579,16 +579,15 @@ namespace Core.Table
                 }
 
                 columns[i] = _tableManager.ColumnsList[i];
-                // Total bid and total ask columns keep their stored visibility, order and colours
-                // unless the user's entitlement is above UserGold; the list changes for them are
-                // dropped.
+                // DisplayOrder becomes the item's final position in the list, so the up and down
+                // buttons decide the saved order. For example, moving the third item up once gives
+                // it order 1. Every listed column takes it, so no two share an order.
+                _tableManager.ColumnsList[i].DisplayOrder = lvi.Index;
+                // Total bid and total ask columns keep their stored visibility and colours unless
+                // the user's entitlement is above UserGold; the list changes for them are dropped.
                 if ((columns[i].ID != "SYMBOL_TOTBID" && columns[i].ID != "SYMBOL_TOTASK") || LoginManager.Entitlement > FeatureMaster.UserGold)
                 {
                     _tableManager.ColumnsList[i].Visible = lvi.Checked;
-                    // DisplayOrder becomes the item's final position in the list, so the up and
-                    // down buttons decide the saved order. For example, moving the third item up
-                    // once gives it order 1.
-                    _tableManager.ColumnsList[i].DisplayOrder = lvi.Index;
                     _tableManager.ColumnsList[i].RowColor = lvi.SubItems[1].BackColor;
                     _tableManager.ColumnsList[i].AlternateRowColor = lvi.SubItems[2].BackColor;
                     // Gated columns are forced hidden even if checked, matching the list built in
