@@ -344,6 +344,22 @@ namespace Tests
             Assert.Equal(new[] { "Total Bid,Qty.", "Qty.,Total Bid" }, listed);
         }
 
+        /// <summary>
+        /// A table's settings removed and asked for again stay the new ones once the removed
+        /// settings are collected, where the removed ones' finalizer put them back over the new.
+        /// </summary>
+        [Fact]
+        public void TableSettingsAskedForAgainAfterRemovalOutliveTheRemovedOnes()
+        {
+            new Action(() => Core.Table.TableManagers.Get("CoreTestsTable"))();
+            Core.Table.TableManagers.RemoveTableStructure("CoreTestsTable");
+            var renewed = Core.Table.TableManagers.Get("CoreTestsTable");
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Same(renewed, Core.Table.TableManagers.Get("CoreTestsTable"));
+            Core.Table.TableManagers.RemoveTableStructure("CoreTestsTable");
+        }
+
         private class TestWindow : WSForm
         {
             public object Shown;

@@ -317,7 +317,9 @@ namespace Core.Table
 
         /// <summary>
         /// Runs on the finalizer thread at a time the GC chooses. It only replaces an entry that
-        /// already exists under the same key, and it touches a Dictionary that has no lock.
+        /// already exists under the same key, and it touches a Dictionary that has no lock;
+        /// TableManagers stops it for settings that are removed or replaced, so it never puts
+        /// stale settings over newer ones.
         /// </summary>
         ~TableManager()
         {

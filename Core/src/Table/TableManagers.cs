@@ -125,6 +125,8 @@ namespace Core.Table
             {
                 return;
             }
+            // The removed settings must not put themselves back when collected.
+            GC.SuppressFinalize(TableManegers[wlname]);
             TableManegers.Remove(wlname);
 
         }
@@ -273,7 +275,8 @@ namespace Core.Table
         }
 
         /// <summary>
-        /// Only replaces an entry that already exists; it never adds one.
+        /// Only replaces an entry that already exists; it never adds one. The replaced settings no
+        /// longer put themselves back when collected.
         /// </summary>
         public static void Set(string source, TableManager tableManager)
         {
@@ -283,6 +286,7 @@ namespace Core.Table
             }
             if (TableManegers.ContainsKey(source))
             {
+                GC.SuppressFinalize(TableManegers[source]);
                 TableManegers[source] = tableManager;
             }
         }
