@@ -79,7 +79,8 @@ namespace Tests
 
         /// <summary>
         /// A scrip map record whose face value is not a number (ALPHA's, the first) gets none, and
-        /// the records after it still load: BRAVO's face value and ISIN.
+        /// the records after it still load: BRAVO's face value and ISIN. The map held for a
+        /// market other than 1, with market 1 not loaded, gives BRAVO's ticker for its ISIN.
         /// </summary>
         [Fact]
         public void ScripMapRecordsAfterOneWithoutANumericFaceValueStillLoad()
@@ -91,10 +92,15 @@ namespace Tests
                 string file = LoginManager.AllUsersPath + "\\Data\\Syms\\1.ScripMap.dat";
                 string map = X.Pack.Compression.Decompress(System.IO.File.ReadAllBytes(file));
                 System.IO.File.WriteAllBytes(file, X.Pack.Compression.Compress(map.Replace("ALPHA.NS\t10", "ALPHA.NS\tNA")));
-                AppDomain.CurrentDomain.SetData("found", new[] { Symbols.Groups.GetFaceValue(1, "ALPHA"), Symbols.Groups.GetFaceValue(1, "BRAVO"), Symbols.Groups.GetIsinNumber(1, "BRAVO") });
+                var found = new[] { Symbols.Groups.GetFaceValue(1, "ALPHA"), Symbols.Groups.GetFaceValue(1, "BRAVO"), Symbols.Groups.GetIsinNumber(1, "BRAVO"), null };
+                var gd = (Array)typeof(Symbols.Groups).GetField("gd", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                gd.SetValue(gd.GetValue(1), 3);
+                gd.SetValue(null, 1);
+                found[3] = Symbols.Groups.getisinticker(3, "ZZ0000000012");
+                AppDomain.CurrentDomain.SetData("found", found);
                 DropSymbolFiles();
             });
-            Assert.Equal(new[] { "", "10.00", "ZZ0000000012" }, (string[])domain.GetData("found"));
+            Assert.Equal(new[] { "", "10.00", "ZZ0000000012", "BRAVO" }, (string[])domain.GetData("found"));
         }
 
         /// <summary>

@@ -580,13 +580,12 @@ namespace Symbols
             if (gd == null || gd.Length == 0)
                 return "";
             string ltp = "";
-            // The ISIN only has to exist in market mid, but the search itself runs over markets 1
-            // and then 2. It throws if either of those entries is null, and it returns the first
-            // matching ticker in dictionary order.
+            // The search runs over market mid, where the ISIN was found, and returns the first
+            // matching ticker in dictionary order, so the fallback to market 2 is not reached.
             if (gd[mid] == null ||  !gd[mid].IsinNumber.ContainsValue(isin))
                 return "";
                var t = new Dictionary<string, string>();
-            ltp= gd[1].IsinNumber.FirstOrDefault(x => x.Value == isin).Key;
+            ltp= gd[mid].IsinNumber.FirstOrDefault(x => x.Value == isin).Key;
             if (ltp == "" || ltp == null)
             {
                 ltp = gd[2].IsinNumber.FirstOrDefault(x => x.Value == isin).Key;
