@@ -44,8 +44,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A native dealer record's and position record's strings are copied into the fields
-        /// that name them.
+        /// A native dealer record's, position record's, user profile's and security record's
+        /// strings are copied into the fields that name them.
         /// </summary>
         [Fact]
         public unsafe void CopyDataKeepsTheStringsOfANativeRecord()
@@ -59,6 +59,14 @@ namespace Tests
             Assert.Equal(new[] { "F1", "Y", "LMT", "nse_cm", "RELIANCE", "A1", "MIS", "RELIANCE-EQ" },
                 new[] { dealerResp.Str_FirmId, dealerResp.Str_FirmOrdEnb, dealerResp.Str_OrderTypes, positionResp.Str_ExchSeg,
                     positionResp.Str_Symbol, positionResp.Str_AccId, positionResp.Str_Product, positionResp.Str_TrdSymbol });
+            var profile = new sUserProfile { szEmailAddress = Ansi("a@b.in"), szCellAddress = Ansi("98"), szBankName6 = Ansi("BANK"), pszBankAcctNo6 = Ansi("77") };
+            var security = new sSecurityInfo { szSymbol = Ansi("ALPHA"), szExchange = Ansi("NSE"), szExpiryDate = Ansi("30JAN"), szDeliveryUnits = Ansi("1") };
+            var profileResp = new sUserProfileResp();
+            var securityResp = new sSecurityInfoResp();
+            Assert.Equal(2, profileResp.CopyData(&profile) + securityResp.CopyData(&security));
+            Assert.Equal(new[] { "a@b.in", "98", "BANK", "77", "ALPHA", "NSE", "30JAN", "1" },
+                new[] { profileResp.Str_EmailAddress, profileResp.Str_CellAddress, profileResp.Str_BankName6, profileResp.Str_BankAcctNo6,
+                    securityResp.Str_Symbol, securityResp.Str_Exchange, securityResp.Str_ExpiryDate, securityResp.Str_DeliveryUnits });
         }
     }
 }

@@ -792,71 +792,72 @@ namespace Nest {
 	        public string Str_PanNo;
 
 	        /// <summary>
-	        /// Works in two phases. First it reads native strings directly, then it passes the
-	        /// remaining pointers and their fields to Module1.AnsiToString. Either phase returns 0 at the
-	        /// first failure, so a failure in the first phase means Module1.AnsiToString is never called.
+	        /// Works in two phases. First it copies native strings directly into their Str_ fields,
+	        /// then it passes the remaining pointers and their fields to Module1.AnsiToString. Either
+	        /// phase returns 0 at the first failure, so a failure in the first phase means
+	        /// Module1.AnsiToString is never called.
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sUserProfile* pUserProfile)
 	        {
 	            // The first bank entry reads only its name in this phase. Its account number and
 	            // branch name go through Module1.AnsiToString below.
-	            if (new string(pUserProfile->szEmailAddress) == null) {
+	            if ((Str_EmailAddress = new string(pUserProfile->szEmailAddress)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szCellAddress) == null) {
+	            if ((Str_CellAddress = new string(pUserProfile->szCellAddress)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szAccountId) == null) {
+	            if ((Str_AccountId = new string(pUserProfile->szAccountId)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankName) == null) {
+	            if ((Str_BankName = new string(pUserProfile->szBankName)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankName2) == null) {
+	            if ((Str_BankName2 = new string(pUserProfile->szBankName2)) == null) {
 	                return 0;
 	            }
 	            // Bank entries 2 to 6 read their account number through a psz-prefixed member,
 	            // while name and branch use sz members.
-	            if (new string(pUserProfile->pszBankAcctNo2) == null) {
+	            if ((Str_BankAcctNo2 = new string(pUserProfile->pszBankAcctNo2)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankBranchName2) == null) {
+	            if ((Str_BankBranchName2 = new string(pUserProfile->szBankBranchName2)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankName3) == null) {
+	            if ((Str_BankName3 = new string(pUserProfile->szBankName3)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->pszBankAcctNo3) == null) {
+	            if ((Str_BankAcctNo3 = new string(pUserProfile->pszBankAcctNo3)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankBranchName3) == null) {
+	            if ((Str_BankBranchName3 = new string(pUserProfile->szBankBranchName3)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankName4) == null) {
+	            if ((Str_BankName4 = new string(pUserProfile->szBankName4)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->pszBankAcctNo4) == null) {
+	            if ((Str_BankAcctNo4 = new string(pUserProfile->pszBankAcctNo4)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankBranchName4) == null) {
+	            if ((Str_BankBranchName4 = new string(pUserProfile->szBankBranchName4)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankName5) == null) {
+	            if ((Str_BankName5 = new string(pUserProfile->szBankName5)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->pszBankAcctNo5) == null) {
+	            if ((Str_BankAcctNo5 = new string(pUserProfile->pszBankAcctNo5)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankBranchName5) == null) {
+	            if ((Str_BankBranchName5 = new string(pUserProfile->szBankBranchName5)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankName6) == null) {
+	            if ((Str_BankName6 = new string(pUserProfile->szBankName6)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->pszBankAcctNo6) == null) {
+	            if ((Str_BankAcctNo6 = new string(pUserProfile->pszBankAcctNo6)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserProfile->szBankBranchName6) == null) {
+	            if ((Str_BankBranchName6 = new string(pUserProfile->szBankBranchName6)) == null) {
 	                return 0;
 	            }
 	            // From here on, a zero result from Module1.AnsiToString ends the method with 0. The DP
@@ -1055,66 +1056,67 @@ namespace Nest {
 	        public double dMinRedemptionQty;
 
 	        /// <summary>
-	        /// Reads nineteen sz fields directly, from szSymbol to szDeliveryUnits. The later
-	        /// fields then go through Module1.AnsiToString with the matching class field.
+	        /// Copies nineteen sz fields directly into their Str_ fields, from szSymbol to
+	        /// szDeliveryUnits. The later fields then go through Module1.AnsiToString with the
+	        /// matching class field.
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sSecurityInfo* pSecurityInfo)
 	        {
-	            if (new string(pSecurityInfo->szSymbol) == null) {
+	            if ((Str_Symbol = new string(pSecurityInfo->szSymbol)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szExchange) == null) {
+	            if ((Str_Exchange = new string(pSecurityInfo->szExchange)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szExchSeg) == null) {
+	            if ((Str_ExchSeg = new string(pSecurityInfo->szExchSeg)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szGroup) == null) {
+	            if ((Str_Group = new string(pSecurityInfo->szGroup)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szInstName) == null) {
+	            if ((Str_InstName = new string(pSecurityInfo->szInstName)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szExpiryDate) == null) {
+	            if ((Str_ExpiryDate = new string(pSecurityInfo->szExpiryDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szIssueDate) == null) {
+	            if ((Str_IssueDate = new string(pSecurityInfo->szIssueDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szMaturityDate) == null) {
+	            if ((Str_MaturityDate = new string(pSecurityInfo->szMaturityDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szListingDate) == null) {
+	            if ((Str_ListingDate = new string(pSecurityInfo->szListingDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szNoDelStartDate) == null) {
+	            if ((Str_NoDelStartDate = new string(pSecurityInfo->szNoDelStartDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szNoDelEndDate) == null) {
+	            if ((Str_NoDelEndDate = new string(pSecurityInfo->szNoDelEndDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szBookClsStartDate) == null) {
+	            if ((Str_BookClsStartDate = new string(pSecurityInfo->szBookClsStartDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szBookClsEndDate) == null) {
+	            if ((Str_BookClsEndDate = new string(pSecurityInfo->szBookClsEndDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szRecordDate) == null) {
+	            if ((Str_RecordDate = new string(pSecurityInfo->szRecordDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szCreditRating) == null) {
+	            if ((Str_CreditRating = new string(pSecurityInfo->szCreditRating)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szReAdminDate) == null) {
+	            if ((Str_ReAdminDate = new string(pSecurityInfo->szReAdminDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szExpulsionDate) == null) {
+	            if ((Str_ExpulsionDate = new string(pSecurityInfo->szExpulsionDate)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szLocalUpdateTime) == null) {
+	            if ((Str_LocalUpdateTime = new string(pSecurityInfo->szLocalUpdateTime)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSecurityInfo->szDeliveryUnits) == null) {
+	            if ((Str_DeliveryUnits = new string(pSecurityInfo->szDeliveryUnits)) == null) {
 	                return 0;
 	            }
 	            // From here a zero from Module1.AnsiToString returns 0. None of the class fields after
