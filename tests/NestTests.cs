@@ -59,14 +59,15 @@ namespace Tests
             Assert.Equal(new[] { "F1", "Y", "LMT", "nse_cm", "RELIANCE", "A1", "MIS", "RELIANCE-EQ" },
                 new[] { dealerResp.Str_FirmId, dealerResp.Str_FirmOrdEnb, dealerResp.Str_OrderTypes, positionResp.Str_ExchSeg,
                     positionResp.Str_Symbol, positionResp.Str_AccId, positionResp.Str_Product, positionResp.Str_TrdSymbol });
-            var profile = new sUserProfile { szEmailAddress = Ansi("a@b.in"), szCellAddress = Ansi("98"), szBankName6 = Ansi("BANK"), pszBankAcctNo6 = Ansi("77") };
-            var security = new sSecurityInfo { szSymbol = Ansi("ALPHA"), szExchange = Ansi("NSE"), szExpiryDate = Ansi("30JAN"), szDeliveryUnits = Ansi("1") };
+            var profile = new sUserProfile { szEmailAddress = Ansi("a@b.in"), szCellAddress = Ansi("98"), szBankName6 = Ansi("BANK"), pszBankAcctNo6 = Ansi("77"), szPanNo = Ansi("PAN1") };
+            var security = new sSecurityInfo { szSymbol = Ansi("ALPHA"), szExchange = Ansi("NSE"), szExpiryDate = Ansi("30JAN"), szDeliveryUnits = Ansi("1"), pszPriceUnits = Ansi("KG") };
             var profileResp = new sUserProfileResp();
             var securityResp = new sSecurityInfoResp();
             Assert.Equal(2, profileResp.CopyData(&profile) + securityResp.CopyData(&security));
-            Assert.Equal(new[] { "a@b.in", "98", "BANK", "77", "ALPHA", "NSE", "30JAN", "1" },
+            Assert.Equal(new[] { "a@b.in", "98", "BANK", "77", "ALPHA", "NSE", "30JAN", "1", "PAN1", "KG" },
                 new[] { profileResp.Str_EmailAddress, profileResp.Str_CellAddress, profileResp.Str_BankName6, profileResp.Str_BankAcctNo6,
-                    securityResp.Str_Symbol, securityResp.Str_Exchange, securityResp.Str_ExpiryDate, securityResp.Str_DeliveryUnits });
+                    securityResp.Str_Symbol, securityResp.Str_Exchange, securityResp.Str_ExpiryDate, securityResp.Str_DeliveryUnits,
+                    profileResp.Str_PanNo, securityResp.Str_PriceUnits });
         }
     }
 }

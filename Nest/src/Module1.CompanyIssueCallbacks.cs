@@ -111,11 +111,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Always returns 1, so a caller that tests its result for 0 never stops there.
+	/// Stores the native string in pString. Always returns 1, so a caller that tests its result
+	/// for 0 never stops there.
 	/// </summary>
-	internal unsafe static int AnsiToString(sbyte* pAnsi, string pString)
+	internal unsafe static int AnsiToString(sbyte* pAnsi, ref string pString)
 	{
-		string str = new string(pAnsi);
+		pString = new string(pAnsi);
 		return 1;
 	}
 }

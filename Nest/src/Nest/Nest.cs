@@ -583,128 +583,128 @@ namespace Nest {
         {
             // The text is handled first, then questions 1 to 20, then indexes 1 to 20. Reordering
             // the calls changes which fields have been handled when one of them fails.
-            if ((Module1.AnsiToString(pText, Str_Text) == 0)) {
+            if ((Module1.AnsiToString(pText, ref Str_Text) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion1, Str_Question1) == 0)) {
+            if ((Module1.AnsiToString(pQuestion1, ref Str_Question1) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion2, Str_Question2) == 0)) {
+            if ((Module1.AnsiToString(pQuestion2, ref Str_Question2) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion3, Str_Question3) == 0)) {
+            if ((Module1.AnsiToString(pQuestion3, ref Str_Question3) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion4, Str_Question4) == 0)) {
+            if ((Module1.AnsiToString(pQuestion4, ref Str_Question4) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion5, Str_Question5) == 0)) {
+            if ((Module1.AnsiToString(pQuestion5, ref Str_Question5) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion6, Str_Question6) == 0)) {
+            if ((Module1.AnsiToString(pQuestion6, ref Str_Question6) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion7, Str_Question7) == 0)) {
+            if ((Module1.AnsiToString(pQuestion7, ref Str_Question7) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion8, Str_Question8) == 0)) {
+            if ((Module1.AnsiToString(pQuestion8, ref Str_Question8) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion9, Str_Question9) == 0)) {
+            if ((Module1.AnsiToString(pQuestion9, ref Str_Question9) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion10, Str_Question10) == 0)) {
+            if ((Module1.AnsiToString(pQuestion10, ref Str_Question10) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion11, Str_Question11) == 0)) {
+            if ((Module1.AnsiToString(pQuestion11, ref Str_Question11) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion12, Str_Question12) == 0)) {
+            if ((Module1.AnsiToString(pQuestion12, ref Str_Question12) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion13, Str_Question13) == 0)) {
+            if ((Module1.AnsiToString(pQuestion13, ref Str_Question13) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion14, Str_Question14) == 0)) {
+            if ((Module1.AnsiToString(pQuestion14, ref Str_Question14) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion15, Str_Question15) == 0)) {
+            if ((Module1.AnsiToString(pQuestion15, ref Str_Question15) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion16, Str_Question16) == 0)) {
+            if ((Module1.AnsiToString(pQuestion16, ref Str_Question16) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion17, Str_Question17) == 0)) {
+            if ((Module1.AnsiToString(pQuestion17, ref Str_Question17) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion18, Str_Question18) == 0)) {
+            if ((Module1.AnsiToString(pQuestion18, ref Str_Question18) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion19, Str_Question19) == 0)) {
+            if ((Module1.AnsiToString(pQuestion19, ref Str_Question19) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pQuestion20, Str_Question20) == 0)) {
+            if ((Module1.AnsiToString(pQuestion20, ref Str_Question20) == 0)) {
                 return 0;
             }
             // Index calls start only after all twenty question calls have returned nonzero.
-            if ((Module1.AnsiToString(pIndex1, Str_Index1) == 0)) {
+            if ((Module1.AnsiToString(pIndex1, ref Str_Index1) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex2, Str_Index2) == 0)) {
+            if ((Module1.AnsiToString(pIndex2, ref Str_Index2) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex3, Str_Index3) == 0)) {
+            if ((Module1.AnsiToString(pIndex3, ref Str_Index3) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex4, Str_Index4) == 0)) {
+            if ((Module1.AnsiToString(pIndex4, ref Str_Index4) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex5, Str_Index5) == 0)) {
+            if ((Module1.AnsiToString(pIndex5, ref Str_Index5) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex6, Str_Index6) == 0)) {
+            if ((Module1.AnsiToString(pIndex6, ref Str_Index6) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex7, Str_Index7) == 0)) {
+            if ((Module1.AnsiToString(pIndex7, ref Str_Index7) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex8, Str_Index8) == 0)) {
+            if ((Module1.AnsiToString(pIndex8, ref Str_Index8) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex9, Str_Index9) == 0)) {
+            if ((Module1.AnsiToString(pIndex9, ref Str_Index9) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex10, Str_Index10) == 0)) {
+            if ((Module1.AnsiToString(pIndex10, ref Str_Index10) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex11, Str_Index11) == 0)) {
+            if ((Module1.AnsiToString(pIndex11, ref Str_Index11) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex12, Str_Index12) == 0)) {
+            if ((Module1.AnsiToString(pIndex12, ref Str_Index12) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex13, Str_Index13) == 0)) {
+            if ((Module1.AnsiToString(pIndex13, ref Str_Index13) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex14, Str_Index14) == 0)) {
+            if ((Module1.AnsiToString(pIndex14, ref Str_Index14) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex15, Str_Index15) == 0)) {
+            if ((Module1.AnsiToString(pIndex15, ref Str_Index15) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex16, Str_Index16) == 0)) {
+            if ((Module1.AnsiToString(pIndex16, ref Str_Index16) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex17, Str_Index17) == 0)) {
+            if ((Module1.AnsiToString(pIndex17, ref Str_Index17) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex18, Str_Index18) == 0)) {
+            if ((Module1.AnsiToString(pIndex18, ref Str_Index18) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex19, Str_Index19) == 0)) {
+            if ((Module1.AnsiToString(pIndex19, ref Str_Index19) == 0)) {
                 return 0;
             }
-            if ((Module1.AnsiToString(pIndex20, Str_Index20) == 0)) {
+            if ((Module1.AnsiToString(pIndex20, ref Str_Index20) == 0)) {
                 return 0;
             }
             return 1;
@@ -862,25 +862,25 @@ namespace Nest {
 	            }
 	            // From here on, a zero result from Module1.AnsiToString ends the method with 0. The DP
 	            // account calls come before the broker and PAN calls.
-	            if (Module1.AnsiToString(pUserProfile->pszBankAcctNo, Str_BankAcctNo) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszBankAcctNo, ref Str_BankAcctNo) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pUserProfile->pszBankBranchName, Str_BankBranchName) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszBankBranchName, ref Str_BankBranchName) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo, Str_DpAcctNo) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo, ref Str_DpAcctNo) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo2, Str_DpAcctNo2) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo2, ref Str_DpAcctNo2) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo3, Str_DpAcctNo3) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->pszDpAcctNo3, ref Str_DpAcctNo3) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pUserProfile->szBroker, Str_Broker) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->szBroker, ref Str_Broker) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pUserProfile->szPanNo, Str_PanNo) == 0) {
+	            if (Module1.AnsiToString(pUserProfile->szPanNo, ref Str_PanNo) == 0) {
 	                return 0;
 	            }
 	            return 1;
@@ -1121,37 +1121,37 @@ namespace Nest {
 	            }
 	            // From here a zero from Module1.AnsiToString returns 0. None of the class fields after
 	            // Str_ExerciseEndDate, such as Str_Nav, appear in this method.
-	            if (Module1.AnsiToString(pSecurityInfo->pszPriceUnits, Str_PriceUnits) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszPriceUnits, ref Str_PriceUnits) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszLastTradingDate, Str_LastTradingDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszLastTradingDate, ref Str_LastTradingDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszTenderPeridEndDate, Str_TenderPeridEndDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszTenderPeridEndDate, ref Str_TenderPeridEndDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszTenderPeridStartDate, Str_TenderPeridStartDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszTenderPeridStartDate, ref Str_TenderPeridStartDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszSellVarMargin, Str_SellVarMargin) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszSellVarMargin, ref Str_SellVarMargin) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszBuyVarMargin, Str_BuyVarMargin) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszBuyVarMargin, ref Str_BuyVarMargin) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszInstrumentInfo, Str_InstrumentInfo) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszInstrumentInfo, ref Str_InstrumentInfo) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->pszRemarksText, Str_RemarksText) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->pszRemarksText, ref Str_RemarksText) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->szMarketSector, Str_MarketSector) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->szMarketSector, ref Str_MarketSector) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->szExerciseStartDate, Str_ExerciseStartDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->szExerciseStartDate, ref Str_ExerciseStartDate) == 0) {
 	                return 0;
 	            }
-	            if (Module1.AnsiToString(pSecurityInfo->szExerciseEndDate, Str_ExerciseEndDate) == 0) {
+	            if (Module1.AnsiToString(pSecurityInfo->szExerciseEndDate, ref Str_ExerciseEndDate) == 0) {
 	                return 0;
 	            }
 	            return 1;
