@@ -77,6 +77,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// Symbol Meter: with no handler for a bar's selection, as when the meter reopens on a
+        /// saved group that it cannot list, pointing at a bar points the right-click menu at the
+        /// bar's symbol.
+        /// </summary>
+        [Fact]
+        public void PointingAtASymbolMetersBarPointsItsMenuAtTheBarsSymbol()
+        {
+            TestMaster.Load();
+            using (var meter = new Prog.SymbolMeter.SymbolMeter())
+            {
+                meter.Items.Add(new SymbolMeterItem(TestMaster.Reliance, "Underlying FnO Scrips", 1));
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(meter, new object[] { new MouseEventArgs(MouseButtons.None, 0, 45, 100, 0) });
+                var menu = (Controls.SymCMenu)meter.GetType().GetField("cMenuSym", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(meter);
+                Assert.Equal(TestMaster.Reliance, menu.selectedToken);
+            }
+        }
+
+        /// <summary>
         /// Only Buyers/Sellers: a scrip with bids and no offers goes in the first table, one with
         /// offers and no bids in the second, and one with both, or neither, in no table.
         /// </summary>

@@ -107,11 +107,11 @@ namespace Prog {
                     return;
                 }
                 this.symName = Items[x].ToString ();
-                // The menu token and the SymbolChanged broadcast update only when something
-                // subscribes to OnBarSelected.
+                // The menu acts on the bar under the pointer; the SymbolChanged broadcast goes
+                // out only when something subscribes to OnBarSelected.
+                this.cMenuSym.selectedToken = Items[x].token;
                 if (this.OnBarSelected != null) {
                     this.OnBarSelected (Items[x].token);
-                    this.cMenuSym.selectedToken = Items[x].token;
                     Core.EventManager.Invoke("SymbolChanged", Items[x].token);
                 }
                 this.Invalidate ();
