@@ -43,6 +43,21 @@ namespace Tests
             Until(() => Orders(book[1]).Length > 0);
             Assert.Equal("BUY 10", string.Join(" ", Orders(book[1]).Single().Split(' ').Take(2)));
             Assert.Contains(log.Items.Cast<string>(), m => m.Contains("Status: complete for MARKET order BUY of " + scrip.Value + "(NSE)"));
+
+            // the broker closes the stream normally (a Close frame, code 1000): the sign-in's
+            // stream connects again, and a later order still reaches the book
+            var stream = typeof(BrokerApi.Server).GetField("_stream", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(_broker);
+            var sockets = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, System.IO.Stream>>) stream.GetType()
+                .GetField("_clients", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(stream);
+            lock (sockets)
+                foreach (var socket in sockets)
+                    socket.Value.Write(new byte[] { 0x88, 2, 0x03, 0xE8 }, 0, 4);
+            Until(() => log.Items.Cast<string>().Count(m => m.EndsWith("WebSocket connection opened.......")) == 2);
+            new UpstoxClient.Api.OrderApi().PlaceOrder(new UpstoxClient.Model.PlaceOrderRequest(5, UpstoxClient.Model.PlaceOrderRequest.ProductEnum.D,
+                UpstoxClient.Model.PlaceOrderRequest.ValidityEnum.DAY, 0, null, MeltaLor.Helper.GetInstruemntToken(scrip.Key),
+                UpstoxClient.Model.PlaceOrderRequest.OrderTypeEnum.MARKET, UpstoxClient.Model.PlaceOrderRequest.TransactionTypeEnum.BUY), TradeFactory.apiVersion);
+            Until(() => Orders(book[1]).Length > 1);
+            Assert.Equal(2, Orders(book[1]).Length);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Net.WebSockets;
 using System.Threading.Tasks;
 using UpstoxClient.Api;
 using UpstoxClient.Client;
@@ -179,12 +180,12 @@ namespace MeltaLor
 					var connectStarted = DateTime.UtcNow;
 					try
 					{ 
-						// This await returns only when the connection ends without an exception.
-						// In that case the loop exits with no retry.
+						// This await returns only when the server closes the connection normally;
+						// that close is retried as a failed connection is.
 						await client.ConnectAndReceiveMessages();
 						Logs.Trace("websocket connection successfully!");
 						iswebsocketConnectionclosed = false;
-						break;
+						throw new WebSocketException(WebSocketError.ConnectionClosedPrematurely, "websocket connection closed by the server");
 					}
 					catch (Exception ex)
 					{
