@@ -99,6 +99,31 @@ namespace Tests
             Answering(() => book[0].ContextMenuStrip.Items["Cancel"].PerformClick());
             Assert.Empty(Orders(book[0]));
             Assert.Equal(new[] { "BUY 10 @ 2500.00 cancelled" }, Orders(book[1]));
+
+            // Detail, asked for the cancelled order and then, its window still open, for an open
+            // stop-loss order of an option of the made-up market, shows the option's; Modify opens
+            // on it with its order type
+            MarketScrip();
+            Assert.StartsWith("Order placed successfully", Answering(() =>
+            {
+                TradeFactory.BuyOrder(2000031);
+                var ticket = Application.OpenForms.OfType<MeltaLor.FrmOrder>().Single();
+                ((ComboBox) Find(ticket, "cboOrderType")).SelectedItem = "SL";
+                Find(ticket, "txtQty").Text = "10";
+                Find(ticket, "txtPrice").Text = "1.1";
+                Find(ticket, "txtTrgPrice").Text = "1";
+                ((Button) Find(ticket, "btnSubmit")).PerformClick();
+            }).Last());
+            book = OrderBook();
+            var ids = book.Select(grid => grid.Rows[0].Cells["order_id"].Value + "").ToArray();
+            TradeFactory.ShowOrderDetails(ids[1]);
+            TradeFactory.ShowOrderDetails(ids[0]);
+            var details = (DataGridView) Find(Application.OpenForms.OfType<MeltaLor.FrmOrderDetails>().Single(), "_dataGridViewOrderDetails");
+            Assert.Equal(new[] { ids[0] }, details.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["order_id"].Value + "").Distinct());
+            book[0].Rows[0].Selected = true;
+            Answering(() => book[0].ContextMenuStrip.Items["Modify"].PerformClick());
+            var modify = Application.OpenForms.OfType<MeltaLor.FrmModifyOrder>().Single();
+            Assert.Equal("SL", ((ComboBox) Find(modify, "cboOrderType")).SelectedItem);
         }
 
         /// <summary>

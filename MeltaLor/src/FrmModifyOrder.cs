@@ -77,11 +77,12 @@ namespace MeltaLor
 
         /// <summary>
         /// Order types offered per exchange. BSE and BFO leave out SL-M, so that type never appears
-        /// in the combo for them.
+        /// in the combo for them. "nse_fopt" is the list Loadordertype offers for an NSE option.
         /// </summary>
         private readonly Dictionary<string, string[]> _orderDuration = new Dictionary<string, string[]>()
         {
             {"NSE", new[] {"LIMIT", "MARKET", "SL", "SL-M"}},
+            {"nse_fopt", new[] {"LIMIT", "MARKET", "SL", "SL-M"}},
             {"NFO", new[] {"LIMIT", "MARKET", "SL", "SL-M"}},
             {"CDS", new[] {"LIMIT", "MARKET", "SL", "SL-M"}},
             {"BSE", new[] {"LIMIT", "MARKET", "SL"}},
@@ -461,6 +462,14 @@ namespace MeltaLor
             else
                 cboOrderType.DataSource = _orderDuration[txtExchange.Text];
 
+            if (txtExchange.Text.ToUpper() == "NSE" && txtProduct.Text.ToUpper() != "CO")
+            {
+                if (txtInstrument.Text.ToUpper().StartsWith("OPT"))
+                    cboOrderType.DataSource = _orderDuration["nse_fopt"];
+                else cboOrderType.DataSource = _orderDuration[txtExchange.Text];
+
+            }
+
             if (!string.IsNullOrEmpty(_oldordertype))
             {
                 cboOrderType.SelectedItem = _oldordertype;
@@ -470,14 +479,6 @@ namespace MeltaLor
             else
             {
                 cboOrderType.SelectedIndex = 0;
-            }
-
-            if (txtExchange.Text.ToUpper() == "NSE" && txtProduct.Text.ToUpper() != "CO")
-            {
-                if (txtInstrument.Text.ToUpper().StartsWith("OPT"))
-                    cboOrderType.DataSource = _orderDuration["nse_fopt"];
-                else cboOrderType.DataSource = _orderDuration[txtExchange.Text];
-
             }
         }
 

@@ -190,9 +190,9 @@ namespace MeltaLor
                     Visible = true
                 };
                 ordersApiBridge.OrderDetailsCallback = _frmOrderDetails.OrderDetailsCallback;
-                ordersApiBridge.GetOrderDetails(orderid, TradeFactory.apiVersion);
-                Logs.Instance.Trace("Order Book -> api call started");
             }
+            ordersApiBridge.GetOrderDetails(orderid, TradeFactory.apiVersion);
+            Logs.Instance.Trace("Order Book -> api call started");
             if (_frmOrderDetails.WindowState == FormWindowState.Minimized)
                 _frmOrderDetails.WindowState = FormWindowState.Normal;
             _frmOrderDetails.Activate();
