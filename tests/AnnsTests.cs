@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -15,9 +16,9 @@ namespace Tests
         // Signed in to NSE with the symbol master and the theme loaded, as the program is when
         // MainProg starts the poller; the poller's lists are static, so each test has its own
         // application domain.
-        private static AppDomain Start()
+        private static AppDomain Start(string featureMaster = null)
         {
-            var domain = DataLayerTests.Start();
+            var domain = DataLayerTests.Start(featureMaster);
             domain.DoCallBack(() =>
             {
                 LoginManager.DataServerIP = "localhost:8443";
@@ -155,6 +156,34 @@ namespace Tests
                 AppDomain.CurrentDomain.SetData("selected", LoginManager.LastTokenSelected);
             });
             Assert.Equal(TestMaster.Reliance, (int)domain.GetData("selected"));
+        }
+
+        class Opening : TestWorkSpace
+        {
+            public static readonly List<object> Asked = new List<object>();
+
+            public override void Create(string typeName, object args, Rectangle bounds) { Asked.Add(args); }
+        }
+
+        // Double-clicking the first row of the list (newest first, RELIANCE before TCS) opens the
+        // detailed quote of that row's symbol.
+        [Fact]
+        public void DoubleClickingARowOpensTheDetailedQuoteOfItsSymbol()
+        {
+            var domain = Start(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("FE\r\nDETAILEDQUOTE\t3\tDETAILEDQUOTE\r\n")));
+            domain.DoCallBack(() =>
+            {
+                typeof(WorkSpace.Manager).GetField("_workSpace", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Opening());
+                Poll("ProcessAnnData", new[] { "1\te\t1201\tA1\tTCS\t20240105\t09:15\tResults\tY\thttps://localhost/1201\t2\r\n" + RelianceAnn, "!" });
+                using (var host = new Form())
+                {
+                    var list = new Ann();
+                    host.Controls.Add(list);
+                    typeof(Ann).GetMethod("tbl_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { 0 });
+                }
+                AppDomain.CurrentDomain.SetData("asked", Opening.Asked.ToArray());
+            });
+            Assert.Equal(new object[] { TestMaster.Reliance }, (object[])domain.GetData("asked"));
         }
 
         // Each refresh under on-demand subscription subscribes the tokens shown and releases those

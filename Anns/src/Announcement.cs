@@ -822,8 +822,11 @@ namespace Anns
         private void tbl_DoubleClick(int rowIndex)
         {
             if (rowIndex < 0) return;
+            // The row maps to an announcement as in tbl_RowSelectionChanged.
+            int r = _issym || ISSYMBOLBASED ? rowIndex : _count - rowIndex - 1;
+            if (r < 0) return;
             int mid = 0;
-            switch (_annsData1[_annid[_r]].MID)
+            switch (_annsData1[_annid[r]].MID)
             {
                 case "NSE":
                     mid = 1;
@@ -832,7 +835,7 @@ namespace Anns
                     mid = 2;
                     break;
             }
-            int tok = Symbols.Symbols.Token(mid, _annsData1[_annid[_r]].Ticker, "EQ");
+            int tok = Symbols.Symbols.Token(mid, _annsData1[_annid[r]].Ticker, "EQ");
 
             // The detailed quote opens only when the DETAILEDQUOTE feature is accepted.
             if (!FeatureMaster.Accepted("DETAILEDQUOTE")) return;
