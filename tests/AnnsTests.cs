@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Anns;
 using Core;
@@ -184,6 +186,54 @@ namespace Tests
                 AppDomain.CurrentDomain.SetData("asked", Opening.Asked.ToArray());
             });
             Assert.Equal(new object[] { TestMaster.Reliance }, (object[])domain.GetData("asked"));
+        }
+
+        // The data server's anntk reply for RELIANCE, held until the test lets it go.
+        class HeldReply : IWebRequestCreate
+        {
+            public static readonly ManualResetEvent Go = new ManualResetEvent(false);
+
+            public WebRequest Create(Uri uri)
+            {
+                Go.WaitOne();
+                string file = Path.Combine(Path.GetTempPath(), "AnnsTests.anntk.txt");
+                File.WriteAllText(file, "e\t2001\tB1\t20240105\t10:00\tBoard meeting\tN\t\tBoard Meeting\r\n" +
+                                        "e\t2002\tB2\t20240105\t11:00\tDividend\tN\t\tCorporate Action\r\n");
+                return WebRequest.Create(new Uri(file));
+            }
+        }
+
+        // The symbol view fetches its symbol's announcements in the background and shows each of
+        // them, whatever the shared list holds (here one of TCS); the rows are rebuilt on the UI
+        // thread, where painting reads them, so the fetch touches no control from its own thread.
+        [Fact]
+        public void TheSymbolViewShowsEachAnnouncementFetchedForItsSymbol()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                Poll("ProcessAnnData", new[] { "1\te\t1201\tA1\tTCS\t20240105\t09:15\tResults\tY\thttps://localhost/1201\t2\r\n", "!" });
+                WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
+                Control.CheckForIllegalCrossThreadCalls = true;
+                using (var host = new Form())
+                {
+                    var view = new Ann(TestMaster.Reliance, true);
+                    string error = null;
+                    ((BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view))
+                        .RunWorkerCompleted += (s, e) => error = e.Error == null ? "" : e.Error.GetType().Name;
+                    host.Controls.Add(view);
+                    host.Show();
+                    HeldReply.Go.Set();
+                    for (int i = 0; i < 500 && error == null; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    var rows = ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).RowCount;
+                    AppDomain.CurrentDomain.SetData("found", new object[] { error, rows });
+                }
+            });
+            Assert.Equal(new object[] { "", 2 }, (object[])domain.GetData("found"));
         }
 
         // Each refresh under on-demand subscription subscribes the tokens shown and releases those

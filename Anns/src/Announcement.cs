@@ -530,8 +530,20 @@ namespace Anns
                 _tic = Symbols.Symbols.Ticker(_token);
                 ProcessAnnData(data);
             }
-            UpdateAnnouncements();
-            Inittbl_SortColumn();
+            // The rows that painting reads are rebuilt on the UI thread, not on the worker.
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() =>
+                    {
+                        UpdateAnnouncements();
+                        Inittbl_SortColumn();
+                    }));
+            }
+            else
+            {
+                UpdateAnnouncements();
+                Inittbl_SortColumn();
+            }
         }
 
         private void ProcessAnnData(string datas)
@@ -1115,24 +1127,24 @@ namespace Anns
                 {
                     if ((!_isfilter) || (_tickerList.Count != 0 && _tickerList != null))
                     {
-                        if ((_annData1 != null && Announcements.AnnsData(i) != null) &&
-                            (_tickerList.Contains(Announcements.AnnsData(i).Ticker) && _isfilter &&
-                             Announcements.AnnsData(i).MID == _cboxcg.SelectedItem.ToString()))
+                        if ((_annData1 != null && _annData1[i] != null) &&
+                            (_tickerList.Contains(_annData1[i].Ticker) && _isfilter &&
+                             _annData1[i].MID == _cboxcg.SelectedItem.ToString()))
                         {
                             int seqno;
                             int.TryParse(_annData1[i].SeqNo, out seqno);
 
 
-                            int mid = MarketInfo.GetMarketID(Announcements.AnnsData(i).MID);
-                            Int32 ct = Symbols.Symbols.Token(mid, Announcements.AnnsData(i).Ticker,
+                            int mid = MarketInfo.GetMarketID(_annData1[i].MID);
+                            Int32 ct = Symbols.Symbols.Token(mid, _annData1[i].Ticker,
                                                              "EQ");
                             if (ct == 0)
-                                ct = Symbols.Symbols.Token(mid, Announcements.AnnsData(i).Ticker,
+                                ct = Symbols.Symbols.Token(mid, _annData1[i].Ticker,
                                                            "BE");
                             if (ct == 0)
-                                ct = Symbols.Symbols.Token(mid, Announcements.AnnsData(i).Ticker,
+                                ct = Symbols.Symbols.Token(mid, _annData1[i].Ticker,
                                                            "BZ");
-                            Announcements.AnnsData(i).token = ct;
+                            _annData1[i].token = ct;
                             if (!AnnTokens.Contains(ct)) AnnTokens.Add(ct);
 
 
@@ -1140,21 +1152,21 @@ namespace Anns
                             _annsData1.Add(seqno, _annData1[i]);
                         }
                         else if (!_isfilter &&
-                                 ((_annData1 != null && Announcements.AnnsData(i) != null)))
+                                 ((_annData1 != null && _annData1[i] != null)))
                         {
                             int seqno;
                             int.TryParse(_annData1[i].SeqNo, out seqno);
 
-                            int mid = MarketInfo.GetMarketID(Announcements.AnnsData(i).MID);
-                            Int32 ct = Symbols.Symbols.Token(mid, Announcements.AnnsData(i).Ticker,
+                            int mid = MarketInfo.GetMarketID(_annData1[i].MID);
+                            Int32 ct = Symbols.Symbols.Token(mid, _annData1[i].Ticker,
                                                              "EQ");
                             if (ct == 0)
-                                ct = Symbols.Symbols.Token(mid, Announcements.AnnsData(i).Ticker,
+                                ct = Symbols.Symbols.Token(mid, _annData1[i].Ticker,
                                                            "BE");
                             if (ct == 0)
-                                ct = Symbols.Symbols.Token(mid, Announcements.AnnsData(i).Ticker,
+                                ct = Symbols.Symbols.Token(mid, _annData1[i].Ticker,
                                                            "BZ");
-                            Announcements.AnnsData(i).token = ct;
+                            _annData1[i].token = ct;
                             if (!AnnTokens.Contains(ct)) AnnTokens.Add(ct);
 
                             _annid.Add(seqno);
@@ -1251,8 +1263,7 @@ namespace Anns
             // Sorted after filling, so display order follows time. Rows are then mapped in
             // reverse.
             _st.InsertionSort(_annid, Compareanns);
-            // Reached from the background worker in symbol-view mode, so table updates are
-            // marshalled to the UI thread.
+            // A call from another thread has the table updates marshalled to the UI thread.
             if (InvokeRequired)
                 Invoke(new MethodInvoker(() =>
                                              {
