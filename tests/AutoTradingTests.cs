@@ -19,7 +19,7 @@ namespace Tests
 
         /// <summary>
         /// Auto trading over a watch list holding RELIANCE, with the previous day's EOD line given
-        /// and a 14-day average of 2600: the text boxes are filled, the condition activated and
+        /// and a 14-day average of 2600: the text boxes are filled, the conditions activated and
         /// trading started, and then the feed's open and close of the day (paise, when given) and
         /// each trade (paise) come in. Gives the count of order lines holding order after each trade.
         /// </summary>
@@ -56,7 +56,8 @@ namespace Tests
                     var boxes = (string[])args[1];
                     for (int i = 0; i < boxes.Length; i += 2)
                         Private<TextBox>(trading, boxes[i]).Text = boxes[i + 1];
-                    Private<Button>(trading, (string)args[2]).PerformClick();
+                    foreach (string button in ((string)args[2]).Split(','))
+                        Private<Button>(trading, button).PerformClick();
                     Private<Button>(trading, "btnSelWL").PerformClick();
                     Private<ComboBox>(trading, "cboExchange").SelectedItem = "AutoTrade";
                     Private<Button>(trading, "btnUpdate").PerformClick();
@@ -103,6 +104,20 @@ namespace Tests
         {
             Assert.Equal(new[] { 0, 1 }, Orders("EQ,RELIANCE,20240314,0.45,0.5,0.4,0.4,1000000,450000,0,0,0,0,40.1",
                 new[] { "txt11", "2", "txt12", "5", "txt13", "0" }, "btnActivateC1", new[] { 45, 40 }, new[] { 50, 125 }, "BUY\t"));
+        }
+
+        /// <summary>
+        /// Conditions 1 and 2 both met by a trade at 2650, after an open of 2600 over a close of
+        /// 2500.50: condition 1's 1000 rupees buy less than a share, so it buys nothing, and
+        /// condition 2 ("buy for 1 lakh above the previous high and the 14-day average") still
+        /// buys 1 lakh's worth, 37.7 shares.
+        /// </summary>
+        [Fact]
+        public void AConditionThatBuysNothingLeavesTheNextConditionsToBuy()
+        {
+            Assert.Equal(new[] { 1 }, Orders("EQ,RELIANCE,20240314,2480,2520,2460,2500.5,1000000,450000,20.5,0.83,0,0,40.1",
+                new[] { "txt11", "0.01", "txt12", "1", "txt13", "0", "txt21", "1", "txt22", "100" }, "btnActivateC1,btnActivateC2",
+                new[] { 260000, 250050 }, new[] { 265000 }, "BUY\t38\t"));
         }
     }
 }

@@ -222,12 +222,13 @@ namespace Controls
                     double qty = (cval11 / (int)ltp);
                     // When the amount buys less than one share, or the price is missing or below
                     // one rupee so that the whole-rupee divisor is 0, nothing is logged and cond1
-                    // stays false, so the token is checked again on the next update. The return
-                    // also ends this call, so C2 to C4 are not evaluated for this update.
-                    if (qty < 1 || (int)ltp < 1) return;
-
-                    WriteFile(tok, "BUY", qty, 1);
-                    token[tok].cond1 = true;
+                    // stays false, so the token is checked again on the next update. C2 to C4 are
+                    // still evaluated for this update.
+                    if (qty >= 1 && (int)ltp >= 1)
+                    {
+                        WriteFile(tok, "BUY", qty, 1);
+                        token[tok].cond1 = true;
+                    }
                 }
             }
 
@@ -247,10 +248,11 @@ namespace Controls
                 if (ltp > prevHigh && ltp > movAvg)
                 {
                     double qty = cval21 / (int)ltp;
-                    if (qty < 1 || (int)ltp < 1) return;
-
-                    WriteFile(tok, "BUY", qty, 2);
-                    token[tok].cond2 = true;
+                    if (qty >= 1 && (int)ltp >= 1)
+                    {
+                        WriteFile(tok, "BUY", qty, 2);
+                        token[tok].cond2 = true;
+                    }
                 }
             }
  
