@@ -280,5 +280,27 @@ namespace Tests
             });
             Assert.EndsWith("/api/HeatMap/BSE", (string)domain.GetData("found"));
         }
+
+        // The futures menu built for a market has one item, which asks the watch list for that
+        // market's F&O list.
+        [Fact]
+        public void TheFuturesMenusItemAsksForItsMarketsFnOList()
+        {
+            var domain = Start("ControlsTests");
+            domain.DoCallBack(() =>
+            {
+                LoginManager.UserProduct = LoginManager.SystemProduct;
+                LoginManager.Exchanges = new[] { "1,NSE,CM,A,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1 };
+                UC.DoMarketCheck();
+                string[] asked = null;
+                EventManager.Add("CHANGEWL", o => asked = (string[])o);
+                var menu = MakeWL.MakeFOWL("NSE");
+                new MenuStrip().Items.Add(menu);
+                menu.DropDownItems[0].PerformClick();
+                AppDomain.CurrentDomain.SetData("asked", asked);
+            });
+            Assert.Equal(new[] { "1", "NSE", "FnO" }, (string[])domain.GetData("asked"));
+        }
     }
 }

@@ -187,6 +187,7 @@ namespace Controls
        public static CMenu MakeFOWL(string menuname)
        {
            menuFO = new CMenu(menuname) { Image = Images.Images.Get(menuname) }; 
+             FnOtype = "FnO";
              mit = new ToolStripMenuItem(Strings.Strings.Get(menuname)) { Tag = 0 };
              mit.Click += ExgFOfire;
              menuFO.DropDownItems.Add(mit);
@@ -208,8 +209,10 @@ namespace Controls
        public static void ExgFOfire(object src, EventArgs e)
        {
            var clickedItem = src as ToolStripMenuItem; if (clickedItem == null) return;
-           // Same two-level owner walk as ExgExgfire.
-           int mid = UC.GetMarketID(clickedItem.OwnerItem.OwnerItem.Text);
+           // Same two-level owner walk as ExgExgfire, except for an item of the futures menu,
+           // which sits one level below it and is itself captioned with the market's name.
+           var market = clickedItem.OwnerItem == menuFO ? clickedItem : clickedItem.OwnerItem.OwnerItem;
+           int mid = UC.GetMarketID(market.Text);
            EventManager.Invoke("CHANGEWL", new[] { mid.ToString(), src.ToString(), FnOtype });
        }
 
