@@ -341,11 +341,13 @@ namespace Controls
                 {
                     myLbox.Focus();
                     myLbox.Items[CustomSelectedIndex].Selected = true;
+                    myLbox.Items[CustomSelectedIndex].Focused = true;
                 }
                 else if (e.KeyCode == Keys.Down)
                 {
                     myLbox.Focus();
                     myLbox.Items[CustomSelectedIndex].Selected = true;
+                    myLbox.Items[CustomSelectedIndex].Focused = true;
                 }
             }
         }
