@@ -23,19 +23,23 @@ namespace Tests
         {
             TestMaster.Load();
             UC.BrokerMarket = new List<int> { 1 };
+            // Save, then the window's alert, found in and taken out of the alert manager's list.
+            Alert Saved(FrmAlert window)
+            {
+                ((Button)window.Controls.Find("buttonSave", true)[0]).PerformClick();
+                // The alert manager is internal to Prog: its list is read as the timer reads it.
+                var alerts = (List<Alert>)typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager").GetProperty("Alerts").GetValue(null);
+                Assert.Contains(window.localAlert, alerts);
+                alerts.Remove(window.localAlert);
+                return window.localAlert;
+            }
             using (var window = new FrmAlert { Args = TestMaster.Reliance })
             {
                 window.Show();
                 ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedIndex = (int)AlertType.TargetPrice;
                 ((ComboBox)window.Controls.Find("cboCriteria", true)[0]).SelectedIndex = (int)AlertCriteria.LessThan;
                 window.Controls.Find("txtBoxAlertValue", true)[0].Text = "2480.5";
-                ((Button)window.Controls.Find("buttonSave", true)[0]).PerformClick();
-
-                // The alert manager is internal to Prog: its list is read as the timer reads it.
-                var alerts = (List<Alert>)typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager").GetProperty("Alerts").GetValue(null);
-                var alert = window.localAlert;
-                Assert.Contains(alert, alerts);
-                alerts.Remove(alert);
+                var alert = Saved(window);
                 Assert.Equal(TestMaster.Reliance, alert.Token);
                 Assert.Equal(AlertType.TargetPrice, alert.Type);
                 Assert.Equal(AlertCriteria.LessThan, alert.Criteria);
@@ -53,12 +57,7 @@ namespace Tests
                 ((Button)window.Controls.Find("btnChooseIndices", true)[0]).PerformClick();
                 ((ComboBox)window.Controls.Find("cboType", true)[0]).SelectedIndex = (int)AlertType.TargetVolumn;
                 window.Controls.Find("txtBoxAlertValue", true)[0].Text = "10000";
-                ((Button)window.Controls.Find("buttonSave", true)[0]).PerformClick();
-
-                var alerts = (List<Alert>)typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager").GetProperty("Alerts").GetValue(null);
-                var alert = window.localAlert;
-                Assert.Contains(alert, alerts);
-                alerts.Remove(alert);
+                var alert = Saved(window);
                 Assert.Equal(TestMaster.Reliance, alert.Token);
                 Assert.Equal(AlertType.TargetVolumn, alert.Type);
                 Assert.Equal(10000, alert.Value);

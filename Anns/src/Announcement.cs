@@ -531,19 +531,15 @@ namespace Anns
                 ProcessAnnData(data);
             }
             // The rows that painting reads are rebuilt on the UI thread, not on the worker.
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() =>
-                    {
-                        UpdateAnnouncements();
-                        Inittbl_SortColumn();
-                    }));
-            }
-            else
+            MethodInvoker rebuild = () =>
             {
                 UpdateAnnouncements();
                 Inittbl_SortColumn();
-            }
+            };
+            if (InvokeRequired)
+                Invoke(rebuild);
+            else
+                rebuild();
         }
 
         private void ProcessAnnData(string datas)
