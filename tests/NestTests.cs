@@ -44,8 +44,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// A native dealer record's, position record's, user profile's and security record's
-        /// strings are copied into the fields that name them.
+        /// A native dealer record's, position record's, user profile's, security record's, strategy's,
+        /// symbol details', risk limits', VWAP record's, user details', transfer status' and login
+        /// reply's strings are copied into the fields that name them.
         /// </summary>
         [Fact]
         public unsafe void CopyDataKeepsTheStringsOfANativeRecord()
@@ -68,6 +69,25 @@ namespace Tests
                 new[] { profileResp.Str_EmailAddress, profileResp.Str_CellAddress, profileResp.Str_BankName6, profileResp.Str_BankAcctNo6,
                     securityResp.Str_Symbol, securityResp.Str_Exchange, securityResp.Str_ExpiryDate, securityResp.Str_DeliveryUnits,
                     profileResp.Str_PanNo, securityResp.Str_PriceUnits });
+            var strategy = new sStrategyData { szStrategyName = Ansi("S1"), szStrategyCode = Ansi("C1") };
+            var symbol = new sSymbolDetails { szToken = Ansi("22"), szCALevel = Ansi("2") };
+            var limits = new sRmsLimits { szCategory = Ansi("CASH") };
+            var vwap = new sVwapData { szEcho = Ansi("E1"), szSymbol = Ansi("BETA") };
+            var user = new sUserDetails { szBroker = Ansi("B1"), szProduct = Ansi("NRML") };
+            var transfer = new sTransferStatus { szAccountId = Ansi("A2"), pszSegment = Ansi("CM"), pszRequestType = Ansi("PAYIN") };
+            var strategyResp = new sStrategyDataResp();
+            var symbolResp = new sSymbolDetailsResp();
+            var limitsResp = new sRmsLimitsResp();
+            var vwapResp = new sVwapResp();
+            var userResp = new sUserDetailsResp();
+            var transferResp = new sTransferStatusResp();
+            var login = new sLoginTwoFactorResponse();
+            Assert.Equal(7, strategyResp.CopyData(&strategy) + symbolResp.CopyData(&symbol) + limitsResp.CopyData(&limits) + vwapResp.CopyData(&vwap)
+                + userResp.CopyData(&user) + transferResp.CopyData(&transfer) + login.CopyData(Ansi("T"), Ansi("Q1"), Ansi("Q2"), Ansi("1"), Ansi("2")));
+            Assert.Equal(new[] { "S1", "C1", "22", "2", "CASH", "E1", "BETA", "B1", "NRML", "A2", "CM", "PAYIN", "T", "Q1", "2" },
+                new[] { strategyResp.Str_StrategyName, strategyResp.Str_StrategyCode, symbolResp.Str_Token, symbolResp.Str_CALevel, limitsResp.Str_Category,
+                    vwapResp.Str_Echo, vwapResp.Str_Symbol, userResp.Str_Broker, userResp.Str_Product, transferResp.Str_AccountId,
+                    transferResp.Str_Segment, transferResp.Str_RequestType, login.Str_Text, login.Str_QuestionOne, login.Str_IndexTwo });
         }
     }
 }

@@ -184,10 +184,10 @@ namespace Nest {
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sStrategyData* pStrategyData)
 	        {
-	            if (new string(pStrategyData->szStrategyName) == null) {
+	            if ((Str_StrategyName = new string(pStrategyData->szStrategyName)) == null) {
 	                return 0;
 	            }
-	            if (new string(pStrategyData->szStrategyCode) == null) {
+	            if ((Str_StrategyCode = new string(pStrategyData->szStrategyCode)) == null) {
 	                return 0;
 	            }
 	            return 1;
@@ -230,16 +230,16 @@ namespace Nest {
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sSymbolDetails* pSymbolDetails)
 	        {
-	            if (new string(pSymbolDetails->szToken) == null) {
+	            if ((Str_Token = new string(pSymbolDetails->szToken)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSymbolDetails->szExchSeg) == null) {
+	            if ((Str_ExchSeg = new string(pSymbolDetails->szExchSeg)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSymbolDetails->szAssetToken) == null) {
+	            if ((Str_AssetToken = new string(pSymbolDetails->szAssetToken)) == null) {
 	                return 0;
 	            }
-	            if (new string(pSymbolDetails->szCALevel) == null) {
+	            if ((Str_CALevel = new string(pSymbolDetails->szCALevel)) == null) {
 	                return 0;
 	            }
 	            return 1;
@@ -287,7 +287,7 @@ namespace Nest {
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sRmsLimits* pRmsLimits)
 	        {
-	            if (new string(pRmsLimits->szCategory) == null) {
+	            if ((Str_Category = new string(pRmsLimits->szCategory)) == null) {
 	                return 0;
 	            }
 	            return 1;
@@ -462,19 +462,19 @@ namespace Nest {
         /// </summary>
         public unsafe int CopyData(sbyte* pText, sbyte* pQuestionOne, sbyte* pQuestionTwo, sbyte* pIndexOne, sbyte* pIndexTwo)
         {
-            if (new string(pText) == null) {
+            if ((Str_Text = new string(pText)) == null) {
                 return 0;
             }
-            if (new string(pQuestionOne) == null) {
+            if ((Str_QuestionOne = new string(pQuestionOne)) == null) {
                 return 0;
             }
-            if (new string(pQuestionTwo) == null) {
+            if ((Str_QuestionTwo = new string(pQuestionTwo)) == null) {
                 return 0;
             }
-            if (new string(pIndexOne) == null) {
+            if ((Str_IndexOne = new string(pIndexOne)) == null) {
                 return 0;
             }
-            if (new string(pIndexTwo) == null) {
+            if ((Str_IndexTwo = new string(pIndexTwo)) == null) {
                 return 0;
             }
             return 1;
@@ -741,13 +741,13 @@ namespace Nest {
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sVwapData* pVwapData)
 	        {
-	            if (new string(pVwapData->szEcho) == null) {
+	            if ((Str_Echo = new string(pVwapData->szEcho)) == null) {
 	                return 0;
 	            }
-	            if (new string(pVwapData->szExchange) == null) {
+	            if ((Str_Exchange = new string(pVwapData->szExchange)) == null) {
 	                return 0;
 	            }
-	            if (new string(pVwapData->szSymbol) == null) {
+	            if ((Str_Symbol = new string(pVwapData->szSymbol)) == null) {
 	                return 0;
 	            }
 	            return 1;
@@ -907,16 +907,16 @@ namespace Nest {
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sUserDetails* pUserDetails)
 	        {
-	            if (new string(pUserDetails->szBroker) == null) {
+	            if ((Str_Broker = new string(pUserDetails->szBroker)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserDetails->szBranch) == null) {
+	            if ((Str_Branch = new string(pUserDetails->szBranch)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserDetails->szUserType) == null) {
+	            if ((Str_UserType = new string(pUserDetails->szUserType)) == null) {
 	                return 0;
 	            }
-	            if (new string(pUserDetails->szProduct) == null) {
+	            if ((Str_Product = new string(pUserDetails->szProduct)) == null) {
 	                return 0;
 	            }
 	            return 1;
@@ -953,37 +953,37 @@ namespace Nest {
 	        /// </summary>
 	        public unsafe int CopyData(NestSpace.sTransferStatus* pTransferStatus)
 	        {
-	            if (new string(pTransferStatus->szAccountId) == null) {
+	            if ((Str_AccountId = new string(pTransferStatus->szAccountId)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szMerchantRefNo) == null) {
+	            if ((Str_MerchantRefNo = new string(pTransferStatus->szMerchantRefNo)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szBankRefNo) == null) {
+	            if ((Str_BankRefNo = new string(pTransferStatus->szBankRefNo)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szStatus) == null) {
+	            if ((Str_Status = new string(pTransferStatus->szStatus)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szComment) == null) {
+	            if ((Str_Comment = new string(pTransferStatus->szComment)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szExchange) == null) {
+	            if ((Str_Exchange = new string(pTransferStatus->szExchange)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szBankName) == null) {
+	            if ((Str_BankName = new string(pTransferStatus->szBankName)) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->szReportType) == null) {
+	            if ((Str_ReportType = new string(pTransferStatus->szReportType)) == null) {
+	                return 0;
+	            }
+	            if ((Str_Segment = new string(pTransferStatus->pszSegment)) == null) {
 	                return 0;
 	            }
 	            if (new string(pTransferStatus->pszSegment) == null) {
 	                return 0;
 	            }
-	            if (new string(pTransferStatus->pszSegment) == null) {
-	                return 0;
-	            }
-	            if (new string(pTransferStatus->pszRequestType) == null) {
+	            if ((Str_RequestType = new string(pTransferStatus->pszRequestType)) == null) {
 	                return 0;
 	            }
 	            return 1;
