@@ -94,6 +94,28 @@ namespace Tests
         }
 
         /// <summary>
+        /// The holdings window's collateral totals are values: a holding's 10 shares of
+        /// collateral at 100 are worth 1,000, and 800 after its haircut of 20 %.
+        /// </summary>
+        [Fact]
+        public void HoldingsCollateralTotalsAreItsValueBeforeAndAfterTheHaircut()
+        {
+            SignIn();
+            TradeFactory.ShowViewHolding();
+            var window = Application.OpenForms.OfType<MeltaLor.FrmHolding>().Single();
+            var reply = new MeltaLor.OmsDataSet();
+            var row = reply.ViewHolding.NewRow();
+            row["tradingsymbol"] = "X";
+            row["collateral_quantity"] = "10";
+            row["last_price"] = "100.00";
+            row["haircut"] = "20";
+            reply.ViewHolding.Rows.Add(row);
+            window.HoldingsUpdateCallback(reply);
+            Assert.Equal(1000m.ToString("N2"), Find(window, "lblActualStockValueTotal").Text);
+            Assert.Equal(800m.ToString("N2"), Find(window, "lblHaircutStockValuetotal").Text);
+        }
+
+        /// <summary>
         /// A market order of 10 through the order window the program opens for the scrip (the buy
         /// window, F1, or the sell window, F2; the broker fills it at once), of the product given
         /// or the window's first; the boxes it raised.

@@ -362,14 +362,16 @@ namespace MeltaLor
             for (int index = 0; index < dataGridViewHolding.Rows.Count; index++)
             {
                 // Convert.ToDecimal treats a null cell as 0, but text that is not a number throws.
-                decimal cellValue = Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["collateral_quantity"].Value);
+                decimal cellValue = Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["collateral_quantity"].Value) * Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["last_price"].Value);
                 actualStockValueTotal += cellValue;
             }
             decimal haircutStockValueTotal = 0;
 
             for (int index = 0; index < dataGridViewHolding.Rows.Count; index++)
             {
-                haircutStockValueTotal += (Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["haircut"].Value));
+                // The haircut is the percentage of the collateral's value that is not counted.
+                haircutStockValueTotal += (Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["collateral_quantity"].Value) * Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["last_price"].Value)
+                    * (100 - Convert.ToDecimal(dataGridViewHolding.Rows[index].Cells["haircut"].Value)) / 100);
                             
             }
             if (lblActualStockValueTotal.InvokeRequired)
