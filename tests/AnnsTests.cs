@@ -188,16 +188,20 @@ namespace Tests
             Assert.Equal(new object[] { TestMaster.Reliance }, (object[])domain.GetData("asked"));
         }
 
-        // The data server's anntk reply for RELIANCE, held until the test lets it go.
+        // The data server's anntk reply, two announcements of the ticker asked, held until the
+        // test lets it go; each ticker asked is kept.
         class HeldReply : IWebRequestCreate
         {
             public static readonly ManualResetEvent Go = new ManualResetEvent(false);
+            public static readonly List<string> Asked = new List<string>();
 
             public WebRequest Create(Uri uri)
             {
+                string ticker = uri.Query.Split('&')[3].Substring(2);
+                lock (Asked) Asked.Add(ticker);
                 Go.WaitOne();
-                string file = Path.Combine(Path.GetTempPath(), "AnnsTests.anntk.txt");
-                File.WriteAllText(file, "e\t2001\tB1\t20240105\t10:00\tBoard meeting\tN\t\tBoard Meeting\r\n" +
+                string file = Path.Combine(Path.GetTempPath(), "AnnsTests.anntk." + ticker + ".txt");
+                File.WriteAllText(file, "e\t2001\tB1\t20240105\t10:00\t" + ticker + " board meeting\tN\t\tBoard Meeting\r\n" +
                                         "e\t2002\tB2\t20240105\t11:00\tDividend\tN\t\tCorporate Action\r\n");
                 return WebRequest.Create(new Uri(file));
             }
@@ -234,6 +238,52 @@ namespace Tests
                 }
             });
             Assert.Equal(new object[] { "", 2 }, (object[])domain.GetData("found"));
+        }
+
+        // Runs start, then pumps the UI thread until the symbol view's fetch has ended runs times
+        // (5 s at most).
+        private static void Fetched(Ann view, int runs, Action start)
+        {
+            int ended = 0;
+            var bw = (BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            RunWorkerCompletedEventHandler count = (s, e) => ended++;
+            bw.RunWorkerCompleted += count;
+            start();
+            for (int i = 0; i < 500 && ended < runs; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            bw.RunWorkerCompleted -= count;
+        }
+
+        // The symbol view changed to TCS while RELIANCE's announcements are being fetched fetches
+        // TCS's once that ends, and shows them under TCS.
+        [Fact]
+        public void ASymbolChosenDuringAFetchIsFetchedOnceItEnds()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                // TCS with a market lot, which the served master's line lacks.
+                Symbols.Symbols.DoInit(new[] { "", "4|1011536|0|TCS|TATA CONSULTANCY|NSE|C|EQ|0|1|XX|0|N|E|1|11536|EQ|1|0|0.05||EQ|TCS-EQ\r\n", "", "" }, 1);
+                WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
+                using (var host = new Form())
+                {
+                    var view = new Ann(TestMaster.Reliance, true);
+                    host.Controls.Add(view);
+                    host.Show();
+                    Fetched(view, 2, () =>
+                    {
+                        while (HeldReply.Asked.Count == 0) Thread.Sleep(10);
+                        EventManager.Invoke("SymbolViewChanged", 1011536);
+                        HeldReply.Go.Set();
+                    });
+                    var shown = ((List<Announcement>)typeof(Ann).GetField("_annData1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view))[0];
+                    AppDomain.CurrentDomain.SetData("found", new object[] { string.Join(",", HeldReply.Asked), shown.Ticker, shown.HeadLine });
+                }
+            });
+            Assert.Equal(new object[] { "RELIANCE,TCS", "TCS", "TCS board meeting" }, (object[])domain.GetData("found"));
         }
 
         // Each refresh under on-demand subscription subscribes the tokens shown and releases those

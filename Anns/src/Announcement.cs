@@ -253,6 +253,7 @@ namespace Anns
 
             _bw = new BackgroundWorker();
             _bw.DoWork += bw_DoWork;
+            _bw.RunWorkerCompleted += bw_RunWorkerCompleted;
             _bw.RunWorkerAsync();
         }
 
@@ -482,7 +483,18 @@ namespace Anns
       
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            Getannsdata();
+            // The token is read once, so a change during the fetch can't relabel its rows.
+            e.Result = _token;
+            Getannsdata((int)e.Result);
+        }
+
+        // A symbol chosen while a fetch ran is fetched once that fetch ends.
+        private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null && (int)e.Result != _token)
+            {
+                _bw.RunWorkerAsync();
+            }
         }
 
         private void SymbolViewChanged(object obj)
@@ -490,7 +502,7 @@ namespace Anns
             // A value that doesn't parse sets _token to 0.
             int.TryParse(obj.ToString(), out _token);
 
-            // No second fetch is queued while one runs, but _token is still overwritten.
+            // While a fetch runs, the new token is fetched when it ends (bw_RunWorkerCompleted).
             if (!_bw.IsBusy)
             {
                 _bw.RunWorkerAsync();
@@ -514,11 +526,11 @@ namespace Anns
             }
         }
 
-        private void Getannsdata()
+        private void Getannsdata(int token)
         {
-            _mi = Symbols.Symbols.MarketID(_token);
+            _mi = Symbols.Symbols.MarketID(token);
             // '&' is sent as '^' in the ticker parameter rather than percent-encoded.
-            String ticker = Symbols.Symbols.Ticker(_token).Replace("&", "^");
+            String ticker = Symbols.Symbols.Ticker(token).Replace("&", "^");
 
             String data = Get(
                 $"{_aurl}/dataservice/imservice.aspx?cmd=anntk&m={_mi}&l=e&t={ticker}&n=10");
@@ -527,7 +539,7 @@ namespace Anns
             // earlier values.
             if (data.Trim() != "" && data.Trim() != "!")
             {
-                _tic = Symbols.Symbols.Ticker(_token);
+                _tic = Symbols.Symbols.Ticker(token);
                 ProcessAnnData(data);
             }
             // The rows that painting reads are rebuilt on the UI thread, not on the worker.
