@@ -188,12 +188,13 @@ namespace Tests
             Assert.Equal(new object[] { TestMaster.Reliance }, (object[])domain.GetData("asked"));
         }
 
-        // The data server's anntk reply, two announcements of the ticker asked, held until the
-        // test lets it go; each ticker asked is kept.
+        // The data server's anntk reply, two announcements of the ticker asked ("!", none, for
+        // the ticker None), held until the test lets it go; each ticker asked is kept.
         class HeldReply : IWebRequestCreate
         {
             public static readonly ManualResetEvent Go = new ManualResetEvent(false);
             public static readonly List<string> Asked = new List<string>();
+            public static string None;
 
             public WebRequest Create(Uri uri)
             {
@@ -201,7 +202,7 @@ namespace Tests
                 lock (Asked) Asked.Add(ticker);
                 Go.WaitOne();
                 string file = Path.Combine(Path.GetTempPath(), "AnnsTests.anntk." + ticker + ".txt");
-                File.WriteAllText(file, "e\t2001\tB1\t20240105\t10:00\t" + ticker + " board meeting\tN\t\tBoard Meeting\r\n" +
+                File.WriteAllText(file, ticker == None ? "!" : "e\t2001\tB1\t20240105\t10:00\t" + ticker + " board meeting\tN\t\tBoard Meeting\r\n" +
                                         "e\t2002\tB2\t20240105\t11:00\tDividend\tN\t\tCorporate Action\r\n");
                 return WebRequest.Create(new Uri(file));
             }
@@ -240,6 +241,9 @@ namespace Tests
             Assert.Equal(new object[] { "", 2 }, (object[])domain.GetData("found"));
         }
 
+        // TCS with a market lot, which the served master's line lacks.
+        private const string Tcs = "4|1011536|0|TCS|TATA CONSULTANCY|NSE|C|EQ|0|1|XX|0|N|E|1|11536|EQ|1|0|0.05||EQ|TCS-EQ\r\n";
+
         // Runs start, then pumps the UI thread until the symbol view's fetch has ended runs times
         // (5 s at most).
         private static void Fetched(Ann view, int runs, Action start)
@@ -265,8 +269,7 @@ namespace Tests
             var domain = Start();
             domain.DoCallBack(() =>
             {
-                // TCS with a market lot, which the served master's line lacks.
-                Symbols.Symbols.DoInit(new[] { "", "4|1011536|0|TCS|TATA CONSULTANCY|NSE|C|EQ|0|1|XX|0|N|E|1|11536|EQ|1|0|0.05||EQ|TCS-EQ\r\n", "", "" }, 1);
+                Symbols.Symbols.DoInit(new[] { "", Tcs, "", "" }, 1);
                 WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
                 using (var host = new Form())
                 {
@@ -284,6 +287,31 @@ namespace Tests
                 }
             });
             Assert.Equal(new object[] { "RELIANCE,TCS", "TCS", "TCS board meeting" }, (object[])domain.GetData("found"));
+        }
+
+        // The symbol view changed from RELIANCE to TCS, which has no announcements ("!"), shows
+        // none, not RELIANCE's.
+        [Fact]
+        public void ASymbolWithNoAnnouncementsLeavesTheSymbolViewEmpty()
+        {
+            var domain = Start();
+            domain.DoCallBack(() =>
+            {
+                Symbols.Symbols.DoInit(new[] { "", Tcs, "", "" }, 1);
+                WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
+                HeldReply.None = "TCS";
+                using (var host = new Form())
+                {
+                    var view = new Ann(TestMaster.Reliance, true);
+                    host.Controls.Add(view);
+                    host.Show();
+                    Fetched(view, 1, () => HeldReply.Go.Set());
+                    Fetched(view, 1, () => EventManager.Invoke("SymbolViewChanged", 1011536));
+                    var table = (Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                    AppDomain.CurrentDomain.SetData("found", new object[] { string.Join(",", HeldReply.Asked), table.RowCount });
+                }
+            });
+            Assert.Equal(new object[] { "RELIANCE,TCS", 0 }, (object[])domain.GetData("found"));
         }
 
         // Each refresh under on-demand subscription subscribes the tokens shown and releases those

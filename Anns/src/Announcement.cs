@@ -535,9 +535,9 @@ namespace Anns
             String data = Get(
                 $"{_aurl}/dataservice/imservice.aspx?cmd=anntk&m={_mi}&l=e&t={ticker}&n=10");
 
-            // An empty or "!" reply means no announcements, and _tic and _annData1 then keep their
-            // earlier values.
-            if (data.Trim() != "" && data.Trim() != "!")
+            // An empty reply, a failed download, leaves _tic and _annData1 with their earlier values;
+            // a "!" reply, no announcements for the symbol, empties the rows in ProcessAnnData.
+            if (data.Trim() != "")
             {
                 _tic = Symbols.Symbols.Ticker(token);
                 ProcessAnnData(data);
