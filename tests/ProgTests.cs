@@ -191,6 +191,36 @@ namespace Tests
         }
 
         /// <summary>
+        /// A market watch on a user list, told to switch to a list longer than the symbol limit,
+        /// refuses it and keeps its own list: its name (later edits and the save on close went to
+        /// the refused list) and its rows' trade subscriptions (dropped before the refusal).
+        /// </summary>
+        [Fact]
+        public void AMarketWatchRefusingAListTooLongKeepsItsOwnList()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t1\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                LoginManager.IsOnDemandSubscribe = true;
+                WL.WList.AddWL("Mine");
+                WL.WList.UpdateWLItems("Mine", new List<int> { TestMaster.Reliance });
+                WL.WList.AddWL("Long");
+                WL.WList.UpdateWLItems("Long", new List<int> { TestMaster.Reliance, 1000001 });
+                var watch = new FrmAllMarket("Mine");
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<ConfirmBox>().ToList().ForEach(box => box.Close());
+                    timer.Start();
+                    EventManager.Invoke("CHANGEWL", new[] { "1", "Long", "W" });
+                }
+                AppDomain.CurrentDomain.SetData("kept", new object[] { watch.WatchName, WL.BList.OnDemandTokensList().Count });
+            });
+            Assert.Equal(new object[] { "Mine", 1 }, (object[])domain.GetData("kept"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// An open snap quote that the layout asks about another symbol's token declines it and
         /// leaves the count of open MBP windows as it was (each ask raised it).
         /// </summary>

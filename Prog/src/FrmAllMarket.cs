@@ -198,7 +198,10 @@ namespace Prog
 			{
 				return;
 			}
-			await BList.RemoveTradeFnOToken(_rowVector.Tokens);
+			_oldWl = WatchName;
+			var oldMid = _mid;
+			// The old rows' trade subscriptions are dropped only once the new list has loaded.
+			var tempTokList = _rowVector.Tokens.ToList();
 
 			int.TryParse(str[0].Trim(), out _mid);
 			_wlNameTm = str[1].Trim();
@@ -236,15 +239,17 @@ namespace Prog
 			{
 				retVal = AddIndexItem(_mid, _wlNameTm, _wlType);
 			}
-			// When the new list is rejected for size, the previous name and type are restored and
-			// the current rows are left unchanged.
+			// When the new list is rejected for size, the previous name, market and type are
+			// restored and the current rows are left unchanged.
 			if (!retVal)
 			{
-				_wlNameTm = _oldWl;
+				_wlNameTm = WatchName = _oldWl;
+				_mid = oldMid;
 				_wlType = _oldWlType;
 				ConfirmBox.Show("You have exceeded maximum permissible scrips for a watchlist");
 				return;
 			}
+			await BList.RemoveTradeFnOToken(tempTokList);
 			await DataParseSnap.AddOnDemandFnOTokens(_rowVector.Tokens);
 			GetVisibleCells(Tbl.Grid);
 			Typemid = _wlType + _mid + WatchName;
@@ -1430,6 +1435,7 @@ namespace Prog
 			else
 			{
 				WatchName = oldwlname;
+				_mid = oldMid;
 				_wlType = _oldWlType;
 				ConfirmBox.Show("You have exceeded maximum permissible scrips for a watchlist");
 				return;
@@ -1620,6 +1626,7 @@ namespace Prog
 			else
 			{
 				WatchName = oldwlname;
+				_mid = oldMid;
 				_wlType = _oldWlType;
 				ConfirmBox.Show("You have exceeded maximum permissible scrips for a watchlist");
 				return;
