@@ -221,6 +221,38 @@ namespace Tests
         }
 
         /// <summary>
+        /// A market watch whose lower row is selected, switched to a shorter list that starts with
+        /// the same symbol and then focused, selects that symbol (the row index left from the
+        /// longer list was read past the grid's rows, and threw).
+        /// </summary>
+        [Fact]
+        public void AMarketWatchFocusedAfterASwitchToAShorterListSelectsItsFirstRow()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                // An empty row (kept as its own row number) above the symbol.
+                WL.WList.AddWL("Long");
+                WL.WList.UpdateWLItems("Long", new List<int> { 0, TestMaster.Reliance });
+                WL.WList.AddWL("Top");
+                WL.WList.UpdateWLItems("Top", new List<int> { TestMaster.Reliance });
+                Symbols.Symbols.ProcessSpreadMaster();
+                var watch = new FrmAllMarket("Long");
+                void Handle(string handler, params object[] args) =>
+                    typeof(FrmAllMarket).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(watch, args);
+                // A click on the symbol's row, as the table reports it.
+                watch.Tbl.AllowRowSelect = true;
+                Handle("tbl_RowSelectionChanged", 1);
+                EventManager.Invoke("CHANGEWL", new[] { "1", "Top", "W" });
+                Handle("tbl_gotfocus", null, EventArgs.Empty);
+                AppDomain.CurrentDomain.SetData("selected", LoginManager.LastTokenSelected);
+            });
+            Assert.Equal(TestMaster.Reliance, (int)domain.GetData("selected"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// An open snap quote that the layout asks about another symbol's token declines it and
         /// leaves the count of open MBP windows as it was (each ask raised it).
         /// </summary>

@@ -981,6 +981,11 @@ namespace Prog
 
 		protected void OnActivated(EventArgs e)
 		{
+			// A row index left from a longer list falls back to the first row, as in tbl_gotfocus.
+			if (_pSelectedRowIndex >= Tbl.Grid.Rows.Count)
+			{
+				_pSelectedRowIndex = 0;
+			}
 			if (Tbl.Grid.Rows.Count > 0 && !Tbl.Grid.Rows[_pSelectedRowIndex].Selected)
 			{
 				Tbl.Grid.Rows[_pSelectedRowIndex].Selected = true;
