@@ -253,6 +253,29 @@ namespace Tests
         }
 
         /// <summary>
+        /// A symbol added to a market watch shown in the symbol layout keeps its best-price
+        /// subscription (the tokens held for the layout were the rows' own list, so the row just
+        /// subscribed was released again as an old one).
+        /// </summary>
+        [Fact]
+        public void ASymbolAddedInTheSymbolLayoutStaysSubscribed()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                // The symbol layout, as the market watch's view switch saves it.
+                Store.Insert("WorkspacePrefernces", "0");
+                WL.WList.AddWL("Mine");
+                new FrmAllMarket("Mine");
+                EventManager.Invoke("AddScripToken", TestMaster.Reliance);
+                AppDomain.CurrentDomain.SetData("subscribed", WL.BList.BestSubscribe().ToArray());
+            });
+            Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("subscribed"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// An open snap quote that the layout asks about another symbol's token declines it and
         /// leaves the count of open MBP windows as it was (each ask raised it).
         /// </summary>

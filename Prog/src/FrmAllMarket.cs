@@ -353,7 +353,7 @@ namespace Prog
 			_symbolLayout.Invalidate(true);
 			DataParseSnap.BestAddTokens(_rowVector.Tokens).ConfigureAwait(false);
 			BList.RemoveViewToken(_visibleToks).ConfigureAwait(false);
-			_visibleToks = _rowVector.Tokens;
+			_visibleToks = _rowVector.Tokens.ToList();
 		}
 		public void AddWLItems(List<int> wi)
 		{
@@ -815,7 +815,7 @@ namespace Prog
 			}
 			else
 			{
-				btoks = _symbolLayout.TokenList;
+				btoks = _symbolLayout.TokenList.ToList();
 			}
 
 			// Only the difference is sent. Rows newly in view are added and rows that left view
