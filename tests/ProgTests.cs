@@ -191,6 +191,91 @@ namespace Tests
         }
 
         /// <summary>
+        /// A market watch on a user list, told to switch to a list longer than the symbol limit,
+        /// refuses it and keeps its own list: its name (later edits and the save on close went to
+        /// the refused list) and its rows' trade subscriptions (dropped before the refusal).
+        /// </summary>
+        [Fact]
+        public void AMarketWatchRefusingAListTooLongKeepsItsOwnList()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t1\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                LoginManager.IsOnDemandSubscribe = true;
+                WL.WList.AddWL("Mine");
+                WL.WList.UpdateWLItems("Mine", new List<int> { TestMaster.Reliance });
+                WL.WList.AddWL("Long");
+                WL.WList.UpdateWLItems("Long", new List<int> { TestMaster.Reliance, 1000001 });
+                var watch = new FrmAllMarket("Mine");
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<ConfirmBox>().ToList().ForEach(box => box.Close());
+                    timer.Start();
+                    EventManager.Invoke("CHANGEWL", new[] { "1", "Long", "W" });
+                }
+                AppDomain.CurrentDomain.SetData("kept", new object[] { watch.WatchName, WL.BList.OnDemandTokensList().Count });
+            });
+            Assert.Equal(new object[] { "Mine", 1 }, (object[])domain.GetData("kept"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// A market watch whose lower row is selected, switched to a shorter list that starts with
+        /// the same symbol and then focused, selects that symbol (the row index left from the
+        /// longer list was read past the grid's rows, and threw).
+        /// </summary>
+        [Fact]
+        public void AMarketWatchFocusedAfterASwitchToAShorterListSelectsItsFirstRow()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                // An empty row (kept as its own row number) above the symbol.
+                WL.WList.AddWL("Long");
+                WL.WList.UpdateWLItems("Long", new List<int> { 0, TestMaster.Reliance });
+                WL.WList.AddWL("Top");
+                WL.WList.UpdateWLItems("Top", new List<int> { TestMaster.Reliance });
+                Symbols.Symbols.ProcessSpreadMaster();
+                var watch = new FrmAllMarket("Long");
+                void Handle(string handler, params object[] args) =>
+                    typeof(FrmAllMarket).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(watch, args);
+                // A click on the symbol's row, as the table reports it.
+                watch.Tbl.AllowRowSelect = true;
+                Handle("tbl_RowSelectionChanged", 1);
+                EventManager.Invoke("CHANGEWL", new[] { "1", "Top", "W" });
+                Handle("tbl_gotfocus", null, EventArgs.Empty);
+                AppDomain.CurrentDomain.SetData("selected", LoginManager.LastTokenSelected);
+            });
+            Assert.Equal(TestMaster.Reliance, (int)domain.GetData("selected"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
+        /// A symbol added to a market watch shown in the symbol layout keeps its best-price
+        /// subscription (the tokens held for the layout were the rows' own list, so the row just
+        /// subscribed was released again as an old one).
+        /// </summary>
+        [Fact]
+        public void ASymbolAddedInTheSymbolLayoutStaysSubscribed()
+        {
+            var domain = SignedInAtLevel3();
+            domain.DoCallBack(() =>
+            {
+                FeatureMaster.Populate(Convert.ToBase64String(Encoding.ASCII.GetBytes("WL\r\n3\t5\t50\t5\t5\t5\t5\tY\tY\t1\r\n")));
+                // The symbol layout, as the market watch's view switch saves it.
+                Store.Insert("WorkspacePrefernces", "0");
+                WL.WList.AddWL("Mine");
+                new FrmAllMarket("Mine");
+                EventManager.Invoke("AddScripToken", TestMaster.Reliance);
+                AppDomain.CurrentDomain.SetData("subscribed", WL.BList.BestSubscribe().ToArray());
+            });
+            Assert.Equal(new[] { TestMaster.Reliance }, (int[])domain.GetData("subscribed"));
+            AppDomain.Unload(domain);
+        }
+
+        /// <summary>
         /// An open snap quote that the layout asks about another symbol's token declines it and
         /// leaves the count of open MBP windows as it was (each ask raised it).
         /// </summary>

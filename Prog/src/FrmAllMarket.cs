@@ -198,7 +198,10 @@ namespace Prog
 			{
 				return;
 			}
-			await BList.RemoveTradeFnOToken(_rowVector.Tokens);
+			_oldWl = WatchName;
+			var oldMid = _mid;
+			// The old rows' trade subscriptions are dropped only once the new list has loaded.
+			var tempTokList = _rowVector.Tokens.ToList();
 
 			int.TryParse(str[0].Trim(), out _mid);
 			_wlNameTm = str[1].Trim();
@@ -236,15 +239,17 @@ namespace Prog
 			{
 				retVal = AddIndexItem(_mid, _wlNameTm, _wlType);
 			}
-			// When the new list is rejected for size, the previous name and type are restored and
-			// the current rows are left unchanged.
+			// When the new list is rejected for size, the previous name, market and type are
+			// restored and the current rows are left unchanged.
 			if (!retVal)
 			{
-				_wlNameTm = _oldWl;
+				_wlNameTm = WatchName = _oldWl;
+				_mid = oldMid;
 				_wlType = _oldWlType;
 				ConfirmBox.Show("You have exceeded maximum permissible scrips for a watchlist");
 				return;
 			}
+			await BList.RemoveTradeFnOToken(tempTokList);
 			await DataParseSnap.AddOnDemandFnOTokens(_rowVector.Tokens);
 			GetVisibleCells(Tbl.Grid);
 			Typemid = _wlType + _mid + WatchName;
@@ -348,7 +353,7 @@ namespace Prog
 			_symbolLayout.Invalidate(true);
 			DataParseSnap.BestAddTokens(_rowVector.Tokens).ConfigureAwait(false);
 			BList.RemoveViewToken(_visibleToks).ConfigureAwait(false);
-			_visibleToks = _rowVector.Tokens;
+			_visibleToks = _rowVector.Tokens.ToList();
 		}
 		public void AddWLItems(List<int> wi)
 		{
@@ -810,7 +815,7 @@ namespace Prog
 			}
 			else
 			{
-				btoks = _symbolLayout.TokenList;
+				btoks = _symbolLayout.TokenList.ToList();
 			}
 
 			// Only the difference is sent. Rows newly in view are added and rows that left view
@@ -976,6 +981,11 @@ namespace Prog
 
 		protected void OnActivated(EventArgs e)
 		{
+			// A row index left from a longer list falls back to the first row, as in tbl_gotfocus.
+			if (_pSelectedRowIndex >= Tbl.Grid.Rows.Count)
+			{
+				_pSelectedRowIndex = 0;
+			}
 			if (Tbl.Grid.Rows.Count > 0 && !Tbl.Grid.Rows[_pSelectedRowIndex].Selected)
 			{
 				Tbl.Grid.Rows[_pSelectedRowIndex].Selected = true;
@@ -1430,6 +1440,7 @@ namespace Prog
 			else
 			{
 				WatchName = oldwlname;
+				_mid = oldMid;
 				_wlType = _oldWlType;
 				ConfirmBox.Show("You have exceeded maximum permissible scrips for a watchlist");
 				return;
@@ -1620,6 +1631,7 @@ namespace Prog
 			else
 			{
 				WatchName = oldwlname;
+				_mid = oldMid;
 				_wlType = _oldWlType;
 				ConfirmBox.Show("You have exceeded maximum permissible scrips for a watchlist");
 				return;
