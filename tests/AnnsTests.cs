@@ -244,6 +244,18 @@ namespace Tests
         // TCS with a market lot, which the served master's line lacks.
         private const string Tcs = "4|1011536|0|TCS|TATA CONSULTANCY|NSE|C|EQ|0|1|XX|0|N|E|1|11536|EQ|1|0|0.05||EQ|TCS-EQ\r\n";
 
+        // Shows in host the symbol view of RELIANCE, with TCS in the master and the data server's
+        // replies held.
+        private static Ann ShowSymbolView(Form host)
+        {
+            Symbols.Symbols.DoInit(new[] { "", Tcs, "", "" }, 1);
+            WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
+            var view = new Ann(TestMaster.Reliance, true);
+            host.Controls.Add(view);
+            host.Show();
+            return view;
+        }
+
         // Runs start, then pumps the UI thread until the symbol view's fetch has ended runs times
         // (5 s at most).
         private static void Fetched(Ann view, int runs, Action start)
@@ -269,13 +281,9 @@ namespace Tests
             var domain = Start();
             domain.DoCallBack(() =>
             {
-                Symbols.Symbols.DoInit(new[] { "", Tcs, "", "" }, 1);
-                WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
                 using (var host = new Form())
                 {
-                    var view = new Ann(TestMaster.Reliance, true);
-                    host.Controls.Add(view);
-                    host.Show();
+                    var view = ShowSymbolView(host);
                     Fetched(view, 2, () =>
                     {
                         while (HeldReply.Asked.Count == 0) Thread.Sleep(10);
@@ -297,14 +305,10 @@ namespace Tests
             var domain = Start();
             domain.DoCallBack(() =>
             {
-                Symbols.Symbols.DoInit(new[] { "", Tcs, "", "" }, 1);
-                WebRequest.RegisterPrefix("https://localhost:8443/dataservice/", new HeldReply());
                 HeldReply.None = "TCS";
                 using (var host = new Form())
                 {
-                    var view = new Ann(TestMaster.Reliance, true);
-                    host.Controls.Add(view);
-                    host.Show();
+                    var view = ShowSymbolView(host);
                     Fetched(view, 1, () => HeldReply.Go.Set());
                     Fetched(view, 1, () => EventManager.Invoke("SymbolViewChanged", 1011536));
                     var table = (Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
